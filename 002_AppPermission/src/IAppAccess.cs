@@ -1,0 +1,13 @@
+namespace AppPermission
+{
+    public interface IAppAccess
+    {
+        IAppList AppList
+        {
+            get;
+            set;
+        }
+
+        bool CanAccess(string appId);
+    }
+}

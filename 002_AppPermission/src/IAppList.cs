@@ -1,0 +1,7 @@
+namespace AppPermission
+{
+    public interface IAppList
+    {
+        AppResult GetApps();
+    }
+}

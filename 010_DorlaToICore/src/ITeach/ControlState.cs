@@ -1,0 +1,11 @@
+namespace DorlaTo.ICore.ITeach
+{
+    /// <summary>
+    /// Whether a teaching control is in normal or edit state.
+    /// </summary>
+    public enum ControlState
+    {
+        Normal,
+        Edit
+    }
+}

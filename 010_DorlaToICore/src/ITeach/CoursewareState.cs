@@ -1,0 +1,11 @@
+namespace DorlaTo.ICore.ITeach
+{
+    /// <summary>
+    /// Whether courseware is being taught or previewed.
+    /// </summary>
+    public enum CoursewareState
+    {
+        Teach,
+        Preview
+    }
+}

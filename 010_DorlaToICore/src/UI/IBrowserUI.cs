@@ -1,0 +1,10 @@
+namespace DorlaTo.ICore.UI
+{
+    /// <summary>
+    /// Browser screen that navigates by page name.
+    /// </summary>
+    public interface IBrowserUI : IUIBase
+    {
+        void GoToPage(string pageName);
+    }
+}

@@ -1,0 +1,25 @@
+using System.Windows.Forms;
+using DorlaTo.Platform.Core.MVVM;
+using DorlaTo.Book.View;
+using DorlaTo.CmpMgt.View;
+using DorlaTo.Platform.Core;
+using DorlaTo.Teach.VModel;
+
+namespace DorlaTo.Teach.View
+{
+	/// <summary>
+	/// A view typed to CoursewareViewModel; the protected parameterless constructor exists
+	/// alongside the one taking a view model.
+	/// </summary>
+	public class CoursewareViewDesgin : FrmViewBase<CoursewareViewModel>
+	{
+		protected CoursewareViewDesgin()
+		{
+		}
+
+		public CoursewareViewDesgin(CoursewareViewModel viewModel)
+			: base(viewModel)
+		{
+		}
+    }
+}

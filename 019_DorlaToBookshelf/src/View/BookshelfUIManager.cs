@@ -1,0 +1,78 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DorlaTo.Bookshelf.View;
+using DorlaTo.Common.Controls;
+using DorlaTo.ICore.UI;
+
+namespace DorlaTo.Bookshelf.View
+{
+    /// <summary>
+    /// 书架UI界面，实现相应的方法
+    /// </summary>
+    public class BookshelfUIManager : IBookshelfUI
+    {
+        Form f1;
+        Form mainView;
+
+        /// <summary>
+        /// Shows the book popup at the given point, or only moves it if it is still live.
+        /// Exceptions are swallowed and the result is always true.
+        /// </summary>
+        public bool ShowBookModel(Point point)
+        {
+            try
+            {
+                // Rebuilds the popup when f1 has been cleared by deactivation or never got a
+                // handle.
+                if (f1==null||f1.IsHandleCreated == false)
+                {
+                    f1 = new Form();
+                    this.f1.Font = new Font("宋体", 12F, GraphicsUnit.Pixel);
+                    this.f1.FormBorderStyle = FormBorderStyle.None;
+
+                    var uclist = new DorlaToList();
+                    uclist.Dock = DockStyle.Fill;
+                    f1.Controls.Add(uclist);
+                    f1.Width = 360;
+                    f1.Height = 350;
+                    uclist.GetMemoryBookData();
+                    // The process main window owns the popup. While it exists, the popup follows
+                    // that window at an offset of 75 and 115 from its top-left corner.
+                    mainView = Control.FromHandle(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle) as Form;
+                    EventHandler onLocationChanged = (o, e) =>
+                        {
+                            if (f1 == null || !f1.IsHandleCreated)
+                                return;
+                            f1.Location = new Point(mainView.Location.X + 75, mainView.Location.Y + 115);
+                        };
+                    mainView.LocationChanged += onLocationChanged;
+                    // Clicking away closes the popup unless a book is being opened. It also
+                    // detaches the LocationChanged handler so the main window stops moving a dead
+                    // form.
+                    f1.Deactivate += (o, e) =>
+                    {
+                        if (uclist.IsOpened) return;
+
+                        f1.Close();
+                        mainView.LocationChanged -= onLocationChanged;
+                        f1 = null;
+                    };
+                    f1.Owner = mainView;
+                    f1.Show();
+                    // Location is set after Show so the form's default start position does not
+                    // override it.
+                    f1.Location = point;
+                }
+                else
+                {
+                    f1.Location = point;
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return true;
+        }
+    }
+}

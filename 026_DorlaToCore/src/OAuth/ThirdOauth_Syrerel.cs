@@ -1,0 +1,26 @@
+using DorlaTo.Core.VModel;
+using DorlaTo.Core.View;
+
+namespace DorlaTo.Core.OAuth
+{
+     public class ThirdOauth_Syrerel : AbstractThirdOauth
+     {
+         public override ThirdOauthResult CommonAuthe(string account, string password,string ErrorMessage)
+         {
+             BranchServerAuth branchAuth = new BranchServerAuth();
+             if (branchAuth.SyrerelLogin(ref account, password, ref ErrorMessage))
+             {
+                 return new ThirdOauthResult()
+                  {
+                      ThirdAccount = account,
+                      ThirdErrorMessage = ErrorMessage,
+                      ThirdFirst = true
+                  };
+             }
+             return new ThirdOauthResult()
+                 {
+                     ThirdFirst = false
+                 };
+         }
+     }
+}

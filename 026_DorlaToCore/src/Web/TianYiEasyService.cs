@@ -1,0 +1,6 @@
+namespace DorlaTo.Core.Web
+{
+    public partial class TianYiEasyService
+    {
+    }
+}

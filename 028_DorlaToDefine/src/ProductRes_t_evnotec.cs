@@ -1,0 +1,55 @@
+using System.Drawing;
+using DorlaTo.Define.res;
+using DorlaTo.Common.Res;
+
+namespace DorlaTo.Define
+{
+    public class ProductRes_t_evnotec : ProductRes_t_common2x
+    {
+        #region  资源
+        /// <summary>
+        /// 图片LOGO文字 logo.png
+        /// </summary>
+        public override Bitmap core_main_logo { get { return ImageBranchResource.evnotec_img_core_main_logo; } }
+        #endregion
+
+
+        #region 按钮
+        public override int btnDown_IndexPointX { get { return 710; } }
+        #endregion
+        /// <summary>
+        /// 应用KEY
+        /// </summary>
+        public override string appKey { get { return "YOUR_APP_KEY"; } }
+
+        /// <summary>
+        /// 平台KEY,必现与平台分配一致 
+        /// </summary>
+        public override string platformKey { get { return "YOUR_PLATFORM_KEY"; } }
+
+        /// <summary>
+        /// 教师端
+        /// </summary>
+        public override string ProductType { get { return "TEACHER"; } }
+
+        /// <summary>
+        /// 分支目录
+        /// </summary>
+        public override string BranchType { get { return "evnotec"; } }
+
+        /// <summary>
+        /// 切换资源路径
+        /// 或者HTML写路径部份  assets/webApp/teaching
+        /// </summary>
+        public override string getAssetsPath { get { return "branch/evnotec/"; } }  
+
+        /// <summary>
+        /// 获取分支端本地书城资源  资源放在 getAssetsPath 节点下
+        /// 
+        /// 或者使用UC自已附带的本地html模板：assets://assets/webTemplate/bookself/bookshelf.html
+        /// </summary>
+        public override string getBranchBookShelf { get { return "assets://branch/evnotec/assets/bookself/bookshelf.html"; } }
+
+    
+    }
+}

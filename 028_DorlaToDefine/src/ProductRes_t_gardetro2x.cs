@@ -1,0 +1,26 @@
+using System.Drawing;
+
+namespace DorlaTo.Define
+{
+    /// <summary>
+    /// Teacher edition using the V2 layout; it differs from t_common only in the settings X of 879
+    /// and its own title.
+    /// </summary>
+    public class ProductRes_t_gardetro2x : ProductRes_t_common
+    {
+        public override bool btnClass_IndexVisible { get { return false; } }
+        public override bool btnHomework_IndexVisible { get { return false; } }
+        public override int btnSz_IndexPointX { get { return 879; } }
+        public override int btnShuJia_IndexPointX { get { return 477; } }
+        public override int btnNavShuCheng_IndexPointX { get { return 654; } }
+        public override int btnNavKejian_IndexPointX { get { return 831; } }
+        public override Size btn_IndexSize { get { return new Size(156, 82); } }
+        public override int btn_IndexTop { get { return 20; } }
+        public override string btnNavNormalForColor { get { return "#7d663c"; } }
+        public override string Title_AboutTxt { get { return "凤凰优课教学系统V2"; } }
+        public override string appKey { get { return "YOUR_APP_KEY"; } }
+        public override string platformKey { get { return "YOUR_PLATFORM_KEY"; } }
+        public override string ProductType { get { return "TEACHER"; } }
+        public override string BranchType { get { return "gardetro2x"; } }
+    }
+}

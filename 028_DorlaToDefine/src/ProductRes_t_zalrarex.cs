@@ -1,0 +1,48 @@
+using DorlaTo.Define.res;
+using DorlaTo.Common.Res;
+
+namespace DorlaTo.Define
+{
+    public class ProductRes_t_zalrarex : ProductRes_t_common2x
+    {
+        #region 菜单
+        public override int btnDown_IndexPointX { get { return 750; } }
+        public override int btntool_IndexPointX { get { return 800; } }
+        #endregion
+
+        /// <summary>
+        /// 应用KEY
+        /// </summary>
+        public override string appKey { get { return "YOUR_APP_KEY"; } }
+
+        /// <summary>
+        /// 平台KEY,必现与平台分配一致
+        /// </summary>
+        public override string platformKey { get { return "YOUR_PLATFORM_KEY"; } }
+
+        /// <summary>
+        /// 教师端
+        /// </summary>
+        public override string ProductType { get { return "TEACHER"; } }
+
+        /// <summary>
+        /// 分支目录
+        /// </summary>
+        public override string BranchType { get { return "zalrarex"; } }
+
+        /// <summary>
+        /// 切换资源路径
+        /// 或者HTML写路径部份  assets/webApp/teaching
+        /// </summary>
+        public override string getAssetsPath { get { return "branch/zalrarex/"; } }  
+
+        /// <summary>
+        /// 获取分支端本地书城资源  资源放在 getAssetsPath 节点下
+        /// 
+        /// 或者使用UC自已附带的本地html模板：assets://assets/webTemplate/bookself/bookshelf.html
+        /// </summary>
+        public override string getBranchBookShelf { get { return "assets://branch/zalrarex/assets/bookself/bookshelf.html"; } }
+
+    
+    }
+}

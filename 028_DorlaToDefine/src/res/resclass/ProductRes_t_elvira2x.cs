@@ -1,0 +1,13 @@
+using DorlaTo.Common.CharHelper;
+using DorlaTo.Define.res;
+using DorlaTo.Common.Res;
+
+namespace DorlaTo.Define.res.resclass
+{
+    /// <summary>
+    /// 产品常量自定义
+    /// </summary>
+    public class ProductRes_t_elvira2x : ProductRes_t_custom
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace DorlaTo.Model.Networkdrive
+{
+    public class NetworkdriveUploadBackRet
+    {
+        public int _APP_RESULT_OPT_CODE;
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using DorlaTo.Model.ResModel;
+
+namespace DorlaTo.Model.TeachModel.Object
+{
+    public class SymbolObject:TeachObjectBase
+    {
+        private List<object> param;
+        public SymbolObject(TeachControlMeta teachControlMeta, ResourceBase res, PageModel page, List<object> param)
+            : base(teachControlMeta, res, page)
+        {
+            this.param = param;
+        }
+
+        public override TeachObjectBase Clone(string newResourceId, string newFillResourceId)
+        {
+            // Shares the param list and page with the original; the new resource ids come from
+            // CloneTo.
+            SymbolObject obj = new SymbolObject(this.TeachControlMetaValue, this.ResourceModel, this.PageModel, param);
+            this.CloneTo(obj, newResourceId, newFillResourceId);
+            return obj;
+        }
+    }
+}

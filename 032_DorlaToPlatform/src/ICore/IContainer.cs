@@ -1,0 +1,15 @@
+using DorlaTo.Platform.Util.Preferences;
+
+namespace DorlaTo.Platform.ICore
+{
+    /// <summary>
+    /// Exposes the Common Service Locator used to resolve registered services by type and name.
+    /// </summary>
+    public interface IContainer
+    {
+        /// <summary>
+        /// Resolve services through this locator.
+        /// </summary>
+        Microsoft.Practices.ServiceLocation.IServiceLocator ServiceLocator { get; }
+    }
+}

@@ -1,0 +1,84 @@
+using System;
+using System.Windows.Forms;
+using DorlaTo.LearningTools.ToolModel;
+using DorlaTo.LearningTools.AppCode;
+using DorlaTo.LearningTools.Custom;
+using DorlaTo.Common.Res;
+using DorlaTo.Platform.Core.App;
+using DorlaTo.Platform.Core.Plugin;
+using System.Drawing;
+using DorlaTo.LearningTools.ChildCreatorBook;
+using System.ComponentModel;
+using DorlaTo.LearningTools.Base;
+using DorlaTo.Platform.Core.Utils;
+
+namespace DorlaTo.LearningTools.Custom
+{
+    /// <summary>
+    /// 物理模型
+    /// </summary>
+   public class UcPhysicalModel : UcToolbase
+    {
+       private IContainer components = null;
+
+       public UcPhysicalModel()
+        {
+            InitializeComponent();
+            Load += new EventHandler(UcPhysicalModel_Load);
+        }
+
+       /// <summary>
+       /// Fills this panel with groups through ImageToolsService, then sizes the panel to what was
+       /// added.
+       /// </summary>
+       void UcPhysicalModel_Load(object sender, EventArgs e)
+       {
+           this.AutoScroll = true;
+           BgData = ImageResource.learningTools_toolbar_drawbg3;
+
+           var ts = new ImageToolsService(this, FaceModel);
+           // Subscribed before LoadSymbolic, so extend events from every loaded group reach this
+           // panel.
+           ts.EventExtendHandler +=symbolice_EventExtendHandler;
+           ts.LoadSymbolic();
+           CalcCtrlHeight();
+       }
+       /// <summary>
+       /// A group changing its extend state changes the total height, so the height is
+       /// recalculated.
+       /// </summary>
+       void symbolice_EventExtendHandler(bool obj)
+       {
+           CalcCtrlHeight();
+       }
+
+       protected override void Dispose(bool disposing)
+       {
+           if (disposing && components != null)
+           {
+               components.Dispose();
+           }
+           base.Dispose(disposing);
+       }
+
+       private void InitializeComponent()
+       {
+           this.SuspendLayout();
+           // 
+           // label1
+           // 
+           this.label1.Size = new System.Drawing.Size(65, 12);
+           this.label1.Text = "物理实物图";
+           // 
+           // UcPhysicalModel
+           // 
+           this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+           this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+           this.BackColor = System.Drawing.Color.White;
+           this.Name = "UcPhysicalModel";
+           this.Size = new System.Drawing.Size(311, 512);
+           this.ResumeLayout(false);
+           this.PerformLayout();
+       }
+    }
+}
