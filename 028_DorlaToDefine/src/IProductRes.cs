@@ -1,7 +1,6 @@
 using DorlaTo.Model;
 using DorlaTo.Common.XmlHelper;
 using System.Drawing;
-using DorlaTo.Common.Define;
 
 namespace DorlaTo.Define
 {
@@ -121,6 +120,40 @@ namespace DorlaTo.Define
         /// </summary>
         string HomeWorkStyle { get; }
 
+        #endregion
+
+        #region 分支图片与路径
+        Bitmap core_login_bj1 { get; }
+        Bitmap core_main_logo { get; }
+        Bitmap core_main_version { get; }
+        Bitmap core_main_recommend { get; }
+        Bitmap core_main_class_up { get; }
+        Bitmap core_main_class_over { get; }
+        Bitmap core_main_class_down { get; }
+        Bitmap core_main_learn_up { get; }
+        Bitmap core_main_learn_over { get; }
+        Bitmap core_main_learn_down { get; }
+        Bitmap core_main_lesson_up { get; }
+        Bitmap core_main_lesson_over { get; }
+        Bitmap core_main_lesson_down { get; }
+        Bitmap core_main_shop_up { get; }
+        Bitmap core_main_shop_over { get; }
+        Bitmap core_main_shop_down { get; }
+        Bitmap core_main_tool_left { get; }
+        Bitmap core_main_tool_mid { get; }
+        Bitmap core_main_tool_right { get; }
+        Bitmap core_setup_logo_about { get; }
+        Bitmap bookshelf_nav_background { get; }
+        Bitmap teach_IndexList_new_up { get; }
+        Bitmap teach_IndexList_import_up { get; }
+        Bitmap teach_IndexList_searchright_up { get; }
+        Bitmap teach_IndexList_searchright_over { get; }
+        Bitmap teach_IndexList_searchright_down { get; }
+        string getAssetsPath { get; }
+        string getBranchBookShelf { get; }
+        string getBranchClassSpace { get; }
+        string uclassHelpFile { get; }
+        string uclassUserFolder { get; }
         #endregion
     }
 }

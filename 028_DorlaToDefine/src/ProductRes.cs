@@ -6,24 +6,24 @@ namespace DorlaTo.Define
     /// Base edition profile: every setting is virtual and each edition subclass overrides only what
     /// differs. Defaults show every button and panel and use the small teacher-layout geometry.
     /// </summary>
-    public class ProductRes : IProductRes, IProductClass
+    public partial class ProductRes : IProductRes, IProductClass
     {
         public virtual bool SheZhiHelpe_IndexVisible { get { return true; } }
         public virtual string Title_AboutTxt { get { return ""; } }
-        public virtual bool btnNav_DownManageVisible { get { return true; } }
-        public virtual bool btnNav_ShelfVisible { get { return true; } }
-        public virtual bool btnNavBook_ShelfVisible { get { return true; } }
-        public virtual bool btnNavJiaoFu_ShelfVisible { get { return true; } }
-        public virtual bool btnNavVideo_ShelfVisible { get { return true; } }
-        public virtual bool btnNavDuoMeiTi_ShelfVisible { get { return true; } }
-        public virtual bool btnNav_bookShopVisible { get { return true; } }
-        public virtual bool btnNavBook_bookShopVisible { get { return true; } }
-        public virtual bool btnNavJiaoFu_bookShopVisible { get { return true; } }
-        public virtual bool btnNavViode_bookShopVisible { get { return true; } }
-        public virtual bool contentSXmove_bookShopVisible { get { return true; } }
-        public virtual bool contentxitiji_bookShopVisible { get { return true; } }
-        public virtual bool contentBDWX_bookShopVisible { get { return true; } }
-        public virtual bool contentWKO_bookShopVisible { get { return true; } }
+        public virtual bool btnNav_DownManageVisible { get; protected set; } = true;
+        public virtual bool btnNav_ShelfVisible { get; protected set; } = true;
+        public virtual bool btnNavBook_ShelfVisible { get; protected set; } = true;
+        public virtual bool btnNavJiaoFu_ShelfVisible { get; protected set; } = true;
+        public virtual bool btnNavVideo_ShelfVisible { get; protected set; } = true;
+        public virtual bool btnNavDuoMeiTi_ShelfVisible { get; protected set; } = true;
+        public virtual bool btnNav_bookShopVisible { get; protected set; } = true;
+        public virtual bool btnNavBook_bookShopVisible { get; protected set; } = true;
+        public virtual bool btnNavJiaoFu_bookShopVisible { get; protected set; } = true;
+        public virtual bool btnNavViode_bookShopVisible { get; protected set; } = true;
+        public virtual bool contentSXmove_bookShopVisible { get; protected set; } = true;
+        public virtual bool contentxitiji_bookShopVisible { get; protected set; } = true;
+        public virtual bool contentBDWX_bookShopVisible { get; protected set; } = true;
+        public virtual bool contentWKO_bookShopVisible { get; protected set; } = true;
         public virtual bool HeadIco_login { get { return true; } }
         /// <summary>
         /// Offset for the login layout; 0 here, while some editions move it by 30 or 75.
@@ -94,19 +94,7 @@ namespace DorlaTo.Define
         /// </summary>
         public virtual Size btn_IndexSize { get { return new Size(80, 96); } }
         public virtual int btn_IndexTop { get { return 10; } }
-        public virtual string btnNavNormalForColor { get { return "#564d44"; } }
-        /// <summary>
-        /// Empty means no special homework style; one edition sets a named style.
-        /// </summary>
-        public virtual string HomeWorkStyle { get { return ""; } }
-        /// <summary>
-        /// Hook for rewording "class" in display text; by default the text is returned unchanged,
-        /// and a null is passed straight through.
-        /// </summary>
-        public virtual string ClassDisReplace(string info)
-        {
-            return info;
-        }
+        public virtual string btnNavNormalForColor { get; protected set; } = "#564d44";
         /// <summary>
         /// The service keys and the product and branch names stay empty here, so every real edition
         /// overrides them.

@@ -1,6 +1,5 @@
 using DorlaTo.Model;
 using DorlaTo.Common.XmlHelper;
-using DorlaTo.Common.Define;
 using DorlaTo.Common.Global;
 
 namespace DorlaTo.Define
@@ -9,15 +8,8 @@ namespace DorlaTo.Define
     /// Common edition settings. The bookstore and shelf entries for supplementary materials are
     /// hidden, and everything else in those groups is shown.
     /// </summary>
-    public class ProductRes_t_common : ProductRes
+    public partial class ProductRes_t_common : ProductRes
     {
-        public override string BlackBordEXEName
-        {
-            get
-            {
-                return "Teacher.DorlaTo.BlackBord.exe";
-            }
-        }
         public ProductRes_t_common()
             : base()
         {

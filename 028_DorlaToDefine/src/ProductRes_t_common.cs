@@ -6,7 +6,7 @@ namespace DorlaTo.Define
     /// Shared teacher base: wide 156 by 82 buttons, 20 pixels from the top, class, homework and
     /// courseware buttons hidden, and the teacher executables.
     /// </summary>
-    public class ProductRes_t_common : ProductRes
+    public partial class ProductRes_t_common : ProductRes
     {
         public override bool btnClass_IndexVisible { get { return false; } }
         public override bool btnNavKeJian_IndexVisible { get { return false; } }

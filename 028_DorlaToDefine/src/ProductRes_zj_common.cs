@@ -1,6 +1,5 @@
 using DorlaTo.Model;
 using DorlaTo.Common.XmlHelper;
-using DorlaTo.Common.Define;
 using DorlaTo.Common.Global;
 
 namespace DorlaTo.Define

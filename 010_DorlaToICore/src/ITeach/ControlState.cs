@@ -6,6 +6,8 @@ namespace DorlaTo.ICore.ITeach
     public enum ControlState
     {
         Normal,
-        Edit
+        Edit,
+        InDesign = Edit,
+        InPlay = Normal
     }
 }

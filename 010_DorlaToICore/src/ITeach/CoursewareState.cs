@@ -6,6 +6,11 @@ namespace DorlaTo.ICore.ITeach
     public enum CoursewareState
     {
         Teach,
-        Preview
+        Preview,
+        Edit,
+        Play,
+        Normal,
+        NoPlayer,
+        Course
     }
 }

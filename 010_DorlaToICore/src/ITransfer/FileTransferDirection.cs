@@ -13,5 +13,8 @@ namespace DorlaTo.ICore.ITransfer
         /// </summary>
         ToClient,
         ToServer,  
+        Download = ToClient,
+        Upload = ToServer,
+        Reception,
     }
 }

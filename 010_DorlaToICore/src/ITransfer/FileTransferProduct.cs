@@ -9,6 +9,8 @@ namespace DorlaTo.ICore.ITransfer
     public enum FileTransferProduct
     {
         Common,
-        selbevex
+        selbevex,
+        App_yixunketang,
+        melbelia
     }
 }

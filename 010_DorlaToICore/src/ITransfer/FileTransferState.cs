@@ -19,5 +19,19 @@ namespace DorlaTo.ICore.ITransfer
         Compeleted,
         Cancel,
         Error,
+        Connected,
+        Aborted,
+        Removed,
+        // Names the transfer code and its callers use for the same states.
+        transfering = Transfering,
+        Completed = Compeleted,
+        Complete = Compeleted,
+        Successful = Compeleted,
+        Success = Compeleted,
+        TransferOK = Compeleted,
+        transferfinish = Compeleted,
+        Failed = Error,
+        UploadFailed = Error,
+        Pending = None,
     }
 }

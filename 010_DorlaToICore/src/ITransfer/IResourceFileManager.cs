@@ -32,7 +32,7 @@ namespace DorlaTo.ICore.ITransfer
         /// </summary>
         ResourceFileTaskInf StartftpDownload(FtpServerInf ftpInf, string remoteFiles, string localFile,
            string ShowTitle, ResourceFileTaskComHandler handler,object param ,
-          ProgressHandler proHandler, ResourceFileTaskComHandler Canceledhandler);
+          ProgressHandler proHandler = null, ResourceFileTaskComHandler Canceledhandler = null);
 
         /// <summary>
         /// Takes a list of FTP server details instead of one server.
@@ -41,22 +41,27 @@ namespace DorlaTo.ICore.ITransfer
                                            string localFile,
                                            string ShowTitle, string id,
                                            ResourceFileTaskComHandler handler,
-                                           object param, ProgressHandler proHandler,
-                                           ResourceFileTaskComHandler Canceledhandler);
+                                           object param, ProgressHandler proHandler = null,
+                                           ResourceFileTaskComHandler Canceledhandler = null);
 
         /// <summary>
         /// Uploads over FTP with completion, progress and cancel callbacks.
         /// </summary>
         ResourceFileTaskInf StartftpUpload(FtpServerInf ftpInf, string remoteFiles, string localFile,
-          string ShowTitle, ResourceFileTaskComHandler Completedhandler, object param,
-          ProgressHandler proHandler, ResourceFileTaskComHandler Canceledhandler);
+          string ShowTitle, ResourceFileTaskComHandler Completedhandler = null, object param = null,
+          ProgressHandler proHandler = null, ResourceFileTaskComHandler Canceledhandler = null);
         /// <summary>
         /// Uploads over HTTP with the same callback set.
         /// </summary>
         ResourceFileTaskInf StartHttpUpload(string remoteFiles, string localFile,
                                     string ShowTitle, ResourceFileTaskComHandler Completedhandler,
                                     object param, ProgressHandler proHandler,
-                                    ResourceFileTaskComHandler Canceledhandler);
+                                    ResourceFileTaskComHandler Canceledhandler,
+                                    System.Collections.Generic.Dictionary<string, string> httpParam = null, string chapid = "");
+
+        ResourceFileTaskInf StartHttpDownload(string remoteFile, string localFile, string showTitle, string id,
+                                    ResourceFileTaskComHandler handler, object param,
+                                    ResourceFileTaskComHandler canceledhandler = null);
 
         /// <summary>
         /// Same as the FTP upload above, with a show flag added.

@@ -141,7 +141,7 @@ namespace DorlaTo.ICore.ITransfer
         /// <summary>
         /// Starts an upload over HTTP from an existing task rather than over FTP.
         /// </summary>
-        void StartHttpUploadTransferFile(FileTransferInf ftptransinf);
+        void StartHttpUploadTransferFile(FileTransferInf ftptransinf, string chapid = "");
         /// <summary>
         /// 删除服务器文件
         /// </summary>

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using DorlaTo.Common.Utils;
 
 namespace DorlaTo.Common.Res {
     /*图片资源管理*/

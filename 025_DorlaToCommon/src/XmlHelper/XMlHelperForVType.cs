@@ -2,7 +2,6 @@ namespace DorlaTo.Common.XmlHelper
 {
     using System;
     using DorlaTo.Common.CharHelper;
-    using DorlaTo.Common.Extensions;
     using System.Xml;
     using System.IO;
     using System.Reflection;
@@ -19,9 +18,10 @@ namespace DorlaTo.Common.XmlHelper
             // an empty string, never null.
             Version = GetVersion().Trim();
             string value = ConfigAppSettingsHelper.GetInstance().GetStringValue("productType","teacher");
+            // The name is matched without regard to case ("Teacher" gives ProductType.teacher).
             // Enum.Parse throws if the stored productType is not a ProductType member, and the
             // exception escapes the constructor and the Instance getter.
-            ProductType = (ProductType)Enum.Parse(typeof(ProductType), value);
+            ProductType = (ProductType)Enum.Parse(typeof(ProductType), value, true);
             // When versiontype.config existed and was saved, BranchType already holds its value;
             // the stored branchType setting is only read when no such file was applied.
             if (!UpdateVersionTypeFile())

@@ -2,17 +2,13 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using DorlaTo.Common.CommidityManager;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.FileHelper;
-using DorlaTo.Common.SystemEnum;
 using DorlaTo.Common.ICore;
-using DorlaTo.Common.Xml.Serializer;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.Model.Database;
 using DorlaTo.Model.ResModel;
 using System.ComponentModel;
-using DorlaTo.Common.Compress;
 namespace DorlaTo.Model.TeachModel
 {
     /// <summary>

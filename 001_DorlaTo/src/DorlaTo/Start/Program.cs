@@ -349,7 +349,16 @@ namespace DorlaTo.Start
 						return null;
 					});
 
-					RemotingServices.Marshal(proxy, factoryObjectType.ObjectUri);
+					try
+					{
+						RemotingServices.Marshal(proxy, factoryObjectType.ObjectUri);
+					}
+					catch (RemotingException ex)
+					{
+						// Mono publishes the registered type at this Uri itself (SingleInstanceProxy's
+						// parameterless constructor) and refuses a second object there.
+						PrintLog(ex.Message);
+					}
 
 					// Blocks until the runtime returns; the mutex is held the whole time.
 					StartApp();
@@ -508,7 +517,7 @@ namespace DorlaTo.Start
 			return @"config\dorlato.app.config";
 		}
 
-		static string GetRuntimeTypeName()
+		internal static string GetRuntimeTypeName()
 		{
 			// Example: productType "Teacher" gives
 			// "DorlaTo.Platform.Core.App.AppRuntime,Teacher.DorlaTo.Platform".

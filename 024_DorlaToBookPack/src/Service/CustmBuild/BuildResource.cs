@@ -13,7 +13,7 @@ using DorlaTo.ICore;
 using DorlaTo.Model.Database;
 using DorlaTo.EpubTool;
 using DorlaTo.Platform.Core.App;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Model.ResModel;
 
 namespace DorlaTo.BookPack.Service.CustmBuild

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using DorlaTo.Common.Catelog;
 using System.Management;
 using DorlaTo.Define;
+using System.Security.Principal;
 namespace DorlaTo.Common.Global
 {
     /// <summary>
@@ -50,7 +51,7 @@ namespace DorlaTo.Common.Global
         private DorlaTo.Model.Database.commidity currentBookAttribute = null;            // 当前课本属性
         private DorlaTo.Model.Database.commidity currentMbookAttribute = null;            // 当前课本属性
 
-        private BookViewMode bookViewMode = BookViewMode.Book;                            //当前讲授课本显示模式，课本OR共案
+        private BookViewMode bookViewMode = BookViewMode.Preparation;                            //当前讲授课本显示模式，课本OR共案
         private string playername = string.Empty;
         private Object player1 = null;
         private Object player2 = null;                                            //课件播放器 
@@ -403,6 +404,24 @@ namespace DorlaTo.Common.Global
             {
                 return Path.Combine(appRoot, "help\\help.chm");
             }
+        }
+
+        /// <summary>
+        /// 应用中心的应用安装目录
+        /// </summary>
+        public string AppSetupPath
+        {
+            get { return Path.Combine(appRoot, "apps"); }
+        }
+
+        /// <summary>
+        /// 当前进程是否以管理员身份运行
+        /// </summary>
+        public bool IsRunAsAdmin()
+        {
+            WindowsIdentity id = WindowsIdentity.GetCurrent();
+            WindowsPrincipal p = new WindowsPrincipal(id);
+            return p.IsInRole(WindowsBuiltInRole.Administrator);
         }
 
         /// <summary>
