@@ -141,6 +141,7 @@ namespace DorlaTo.Common
             public readonly CommandID OrgManStatisticalReturns;
             public readonly CommandID OrgManMessageCenter;
             public readonly CommandID OrgManPersonalCenter;
+            public readonly CommandID Cloud;
             internal AppNavigateCommands()
             {
                 // CommandSet must be set before GenerateCommand runs, because it is passed in and

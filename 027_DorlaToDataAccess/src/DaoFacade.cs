@@ -7,7 +7,7 @@ using DorlaTo.DataAccess.LearningTools;
 using DorlaTo.DataAccess.Network;
 using DorlaTo.ICore;
 using DorlaTo.ICore.Dao;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Platform.Core.App;
 
 namespace DorlaTo.DataAccess

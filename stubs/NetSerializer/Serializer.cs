@@ -50,6 +50,12 @@ namespace NetSerializer
                 case TypeCode.DateTime: w.Write(((DateTime)value).ToBinary()); return;
                 case TypeCode.String: w.Write((string)value); return;
             }
+            if (value is byte[] bytes)
+            {
+                w.Write(bytes.Length);
+                w.Write(bytes);
+                return;
+            }
             if (t.IsArray)
             {
                 var arr = (Array)value;
@@ -98,6 +104,8 @@ namespace NetSerializer
                 case TypeCode.DateTime: return DateTime.FromBinary(r.ReadInt64());
                 case TypeCode.String: return r.ReadString();
             }
+            if (t == typeof(byte[]))
+                return r.ReadBytes(r.ReadInt32());
             if (t.IsArray)
             {
                 var arr = Array.CreateInstance(t.GetElementType(), r.ReadInt32());

@@ -138,6 +138,8 @@ namespace DorlaTo.ICore.ITransfer
         /// </summary>
         void StartFtpTransferFile(FileTransferInf ftptransinf);
 
+        void StartHttpTransferFile(FileTransferInf ftptransinf);
+
         /// <summary>
         /// Starts an upload over HTTP from an existing task rather than over FTP.
         /// </summary>

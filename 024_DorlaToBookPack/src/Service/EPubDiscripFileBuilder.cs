@@ -39,6 +39,7 @@ namespace DorlaTo.BookPack.Service
         {
             //通过配置文件和数据库信息得到所有epub配置参数
             EpubBaseInfo info = GetEpubBaseInfo();
+            CreateProgressBar(info);
 
             //把所有epub配置参数的实例适配到epub writer上
             Epub epubWritter = EpubWritterParameterAdapte(info);
@@ -75,6 +76,7 @@ namespace DorlaTo.BookPack.Service
 
             info.epubFileName = PubSVariant.Instance.MbookEpubRawFileName;
             info.materialFolderName = PubSVariant.Instance.MbookResDir;
+            info.progress = PubSVariant.Instance.SaveProgress;
 
             return info;
         }

@@ -50,6 +50,7 @@ namespace DorlaTo.BookPack.Service
                     bookModel.IncreaseLocalContentVersion();
 
                     Init(bookModel, resources, converFileName, entityFileName, destFileName);
+                    PubSVariant.Instance.SaveProgress = saveProgress;
 
                     BuildCoreService buildCoreService = new BuildCoreService();
                     buildCoreService.Excute();

@@ -59,6 +59,8 @@ namespace DorlaTo.Common.Res
                 // removes every occurrence, not only the last one.
                 if (!File.Exists(fileName))
                     fileName = fileName.Replace(@"bin\", "");
+                if (Path.DirectorySeparatorChar != '\\')
+                    fileName = fileName.Replace('\\', Path.DirectorySeparatorChar);
                 // Image.FromFile keeps the file open for as long as the returned Image lives, so
                 // this source image is used only to copy pixels and is then disposed. This lets
                 // the file on disk be replaced or deleted while the copy is still on screen.
@@ -86,10 +88,9 @@ namespace DorlaTo.Common.Res
             catch (Exception)
             {
             }
-            // The return value is null when loading fails before the bitmap is created. Otherwise
-            // it is a new bitmap that the caller owns and must dispose; no other reference to it
-            // is kept here.
-            return bmp;
+            // When loading fails a blank placeholder is returned. Either way it is a new bitmap
+            // that the caller owns and must dispose; no other reference to it is kept here.
+            return bmp ?? ImageResource.Placeholder();
         }
 
     
@@ -273,8 +274,8 @@ public static Bitmap meltato_img_core_login_password_text{get{  return FromFile(
 public static Bitmap meltato_img_core_login_username{get{  return FromFile(GetImagesPath(@"meltato\img\core\login\username.png"));}}
 
  /// <summary>
- /// Seventeen login images, indexes 0 to 16. A member that fails to load comes back null from
- /// FromFile. Adding it to the list then fails, and that exception is not caught here.
+ /// Seventeen login images, indexes 0 to 16. A member that fails to load comes back from
+ /// FromFile as a blank placeholder, so the list keeps its indexes.
  /// </summary>
  public static ImageList meltato_img_core_login{get{ImageList il = new ImageList();il.Images.AddRange(new Image[]{meltato_img_core_login_bg, meltato_img_core_login_bj, meltato_img_core_login_bj1, meltato_img_core_login_close_down, meltato_img_core_login_close_over, meltato_img_core_login_close_up, meltato_img_core_login_dropdown, meltato_img_core_login_loading, meltato_img_core_login_login_down, meltato_img_core_login_login_over, meltato_img_core_login_login_up, meltato_img_core_login_min_down, meltato_img_core_login_min_over, meltato_img_core_login_min_up, meltato_img_core_login_password, meltato_img_core_login_password_text, meltato_img_core_login_username});return il;}}
 

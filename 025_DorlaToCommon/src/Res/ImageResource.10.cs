@@ -185,8 +185,7 @@ namespace DorlaTo.Common.Res
                 // index, so a control that stores a number would then show a different picture.
                 // Every getter is read in listed order to build the whole array before AddRange
                 // runs. If any read throws, the getter throws and no list is returned.
-                // ImageCollection.Add rejects a null image with ArgumentNullException, so a null
-                // result also stops the getter.
+                // A missing file comes back as a blank placeholder, so the list keeps its indexes.
                 imgList.Images.AddRange(new Image[]{
                     teach_pager_addpage_down,
                     teach_pager_addpage_over,

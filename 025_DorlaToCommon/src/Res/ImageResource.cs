@@ -56,6 +56,8 @@ namespace DorlaTo.Common.Res
                 // the catch below.
                 if (!File.Exists(fileName))//为自动化测试打的补丁。
                     fileName = fileName.Replace("bin\\", "");
+                if (Path.DirectorySeparatorChar != '\\')
+                    fileName = fileName.Replace('\\', Path.DirectorySeparatorChar);
                 // Image.FromFile keeps the file open until the image is disposed. The pixels are
                 // therefore copied into a new bitmap and the source is disposed straight after, so
                 // the file on disk is not held by the returned object.
@@ -78,16 +80,24 @@ namespace DorlaTo.Common.Res
             catch (OutOfMemoryException)
             {
                 // GDI+ also raises OutOfMemoryException for a file it cannot decode, not only when
-                // memory runs out. Either way the method gives back null instead of throwing.
+                // memory runs out. Either way the method gives back a placeholder instead of throwing.
                 Win32Helper.ClearMemorySafe();
             }
 
             catch (Exception) { }
             #endregion
-            // The result is null whenever loading fails for any reason, because all exceptions are
-            // swallowed above. Callers and image lists must allow for a null image. Otherwise each
-            // call returns a new Bitmap that the caller owns and should dispose.
-            return result;
+            // Whenever loading fails for any reason (all exceptions are swallowed above) a blank
+            // placeholder is returned, so that screens and image lists still open. Each call
+            // returns a new Bitmap that the caller owns and should dispose.
+            return result ?? Placeholder();
+        }
+
+        /// <summary>
+        /// A blank (transparent) image that stands for an image file that is missing.
+        /// </summary>
+        public static Bitmap Placeholder()
+        {
+            return new Bitmap(16, 16);
         }
 
         #endregion

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
-using System.Data.SQLite;
+using Mono.Data.Sqlite;
 using System.Linq.Expressions;
 
 using DorlaTo.ICore.BLL;

@@ -13,7 +13,7 @@ using NetSerializer;
 using System.IO;
 using System.Reflection;
 using System.Data;
-using System.Data.SQLite;
+using SQLiteConnection = Mono.Data.Sqlite.SqliteConnection;
 using System.Data.Common;
 using System.Transactions;
 
@@ -27,6 +27,7 @@ using DorlaTo.Common.Global;
 using DorlaTo.Model.Database;
 using DorlaTo.Model.Database.Bin;
 using DorlaTo.Common.Extension;
+using DorlaTo.Common.DBHelper;
 
 namespace DorlaTo.DataAccess.Dapper
 {
@@ -112,8 +113,8 @@ namespace DorlaTo.DataAccess.Dapper
     {
         protected log4net.ILog _logger = LogManager.GetLogger("dao");
         /// <summary>
-        /// The path is the base directory with "bin\" removed, so running from a bin folder points
-        /// one level up to the db folder. On an open failure the error is logged and the unopened
+        /// The database is SqliteDBHelper's (the base directory with "bin\" removed, then db\UClass3.0Teacher.db3),
+        /// created there where it is missing. On an open failure the error is logged and the unopened
         /// connection is still returned, not null.
         /// </summary>
         protected SQLiteConnection CreateConnection()
@@ -123,8 +124,8 @@ namespace DorlaTo.DataAccess.Dapper
             {
                 conn
                      = new SQLiteConnection();
-                conn.ConnectionString = String.Format("Data Source={0}db\\UClass3.0Teacher.db3;Pooling=true;FailIfMissing=false;Version=3",
-                    AppDomain.CurrentDomain.BaseDirectory.Replace("bin\\", ""));
+                SqliteDBHelper.EnsureDataBase(SqliteDBHelper.DataBaseFile);
+                conn.ConnectionString = SqliteDBHelper.BuildConnectionString(SqliteDBHelper.DataBaseFile);
                 conn.Open();
 
             }
@@ -217,11 +218,13 @@ namespace DorlaTo.DataAccess.Dapper
         }
 
         /// <summary>
-        /// Changes only the in-memory copy; nothing here writes it to disk.
+        /// Keeps the configuration and writes the start data (users and configuration) to users.bin,
+        /// where FetchStartData reads it from on the next start.
         /// </summary>
         public void SaveSystemConfig(AppSystemConfig config)
         {
             Data.SystemConfig = config;
+            SaveStartDataToBin();
         }
 
         public AppSystemConfig GetDefaultSystemConfig()
@@ -331,6 +334,22 @@ namespace DorlaTo.DataAccess.Dapper
             catch (Exception ex)
             {
                 _logger.ErrorFormat("读取用户数据文件错误!-{0}", ex.Message);
+            }
+        }
+
+        private void SaveStartDataToBin()
+        {
+            try
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(BinFile));
+                using (var oFs = new FileStream(BinFile, FileMode.Create))
+                {
+                    Serializer.Serialize(oFs, Data);
+                }
+            }
+            catch (Exception ex)
+            {
+                _logger.ErrorFormat("保存用户数据文件错误!-{0}", ex.Message);
             }
         }
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Transactions;
-using System.Data.SQLite;
+using Mono.Data.Sqlite;
 using log4net;
 
 

@@ -376,6 +376,14 @@ namespace DorlaTo.Model.TeachModel
         }
 
         /// <summary>
+        /// The node's thumbnail is that of its first page; empty when it has no page.
+        /// </summary>
+        public string ImagePath
+        {
+            get { return PageImpl.Count == 0 ? string.Empty : PageImpl.PageList[0].ImagePath; }
+        }
+
+        /// <summary>
         /// Returns -1 when the node is not in the project's flow, and throws when no project is
         /// set.
         /// </summary>

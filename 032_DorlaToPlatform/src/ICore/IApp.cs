@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DorlaTo.Platform.Core.Event;
-using DorlaTo.Platform.Util.Preferences;
 
 namespace DorlaTo.Platform.ICore
 {

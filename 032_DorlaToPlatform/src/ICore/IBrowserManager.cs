@@ -31,7 +31,7 @@ namespace DorlaTo.Platform.ICore
         /// <summary>
         /// 初始化启动参数.
         /// </summary>
-        int KernelInit(string[] args);
+        int KernelInit(params string[] args);
 
         /// <summary>
         /// 浏览器初始化.

@@ -1,4 +1,3 @@
-using DorlaTo.Platform.Util.Preferences;
 
 namespace DorlaTo.Platform.ICore
 {
@@ -10,6 +9,6 @@ namespace DorlaTo.Platform.ICore
         /// <summary>
         /// Resolve services through this locator.
         /// </summary>
-        Microsoft.Practices.ServiceLocation.IServiceLocator ServiceLocator { get; }
+        CommonServiceLocator.IServiceLocator ServiceLocator { get; }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using DorlaTo.Platform.Services;
 
 namespace DorlaTo.Platform.ICore
 {

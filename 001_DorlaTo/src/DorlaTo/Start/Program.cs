@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
+using System.Linq;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -330,6 +331,9 @@ namespace DorlaTo.Start
 			// The mutex name comes from domain values productType and branchType; when they are
 			// unset, every build shares one name.
 			var mutex = new Mutex(true, GetMutexName(), out instance);
+			// Under Mono a named mutex is private to its process: a running instance is also found by
+			// its Remoting port (config\client.config).
+			instance = instance && !IsInstanceListening();
 			PrintLog("SingleInstanceTracker:" + instance.ToString());
 			try
 			{
@@ -383,6 +387,24 @@ namespace DorlaTo.Start
 			catch (Exception ex)
 			{
 				PrintException(ex);
+			}
+		}
+
+		private static bool IsInstanceListening()
+		{
+			try
+			{
+				string configPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"config\client.config");
+				var url = new Uri(System.Xml.Linq.XDocument.Load(configPath).Descendants("wellknown").First().Attribute("url").Value);
+				using (var client = new System.Net.Sockets.TcpClient())
+				{
+					client.Connect(url.Host, url.Port);
+					return true;
+				}
+			}
+			catch (Exception)
+			{
+				return false;
 			}
 		}
 

@@ -104,7 +104,7 @@ namespace DorlaTo.Platform.Core.App {
             // 服务命令
             MyApp.CommandService = new CommandService();
             // 实例化浏览器管理
-            MyApp.BrowserManager = new BrowserManager((BrowserType)Enum.Parse(typeof(BrowserType), CharHelper.ConfigAppSettingsHelper.GetInstance().GetStringValue("browserCore", "webkit")));
+            MyApp.BrowserManager = new BrowserManager((BrowserType)Enum.Parse(typeof(BrowserType), DorlaTo.Common.CharHelper.ConfigAppSettingsHelper.GetInstance().GetStringValue("browserCore", "webkit")));
             // 实例化外观服务
             MyApp.Facade = new Facade();
             // 实例化启动管理器

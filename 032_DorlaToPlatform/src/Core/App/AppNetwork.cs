@@ -5,7 +5,6 @@ using DorlaTo.Common.CharHelper;
 using DorlaTo.Platform.Core.App.NetMon;
 using DorlaTo.Platform.Error;
 using DorlaTo.Platform.ICore;
-using DorlaTo.Platform.Handler;
 using DorlaTo.Platform.Util;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;

@@ -5,7 +5,6 @@ using DorlaTo.Common.CharHelper;
 using DorlaTo.Platform.Util;
 using DorlaTo.Platform.ICore;
 using DorlaTo.Platform.Error;
-using DorlaTo.Platform.IHanlder;
 namespace DorlaTo.Platform.Core.App
 {
     /// <summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using DorlaTo.Platform.ICore;
 using System.ComponentModel;
 using DorlaTo.Platform.Core.App.Handler;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DorlaTo.Common;
 
 namespace DorlaTo.Platform.Core.App
@@ -43,7 +43,7 @@ namespace DorlaTo.Platform.Core.App
         {
             _excetiounStep.Add(new ExceptionHandler());
             _excetiounStep.Add(new NetworkHandler());
-            if(XmlHelper.XMlHelperForVType.Instance.ProductType.ToString() == "student")    //教师版本现阶段只有PC机器 所以暂时屏蔽
+            if(DorlaTo.Common.XmlHelper.XMlHelperForVType.Instance.ProductType.ToString() == "student")    //教师版本现阶段只有PC机器 所以暂时屏蔽
                   _excetiounStep.Add(new ThemeHandler());
             ConfigurationSteps();
         }

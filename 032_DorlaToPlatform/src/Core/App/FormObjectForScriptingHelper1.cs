@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using DorlaTo.Common;
 using DorlaTo.Platform.Error;
-using DorlaTo.Platform.Handler;
 using DorlaTo.Platform.Util;
 using System.Windows.Forms;
 using System.Web;

@@ -1,5 +1,5 @@
 using DorlaTo.Platform.ICore;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Platform.Core.MVVM;
 
 namespace DorlaTo.Platform.Core.App

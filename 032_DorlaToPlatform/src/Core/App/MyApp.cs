@@ -1,10 +1,9 @@
 using System;
 using DorlaTo.Platform.Core.Event;
 using DorlaTo.Common.CharHelper;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DorlaTo.Platform.Core.Skin;
 using DorlaTo.Platform.Core.Service;
-using DorlaTo.Platform.ICore.Service.BmdpServices;
 
 namespace DorlaTo.Platform.Core.App
 {

@@ -7,7 +7,6 @@ using DorlaTo.Common;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Platform.Core.App.NetMon;
 using DorlaTo.Platform.Error;
-using DorlaTo.Platform.Handler;
 using DorlaTo.Platform.Util;
 using System.Web;
 namespace DorlaTo.Platform.Core.App

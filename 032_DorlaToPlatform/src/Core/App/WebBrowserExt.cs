@@ -6,7 +6,6 @@ using System.IO;
 using DorlaTo.Common;
 using DorlaTo.Platform.Core.App.NetMon;
 using DorlaTo.Platform.Error;
-using DorlaTo.Platform.Handler;
 using DorlaTo.Platform.Util;
 using System.Web;
 using System.Runtime.InteropServices.ComTypes;

@@ -56,7 +56,7 @@ namespace DorlaTo.Platform.Core.App
             }
         }
 
-        public WebClient() { SetCookieContiner(); BaseUrl = HostString; }
+        public WebClient() { SetCookieContiner(); BaseUrl = new Uri(HostString); }
         public WebClient(string baseUrl) : base(baseUrl) { SetCookieContiner(); }
 
         public WebResponse<T> Execute<T>(WebRequest request)

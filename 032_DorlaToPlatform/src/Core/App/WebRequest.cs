@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using DorlaTo.Platform.ICore.Service;
 using RestSharp;
-using DorlaTo.Common.ServiceRequest;
 using Newtonsoft.Json.Linq;
 using DorlaTo.Common;
 using RestSharp.Deserializers;

@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DorlaTo.Common;
 using RestSharp.Deserializers;
-using DorlaTo.Common.ServiceRequest;
 
 namespace DorlaTo.Platform.Core.App
 {

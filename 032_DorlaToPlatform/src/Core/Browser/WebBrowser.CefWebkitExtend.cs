@@ -6,7 +6,6 @@ using DorlaTo.Platform.ICore;
 using DorlaTo.Common;
 using DorlaTo.Platform.Core.App;
 using log4net;
-using DorlaTo.Platform.IService;
 
 
 namespace DorlaTo.Platform.Core.Browser

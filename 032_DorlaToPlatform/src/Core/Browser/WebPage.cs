@@ -4,19 +4,11 @@ using System.Reflection;
 using System.Diagnostics;
 using System.Windows.Forms;
 using DorlaTo.Common.Extension;
-using DorlaTo.Common.Win32;
 using DorlaTo.Common;
-using DorlaTo.Platform.Core.Managers;
 using DorlaTo.Platform.ICore;
-using DorlaTo.Platform.Core.Win32;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Platform.IService;
 using DorlaTo.Platform.Core.Service;
-using DorlaTo.Platform.Core.Service.DownLoadManager;
 using DorlaTo.Common.XmlHelper;
-using DorlaTo.Platform.Core.UI;
-using DorlaTo.Control.Controls;
-using DorlaTo.Platform.Core.ClientService;
 using Newtonsoft.Json;
 
 namespace DorlaTo.Platform.Core.Browser

@@ -7,7 +7,6 @@ using Xilium.CefGlue.WindowsForms;
 using Xilium.CefGlue;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Common;
-using DorlaTo.Platform.Core.AppFramework;
 
 namespace DorlaTo.Platform.Core.Browser
 {

@@ -1,7 +1,6 @@
 using System;
 using Xilium.CefGlue;
 using Xilium.CefGlue.WindowsForms;
-using DorlaTo.Platform.Core.Extensions;
 using Newtonsoft.Json;
 
 namespace DorlaTo.Platform.Core.Browser

@@ -1,8 +1,6 @@
 using System.Text;
 
 using Xilium.CefGlue;
-using DorlaTo.Platform.Core.AppFramework;
-using DorlaTo.Platform.Core.Extensions;
 
 namespace DorlaTo.Platform.Core.Browser
 {

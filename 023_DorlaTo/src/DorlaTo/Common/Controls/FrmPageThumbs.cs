@@ -1,5 +1,4 @@
 using DorlaTo.Common;using DorlaTo.Common.ICore ;
-using DorlaTo.Common.Net.Flow ;
 using DorlaTo.Common.CharHelper;
 using log4net;
 using System;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using log4net;
-using DorlaTo.Common.Basic.Utils;
 using DorlaTo.Common.Res;
 using DorlaTo.Common.ICore;
 

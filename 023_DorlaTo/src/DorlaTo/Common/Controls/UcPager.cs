@@ -1,10 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DorlaTo.Common.Basic.Utils;
 using DorlaTo.Common.Controls.CustomButton;
 using DorlaTo.Common.ICore;
-using DorlaTo.Common.Models;
 using DorlaTo.Common.Res;
 
 

@@ -1,0 +1,8 @@
+namespace DorlaTo.ICore.Dao
+{
+    public interface IDapperDao
+    {
+        IStartDapper CreateStartDapper();
+        void ReleaseStartDapper();
+    }
+}

@@ -1,0 +1,45 @@
+using System.Windows.Forms;
+using DorlaTo.Platform.Core.App;
+using DorlaTo.Platform.ICore;
+using Unity;
+
+namespace DorlaTo.Platform.Core.MVVM
+{
+    /// <summary>
+    /// Base of the module windows that a host shows in the main window.
+    /// </summary>
+    public class FrmViewBase : Form, IView
+    {
+        public virtual string ViewName { get; set; }
+
+        /// <summary>
+        /// The skin the window is drawn with.
+        /// </summary>
+        public virtual string SkinName { get; set; }
+
+        /// <summary>
+        /// Parameters handed by the host when the module is opened.
+        /// </summary>
+        public virtual void SetParams(object param)
+        {
+        }
+
+        public virtual bool CloseView(params object[] paramters)
+        {
+            this.Close();
+            return true;
+        }
+
+        public virtual void ShowView(params object[] paramters)
+        {
+            if (paramters != null && paramters.Length > 0)
+                SetParams(paramters[0]);
+            this.Show();
+        }
+
+        protected IUnityContainer ServiceContainer
+        {
+            get { return MyApp.ServiceLocator.GetInstance<IUnityContainer>(); }
+        }
+    }
+}
