@@ -172,7 +172,7 @@ namespace DorlaTo.Common.FileHelper
         public static void SaveString2File(string text, string fileName)
         {
             CreateDirectoyByFileName(fileName);
-            File.WriteAllText(fileName, text ?? string.Empty, Encoding.UTF8);
+            File.WriteAllText(fileName, text ?? string.Empty, new UTF8Encoding(false));
         }
 
         /// <summary>

@@ -10,6 +10,11 @@ namespace DorlaTo.Common.ICore
         void AddBuilder<T>(Func<T> builder, string name = null);
 
         void RemoveBuidler<T>(string name);
+
+        /// <summary>
+        /// The object registered for T (or a new one of a class nobody registered).
+        /// </summary>
+        T GetInstance<T>();
     }
 
     /// <summary>

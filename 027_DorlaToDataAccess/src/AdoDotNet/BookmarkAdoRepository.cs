@@ -5,7 +5,6 @@ using System.Transactions;
 using Mono.Data.Sqlite;
 using System.Linq.Expressions;
 
-using DorlaTo.ICore.BLL;
 
 using DorlaTo.ICore.Dao;
 using DorlaTo.Model.Database;

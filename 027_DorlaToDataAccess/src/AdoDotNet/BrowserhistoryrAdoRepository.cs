@@ -4,7 +4,6 @@ using System.Linq;
 using DorlaTo.ICore.Dao;
 using System.Linq.Expressions;
 using DorlaTo.Model.Database;
-using Teacher.DorlaTo.Common;
 
 namespace DorlaTo.DataAccess.AdoDotNet
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DorlaTo.Model;
-using Teacher.DorlaTo.Common;
 using DorlaTo.Model.TeachModel;
 using DorlaTo.ICore.Dao;
 using log4net;

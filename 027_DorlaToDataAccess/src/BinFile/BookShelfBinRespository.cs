@@ -2,7 +2,6 @@ using System;
 
 using System.IO;
 
-using DorlaTo.ICore.BLL;
 
 using NetSerializer;
 

@@ -18,7 +18,6 @@ using System.Data.Common;
 using System.Transactions;
 
 using DorlaTo.ICore.Dao;
-using DorlaTo.ICore.BLL;
 
 using DorlaTo.Platform.Core.Service;
 using DorlaTo.Platform.Core.App;

@@ -34,6 +34,7 @@ namespace DorlaTo.Platform.Core.App
         {
             ValtetroUri = new Uri(HostString);
             MyApp.HostUri = ValtetroUri;//将host绑定到上下文
+            MyApp.ResPlatformHostUri = new Uri(ConfigAppSettingsHelper.GetInstance().GetStringValue("resPlatformHost", HostString));
             Cookies = new CookieContainer();
             SetCookieDomain();
             ServerCertificateValidation();

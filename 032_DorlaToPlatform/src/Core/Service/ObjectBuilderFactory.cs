@@ -111,7 +111,18 @@ namespace DorlaTo.Platform.Core.Service
                 if (!HasBuilder(serviceType, key) && !_container.IsRegistered(serviceType, key))
                     throw new NotRegisteredException(NotRegisteredMessage(serviceType, key));
             }
-            return _container.Resolve(serviceType, key);
+            try
+            {
+                return _container.Resolve(serviceType, key);
+            }
+            catch (ResolutionFailedException ex)
+            {
+                for (Exception inner = ex.InnerException; inner != null; inner = inner.InnerException)
+                {
+                    if (inner is NotRegisteredException) throw inner;
+                }
+                throw;
+            }
         }
 
         protected override IEnumerable<object> DoGetAllInstances(Type serviceType)

@@ -2,11 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DorlaTo.Common.Controls.ViewPager;
 
 namespace DorlaTo.Common.Controls.TrunPage
 {
-    public delegate void PageChangedEventHandler(object sender, EventArgs e);
-
     /// <summary>
     /// 分页条："&lt;  当前页/总页数  &gt;"。点左右箭头翻页并引发 PageChanged；
     /// 设置 CurrentPage 只改变显示，不引发事件。
