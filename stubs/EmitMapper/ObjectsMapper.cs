@@ -20,12 +20,17 @@ namespace EmitMapper
             _config = config ?? new DefaultMapConfig();
         }
 
-        /// <summary>Creates a new TTo and copies the members of from onto it.</summary>
+        /// <summary>Creates a new TTo and copies the members of from onto it (members of class type are shared).</summary>
         public TTo Map(TFrom from)
         {
             if (from == null)
                 return default(TTo);
-            return (TTo)MapValue(from, typeof(TFrom), typeof(TTo), null);
+            Delegate converter = _config.GetConverter(typeof(TFrom), typeof(TTo));
+            if (converter != null)
+                return (TTo)converter.DynamicInvoke(from);
+            object to = Activator.CreateInstance(typeof(TTo), true);
+            CopyMembers(from, to, typeof(TTo));
+            return (TTo)to;
         }
 
         /// <summary>Copies the members of from onto to and returns to.</summary>
@@ -42,7 +47,7 @@ namespace EmitMapper
             return to;
         }
 
-        private object MapValue(object value, Type fromType, Type toType, object existing)
+        private object MapValue(object value, Type fromType, Type toType)
         {
             if (value == null)
                 return null;
@@ -60,7 +65,7 @@ namespace EmitMapper
                 return value.ToString();
             if (typeof(IEnumerable).IsAssignableFrom(target) && value is IEnumerable)
                 return MapList((IEnumerable)value, target);
-            object to = existing ?? Activator.CreateInstance(target, true);
+            object to = Activator.CreateInstance(target, true);
             CopyMembers(value, to, target);
             return to;
         }
@@ -71,7 +76,7 @@ namespace EmitMapper
                 : target.IsGenericType ? target.GetGenericArguments()[0] : typeof(object);
             var items = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(itemType));
             foreach (object item in source)
-                items.Add(item == null ? null : MapValue(item, item.GetType(), itemType, null));
+                items.Add(item == null ? null : MapValue(item, item.GetType(), itemType));
             if (target.IsArray)
             {
                 Array array = Array.CreateInstance(itemType, items.Count);
@@ -129,7 +134,7 @@ namespace EmitMapper
                 else
                     continue;
 
-                object mapped = MapValue(value, valueType, destType, null);
+                object mapped = MapValue(value, valueType, destType);
                 if (destProp != null)
                     destProp.SetValue(to, mapped, null);
                 else

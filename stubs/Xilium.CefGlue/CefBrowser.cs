@@ -83,6 +83,7 @@ namespace Xilium.CefGlue
             var handler = _browser.Client == null ? null : _browser.Client.LoadHandler;
             if (handler == null) return;
             handler.RaiseLoadStart(_browser, this);
+            if (Url != url) return; // a navigation started by the handler took over
             Uri uri;
             if (Uri.TryCreate(url, UriKind.Absolute, out uri) && uri.IsFile && !System.IO.File.Exists(uri.LocalPath))
             {

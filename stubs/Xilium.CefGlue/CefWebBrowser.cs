@@ -41,6 +41,7 @@ namespace Xilium.CefGlue.WindowsForms
         {
             _client = client;
             Settings = settings;
+            StartUrl = "about:blank";
             BackColor = System.Drawing.Color.White;
         }
 

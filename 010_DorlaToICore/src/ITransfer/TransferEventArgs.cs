@@ -47,32 +47,32 @@ namespace DorlaTo.ICore.ITransfer
     /// </summary>
     public class TransferProgressEventArgs : System.EventArgs
     {
-        public TransferProgressEventArgs(long bytesTransferred, int bytesPerSecond, TimeSpan timeTaken, long bytesTotalNeedTransferred)
+        public TransferProgressEventArgs(long bytesTransferred, int bytesPerSecond, TimeSpan elapsedTime, long bytesTotalNeedTransferred)
         {
             BytesTransferred = bytesTransferred;
             BytesPerSecond = bytesPerSecond;
-            TimeTaken = timeTaken;
+            ElapsedTime = elapsedTime;
             BytesTotalNeedTransferred = bytesTotalNeedTransferred;
         }
 
         public long BytesTransferred { get; private set; }
         public int BytesPerSecond { get; private set; }
         public long KilobytesPerSecond { get { return BytesPerSecond / 1024; } }
-        public TimeSpan TimeTaken { get; private set; }
+        public TimeSpan ElapsedTime { get; private set; }
         public long BytesTotalNeedTransferred { get; private set; }
     }
 
     public class TransferCompleteEventArgs : System.EventArgs
     {
-        public TransferCompleteEventArgs(long bytesTransferred, int bytesPerSecond, TimeSpan timeTaken)
+        public TransferCompleteEventArgs(long bytesTransferred, int bytesPerSecond, TimeSpan elapsedTime)
         {
             BytesTransferred = bytesTransferred;
             BytesPerSecond = bytesPerSecond;
-            TimeTaken = timeTaken;
+            ElapsedTime = elapsedTime;
         }
 
         public long BytesTransferred { get; private set; }
         public int BytesPerSecond { get; private set; }
-        public TimeSpan TimeTaken { get; private set; }
+        public TimeSpan ElapsedTime { get; private set; }
     }
 }

@@ -5,11 +5,10 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace DorlaTo.ICore.UI
 {
     /// <summary>
-    /// Teaching screen that loads from JSON and hosts dock panels.
+    /// Teaching screen that hosts dock panels.
     /// </summary>
     public interface ITeachUI : IUIBase
     {
-        void ShowFirst(string json);
         /// <summary>
         /// Raised when command loading completes; ImageLoadCompleteEvent does the same for images.
         /// </summary>
@@ -28,6 +27,6 @@ namespace DorlaTo.ICore.UI
         /// <summary>
         /// Returns a cached image by file name.
         /// </summary>
-        Image GetImageFromCache(string fileName);
+        Image GetImageFromCache(string fileName, bool isBackGroudImage = false);
     }
 }

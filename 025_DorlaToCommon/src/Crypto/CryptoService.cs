@@ -544,6 +544,7 @@ namespace DorlaTo.Common.Crypto
             do
             {
                 count = source.Read(buf, 0, (int)Math.Min(4096, length));
+                if (count == 0) throw new EndOfStreamException();
                 length -= count;
                 destination.Write(buf, 0, count);
             } while (length > 0);

@@ -13,8 +13,7 @@ namespace DorlaTo.Common.Extension
         /// the image it held before, so that replaced bitmaps do not pile up. A null image only
         /// releases the old one.
         /// </summary>
-        public static void SetImage<T, TImage>(this T target, Expression<Func<T, TImage>> member, TImage image)
-            where TImage : Image
+        public static void SetImage<T>(this T target, Expression<Func<T, Image>> member, Image image)
         {
             MemberInfo info = GetMember(member.Body);
             Image old = null;

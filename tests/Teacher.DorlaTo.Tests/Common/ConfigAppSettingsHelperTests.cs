@@ -2,7 +2,7 @@ using System.IO;
 using DorlaTo.Common.CharHelper;
 using Xunit;
 
-namespace DorlaTo.Tests.Common
+namespace DorlaTo.Tests.CommonHelpers
 {
     /// <summary>
     /// Settings come from the appSettings of config\dorlato.app.config, with the caller's default

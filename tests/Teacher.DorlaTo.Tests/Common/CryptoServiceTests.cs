@@ -4,7 +4,7 @@ using DorlaTo.Common.Crypto;
 using DorlaTo.Common.ICore;
 using Xunit;
 
-namespace DorlaTo.Tests.Common
+namespace DorlaTo.Tests.CommonHelpers
 {
     /// <summary>
     /// Encrypted resource files carry their signature in front; decrypting with the signature gives

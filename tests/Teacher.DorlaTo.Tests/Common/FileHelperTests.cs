@@ -2,7 +2,7 @@ using System.IO;
 using DorlaTo.Common.FileHelper;
 using Xunit;
 
-namespace DorlaTo.Tests.Common
+namespace DorlaTo.Tests.CommonHelpers
 {
     /// <summary>
     /// The file helper makes target folders, replaces files and moves whole folders.

@@ -1,7 +1,7 @@
 using DorlaTo.Common.Res;
 using Xunit;
 
-namespace DorlaTo.Tests.Common
+namespace DorlaTo.Tests.CommonHelpers
 {
     /// <summary>
     /// A missing image file gives a blank placeholder, so that screens and image lists still open.

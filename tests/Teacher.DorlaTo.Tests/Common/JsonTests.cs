@@ -1,7 +1,7 @@
 using DorlaTo.Common.Json;
 using Xunit;
 
-namespace DorlaTo.Tests.Common
+namespace DorlaTo.Tests.CommonHelpers
 {
     /// <summary>
     /// Messages to the web pages are JSON objects built member by member.

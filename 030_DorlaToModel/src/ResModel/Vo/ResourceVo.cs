@@ -24,7 +24,7 @@ namespace DorlaTo.Model.ResModel.Vo
         public string filename;
         public string formatName;
         public string resFormat;
-        public int size;
+        public double size;//字节 (double: VoConvert reads Int32, Boolean and Double fields)
         public double x;
         public double y;
         public double width;
@@ -49,6 +49,8 @@ namespace DorlaTo.Model.ResModel.Vo
         public string resMediaTypeName;
         public string parentid;
         public string adaptiveType;
+        public string resSort;//1 原创, else 引用 (sent on upload only)
+        public string resSortName;
 
         public static ResourceVo FromEntity(resource res)
         {
@@ -66,7 +68,7 @@ namespace DorlaTo.Model.ResModel.Vo
             vo.filename = res.filename;
             vo.formatName = res.format_name;
             vo.resFormat = res.res_format;
-            vo.size = (int)(res.size ?? 0);
+            vo.size = res.size ?? 0;
             vo.x = res.x ?? 0;
             vo.y = res.y ?? 0;
             vo.width = res.width ?? 0;
@@ -108,7 +110,7 @@ namespace DorlaTo.Model.ResModel.Vo
             res.filename = filename;
             res.format_name = formatName;
             res.res_format = resFormat;
-            res.size = size;
+            res.size = (long)size;
             res.x = x;
             res.y = y;
             res.width = width;

@@ -27,6 +27,37 @@ namespace DorlaTo.Platform.Core.App
 
         string _targetFrameName;
 
+        public WebBrowserExt()
+        {
+            Navigating += this_Navigating;
+            Navigated += this_Navigated;
+        }
+
+        /// <summary>
+        /// The IE object behind the control raises the navigation-complete and navigation-error events.
+        /// </summary>
+        protected override void AttachInterfaces(object nativeActiveXObject)
+        {
+            base.AttachInterfaces(nativeActiveXObject);
+            ieWebBrowser = nativeActiveXObject as SHDocVw.WebBrowser;
+            if (ieWebBrowser != null)
+            {
+                ieWebBrowser.NavigateComplete2 += ieWebBrowser_NavigateComplete2;
+                ieWebBrowser.NavigateError += iethis_NavigateError;
+            }
+        }
+
+        protected override void DetachInterfaces()
+        {
+            if (ieWebBrowser != null)
+            {
+                ieWebBrowser.NavigateComplete2 -= ieWebBrowser_NavigateComplete2;
+                ieWebBrowser.NavigateError -= iethis_NavigateError;
+                ieWebBrowser = null;
+            }
+            base.DetachInterfaces();
+        }
+
         private void ieWebBrowser_NavigateComplete2(object pDisp, ref object URL)
         {
             _logger.DebugFormat("导航完成->{0}", URL.ToString());

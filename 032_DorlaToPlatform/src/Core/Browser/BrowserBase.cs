@@ -108,22 +108,20 @@ namespace DorlaTo.Platform.Core.Browser
         }
 
         /// <summary>
-        /// A call from the page script (an ActionMsg): the old listeners get its action and
-        /// arguments, the current page the message.
+        /// A call from the page script: the old listeners get it with the address of the page, the
+        /// current page the message.
         /// </summary>
         protected void CSharpCallback(string message)
         {
-            ActionMsg msg = JsonHelper.DeserializeMsg(message);
-#pragma warning disable 618
-            if (msg != null && MessageReceivedEvent != null)
-                MessageReceivedEvent(msg.action, msg.arguments == null ? null : JsonConvert.SerializeObject(msg.arguments));
-#pragma warning restore 618
-            if (CurrentPage != null)
-                CurrentPage.CalleeMessageReceived(message);
+            OnWebPageMessageReceived(message);
         }
 
         protected void OnWebPageMessageReceived(string message)
         {
+#pragma warning disable 618
+            if (MessageReceivedEvent != null)
+                MessageReceivedEvent(GetCurrentUrl(), message);
+#pragma warning restore 618
             if (CurrentPage != null)
                 CurrentPage.CalleeMessageReceived(message);
         }

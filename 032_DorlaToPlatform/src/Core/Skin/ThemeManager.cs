@@ -9,11 +9,6 @@ namespace DorlaTo.Platform.Core.Skin
     {
         private string _themeName;
 
-        public ThemeManager(string themeName = null)
-        {
-            _themeName = themeName;
-        }
-
         /// <summary>
         /// Raised when another theme is chosen.
         /// </summary>

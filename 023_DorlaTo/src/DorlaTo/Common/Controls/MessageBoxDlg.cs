@@ -154,6 +154,31 @@ namespace DorlaTo.Common.Controls
             this.CancelButton = results.Length > 1 ? _buttons[results.Length - 1] : _buttons[0];
         }
 
+        /// <summary>点击消息中的链接文字时引发</summary>
+        public event EventHandler LinkClicked;
+
+        private LinkLabel _link;
+
+        /// <summary>
+        /// 带链接的提示：okText 按钮返回 OK，cancelText 按钮返回 Cancel，链接文字 linkText 显示在 linkLocation 处。
+        /// </summary>
+        public void InitialLinkData(string msg, string caption, string okText, string cancelText, string linkText, Point linkLocation)
+        {
+            InitialData(msg, caption, MessageBoxButtons.OKCancel, MessageBoxDlgIcon.Information);
+            _buttons[0].Text = okText;
+            _buttons[1].Text = cancelText;
+            if (_link == null)
+            {
+                _link = new LinkLabel();
+                _link.AutoSize = true;
+                _link.LinkClicked += (s, e) => { if (LinkClicked != null) LinkClicked(this, EventArgs.Empty); };
+                this.Controls.Add(_link);
+                _link.BringToFront();
+            }
+            _link.Text = linkText;
+            _link.Location = linkLocation;
+        }
+
         public void SetMessageFont(Font font)
         {
             lblMsg.Font = font;

@@ -130,7 +130,7 @@ int minSize, int maxSize);
         }
         private void InitImage()
         {
-            this.SetImage(t => t.BackgroundImage, DorlaTo.Common.Res.ImageResource.bookshelf_Mbook_pic_bg);
+            this.SetImage<FrmMbookPlayer>(t => t.BackgroundImage, DorlaTo.Common.Res.ImageResource.bookshelf_Mbook_pic_bg);
             this.pboxbottom.SetImage(t => t.BackgroundImage, DorlaTo.Common.Res.ImageResource.bookshelf_Mbook_bottombg);
             this.pboxleft.SetImage(t => t.BackgroundImage, DorlaTo.Common.Res.ImageResource.bookshelf_Mbook_leftbg);
             this.pboxleftbottom.SetImage(t => t.Image, DorlaTo.Common.Res.ImageResource.bookshelf_Mbook_leftbottom);

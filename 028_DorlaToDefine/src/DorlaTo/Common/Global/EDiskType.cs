@@ -6,6 +6,9 @@ namespace DorlaTo.Common.Global
     public enum EDiskType
     {
         DISK,
-        MOVEDISK
+        MOVEDISK,
+        // the names the import code reads for a removable disk
+        MoveDisk = MOVEDISK,
+        U = MOVEDISK
     }
 }

@@ -1,16 +1,15 @@
-using DorlaTo.Common.CharHelper;
 using DorlaTo.Platform.Core.Skin;
 
 namespace DorlaTo.Platform.Core.App.Handler
 {
     /// <summary>
-    /// Start-up step of the theme: the theme named by the "theme" setting becomes MyApp.ThemeContext.
+    /// Start-up step of the theme: MyApp.ThemeContext holds the theme the views choose.
     /// </summary>
     public class ThemeHandler : AppBaseBootHandler
     {
         protected override void InitialHandler(AppBase app)
         {
-            MyApp.ThemeContext = new ThemeManager(ConfigAppSettingsHelper.GetInstance().GetStringValue("theme", "default"));
+            MyApp.ThemeContext = new ThemeManager();
         }
     }
 }

@@ -25,6 +25,7 @@ namespace DorlaTo.Platform.Core.App.NetMon
         private readonly int _interval;
         private Timer _timer;
         private Dictionary<string, OperationalStatus> _states;
+        private IList<NetworkInterface> _lastSeen = new NetworkInterface[0];
         private readonly object _locker = new object();
 
         public NetworkStatusMonitor(int interval)
@@ -48,7 +49,8 @@ namespace DorlaTo.Platform.Core.App.NetMon
         {
             lock (_locker)
             {
-                _states = ReadAdapters().ToDictionary(a => a.Id, a => a.OperationalStatus);
+                _lastSeen = ReadAdapters();
+                _states = _lastSeen.ToDictionary(a => a.Id, a => a.OperationalStatus);
                 if (_timer == null)
                     _timer = new Timer(s => Poll(), null, _interval, _interval);
             }
@@ -122,6 +124,5 @@ namespace DorlaTo.Platform.Core.App.NetMon
             }
         }
 
-        private IList<NetworkInterface> _lastSeen = new NetworkInterface[0];
     }
 }

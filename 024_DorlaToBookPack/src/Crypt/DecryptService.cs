@@ -3,7 +3,7 @@ using DorlaTo.Common.Crypto;
 using DorlaTo.Common.ICore;
 using DorlaTo.Platform.Core.App;
 
-namespace DorlaTo.BookPack.Service.Crypt
+namespace DorlaTo.BookPack.Crypt
 {
     /// <summary>
     /// Opens a book package made by EncryptService.

@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using DorlaTo.Model.ResModel;
+
+namespace DorlaTo.Model.TeachModel.Object
+{
+    /// <summary>
+    /// 音频对象
+    /// </summary>
+    public class SoundObject : TeachObjectBase
+    {
+        private List<object> param;
+        public SoundObject(TeachControlMeta teachControlMeta, ResourceBase res, PageModel page, List<object> param)
+            : base(teachControlMeta, res, page)
+        {
+            this.param = param;
+        }
+
+        public override TeachObjectBase Clone(string newResourceId, string newFillResourceId)
+        {
+            SoundObject obj = new SoundObject(this.TeachControlMetaValue, this.ResourceModel, this.PageModel, param);
+            this.CloneTo(obj, newResourceId, newFillResourceId);
+            return obj;
+        }
+    }
+}
