@@ -20,9 +20,9 @@ namespace DorlaTo.Common.Controls
             this.labelPrompt.Font = FontHelper.Instance.SongTiFont(16f, FontStyle.Regular);
 
             string imageFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "img", @"read\openbook.gif");
-            // Image.FromFile throws if the gif is missing and keeps the file open while the image
-            // lives.
-            picProcess.Image = Image.FromFile(imageFile);
+            // Image.FromFile keeps the gif animated and the file open while the image lives; a
+            // missing gif gives ImageResource's blank placeholder.
+            picProcess.Image = File.Exists(imageFile) ? Image.FromFile(imageFile) : ImageResource.FromFile(imageFile);
             showTaskIcon();
         }
         /// <summary>
@@ -37,7 +37,7 @@ namespace DorlaTo.Common.Controls
             labelPrompt.Text = title + "......";
 
             string imageFile = Path.Combine(new string[] { AppDomain.CurrentDomain.BaseDirectory, "img", "core", "main", "loading.gif" });
-            picProcess.SetImage(t => t.Image, Image.FromFile(imageFile));
+            picProcess.SetImage(t => t.Image, File.Exists(imageFile) ? Image.FromFile(imageFile) : ImageResource.FromFile(imageFile));
             showTaskIcon();
         }
 
