@@ -5,10 +5,7 @@ using DorlaTo.ICore.ITransfer;
 using DorlaTo.ModelService.CommidityQueueImp;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Platform.Core.Configuration;
-using DorlaTo.Platform.Core.Controllers;
-using DorlaTo.Platform.Interface;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using DorlaTo.Common.Extension;
 using DorlaTo.Platform.ICore;

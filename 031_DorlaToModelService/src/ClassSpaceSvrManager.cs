@@ -5,7 +5,7 @@ using DorlaTo.Platform.Core.App;
 using DorlaTo.Model;
 using DorlaTo.Common.Global;
 using System.Threading.Tasks;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace DorlaTo.ModelService
 {

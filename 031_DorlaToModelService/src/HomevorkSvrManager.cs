@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Model.ServerModel;
-using Microsoft.Practices.Unity;
+using Unity;
 
 
 namespace DorlaTo.ModelService

@@ -5,7 +5,7 @@ using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Service;
 using DorlaTo.Model.ServerModel;
 using DorlaTo.Common.Global;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace DorlaTo.ModelService
 {

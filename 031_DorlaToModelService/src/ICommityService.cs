@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using DorlaTo.Model.Database;
-using DorlaTo.Model.EntityModel;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.ModelService.ServiceEventArgs;
 using DorlaTo.Common;
-using DorlaTo.Common.Constant;
 
 using DorlaTo.DataAccess;
-using DorlaTo.DataAccess.DataEntity;
 using DorlaTo.ICore.Bus;
 
 
@@ -253,7 +250,7 @@ namespace DorlaTo.ModelService
         /// <param name="_tiachMatl"></param>
         /// <param name="_Chapter"></param>
         /// <returns></returns>
-        MultimediaBookPreparationModel CreatOpenTeachMatlPreparationModel(TeachMatlModel _tiachMatl, Catelog.Charpter _Chapter);
+        MultimediaBookPreparationModel CreatOpenTeachMatlPreparationModel(TeachMatlModel _tiachMatl, Common.Catelog.Charpter _Chapter);
 
     }
 

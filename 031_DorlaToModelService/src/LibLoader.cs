@@ -1,7 +1,7 @@
 using DorlaTo.ICore;
 using DorlaTo.ICore.Bus;
 using DorlaTo.Platform.Core.App;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Common.ICore;
 
 namespace DorlaTo.ModelService

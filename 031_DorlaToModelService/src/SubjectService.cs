@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DorlaTo.Model;
-using DorlaTo.Common.UserLocalCache;
 using System.IO;
 using DorlaTo.Common.SysDicHelper;
 using DorlaTo.Model.Database;

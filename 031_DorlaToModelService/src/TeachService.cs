@@ -3,22 +3,14 @@ using DorlaTo.ICore.Bus;
 using DorlaTo.ICore.ITeach;
 using DorlaTo.Model.TeachModel;
 using System.Windows.Forms;
-using DorlaTo.Charts;
 using DorlaTo.ICore.UI;
 using DorlaTo.Model.ResModel;
 using DorlaTo.Model;
 
-using DorlaTo.Platform.Core.UI;
-using DorlaTo.Platform.Logic;
-using DorlaTo.Platform.Core.LogicScene.Show;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Model.ProjectAggregates;
 using DorlaTo.Platform.Core.Service;
-using DorlaTo.Platform.Core.Assist;
 
-using DorlaTo.ModelService.FileResultCaches;
 
-using DorlaTo.Common.UserLocalCache;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Common;
 

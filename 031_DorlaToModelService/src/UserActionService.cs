@@ -9,7 +9,7 @@ using DorlaTo.Define;
 using DorlaTo.ICore;
 using DorlaTo.ICore.IUserAtionRec;
 using DorlaTo.Model;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.ICore.ITransfer;
 using System.Collections.Generic;
 using DorlaTo.ICore.Bus;
@@ -251,7 +251,7 @@ namespace DorlaTo.ModelService
             get
             {
                 // Resolved again on every access, so each use goes through the container.
-                return MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
+                return MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
             }
 
         }

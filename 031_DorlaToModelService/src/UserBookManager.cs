@@ -4,7 +4,7 @@ using DorlaTo.Model;
 using System;
 using DorlaTo.Model.Database;
 using DorlaTo.Platform.Core.App;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace DorlaTo.ModelService
 {

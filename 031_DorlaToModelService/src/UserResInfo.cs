@@ -1,7 +1,7 @@
 using System.IO;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Common.CharHelper;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace DorlaTo.ModelService
 {

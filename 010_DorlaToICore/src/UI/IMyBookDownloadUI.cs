@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using DorlaTo.Model.UIModel;
+using DorlaTo.Model.Entity;
 
 namespace DorlaTo.ICore.UI
 {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Threading.Tasks;
 using DorlaTo.BookPack.Do;
-using DorlaTo.BookPack.PubProcess;
 using DorlaTo.Common.Catelog;
 using DorlaTo.Common.Crypto;
 using DorlaTo.Common.FileHelper;

@@ -18,13 +18,10 @@ using System.Windows.Forms;
 using DorlaTo.Common.Controls;
 using  DorlaTo.Common;
 using System.Diagnostics;
-using DorlaTo.Platform.ICore.Event;
-using DorlaTo.Common.Events;
 using WeifenLuo.WinFormsUI.AudioVideoCtl;
 using DorlaTo.Common.Catelog;
-using DorlaTo.Common.ModelHelper;
 using DorlaTo.Platform.ICore;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace DorlaTo.ModelService.BaseAction
 {

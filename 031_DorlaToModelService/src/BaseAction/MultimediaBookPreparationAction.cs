@@ -13,7 +13,6 @@ using System.IO;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Model.ResModel;
 using DorlaTo.ModelService.ResAction;
-using DorlaTo.Model.Common;
 using DorlaTo.ICore.IBookPack;
 using DorlaTo.ModelService.CommidityCrypt;
 using DorlaTo.BookPack.Service;

@@ -85,6 +85,16 @@ namespace DorlaTo.ModelService.BaseAction
             }
         }
 
+        public override BookModel CreateInstance(string com_name)
+        {
+            var model = new TeachMatlModel();
+            model.commidity = base.CreateCommidity(com_name, model);
+            // The book record shares the id and platform id of its commodity record, as FindCommidityEx expects.
+            model.commidity_book.id = model.commidity.id;
+            model.commidity_book.platform_id = model.commidity.platform_id;
+            return model;
+        }
+
         public override bool ShouldShow()
         {
             return true;

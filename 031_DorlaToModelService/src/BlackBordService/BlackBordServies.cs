@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using DorlaTo.Common.DBHelper;
 using DorlaTo.Model.BlackBordMode;
-using System.Data.SQLite;
 using System.Drawing;
 
 namespace DorlaTo.ModelService.BlackBordService

@@ -8,13 +8,11 @@ using System.IO;
 using log4net;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Model.CommidityModel;
-using DorlaTo.Common.SCCertService;
 using System.Linq;
 using DorlaTo.Common.Json;
 using DorlaTo.Platform.Core.App;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Common.Global;
-using DorlaTo.Common.Defines.Consts;
 using WebRequest = System.Net.WebRequest;
 using WebClient = DorlaTo.Platform.Core.App.WebClient;
 

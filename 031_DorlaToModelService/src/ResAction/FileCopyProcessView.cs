@@ -4,14 +4,10 @@ using System.Windows.Forms;
 using System.IO;
 using DorlaTo.Common.CharHelper;
 using System.Runtime.InteropServices;
-using DorlaTo.Model.CommonModel.CommonModel;
 using DorlaTo.ICore.CommonModel.ResModel;
-using DorlaTo.Common.Widget;
 using DorlaTo.Model.ResModel;
 using DorlaTo.Model.CommidityModel;
 using System.ComponentModel;
-using DorlaTo.ModelService.PropertyAssembly;
-using DorlaTo.ModelService.PropertyAssembly.HotZone;
 
 namespace DorlaTo.ModelService.ResAction
 {
@@ -45,7 +41,7 @@ namespace DorlaTo.ModelService.ResAction
             set { _resourceParam = value; }
 
         }
-        public event EventHandler<Service.ServiceEventArgs.ResourceEventArgs>
+        public event EventHandler<ModelService.ServiceEventArgs.ResourceEventArgs>
             AfterCreateResourceHandler;
         public FileCopyProcessView(String[] fileNames,
           ResourceParam resourceParam,string path="")

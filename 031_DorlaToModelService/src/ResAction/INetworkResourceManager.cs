@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using DorlaTo.Model.Database;
+using DorlaTo.Model.ResModel;
 
 namespace DorlaTo.ModelService.ResAction
 {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DorlaTo.Model;
 using DorlaTo.Model.ResModel;
 using DorlaTo.Common;
-using DorlaTo.Common.Log;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.ResManager;

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
-using DorlaTo.Common.Const;
 using DorlaTo.Common.DBHelper;
 using DorlaTo.Common.FileHelper;
 using DorlaTo.Common.Global;

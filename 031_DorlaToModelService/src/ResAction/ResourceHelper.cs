@@ -5,7 +5,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.FileHelper;
 using DorlaTo.Common.Global;
@@ -22,11 +22,9 @@ using DorlaTo.Model.ResModel.Vo;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Service;
 using DorlaTo.Platform.Util;
-using DorlaTo.ModelService.CallService;
 using DorlaTo.ModelService.ServerDataService;
 using DorlaTo.ModelService.ServiceEventArgs;
 using DorlaTo.ModelService.TeachAction;
-using DorlaTo.ModelService.UserDialog;
 
 namespace DorlaTo.ModelService.ResAction
 {

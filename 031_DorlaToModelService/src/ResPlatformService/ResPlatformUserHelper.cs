@@ -4,31 +4,13 @@ using System.Linq;
 using System.Xml.Serialization;
 using DorlaTo.Common;
 using DorlaTo.Common.CharHelper;
-using DorlaTo.Common.Resource;
 using DorlaTo.Common.Global;
-using DorlaTo.Common.Log;
 using DorlaTo.Model;
 using DorlaTo.Model.Database;
-using DorlaTo.Model.Platform;
 using DorlaTo.ICore;
-using DorlaTo.ModelService.ExceptionService;
-using DorlaTo.ModelService.LoginService;
-using DorlaTo.Model.LoginService;
-using DorlaTo.ModelService.RepairService;
-using DorlaTo.Platform.Core.Math.MD5;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Platform.Utility;
 using DorlaTo.Platform.Core.Service;
-using DorlaTo.Platform.Service.Sync.Model;
-using DorlaTo.Platform.Service.User;
-using DorlaTo.Platform.Service.User.Model;
-using DorlaTo.Platform.Utility.Security;
-using DorlaTo.Platform.Facade;
-using DorlaTo.Platform.Service.Http;
-using DorlaTo.Platform.Service.Http.Model;
-using DorlaTo.Platform.Service.Http.Util;
 
-using SQLite.Common.Orm;
 using RestSharp;
 
 

@@ -5,7 +5,7 @@ using DorlaTo.Common.Catelog;
 using DorlaTo.Model.ServerModel;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.ModelService.Service;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Platform.Core.App;
 using log4net;
 namespace DorlaTo.ModelService.ServerDataService

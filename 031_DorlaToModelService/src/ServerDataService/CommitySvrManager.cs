@@ -115,7 +115,7 @@ namespace DorlaTo.ModelService.ServerDataService
           var app_book_ids = string.Format("'{0}'", platform_id);
 
             DorlaTo.Platform.Core.App.WebClient client = null;
-          client = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>()
+          client = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>()
             .Resolve<DorlaTo.Platform.Core.App.WebClient>();
           var request = WebRequest.Create("sh_GetCommidityBookList", "appRequest", Method.POST);
           request.AddWebParam("_APP_BOOK_IDS", app_book_ids);
@@ -139,7 +139,7 @@ namespace DorlaTo.ModelService.ServerDataService
       {
         
           DorlaTo.Platform.Core.App.WebClient client = null;
-          client = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>()
+          client = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>()
             .Resolve<DorlaTo.Platform.Core.App.WebClient>();
           var request = WebRequest.Create("book_BookInfoISBN", "appRequest", Method.POST);
           request.AddWebParam("isbn", isbn);
@@ -212,7 +212,7 @@ namespace DorlaTo.ModelService.ServerDataService
           // Pages through a user's download history. Returns null only when the transport fails. A
           // body whose code is not 110 is logged but still returned, so callers must check
           // _APP_RESULT_OPT_CODE themselves.
-          var client = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>()
+          var client = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>()
             .Resolve<DorlaTo.Platform.Core.App.WebClient>();
           var request = WebRequest.Create("shop_getCommidityDownloadRecord", "appRequest", Method.POST);
           request.AddWebParam("userId", userId);

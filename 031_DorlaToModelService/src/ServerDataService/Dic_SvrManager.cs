@@ -40,7 +40,7 @@ namespace DorlaTo.ModelService.ServerDataService
             _logger.Debug("更新数据字典");
             WebClient client = null;
                 client =
-            MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>()
+            MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>()
             .Resolve<WebClient>();
            
             var request = WebRequest.Create("sync_ClientMetaData", 
@@ -124,7 +124,7 @@ namespace DorlaTo.ModelService.ServerDataService
                
                 WebClient client = null;
                 client =
-                MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>()
+                MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>()
                 .Resolve<WebClient>();
 
                 

@@ -23,7 +23,7 @@ namespace DorlaTo.ModelService.ServerDataService
         {
             WebClient client = null;
             client =
-                MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>()
+                MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>()
                     .Resolve<WebClient>();
             var request = WebRequest.Create("time_getServerTime",
             "appRequest", Method.POST);

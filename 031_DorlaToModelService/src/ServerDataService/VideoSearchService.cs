@@ -29,7 +29,7 @@ namespace DorlaTo.ModelService.ServerDataService
             // costs nothing.
             if (DorlaTo.Platform.Core.App.MyApp.NetworkContext.CurrentNetworkState != NetworkStatFlag.Beijing)
                 return null;
-            var client = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>()
+            var client = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>()
              .Resolve<DorlaTo.Platform.Core.App.WebClient>();
             DorlaTo.Platform.Core.App.WebRequest request = null;
             request = DorlaTo.Platform.Core.App.WebRequest.Create("wx_getWoxueVideoByChapterId",
@@ -55,7 +55,7 @@ namespace DorlaTo.ModelService.ServerDataService
         {
             if (DorlaTo.Platform.Core.App.MyApp.NetworkContext.CurrentNetworkState != NetworkStatFlag.Beijing)
                 return null;
-            var client = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>()
+            var client = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>()
              .Resolve<DorlaTo.Platform.Core.App.WebClient>();
             DorlaTo.Platform.Core.App.WebRequest request = null;
             request = DorlaTo.Platform.Core.App.WebRequest.Create("wx_getWoxueVideoByChapterId",
@@ -82,7 +82,7 @@ namespace DorlaTo.ModelService.ServerDataService
         {
             if (DorlaTo.Platform.Core.App.MyApp.NetworkContext.CurrentNetworkState != NetworkStatFlag.Beijing)
                 return null;
-            var client = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>()
+            var client = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>()
              .Resolve<DorlaTo.Platform.Core.App.WebClient>();
             DorlaTo.Platform.Core.App.WebRequest request = null;
             request = DorlaTo.Platform.Core.App.WebRequest.Create("wx_getWoxueVideoByChapterId",
@@ -113,7 +113,7 @@ namespace DorlaTo.ModelService.ServerDataService
         {
             if (DorlaTo.Platform.Core.App.MyApp.NetworkContext.CurrentNetworkState != NetworkStatFlag.Beijing)
                 return null;
-            var client = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>()
+            var client = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>()
              .Resolve<DorlaTo.Platform.Core.App.WebClient>();
             DorlaTo.Platform.Core.App.WebRequest request = null;
             request = DorlaTo.Platform.Core.App.WebRequest.Create("wx_searchWoxueVideo",
@@ -140,7 +140,7 @@ namespace DorlaTo.ModelService.ServerDataService
         {
             if (DorlaTo.Platform.Core.App.MyApp.NetworkContext.CurrentNetworkState != NetworkStatFlag.Beijing)
                 return null;
-            var client = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>()
+            var client = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>()
              .Resolve<DorlaTo.Platform.Core.App.WebClient>();
             DorlaTo.Platform.Core.App.WebRequest request = null;
             request = DorlaTo.Platform.Core.App.WebRequest.Create("wx_searchWoxueVideo",

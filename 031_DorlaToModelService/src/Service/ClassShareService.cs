@@ -4,6 +4,7 @@ using DorlaTo.Platform.Core.App;
 using DorlaTo.ICore.ITransfer;
 
 using DorlaTo.Model.Database;
+using DorlaTo.Model.ResModel;
 
 namespace DorlaTo.ModelService.Service
 {
@@ -19,7 +20,7 @@ namespace DorlaTo.ModelService.Service
         {
             if (MyApp.NetworkContext.CurrentNetworkState != NetworkStatFlag.Public)
                 return null;
-            WebClient webclient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
+            WebClient webclient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
             WebRequest request = null;
             request = WebRequest.Create("cl_getClassListByUserId", "appRequest", RestSharp.Method.POST);
             request.AddWebParam("userId", userid);
@@ -36,7 +37,7 @@ namespace DorlaTo.ModelService.Service
             if (MyApp.NetworkContext.CurrentNetworkState != NetworkStatFlag.Public)
                 return null;
 
-            WebClient webclient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
+            WebClient webclient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
             WebRequest request = null;
             request = WebRequest.Create("cl_getAvailableClassShareCapacity", "appRequest", RestSharp.Method.POST);
             request.AddWebParam("classId", classids);
@@ -50,7 +51,7 @@ namespace DorlaTo.ModelService.Service
             if (MyApp.NetworkContext.CurrentNetworkState != NetworkStatFlag.Public)
                 return null;
 
-            WebClient webclient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
+            WebClient webclient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
             WebRequest request = null;
             request = WebRequest.Create("res_Upload", "appRequest", RestSharp.Method.POST);
             request.AddWebParam("userID", userId);
@@ -66,7 +67,7 @@ namespace DorlaTo.ModelService.Service
             if (MyApp.NetworkContext.CurrentNetworkState != NetworkStatFlag.Public)
                 return;
 
-            WebClient webclient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
+            WebClient webclient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
             WebRequest request = null;
             request = WebRequest.Create("cl_downloadClassShare", "appRequest", RestSharp.Method.POST);
             request.AddWebParam("shareId", shareId);
@@ -77,7 +78,7 @@ namespace DorlaTo.ModelService.Service
             if (MyApp.NetworkContext.CurrentNetworkState != NetworkStatFlag.Public)
                 return null;
 
-            WebClient webclient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
+            WebClient webclient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
             WebRequest request = null;
             request = WebRequest.Create("res_Delete", "appRequest", RestSharp.Method.POST);
             request.AddWebParam("userID", userId);
@@ -92,7 +93,7 @@ namespace DorlaTo.ModelService.Service
             if (MyApp.NetworkContext.CurrentNetworkState != NetworkStatFlag.Public)
                 return null;
 
-            WebClient webclient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
+            WebClient webclient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
             WebRequest request = null;
             request = WebRequest.Create("res_Delete", "appRequest", RestSharp.Method.POST);
             request.AddWebParam("userID", userId);
@@ -110,7 +111,7 @@ namespace DorlaTo.ModelService.Service
             if (MyApp.NetworkContext.CurrentNetworkState != NetworkStatFlag.Public)
                 return false;
 
-            WebClient webclient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
+            WebClient webclient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
             WebRequest request = null;
             request = WebRequest.Create("cl_addClassShare", "appRequest", RestSharp.Method.POST);
             request.AddWebParam("fileId", fileId);
@@ -148,13 +149,13 @@ namespace DorlaTo.ModelService.Service
             ResourceFileTaskInf taskinfo = ires.StartftpUpload(taskInf, relativeURL, localfile, title, handler, data, processHandler, null);
             return taskinfo;
         }
-        private  IResourceFileManager ires = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
+        private  IResourceFileManager ires = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
         public  DownloadShareFileInfo[] DownloadShareFile(string ids)
         {
             if (MyApp.NetworkContext.CurrentNetworkState != NetworkStatFlag.Public)
                 return null;
 
-            WebClient webclient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
+            WebClient webclient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
             WebRequest request = null;
             request = WebRequest.Create("res_Download", "appRequest", RestSharp.Method.POST);
             request.AddWebParam("shareId", ids);

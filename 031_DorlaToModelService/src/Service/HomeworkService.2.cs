@@ -8,12 +8,10 @@ using System.Threading;
 using DorlaTo.Common;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Crypto;
-using DorlaTo.Common.Modles;
 using DorlaTo.ICore;
 using DorlaTo.ICore.Bus;
 using DorlaTo.ICore.Dao;
 using DorlaTo.ICore.ITransfer;
-using DorlaTo.Model.Library.Base;
 using DorlaTo.Model.ServerModel;
 using DorlaTo.Model.Database;
 using DorlaTo.Model.Database.Extension;
@@ -21,11 +19,10 @@ using DorlaTo.Platform.Core.Service;
 
 using log4net;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Ionic.Zip;
 using DorlaTo.Common.Global;
-using DorlaTo.Common.StringHelp;
 
 
 namespace DorlaTo.ModelService.Service

@@ -10,34 +10,25 @@ using DorlaTo.Common.Crypto;
 using DorlaTo.Common.FileHelper;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.ICore;
-using DorlaTo.Common.DataBase;
 using DorlaTo.ICore.Bus;
 using DorlaTo.ICore.Dao;
 using DorlaTo.ICore.ITransfer;
-using DorlaTo.ICore.Service;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Model.Database;
 using DorlaTo.Model.Database.Extension;
 using DorlaTo.Model.ServerModel;
 using DorlaTo.Platform.Core;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Platform.Core.Data;
-using DorlaTo.Platform.Core.Messaging;
 using DorlaTo.Platform.Core.Service;
 using DorlaTo.Platform.Error;
-using DorlaTo.Platform.Net;
 using DorlaTo.Platform.Util;
-using DorlaTo.Platform.Policy;
-using DorlaTo.Platform.Task;
 using Ionic.Zip;
 using log4net;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Common;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using DorlaTo.ICore.Bus.EventTransfer;
 using RestSharp;
-using DorlaTo.Common.StatisticsCustomData;
 
 namespace DorlaTo.ModelService.Service
 {

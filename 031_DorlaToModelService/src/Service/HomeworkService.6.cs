@@ -1,20 +1,11 @@
 using System;
-using Teacher.DorlaTo.Model.Codes;
-using Teacher.DorlaTo.Model.SysClass;
 using System.Windows.Forms;
+using DorlaTo.ICore.Bus;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
 using Ionic.Zip;
 using System.Security.Cryptography;
-using Teacher.DorlaTo.Model.ManageCenterClasses;
-using Teacher.DorlaTo.Model;
-using Teacher.DorlaTo.Common;
 using Newtonsoft.Json;
-using Teacher.DorlaTo.Common.Network;
-using Teacher.DorlaTo.ICore;
-using Teacher.DorlaTo.Model.Constant;
-using Teacher.DorlaTo.ICore.Bus;
-using Teacher.DorlaTo.BookPack;
 
 namespace DorlaTo.ModelService.Service
 {

@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using log4net;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Threading;
 
-using DorlaTo.ModelService.Delegate;
 
 using DorlaTo.Platform.Core.Service;
 using DorlaTo.Platform.Core.App;
@@ -490,7 +489,7 @@ namespace DorlaTo.ModelService.Service
                     }
 
                     var fileInf = new System.IO.FileInfo(strFile);
-                    var resourceFileTaskManager = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
+                    var resourceFileTaskManager = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
 
                     // param ftp
                     var ftpInf = new FtpServerInf();
@@ -529,7 +528,7 @@ namespace DorlaTo.ModelService.Service
                 }
 
                 var fileInf = new System.IO.FileInfo(strFile);
-                var resourceFileTaskManager = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
+                var resourceFileTaskManager = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
 
                 // param ftp
                 var ftpInf = new FtpServerInf();

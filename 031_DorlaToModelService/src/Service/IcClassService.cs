@@ -1,13 +1,12 @@
 using System.Text;
 using DorlaTo.Common;
 using DorlaTo.Model.Database;
-using DorlaTo.DataAccess.Data;
 using RestSharp;
 using Newtonsoft.Json;
 using System.IO;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Model.ServerModel;
-using Microsoft.Practices.Unity;
+using Unity;
 namespace DorlaTo.ModelService.Service
 {
     /// <summary>

@@ -2,10 +2,7 @@ using System.Collections.Generic;
 using DorlaTo.Common;
 using DorlaTo.Model.Database;
 using DorlaTo.Common.SysDicHelper;
-using DorlaTo.DataAccess.Data.MetadataService;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.DataAccess.Data;
-using DorlaTo.Model.ServiceModel;
 namespace DorlaTo.ModelService.Service
 {
     public class metadataService

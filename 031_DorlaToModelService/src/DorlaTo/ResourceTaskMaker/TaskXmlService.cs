@@ -3,10 +3,10 @@ using System.IO;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using DorlaTo.Common.Global;
-using DorlaTo.ResourceTaskMaker.Model;
 using DorlaTo.Model.Database;
 using log4net;
 using System.Reflection;
+using DorlaTo.ResourceTaskMaker.Model;
 
 namespace DorlaTo.ResourceTaskMaker
 {

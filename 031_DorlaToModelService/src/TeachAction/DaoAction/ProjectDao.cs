@@ -2,7 +2,6 @@ using System.Reflection;
 using log4net;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.FileHelper;
-using DorlaTo.Common.ZipHelper;
 using DorlaTo.Model.Database;
 using DorlaTo.Model.ResModel;
 using DorlaTo.Model.TeachModel;
@@ -12,10 +11,8 @@ using DorlaTo.Model.CommidityModel;
 using commidity = DorlaTo.Model.Database.commidity;
 using WeifenLuo.WinFormsUI.Controls.ProgressBar;
 using System;
-using DorlaTo.Common.Linq;
 using DorlaTo.Model;
 using DorlaTo.ICore.Dao;
-using DorlaTo.Model.ResModel.Extension;
 
 namespace DorlaTo.ModelService.TeachAction.DaoAction
 {

@@ -1,5 +1,5 @@
 using DorlaTo.Model.TeachModel.Object;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Platform.Core.Service;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Common.ICore;
