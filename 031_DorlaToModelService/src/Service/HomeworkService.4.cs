@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using DorlaTo.ICore.Bus;
-using DorlaTo.ModelService.Model;
 using DorlaTo.Common;
 using DorlaTo.Common.FileHelper;
 using log4net;
