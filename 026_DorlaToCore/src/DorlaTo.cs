@@ -13,7 +13,7 @@ using DorlaTo.Define;
 using log4net;
 using DorlaTo.Common.Global;
 using DorlaTo.Core.View;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Diagnostics;
 using Timer = System.Timers.Timer;
 

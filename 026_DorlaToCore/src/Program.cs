@@ -3,17 +3,12 @@ using EmitMapper;
 using DorlaTo.Common;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.XmlHelper;
-using DorlaTo.Core.PersonalCenter;
-using DorlaTo.Core.Service;
 using DorlaTo.Core.Tools;
 using DorlaTo.Core.View;
 using DorlaTo.Define;
 using DorlaTo.Model.Entity;
 using DorlaTo.Platform;
-using DorlaTo.Platform.Common;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Platform.Database;
-using DorlaTo.Platform.Global;
 using DorlaTo.Platform.ICore;
 
 namespace DorlaTo.Core

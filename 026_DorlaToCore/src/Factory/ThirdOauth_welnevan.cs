@@ -1,7 +1,6 @@
 using DorlaTo.Core.OAuth;
 using DorlaTo.Core.VModel;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Platform.Core.Logger;
 using DorlaTo.Model.ServerModel;
 
 namespace DorlaTo.Core.Factory

@@ -5,7 +5,7 @@ namespace DorlaTo.Core.Models
     using System.IO;
     using System.Windows.Forms;
     using log4net;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using DorlaTo.Common.Extension;
     using DorlaTo.Common.Global;
     using DorlaTo.Common.XmlHelper;

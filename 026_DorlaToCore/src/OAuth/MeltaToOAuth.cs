@@ -7,7 +7,7 @@ using System.Net;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Global;
 using RestSharp;
-using Microsoft.Practices.Unity;
+using Unity;
 using Newtonsoft.Json.Linq;
 using DorlaTo.Core.Models;
 using WebClient = DorlaTo.Platform.Core.App.WebClient;

@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
-using DorlaTo.Common.Utils;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.Common.Json;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Global;
 using DorlaTo.Common;
 using log4net;
-using Microsoft.Practices.Unity;
+using Unity;
 using RestSharp;
 namespace DorlaTo.Core.OAuth
 {

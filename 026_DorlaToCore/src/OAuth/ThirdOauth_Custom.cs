@@ -1,10 +1,8 @@
 using DorlaTo.Core;
 using DorlaTo.Common.Global;
-using DorlaTo.Core.Model;
 using DorlaTo.Core.VModel;
 using System.Windows.Forms;
 using DorlaTo.ModelService;
-using DorlaTo.Model.Product;
 using DorlaTo.Common;
 using DorlaTo.Core.View;
 

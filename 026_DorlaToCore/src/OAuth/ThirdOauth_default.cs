@@ -1,11 +1,9 @@
 using DorlaTo.Common.Global;
-using DorlaTo.Core.Model;
 using DorlaTo.Core.VModel;
 using System.Windows.Forms;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.ModelService;
 using DorlaTo.Core.View;
-using DorlaTo.Model.Product;
 using DorlaTo.Common;
 using DorlaTo.Platform.Core;
 

@@ -8,7 +8,7 @@ using DorlaTo.Platform.Core.App;
 using DorlaTo.Common.Global;
 using DorlaTo.Core.Models;
 using DorlaTo.Common.Json;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Platform.Core;
 using DorlaTo.Common.CharHelper;
 

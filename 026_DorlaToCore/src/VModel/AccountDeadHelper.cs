@@ -1,5 +1,5 @@
 using log4net;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Windows.Forms;
 using System;
 using System.Drawing;

@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.Global;
-using DorlaTo.Common.Security;
-using DorlaTo.Common.StandAlone;
 using DorlaTo.Common.XmlHelper;
-using DorlaTo.Core.Async;
 using DorlaTo.Core.Models;
 using DorlaTo.Core.View;
 using DorlaTo.ICore.Dao;
@@ -20,7 +17,6 @@ using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Command;
 using DorlaTo.Platform.Core.MVVM;
 using DorlaTo.Platform.Core.Service;
-using DorlaTo.Platform.Core.Service.Configuration;
 using DorlaTo.Platform.Error;
 using DorlaTo.Platform.ICore;
 using EmitMapper.MappingConfiguration;
@@ -28,12 +24,8 @@ using EmitMapper;
 using DorlaTo.Common;
 using System.Windows.Forms;
 using DorlaTo.Platform.Util;
-using DorlaTo.Platform.Network;
-using DorlaTo.Common.Controls.MoreLabel;
 using System.Diagnostics;
-using DorlaTo.Platform.Core.App.Service;
 using DorlaTo.ModelService.OAuth;
-using DorlaTo.Register.FirstLogin;
 
 namespace DorlaTo.Core.VModel
 {

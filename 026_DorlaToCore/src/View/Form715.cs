@@ -19,7 +19,7 @@ using System.Diagnostics;
 using System.Drawing;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Common.Controls.CustomButton;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.ICore;
 using DorlaTo.Platform.ICore;
 using System.IO;

@@ -7,7 +7,6 @@ namespace DorlaTo.Core.View
     using DorlaTo.Common.Controls;
     using DorlaTo.Common.Controls.CustomButton;
     using DorlaTo.Platform.Core;
-    using DorlaTo.Platform.Core.Panel;
     using System.Linq.Expressions;
     using DorlaTo.Common;
     using DorlaTo.Common.CharHelper;

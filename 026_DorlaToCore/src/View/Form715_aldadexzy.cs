@@ -7,7 +7,6 @@ using DorlaTo.Common.Controls.CustomButton;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.Res;
-using DorlaTo.Common.ViewModel;
 using DorlaTo.Platform.Core.App;
 
 namespace DorlaTo.Core.View

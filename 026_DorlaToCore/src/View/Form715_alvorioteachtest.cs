@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Extension;
-using DorlaTo.Common.Pojo;
 using DorlaTo.Common.Res;
 
 namespace DorlaTo.Core.View

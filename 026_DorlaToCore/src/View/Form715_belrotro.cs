@@ -2,14 +2,9 @@ using DorlaTo.Common.Controls.CustomButton;
 using DorlaTo.Common.Global;
 using System.Drawing;
 using System.Windows.Forms;
-using DorlaTo.Common.Log;
 using DorlaTo.Common.Res;
 using DorlaTo.Common.Controls;
 using System.Drawing.Imaging;
-using DorlaTo.Common.OleDB;
-using mshtml;
-using DorlaTo.ICore.EventArgs;
-using DorlaTo.Model.Enum;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.CharHelper;
 

@@ -1,17 +1,13 @@
 using System.Drawing;
 using System.Windows.Forms;
-using DorlaTo.Common.Controls.Custom;
 using DorlaTo.Common.Controls.CustomButton;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.Res;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Util;
 using DorlaTo.Common.CharHelper;
-using DorlaTo.Common.Flash;
-using DorlaTo.Core.Util;
 using DorlaTo.Core.VModel;
 using DorlaTo.ModelService.ServerCheck;
-using DorlaTo.Platform.Core.Service.Configuration;
 using DorlaTo.Common.Global;
 
 namespace DorlaTo.Core.View

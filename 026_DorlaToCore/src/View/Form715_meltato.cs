@@ -10,11 +10,9 @@ using DorlaTo.Common.Res;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Controls.CustomButton;
 
-using DorlaTo.Common.Controls.BasePanel;
 using DorlaTo.Core.View;
 using DorlaTo.Common.Extension;
 using System.Linq.Expressions;
-using DorlaTo.Common.Log;
 
 namespace DorlaTo.Core.View
 {

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using DorlaTo.ViewModel.Form;
 using DorlaTo.Platform.Core.Command;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Common.Extension;

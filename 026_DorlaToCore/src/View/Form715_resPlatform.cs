@@ -3,15 +3,10 @@ using DorlaTo.Common.Global;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DorlaTo.Common.Log;
 using System;
 using DorlaTo.Common.Res;
 using DorlaTo.Common.Controls;
 using System.Drawing.Imaging;
-using DorlaTo.Common.OleDB;
-using mshtml;
-using DorlaTo.ICore.EventArgs;
-using DorlaTo.Model.Enum;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.CharHelper;
 namespace DorlaTo.Core.View

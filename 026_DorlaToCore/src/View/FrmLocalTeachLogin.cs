@@ -1,7 +1,6 @@
 using DorlaTo.Core.VModel;
 using DorlaTo.Common.Controls.CustomButton;
 using DorlaTo.Common.Controls.CustomCombox;
-using DorlaTo.Common.Controls.CustomTextBox;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.XmlHelper;
 using DorlaTo.Model.Database;

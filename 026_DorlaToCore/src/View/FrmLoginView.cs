@@ -13,7 +13,6 @@ using DorlaTo.Common;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.XmlHelper;
 using DorlaTo.Common.Global;
-using DorlaTo.Common.Network;
 using DorlaTo.Common.Controls.CustomCombox;
 using DorlaTo.Common.Res;
 using DorlaTo.Platform.Util;

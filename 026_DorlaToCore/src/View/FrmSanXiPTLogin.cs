@@ -1,4 +1,3 @@
-using Fiddler;
 using System;
 using System.Runtime.InteropServices;
 
@@ -12,7 +11,6 @@ using DorlaTo.Platform.Util;
 using System.ComponentModel;
 using DorlaTo.Core.VModel;
 using DorlaTo.Book.CustomControl;
-using DorlaTo.Core.Define;
 using DorlaTo.ModelService.OAuth;
 using log4net;
 using System.Linq;

@@ -7,7 +7,7 @@ namespace DorlaTo.Core.View
     /// 登陆窗口
     /// </summary>
     [System.Obsolete("请使用LoginViewDesign1替换.")]
-    public class LoginViewDesign : FrmViewBase<LoginViewModel>
+    public partial class LoginViewDesign : FrmViewBase<LoginViewModel>
     {
         /// <summary>
         /// Parameterless constructor is protected so only derived classes can build the window

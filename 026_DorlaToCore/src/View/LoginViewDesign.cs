@@ -12,20 +12,8 @@ using DorlaTo.Platform.Util;
 
 namespace DorlaTo.Core.View
 {
-    public partial class LoginViewDesign : ViewBase<LoginViewModel>
+    public partial class LoginViewDesign : FrmViewBase<LoginViewModel>
     {
-        public LoginViewDesign()
-            : this(null)
-        {
-            InitializeComponent();
-        }
-
-        public LoginViewDesign(LoginViewModel vm)
-            : base(vm)
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Empty; FrmLoginView overrides both hooks with its bindings and commands.
         /// </summary>

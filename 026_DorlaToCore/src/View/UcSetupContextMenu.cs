@@ -6,9 +6,7 @@ using DorlaTo.Common;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.Res;
-using DorlaTo.Core.Component;
 using DorlaTo.Core.VModel;
-using DorlaTo.Model.Enums;
 using DorlaTo.Platform.Core.App;
 
 

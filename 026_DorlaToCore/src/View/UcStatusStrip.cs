@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Drawing.Design;
-using DorlaTo.Controls.Commands;
 using log4net;
 
 

@@ -2,7 +2,6 @@ using DorlaTo.Common.Global;
 using DorlaTo.Platform.Core.MVVM;
 using DorlaTo.Core.VModel;
 using System.Windows.Forms;
-using DorlaTo.Core.Component;
 using DorlaTo.Common;
 using DorlaTo.Common.Res;
 using DorlaTo.Platform.Core.App;
