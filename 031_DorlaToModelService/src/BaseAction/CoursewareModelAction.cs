@@ -9,6 +9,7 @@ using DorlaTo.Common.Json;
 using DorlaTo.Common.Global;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.ICore;
+using DorlaTo.Platform.Core.Browser;
 using DorlaTo.ModelService.CommidityQueueImp;
 using System.IO;
 using DorlaTo.Platform.Core.Service;

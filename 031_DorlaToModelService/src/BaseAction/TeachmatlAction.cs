@@ -90,8 +90,7 @@ namespace DorlaTo.ModelService.BaseAction
             var model = new TeachMatlModel();
             model.commidity = base.CreateCommidity(com_name, model);
             // The book record shares the id and platform id of its commodity record, as FindCommidityEx expects.
-            model.commidity_book.id = model.commidity.id;
-            model.commidity_book.platform_id = model.commidity.platform_id;
+            model.commidity_book = new DorlaTo.Model.Database.commidity_book { id = model.commidity.id, platform_id = model.commidity.platform_id };
             return model;
         }
 

@@ -4,6 +4,7 @@ using System.Text;
 using DorlaTo.Common.DBHelper;
 using DorlaTo.Model.BlackBordMode;
 using System.Drawing;
+using SQLiteDataReader = Mono.Data.Sqlite.SqliteDataReader;
 
 namespace DorlaTo.ModelService.BlackBordService
 {

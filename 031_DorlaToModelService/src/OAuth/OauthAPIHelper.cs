@@ -449,7 +449,7 @@ namespace DorlaTo.ModelService.OAuth
         private T GetWebClientResult<T>(string interfaceID, Dictionary<string, object> parameters, string baseurl = null)
         {
             var client = SetWebClient();
-            if (baseurl != null) client.BaseUrl = baseurl;
+            if (baseurl != null) client.BaseUrl = new Uri(baseurl);
             var request = DorlaTo.Platform.Core.App.WebRequest.Create(interfaceID, "appRequest",RestSharp.Method.POST);
             foreach (var param in parameters)
             {

@@ -1,4 +1,5 @@
 using System;
+using Unity;
 using System.Collections.Generic;
 using log4net;
 using RestSharp;

@@ -491,7 +491,7 @@ namespace DorlaTo.ModelService.ServerDataService
             // same 110 rule as UploadResource.
             var result = client.Execute<ResUploadResult>(request);
 
-            DorlaTo.Common.Json.JsonHelper.GetObjectByJson<DorlaTo.Model.Database.ResUploadResult>(result.Content);
+            DorlaTo.Common.Json.JsonHelper.GetObjectByJson<DorlaTo.Model.ResModel.ResUploadResult>(result.Content);
             if (result.AccessSccuessed && result.Entity._APP_RESULT_OPT_CODE == 110)
             {
                 if (result.Entity._APP_RESULT_LIST.Count() > 0)

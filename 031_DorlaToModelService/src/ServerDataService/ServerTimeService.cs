@@ -1,3 +1,4 @@
+using Unity;
 using System.Reflection;
 using RestSharp;
 using DorlaTo.Model.ServerModel;

@@ -1,3 +1,4 @@
+using Unity;
 using System.Collections.Generic;
 using RestSharp;
 using DorlaTo.Platform.Core.App;

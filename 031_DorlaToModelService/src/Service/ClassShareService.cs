@@ -1,4 +1,5 @@
 using System;
+using Unity;
 using DorlaTo.Platform.Core.App;
 
 using DorlaTo.ICore.ITransfer;

@@ -469,7 +469,7 @@ namespace DorlaTo.ModelService.Service
                 #endregion
                 action.ImportData(model);
                 action.AddDB(model);
-                ResourceDao resourceDao = DaoFactory.CreateResourceDao(RepositoryType.Sqlite);
+                IResourceDao resourceDao = DaoFactory.CreateResourceDao(RepositoryType.Sqlite);
                 resourceDao.AddResources(resource);
                 if (AddCommityHandler != null)
                 {

@@ -36,7 +36,7 @@ namespace DorlaTo.ModelService.TeachAction.DaoAction
                     {
                         // Only fills with a resource id get a Resource, so Resource stays null for
                         // plain fills.
-                        model.Resource = Factory.GetResourceDao.LoadResource(f.resource_id, "ucl");
+                        model.Resource = (ResourceModel)Factory.GetResourceDao.LoadResource(f.resource_id, "ucl");
                     }
                 }
             }

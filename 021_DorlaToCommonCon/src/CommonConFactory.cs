@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using DorlaTo.ICore.ITeach;
+
+namespace DorlaTo.CommonCon
+{
+    /// <summary>
+    /// The control types of this assembly, handed to the courseware designer under the name
+    /// "CommonConFactory" (ModelService's TeachControlTypeFactory reads them from there).
+    /// </summary>
+    public class CommonConFactory : ICommonCon
+    {
+        private readonly List<ITeachControlType> _controlTypes = new List<ITeachControlType>();
+
+        public CommonConFactory()
+        {
+            _controlTypes.Add(new AudioVideo.AudioControlType());
+            _controlTypes.Add(new AudioVideo.VideoControlType());
+        }
+
+        public IList<ITeachControlType> ControlTypes
+        {
+            get { return _controlTypes; }
+        }
+
+        public void Clear()
+        {
+            _controlTypes.Clear();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using DorlaTo.Common.ICore;
+using DorlaTo.ICore.ITeach;
+using DorlaTo.Platform.Core.App;
+
+namespace DorlaTo.CommonCon
+{
+    /// <summary>
+    /// Registers the control types of this assembly (config\lib.ini line Teacher.DorlaTo.CommonCon).
+    /// </summary>
+    public class LibLoader
+    {
+        private CommonConFactory _factory;
+
+        public LibLoader()
+        {
+            var builder = MyApp.ServiceLocator.GetInstance<IObjectBuilder>();
+            builder.AddBuilder<ICommonCon>(() => _factory ?? (_factory = new CommonConFactory()), "CommonConFactory");
+        }
+    }
+}

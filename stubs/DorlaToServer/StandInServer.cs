@@ -1,0 +1,185 @@
+// Stand-in: the HTTP side of the DorlaTo stand-in server. It answers the client's "appRequest" calls (form
+// fields serviceId and param, the JSON envelope of WebProtocol) in the envelope that WebResponse parses, and
+// the few plain pages and OAuth paths the client calls.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Web;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace DorlaToServer
+{
+    /// <summary>One call of the client: its service id and its parameters (envelope and form fields).</summary>
+    public class Call
+    {
+        public string ServiceId;
+        public JObject Params = new JObject();
+        public JToken Body;
+        public HttpListenerRequest Request;
+
+        public string Str(string name, string fallback = null)
+        {
+            JToken t = Params[name];
+            if (t == null || t.Type == JTokenType.Null) return fallback;
+            string s = t.Type == JTokenType.String ? (string)t : t.ToString(Formatting.None);
+            return s;
+        }
+
+        public int Int(string name, int fallback)
+        {
+            int v;
+            return int.TryParse(Str(name), out v) ? v : fallback;
+        }
+    }
+
+    /// <summary>A refused call: answered with envelope status 0 and the code as body content.</summary>
+    public class ServiceError : Exception
+    {
+        public ServiceError(string code) : base(code) { }
+    }
+
+    public class StandInServer : IDisposable
+    {
+        private readonly HttpListener _listener = new HttpListener();
+        private readonly Dictionary<string, Func<Call, JToken>> _services = new Dictionary<string, Func<Call, JToken>>(StringComparer.OrdinalIgnoreCase);
+        private Thread _thread;
+
+        public ServerSettings Settings { get; private set; }
+        public Store Store { get; private set; }
+        public Accounts Accounts { get; private set; }
+        public string BaseAddress { get { return string.Format("http://127.0.0.1:{0}/", Settings.Port); } }
+
+        public StandInServer(ServerSettings settings)
+        {
+            Settings = settings;
+            Store = new Store(settings.DataDir);
+            Accounts = new Accounts(settings.AccountsFile, Store);
+            AuthServices.Register(this);
+            DataServices.Register(this);
+        }
+
+        /// <summary>Makes a service id answer with the handler's result as body content.</summary>
+        public void Register(string serviceId, Func<Call, JToken> handler)
+        {
+            _services[serviceId] = handler;
+        }
+
+        public void Start()
+        {
+            _listener.Prefixes.Add(BaseAddress);
+            _listener.Start();
+            _thread = new Thread(Serve) { IsBackground = true, Name = "DorlaToServer" };
+            _thread.Start();
+        }
+
+        public void Dispose()
+        {
+            try { _listener.Stop(); _listener.Close(); } catch (ObjectDisposedException) { }
+        }
+
+        private void Serve()
+        {
+            while (_listener.IsListening)
+            {
+                HttpListenerContext ctx;
+                try { ctx = _listener.GetContext(); }
+                catch (Exception) { return; }
+                ThreadPool.QueueUserWorkItem(_ => Handle(ctx));
+            }
+        }
+
+        private void Handle(HttpListenerContext ctx)
+        {
+            try
+            {
+                string path = ctx.Request.Url.AbsolutePath.Trim('/');
+                string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                if (path.EndsWith("appRequest", StringComparison.OrdinalIgnoreCase))
+                    Write(ctx, 200, "application/json", AppRequest(ctx.Request, body));
+                else if (path.StartsWith("oauth/", StringComparison.OrdinalIgnoreCase) || path.StartsWith("users/", StringComparison.OrdinalIgnoreCase))
+                    OAuthPages.Handle(this, ctx, path, body);
+                else if (path.StartsWith("files/", StringComparison.OrdinalIgnoreCase))
+                    ServeFile(ctx, path.Substring(6));
+                else if (path == "student/registered/agreement.html")
+                    Write(ctx, 200, "text/html", "<html><body>DorlaTo stand-in server</body></html>");
+                else
+                    Write(ctx, 404, "text/plain", "not found");
+            }
+            catch (Exception ex)
+            {
+                try { Write(ctx, 500, "text/plain", ex.Message); } catch (Exception) { }
+            }
+        }
+
+        /// <summary>Reads form fields (body and query), unwraps the param envelope and runs the service.</summary>
+        public string AppRequest(HttpListenerRequest request, string body)
+        {
+            NameValueCollection form = HttpUtility.ParseQueryString(body ?? "");
+            form.Add(request == null ? new NameValueCollection() : request.QueryString);
+            var call = new Call { ServiceId = form["serviceId"], Request = request };
+            string param = form["param"];
+            if (!string.IsNullOrEmpty(param))
+            {
+                JObject envelope = JObject.Parse(param);
+                if (envelope.SelectToken("headers.paramters") is JObject p) call.Params = p;
+                call.Body = envelope.SelectToken("body.content");
+            }
+            foreach (string key in form.AllKeys)
+                if (key != null && key != "serviceId" && key != "param" && call.Params[key] == null)
+                    call.Params[key] = form[key];
+            Func<Call, JToken> handler;
+            if (string.IsNullOrEmpty(call.ServiceId) || !_services.TryGetValue(call.ServiceId, out handler))
+                return Envelope(0, "unknown service " + call.ServiceId);
+            try
+            {
+                return Envelope(1, handler(call));
+            }
+            catch (ServiceError e)
+            {
+                return Envelope(0, e.Message);
+            }
+        }
+
+        /// <summary>The answer envelope: headers (status 1 = success) and body.content.</summary>
+        public static string Envelope(int status, JToken content)
+        {
+            var headers = new JObject
+            {
+                ["ID"] = Store.NewId(),
+                ["date"] = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"),
+                ["bodyType"] = content != null && content.Type == JTokenType.String ? "string" : "json",
+                ["action"] = "post",
+                ["status"] = status,
+                ["paramters"] = new JObject()
+            };
+            return new JObject { ["headers"] = headers, ["body"] = new JObject { ["content"] = content } }.ToString(Formatting.None);
+        }
+
+        private void ServeFile(HttpListenerContext ctx, string id)
+        {
+            string file = Path.Combine(Store.FilesDir, Path.GetFileName(id));
+            if (!File.Exists(file)) { Write(ctx, 404, "text/plain", "not found"); return; }
+            byte[] data = File.ReadAllBytes(file);
+            ctx.Response.StatusCode = 200;
+            ctx.Response.ContentType = "application/octet-stream";
+            ctx.Response.ContentLength64 = data.Length;
+            ctx.Response.OutputStream.Write(data, 0, data.Length);
+            ctx.Response.Close();
+        }
+
+        public static void Write(HttpListenerContext ctx, int status, string contentType, string text)
+        {
+            byte[] data = Encoding.UTF8.GetBytes(text);
+            ctx.Response.StatusCode = status;
+            ctx.Response.ContentType = contentType + "; charset=utf-8";
+            ctx.Response.ContentLength64 = data.Length;
+            ctx.Response.OutputStream.Write(data, 0, data.Length);
+            ctx.Response.Close();
+        }
+    }
+}
