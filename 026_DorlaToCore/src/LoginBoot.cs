@@ -24,8 +24,6 @@ using DorlaTo.ICore;
 using DorlaTo.ICore.Dao;
 using DorlaTo.Model.Database;
 using DorlaTo.ModelService;
-using DorlaTo.ModelService.ClassSpaceService;
-using DorlaTo.ModelService.ClassSpaceService.DataModel;
 using DorlaTo.ModelService.FlashService;
 using DorlaTo.ModelService.ResPlatformService;
 using DorlaTo.ModelService.ServerDataService;

@@ -69,6 +69,15 @@ namespace DorlaToServer
             _services[serviceId] = handler;
         }
 
+        /// <summary>
+        /// Marks an order paid. Only code in this process (a test) can call it: no call of the client
+        /// leads here, so the shop never lets a book through unbought.
+        /// </summary>
+        public bool MarkOrderPaid(string orderId)
+        {
+            return Store.Update("orders", o => (string)o["id"] == orderId, new JObject { ["state"] = "paid" }) > 0;
+        }
+
         public void Start()
         {
             _listener.Prefixes.Add(BaseAddress);

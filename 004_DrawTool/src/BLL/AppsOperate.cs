@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using DrawTool.UserDefineWindowForm;
 using System.Runtime.InteropServices;
 using DrawTool.BaseClass;
 using DrawTool.UserAction.ModelService;

@@ -1,5 +1,5 @@
 using System;
-using System.Data.SQLite;
+using SQLiteParameter = Mono.Data.Sqlite.SqliteParameter;
 using System.Linq;
 using System.Windows;
 using System.Xml;

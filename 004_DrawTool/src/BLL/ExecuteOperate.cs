@@ -145,7 +145,6 @@ namespace DrawTool.BLL
         }
 
      
-        public delegate void RunEvent(WindowCmdEventArgs arges);
         /// <summary>
         /// Static event, so subscribers stay referenced until they unsubscribe.
         /// </summary>

@@ -3,15 +3,11 @@ using System.Drawing;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using AxWMPLib;
-using DorlaTo.Core.Controls;
 using DorlaTo.Common.Controls.CustomButton;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.Json;
-using DorlaTo.Common.Log;
 using DorlaTo.Common.Res;
 using DorlaTo.ICore.ITeach;
-using DorlaTo.ModelService.BLL;
-using DorlaTo.ModelService.Model;
 using WeifenLuo.WinFormsUI.AudioVideoCtl;
 using IMediaPlayer = WeifenLuo.WinFormsUI.AudioVideoCtl.IMediaPlayer;
 

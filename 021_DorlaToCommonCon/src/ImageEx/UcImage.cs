@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DorlaTo.Model.TeachModel.Object;
-using Teacher.ModelService.Bus;
 using System.Linq.Expressions;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Extension;

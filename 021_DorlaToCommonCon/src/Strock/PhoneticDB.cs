@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Service;
-using DorlaTo.Platform.Core.Check;
 using DorlaTo.Model.LearningDB;
 using DorlaTo.ICore.Dao;
 using DorlaTo.Common;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.ICore.ITeach;
 using System.Drawing;
-using DorlaTo.Common.StandardCommands;
 using WeifenLuo.WinFormsUI.Controls.CustomPanle;
 using DorlaTo.Common;
 using FontStock;

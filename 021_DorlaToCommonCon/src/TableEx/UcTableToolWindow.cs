@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using DorlaTo.Common;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Common.StandardCommands;
-using DorlaTo.Common.Enums;
 using DorlaTo.Common.Res;
 using DorlaTo.Common.Controls;
 using DorlaTo.ICore.ITeach;

@@ -15,7 +15,19 @@ namespace DorlaTo.Common.Extension
 
         protected T Get<T>() where T : new()
         {
-            return Get<T>(null);
+            return Get<T>((Action<T>)null);
+        }
+
+        /// <summary>
+        /// Replaces the shared instance of T with value and returns it.
+        /// </summary>
+        protected T Get<T>(T value)
+        {
+            lock (_lock)
+            {
+                _instances[typeof(T)] = value;
+                return value;
+            }
         }
 
         /// <summary>

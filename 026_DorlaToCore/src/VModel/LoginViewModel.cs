@@ -12,7 +12,6 @@ using DorlaTo.Core.View;
 using DorlaTo.ICore.Dao;
 using DorlaTo.Model.Database;
 using DorlaTo.Model.ServerModel;
-using DorlaTo.ModelService.Security;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Command;
 using DorlaTo.Platform.Core.MVVM;

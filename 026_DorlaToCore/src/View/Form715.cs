@@ -97,7 +97,7 @@ namespace DorlaTo.Core.View
         #endregion
 
         #region 释放资源
-        private IContainer components = null;
+        private System.ComponentModel.IContainer components = null;
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

@@ -7,7 +7,6 @@ using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Util;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Core.VModel;
-using DorlaTo.ModelService.ServerCheck;
 using DorlaTo.Common.Global;
 
 namespace DorlaTo.Core.View

@@ -6,9 +6,9 @@ using DorlaTo.Model.ResModel;
 namespace DorlaTo.Model.TeachModel
 {
     /// <summary>
-    /// An object placed on a courseware page. Position and size are fractions of the page
-    /// (ScaleX, ScaleY, ScaleWidth, ScaleHeight) kept in the object's resource row (x, y, width,
-    /// height); the title of that row is the object's name.
+    /// An object placed on a courseware page. Location and Size are pixels, kept in the object's
+    /// resource row (x, y, width, height), whose title is the object's name; ScaleX, ScaleY,
+    /// ScaleWidth and ScaleHeight are fractions of the page, kept as extension fields.
     /// </summary>
     public abstract class TeachObjectBase : DependencyProperty
     {
@@ -24,8 +24,13 @@ namespace DorlaTo.Model.TeachModel
             this.PageModel = page;
             this.UseScale = true;
             this.UseDrag = true;
-            if (ResourceModel != null && ResourceModel.res.x == null)
-                SetDefalutScale();
+            if (ResourceModel != null)
+            {
+                resource r = ResourceModel.res;
+                Location = new Point((int)(r.x ?? 0), (int)(r.y ?? 0));
+                Size = new Size((int)(r.width ?? 0), (int)(r.height ?? 0));
+            }
+            SetDefalutScale();
         }
 
         public TeachControlMeta TeachControlMetaValue { get; private set; }
@@ -86,39 +91,21 @@ namespace DorlaTo.Model.TeachModel
             }
         }
 
-        public float ScaleX
-        {
-            get { return (float)(ResourceModel.res.x ?? 0); }
-            set { ResourceModel.res.x = value; }
-        }
+        [FieldExtension]
+        public float ScaleX { get; set; }
 
-        public float ScaleY
-        {
-            get { return (float)(ResourceModel.res.y ?? 0); }
-            set { ResourceModel.res.y = value; }
-        }
+        [FieldExtension]
+        public float ScaleY { get; set; }
 
-        public float ScaleWidth
-        {
-            get { return (float)(ResourceModel.res.width ?? 0); }
-            set { ResourceModel.res.width = value; }
-        }
+        [FieldExtension]
+        public float ScaleWidth { get; set; }
 
-        public float ScaleHeight
-        {
-            get { return (float)(ResourceModel.res.height ?? 0); }
-            set { ResourceModel.res.height = value; }
-        }
+        [FieldExtension]
+        public float ScaleHeight { get; set; }
 
-        public PointF Location
-        {
-            get { return new PointF(ScaleX, ScaleY); }
-        }
+        public Point Location { get; set; }
 
-        public SizeF Size
-        {
-            get { return new SizeF(ScaleWidth, ScaleHeight); }
-        }
+        public Size Size { get; set; }
 
         /// <summary>
         /// 资源文件
@@ -139,7 +126,8 @@ namespace DorlaTo.Model.TeachModel
         }
 
         /// <summary>
-        /// Place and size of a new object: a quarter in from the top left, half the page.
+        /// Place and size of a new object on the page: a quarter in from the top left, half the
+        /// page; a saved object's own values are read over these when it is loaded.
         /// </summary>
         public virtual void SetDefalutScale()
         {
@@ -163,6 +151,12 @@ namespace DorlaTo.Model.TeachModel
             obj.UseScale = this.UseScale;
             obj.UseDrag = this.UseDrag;
             obj.TabIndex = this.TabIndex;
+            obj.Location = this.Location;
+            obj.Size = this.Size;
+            obj.ScaleX = this.ScaleX;
+            obj.ScaleY = this.ScaleY;
+            obj.ScaleWidth = this.ScaleWidth;
+            obj.ScaleHeight = this.ScaleHeight;
         }
     }
 }

@@ -379,8 +379,9 @@ namespace DorlaTo.Start
 
 					proxy = (SingleInstanceProxy)Activator.GetObject(typeof(SingleInstanceProxy), factoryObjectType.ObjectUrl);
 					// A second launch only notifies the running instance through Remoting and then
-					// falls through to Main's Restart.
-					proxy.Enforcer(proxy);
+					// falls through to Main's Restart. Mono's Remoting can't hand a proxy back to its own
+					// server, so the running instance's object stands in for it there.
+					proxy.Enforcer(null);
 				}
 
 			}

@@ -27,7 +27,7 @@ namespace DorlaTo.Start
 
 		public object Enforcer(object param)
 		{
-			return _enforcer(param);
+			return _enforcer(param ?? this);
 		}
 
 		public void PublishNotify(string msg)

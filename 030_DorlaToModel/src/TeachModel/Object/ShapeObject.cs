@@ -27,6 +27,6 @@ namespace DorlaTo.Model.TeachModel.Object
         /// <summary>
         /// 图形命令ID
         /// </summary>
-        public string InitID { get; set; }
+        public uint InitID { get; set; }
     }
 }

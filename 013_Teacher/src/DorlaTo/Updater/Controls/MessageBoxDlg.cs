@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DorlaTo.Common.Controls;
-using DorlaTo.Common.LogManager;
 using DorlaTo.Common.Res;
 
 namespace DorlaTo.Updater.Controls {

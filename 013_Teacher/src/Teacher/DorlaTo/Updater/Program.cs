@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
-using DorlaTo.Common.Common;
-using DorlaTo.Common.LogManager;
 using DorlaTo.Common.Util;
 using CheckUpdate.Service;
 using Teacher.DorlaTo.Updater.Service;

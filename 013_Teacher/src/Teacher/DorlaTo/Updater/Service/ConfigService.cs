@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using DorlaTo.Common.AESEncrypt;
-using DorlaTo.Common.Common;
-using DorlaTo.Common.LogManager;
 
 namespace Teacher.DorlaTo.Updater.Service {
     /// <summary>
