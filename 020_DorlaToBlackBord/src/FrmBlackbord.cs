@@ -7,34 +7,17 @@ using System.Threading;
 using System.Windows.Forms;
 using log4net;
 using DorlaTo.BlackBord.Draw;
-using DorlaTo.BlackBord.Draw.Utility;
 using DorlaTo.BlackBord.Services;
 using DorlaTo.BlackBord.views;
 using DorlaTo.Common.Controls;
-using DorlaTo.Common.FastDrawing;
 using DorlaTo.Common.Global;
-using DorlaTo.Common.Helper;
-using DorlaTo.Common.PaintHelper;
 using DorlaTo.Common.Res;
-using DorlaTo.Common.SystemComponent;
-using DorlaTo.Common.Utility;
 using DorlaTo.Common;
 using DorlaTo.Common.CharHelper;
-using DorlaTo.Common.Controls.CustomControl.Skinner;
 using DorlaTo.Common.Controls.CustomButton;
 using Ionic.Zip;
-using DorlaTo.DorlaToManger.Domain;
 using System.Xml.Serialization;
-using Teacher.DorlaTo.Define.Domain;
 using DorlaTo.Common.Extension;
-using DorlaTo.PrintImage.SetPrintImageFrm;
-using DorlaTo.Common.IO;
-using DorlaTo.Common.Domain;
-using DorlaTo.Common.Encrypt;
-using DorlaTo.Common.Charts;
-using DorlaTo.Common.Helpers.Export;
-using Teacher.DorlaTo.Define.Helper;
-using DorlaTo.Common.Utility.Log;
 using Timer = System.Windows.Forms.Timer;
 
 namespace DorlaTo.BlackBord
@@ -93,7 +76,7 @@ namespace DorlaTo.BlackBord
         private FrmTool _frmTool;
         public static int _thiswidth;
         public static int _thisHeigth;
-        public static bool _IsClose;
+        public bool _IsClose;
         private bool _IsOldDataOpen;
         public static TimeSpan ts1;
         private Timer _myBanRefresh;
@@ -207,7 +190,7 @@ namespace DorlaTo.BlackBord
         /// throws, failing form construction. The root keeps everything before the last "bin\"
         /// segment.
         /// </summary>
-        private string appRoot = AppDomain.CurrentDomain.BaseDirectory.Substring(0, AppDomain.CurrentDomain.BaseDirectory.LastIndexOf("bin\\"));
+        private string appRoot = AppDomain.CurrentDomain.BaseDirectory.Substring(0, AppDomain.CurrentDomain.BaseDirectory.LastIndexOf("bin" + System.IO.Path.DirectorySeparatorChar));
         private string _typebrush = "small";
         private string _CurrentColor = "white";
         private string _CurrentColorNew = "red";

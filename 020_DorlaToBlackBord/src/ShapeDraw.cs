@@ -63,8 +63,12 @@ namespace DorlaTo.BlackBord
         {
             canvas = canva;
 
-            string cury = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Substring(0, AppDomain.CurrentDomain.BaseDirectory.LastIndexOf("bin\\")), "img", "teach\\paint\\1111111.cur");
-            eraserCurosr = new Cursor(cury);
+            string cury = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Substring(0, AppDomain.CurrentDomain.BaseDirectory.LastIndexOf("bin" + Path.DirectorySeparatorChar)), "img", "teach\\paint\\1111111.cur");
+            // A missing cursor file leaves the eraser without its own cursor.
+            if (File.Exists(cury))
+            {
+                eraserCurosr = new Cursor(cury);
+            }
         }
 
         private uint ParseRGB(Color color)
@@ -192,6 +196,12 @@ namespace DorlaTo.BlackBord
 
                 IntPtr dc = g.GetHdc();
                 IntPtr memdc = Win32Helper.CreateCompatibleDCSafe(dc);
+                // Without GDI (no memory DC) the device context is handed back at once.
+                if (memdc == IntPtr.Zero)
+                {
+                    g.ReleaseHdc(dc);
+                    return;
+                }
                 IntPtr memImg = _memImage.GetHbitmap();
                 IntPtr oldImg = Win32Helper.SelectObjectSafe(memdc, memImg);
                 Graphics GrMem = Graphics.FromHdc(memdc);

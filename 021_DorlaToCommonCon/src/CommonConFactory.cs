@@ -15,6 +15,10 @@ namespace DorlaTo.CommonCon
         {
             _controlTypes.Add(new AudioVideo.AudioControlType());
             _controlTypes.Add(new AudioVideo.VideoControlType());
+            _controlTypes.Add(new Annimal.AnnimalControlType());
+            _controlTypes.Add(new TableEx.TableControlType());
+            _controlTypes.Add(new Strock.StrockControlType());
+            _controlTypes.Add(new NLerningTool.LearningControlType());
         }
 
         public IList<ITeachControlType> ControlTypes

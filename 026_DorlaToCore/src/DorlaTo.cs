@@ -9,6 +9,7 @@ using System.Threading;
 using DorlaTo.Platform.Util;
 using DorlaTo.Common;
 using DorlaTo.Common.CharHelper;
+using CharHelper = DorlaTo.Common.CharHelper;
 using DorlaTo.Define;
 using log4net;
 using DorlaTo.Common.Global;

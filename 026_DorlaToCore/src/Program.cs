@@ -209,7 +209,7 @@ namespace DorlaTo.Core
         {
             if (_personalHost == null)
             {
-                _personalHost = new PersonalModule();
+                _personalHost = CreateModuleHost("CreatePersonalHost");
             }
             return _personalHost;
         }
@@ -234,7 +234,7 @@ namespace DorlaTo.Core
         {
             if (_toolBoxHost == null)
             {
-                _toolBoxHost = new ToolsModule();
+                _toolBoxHost = CreateModuleHost("CreateToolBoxHost");
             }
             return _toolBoxHost;
         }
@@ -281,7 +281,7 @@ namespace DorlaTo.Core
         {
             if (_accountHost == null)
             {
-                _accountHost = new DorlaTo.UI.cs.module.AccountModule();
+                _accountHost = CreateModuleHost("CreateAccountHost");
             }
             return _accountHost;
         }
@@ -294,6 +294,23 @@ namespace DorlaTo.Core
         {
             _accountHost = null;
         }
+        /// <summary>
+        /// The module hosts live in the module assemblies, above Core: the module's LibLoader
+        /// registers its factory (IObjectFactory) that offers the Create method of the same name.
+        /// Null while no loaded module offers it.
+        /// </summary>
+        private IHost CreateModuleHost(string createMethod)
+        {
+            foreach (var factory in MyApp.ServiceLocator.GetAllInstances<DorlaTo.Common.ICore.IObjectFactory>())
+            {
+                if (factory == null || ReferenceEquals(factory, this)) continue;
+                var method = factory.GetType().GetMethod(createMethod, Type.EmptyTypes);
+                if (method != null && typeof(IHost).IsAssignableFrom(method.ReturnType))
+                    return (IHost)method.Invoke(factory, null);
+            }
+            return null;
+        }
+
         /// <summary>
         /// Every cached object is released in this fixed order; only LoginBoot and the app are
         /// disposed here.

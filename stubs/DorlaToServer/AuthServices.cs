@@ -110,6 +110,13 @@ namespace DorlaToServer
                 return new JObject { ["result"] = true };
             });
 
+            // A sign-in ticket (the CASTGC of a sign-in) exchanged for the account that signed in.
+            server.Register("authentication", c =>
+            {
+                var session = store.Find("sessions", x => (string)x["CASTGC"] == c.Str("ticket")).FirstOrDefault();
+                if (session == null) throw new ServiceError("1");
+                return new JObject { ["userid"] = session["account"] };
+            });
             server.Register("user_teacherInfo", c =>
             {
                 var user = store.Get("users", "id", c.Str("userId"));
@@ -117,25 +124,61 @@ namespace DorlaToServer
             });
             server.Register("user_getUserInfoByUserId", c =>
             {
-                var user = store.Get("users", "id", c.Str("userId") ?? c.Str("user_id"));
-                return user == null ? null : Accounts.AsAppUser(user);
+                // The resource platform sends the account as "userId".
+                var user = store.Get("users", "id", c.Str("userId")) ?? accounts.Find(c.Str("userId"));
+                if (user == null) return new JObject { ["result"] = null };
+                return new JObject
+                {
+                    ["result"] = new JObject
+                    {
+                        ["sysUser"] = new JObject { ["center_user_key"] = user["id"], ["user_type"] = user["user_type"], ["School_Org_id"] = user["school_org_id"] ?? user["org_id"] },
+                        ["teacherInfo"] = new JObject { ["semester_id"] = user["semester_id"], ["semester_name"] = user["semester_name"] },
+                        ["teacherSubjectInfo"] = user["subjects"] ?? new JArray(),
+                        ["teacherClassInfo"] = new JArray(store.Find("classes", k => ((JArray)k["members"] ?? new JArray()).Any(m => (string)m["user_id"] == (string)user["id"]))
+                            .Select(k => new JObject { ["class_id"] = k["class_id"], ["class_name"] = k["class_name"] })),
+                    }
+                };
             });
 
-            // User synchronisation from the unified platform (OAuth sign-in): such accounts sign in
-            // with the password the client sends for them, "00000".
+            // User synchronisation from other platforms (OAuth sign-in and the like).
             server.Register("checkAccountSync", c => new JObject { ["result"] = accounts.Find(c.Str("account")) != null });
             server.Register("accountSync", c =>
             {
-                if (accounts.Find(c.Str("account")) == null)
-                    store.Add("users", new JObject
-                    {
-                        ["account"] = c.Str("account"), ["password"] = "00000", ["name"] = c.Str("name"), ["user_type"] = c.Int("userType", 27),
-                        ["account_type"] = 0, ["account_status"] = 1, ["role"] = c.Str("role"), ["city"] = c.Str("city"),
-                        ["county"] = c.Str("county"), ["school"] = c.Str("school"),
-                        ["deadline_end_date"] = DateTime.Now.AddYears(1).ToString("yyyy-MM-dd HH:mm:ss"),
-                    });
-                return new JObject { ["result"] = 5 };
+                // The resource platform's form: a user id and the school, answered with the user's key.
+                if (c.Str("user_id") != null)
+                {
+                    var u = store.Get("users", "id", c.Str("user_id"));
+                    if (u == null) throw new ServiceError("1");
+                    store.Update("users", r => (string)r["id"] == c.Str("user_id"), new JObject { ["school_org_id"] = c.Str("school_org_id") });
+                    return new JObject { ["centerUserKey"] = u["id"] };
+                }
+                return Sync(store, accounts, c);
             });
+            server.Register("userSync", c => Sync(store, accounts, c));
+            // 5: the account was created, 3: it was there already.
+            server.Register("checkAndSyncAccount", c => accounts.Find(c.Str("account")) != null ? new JObject { ["result"] = 3 } : Sync(store, accounts, c));
+            server.Register("orgSync", c =>
+            {
+                store.Upsert("organizations", new JObject { ["org_id"] = c.Str("org_id") }, "org_id");
+                return new JObject { ["result"] = "true" };
+            });
+        }
+
+        /// <summary>
+        /// Adds an account synchronised from another platform (it signs in with the password the client sends
+        /// for such accounts, "00000"; it runs for a year from its first synchronisation).
+        /// </summary>
+        private static JObject Sync(Store store, Accounts accounts, Call c)
+        {
+            if (accounts.Find(c.Str("account")) == null)
+                store.Add("users", new JObject
+                {
+                    ["account"] = c.Str("account"), ["password"] = "00000", ["name"] = c.Str("name"), ["user_type"] = c.Int("userType", 27),
+                    ["account_type"] = 0, ["account_status"] = 1, ["role"] = c.Str("role"), ["city"] = c.Str("city"),
+                    ["county"] = c.Str("county"), ["school"] = c.Str("school"), ["guid"] = c.Str("guid"), ["platform_user_id"] = c.Str("userid"),
+                    ["deadline_end_date"] = DateTime.Now.AddYears(1).ToString("yyyy-MM-dd HH:mm:ss"),
+                });
+            return new JObject { ["result"] = 5 };
         }
     }
 }

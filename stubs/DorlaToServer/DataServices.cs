@@ -39,6 +39,20 @@ namespace DorlaToServer
 
         private static JObject Ok(JObject o) { o["_APP_RESULT_OPT_CODE"] = 110; return o; }
 
+        /// <summary>
+        /// Where a file goes to or comes from: this server over http (device type 1), at files/&lt;id&gt;;
+        /// the client builds the address from ftpHost, ftpPort and relativeURL, or takes httpURL.
+        /// </summary>
+        public static JObject Device(StandInServer server, string fileId)
+        {
+            return new JObject
+            {
+                ["deviceId"] = "1", ["deviceName"] = "stand-in", ["serverId"] = "1", ["deviceType"] = 1, ["networkType"] = 1, ["networkTypeName"] = "http",
+                ["ftpHost"] = "http://127.0.0.1", ["ftpPort"] = server.Settings.Port, ["httpURL"] = server.BaseAddress + "files/",
+                ["relativeURL"] = "/files/" + fileId, ["fileId"] = fileId, ["uuid"] = fileId,
+            };
+        }
+
         public static void Register(StandInServer server)
         {
             Store store = server.Store;
@@ -89,6 +103,87 @@ namespace DorlaToServer
                 }
                 return new JObject { ["_APP_RESULT_OPT_CODE"] = 1, ["result"] = result };
             });
+            RegisterRest(server, store);
+        }
+
+        private static void RegisterRest(StandInServer server, Store store)
+        {
+            // Upload places: a new file id on this server for each upload.
+            server.Register("att_Upload", c => new JObject { ["result"] = new JArray(Device(server, Store.NewId())) });
+            server.Register("att_Down", c => new JObject { ["result"] = new JArray(Device(server, c.Str("attID"))) });
+            server.Register("res_Upload", c => new JObject { ["result"] = new JArray(Device(server, Store.NewId())) });
+            foreach (string id in new[] { "res_getUpInfo", "res_getUpInfo2", "res_getUpInfo3", "resupld_getCommodityList", "res_SynchronizationUploadInfo" })
+                server.Register(id, c => Ok(new JObject { ["_APP_RESULT_LIST"] = new JArray(Device(server, Store.NewId())) }));
+            // Synchronised resources of a user's chapter.
+            server.Register("res_SynchronizationUpload", c =>
+            {
+                var r = (JObject)c.Params.DeepClone();
+                r["time"] = Now();
+                store.Add("sync_resources", r, "resID");
+                return Ok(new JObject { ["resID"] = r["resID"] });
+            });
+            server.Register("res_SynchronizationDownload", c => new JObject
+            {
+                ["result"] = new JArray(store.Find("sync_resources", r => (string)r["userId"] == c.Str("userId") && (string)r["chapterId"] == c.Str("chapterId")).Select(r =>
+                {
+                    var d = Device(server, (string)r["resID"]);
+                    d["resID"] = r["resID"]; d["resName"] = r["resName"]; d["url"] = r["url"]; d["size"] = r["size"];
+                    return d;
+                }))
+            });
+            server.Register("res_Check", c => new JObject
+            {
+                ["result"] = new JArray(Ids(c.Str("resIds")).Select(id => new JObject
+                {
+                    ["resId"] = id, ["info"] = store.Get("resources", "resource_id", id) != null || store.Get("shared_resources", "resource_id", id) != null,
+                }))
+            });
+            server.Register("res_evaluate", c =>
+            {
+                store.Upsert("evaluations", new JObject { ["key"] = c.Str("user_id") + "/" + c.Str("res_id"), ["user_id"] = c.Str("user_id"), ["res_id"] = c.Str("res_id"), ["res_lib"] = c.Str("res_lib"), ["score"] = c.Int("score", 1) }, "key");
+                return Ok(new JObject());
+            });
+
+            // Knowledge points, topics and videos the server holds.
+            server.Register("tc_getSubjectPhaseKnowledgeList", c => new JObject { ["result"] = new JArray(store.Find("knowledge", Where(c, "subjectId", "subject_id", "phaseId", "phase_id"))) });
+            Func<string, string, Func<Call, JToken>> topics = (param, field) => c =>
+            {
+                var list = store.Find("topics", Where(c, param, field, "phaseId", "phase_id", "subjectId", "subject_id", "degree", "degree", "type", "type"));
+                return new JObject { ["result"] = new JObject { ["total"] = list.Count, ["list"] = new JArray(Page(list, c.Int("cpage", 1), c.Int("pageSize", 10))) } };
+            };
+            server.Register("tc_getTopicByKnowledgeId", topics("knowledgeId", "knowledge_id"));
+            server.Register("tc_getTopicByChapterId", topics("chapterId", "chapter_id"));
+            Func<Func<Call, JObject, bool>, Func<Call, JToken>> videos = match => c =>
+            {
+                var list = store.Find("videos", r => match(c, r) && Where(c, "phaseId", "phase_id", "subjectId", "subject_id")(r));
+                int no = c.Int("currentPage", 1), size = c.Int("pageNum", 10);
+                return new JObject
+                {
+                    ["dataList"] = new JArray(Page(list, no, size)), ["recommend"] = 0,
+                    ["pageData"] = new JObject { ["_APP_P_NO"] = no, ["_APP_P_ROW_SIZE"] = size, ["_APP_RESULT_COUNT"] = list.Count, ["_APP_P_COUNT"] = size <= 0 ? 1 : (list.Count + size - 1) / size },
+                };
+            };
+            server.Register("wx_getWoxueVideoByChapterId", videos((c, r) => Ids(c.Str("chapterIds")).Contains((string)r["chapter_id"])));
+            server.Register("wx_searchWoxueVideo", videos((c, r) => ((string)r["video_name"] ?? "").Contains(c.Str("videoName") ?? "")));
+            server.Register("wko_getWkoVideosByChapterId", c => new JObject { ["result"] = new JArray(store.Find("videos", r => (string)r["chapter_id"] == c.Str("chapterId"))) });
+            server.Register("lab_getExperimentsByComId", c => new JObject { ["experimentsList"] = new JArray(store.Find("experiments", r => (string)r["comId"] == c.Str("comId"))) });
+            server.Register("acti_getActivity", c => new JObject
+            {
+                ["result"] = store.Find("activities", r => (string.IsNullOrEmpty((string)r["orgId"]) || (string)r["orgId"] == c.Str("orgId"))
+                    && (string)r["actiType"] == c.Str("actiType") && (string)r["actiStatus"] == c.Str("actiStatus")).FirstOrDefault()
+            });
+            // Books pushed to a school's teachers: the commodities of those subjects and grades.
+            server.Register("scptBookPush", c =>
+            {
+                var subjects = Ids(c.Str("subjectIds"));
+                var grades = Ids(c.Str("gradeLevelIds"));
+                return new JObject
+                {
+                    ["result"] = new JArray(store.Find("commodities", r => (subjects.Count == 0 || subjects.Contains((string)r["subject_id"])) && (grades.Count == 0 || grades.Contains((string)r["grade_level_id"]))))
+                };
+            });
+
+            server.Register("volume_Upload", c => new JObject { ["result"] = new JArray(Device(server, Store.NewId())) });
         }
 
         private static void RegisterCommodities(StandInServer server, Store store)
@@ -152,7 +247,7 @@ namespace DorlaToServer
                     ["result"] = new JArray(new JObject
                     {
                         ["bookID"] = c.Str("comID"), ["entityPackageId"] = c.Str("entityPackageId"),
-                        ["devices"] = new JArray(new JObject { ["deviceType"] = "http", ["httpURL"] = server.BaseAddress + "files/", ["relativeURL"] = c.Str("entityPackageId") }),
+                        ["devices"] = new JArray(Device(server, c.Str("entityPackageId"))),
                     })
                 };
             });
@@ -195,14 +290,10 @@ namespace DorlaToServer
             server.Register("res_Search", search("resources"));
             server.Register("res_SearchShare", search("shared_resources"));
             // A resource's file is served by the server at files/<resource id>.
-            Func<JObject, JObject> device = r => new JObject
-            {
-                ["resID"] = r["resource_id"], ["deviceType"] = "http", ["httpURL"] = (string)r["httpURL"], ["relativeURL"] = r["relativePath"] ?? r["resource_id"],
-            };
             server.Register("res_Down", c => new JObject
             {
                 ["result"] = new JArray(store.Find("resources", r => (string)r["resource_id"] == c.Str("resID")).Concat(store.Find("shared_resources", r => (string)r["resource_id"] == c.Str("resID")))
-                    .Select(r => { var d = device(r); d["httpURL"] = d["httpURL"] ?? server.BaseAddress + "files/"; return d; }))
+                    .Select(r => { var d = Device(server, (string)r["resource_id"]); d["resID"] = r["resource_id"]; return d; }))
             });
             server.Register("res_DownBack", c => { store.Add("resource_downloads", new JObject { ["resId"] = c.Str("resId"), ["userId"] = c.Str("userId"), ["downStatus"] = c.Str("downStatus"), ["time"] = Now() }); return Ok(new JObject()); });
             Func<string, Func<Call, JToken>> uploadBack = coll => c =>
@@ -220,7 +311,12 @@ namespace DorlaToServer
             server.Register("res_UploadPublicBack2", uploadBack("resources"));
             server.Register("res_UploadShareBack", uploadBack("shared_resources"));
             server.Register("res_UploadShareBack2", uploadBack("shared_resources"));
-            server.Register("res_DeleteShare", c => Ok(new JObject { ["count"] = store.Remove("shared_resources", r => (string)r["resource_id"] == c.Str("resId") && (string)r["shipper_id"] == c.Str("userId")) }));
+            server.Register("res_DeleteShare", c =>
+            {
+                if (store.Remove("shared_resources", r => (string)r["resource_id"] == c.Str("resId") && (string)r["shipper_id"] == c.Str("userId")) == 0)
+                    return new JObject { ["_APP_RESULT_OPT_CODE"] = 90 };
+                return Ok(new JObject { ["device"] = Device(server, c.Str("resId")) });
+            });
         }
 
         private static void RegisterClasses(StandInServer server, Store store)
@@ -252,9 +348,22 @@ namespace DorlaToServer
                 var q = store.Add("questions", new JObject { ["userId"] = c.Str("userId"), ["classId"] = c.Str("classId"), ["title"] = c.Str("title"), ["time"] = Now() });
                 return new JObject { ["result"] = true, ["info"] = q["id"] };
             });
+            // An answer with pictures comes as a zip (file part _APP_REQUEST_FILE) holding clsanswer.txt and the pictures;
+            // one without is its text, kept as such a zip.
             server.Register("clqa_addAnswer", c =>
             {
+                if (store.Get("questions", "id", c.Str("questionId")) == null) return new JObject { ["result"] = false, ["info"] = "question not found" };
                 var a = store.Add("answers", new JObject { ["userId"] = c.Str("userId"), ["classId"] = c.Str("classId"), ["questionId"] = c.Str("questionId"), ["content"] = c.Str("content"), ["time"] = Now() });
+                byte[] zip;
+                if (!c.Files.TryGetValue("_APP_REQUEST_FILE", out zip))
+                    using (var ms = new System.IO.MemoryStream())
+                    {
+                        using (var archive = new System.IO.Compression.ZipArchive(ms, System.IO.Compression.ZipArchiveMode.Create, true))
+                        using (var w = new System.IO.StreamWriter(archive.CreateEntry("clsanswer.txt").Open(), new System.Text.UTF8Encoding(false)))
+                            w.Write(c.Str("content") ?? "");
+                        zip = ms.ToArray();
+                    }
+                System.IO.File.WriteAllBytes(System.IO.Path.Combine(store.FilesDir, "answer_" + a["id"]), zip);
                 return new JObject { ["result"] = true, ["info"] = a["id"] };
             });
             server.Register("clqa_setOptimalAnswer", c =>
@@ -265,15 +374,46 @@ namespace DorlaToServer
                 store.Update("answers", a => (string)a["id"] == c.Str("answerId"), new JObject { ["optimal"] = true });
                 return new JObject { ["result"] = true, ["info"] = c.Str("answerId") };
             });
-            server.Register("clqa_getAnswerInfoByQuestionId", c => new JObject { ["result"] = new JArray(store.Find("answers", a => (string)a["questionId"] == c.Str("questionId"))) });
-            server.Register("clqa_getAnswerByQuestionId", c => (JToken)store.Get("answers", "id", c.Str("answerId")) ?? JValue.CreateNull());
+            server.Register("clqa_getAnswerInfoByQuestionId", c =>
+            {
+                var q = store.Get("questions", "id", c.Str("questionId"));
+                if (q == null) throw new ServiceError("question not found");
+                var answers = store.Find("answers", a => (string)a["questionId"] == c.Str("questionId"));
+                var k = store.Get("classes", "class_id", (string)q["classId"]);
+                Func<string, string> nameOf = uid => (string)store.Get("users", "id", uid)?["name"];
+                return new JObject
+                {
+                    ["question"] = new JObject
+                    {
+                        ["question_id"] = q["id"], ["title"] = q["title"], ["answers"] = answers.Count, ["class_id"] = q["classId"], ["class_name"] = k?["class_name"],
+                        ["s_create_time"] = q["time"], ["s_creator"] = q["userId"], ["s_creator_name"] = nameOf((string)q["userId"]), ["s_state"] = 1,
+                        ["answer_state"] = answers.Any(a => (bool?)a["optimal"] == true) ? "1" : "0",
+                    },
+                    ["answer"] = new JArray(answers.Select(a => new JObject
+                    {
+                        ["answerId"] = a["id"], ["questionId"] = a["questionId"], ["classId"] = a["classId"], ["className"] = k?["class_name"], ["content"] = a["content"],
+                        ["contentAbstract"] = a["content"], ["sCreateTime"] = a["time"], ["sCreator"] = a["userId"], ["sCreatorName"] = nameOf((string)a["userId"]),
+                        ["satisfyAnswer"] = (bool?)a["optimal"] == true, ["title"] = q["title"],
+                    })),
+                };
+            });
+            server.Register("clqa_getAnswerByQuestionId", c =>
+            {
+                string file = System.IO.Path.Combine(store.FilesDir, "answer_" + System.IO.Path.GetFileName(c.Str("answerId") ?? ""));
+                if (!System.IO.File.Exists(file)) throw new ServiceError("answer not found");
+                return StandInServer.Binary(System.IO.File.ReadAllBytes(file));
+            });
 
             // Class share space.
+            // A class's share space: its capacity (class record "capacity", bytes) less what its shares take.
             server.Register("cl_getAvailableClassShareCapacity", c => new JObject
             {
-                ["result"] = new JArray(Ids(c.Str("classId")).Select(id => new JObject
+                ["result"] = new JArray(Ids(c.Str("classId")).Select(id =>
                 {
-                    ["classId"] = id, ["usedSize"] = store.Find("class_shares", s => (string)s["classId"] == id).Sum(s => (long?)s["size"] ?? 0),
+                    var k = store.Get("classes", "class_id", id);
+                    long capacity = (long?)k?["capacity"] ?? 0;
+                    long used = store.Find("class_shares", s => (string)s["classId"] == id).Sum(s => { long n; return long.TryParse((string)s["size"], out n) ? n : 0; });
+                    return new JObject { ["CLASS_ID"] = id, ["CLASS_NAME"] = k?["class_name"], ["CLASS_CAPACITY"] = capacity, ["AVAILABLE_CAPACITY"] = Math.Max(capacity - used, 0) };
                 }))
             });
             server.Register("cl_addClassShare", c =>
@@ -285,121 +425,156 @@ namespace DorlaToServer
                 return new JObject { ["result"] = true, ["shareId"] = r["shareId"] };
             });
             server.Register("cl_downloadClassShare", c => new JObject { ["result"] = store.Get("class_shares", "shareId", c.Str("shareId")) != null });
-            server.Register("res_Delete", c => new JObject
+            // Only the one who shared a file may take it away; delStatus 1 = deleted, 0 = not.
+            server.Register("res_Delete", c =>
             {
-                ["result"] = store.Remove("class_shares", s => (string)s["shareId"] == c.Str("shareId") && (string)s["creatorId"] == c.Str("userID")
-                    && (string.IsNullOrEmpty(c.Str("classId")) || (string)s["classId"] == c.Str("classId"))) > 0
+                var share = store.Get("class_shares", "shareId", c.Str("shareId"));
+                bool mine = share != null && (string)share["creatorId"] == c.Str("userID") && (string.IsNullOrEmpty(c.Str("classId")) || (string)share["classId"] == c.Str("classId"));
+                if (mine) store.Remove("class_shares", s => (string)s["shareId"] == c.Str("shareId"));
+                var d = Device(server, share == null ? "" : (string)share["fileId"]);
+                d["shareId"] = c.Str("shareId");
+                d["delStatus"] = mine ? 1 : 0;
+                return new JObject { ["result"] = new JArray(d) };
             });
             server.Register("res_Download", c =>
             {
                 var ids = Ids(c.Str("shareId"));
-                return new JObject { ["result"] = new JArray(store.Find("class_shares", s => ids.Contains((string)s["shareId"])).Select(s => { s["httpURL"] = server.BaseAddress + "files/"; return s; })) };
-            });
-        }
-
-        private static void RegisterHomework(StandInServer server, Store store)
-        {
-            // Homework: the teacher's work ("homework"), one distribution per target class when published
-            // ("hw_distributions"), and the students' completions ("hw_completions").
-            Action<Call, string> save = (c, id) =>
-            {
-                var hw = (JObject)c.Params.DeepClone();
-                hw["homeworkId"] = id;
-                hw["publishTime"] = Now();
-                store.Upsert("homework", hw, "homeworkId");
-                store.Remove("hw_distributions", d => (string)d["homeworkId"] == id);
-                if (c.Str("sState") == "0") return; // a draft is not distributed
-                var ids = (c.Str("targetClassIds") ?? "").Split(';');
-                var names = (c.Str("targetClasses") ?? "").Split(';');
-                for (int i = 0; i < ids.Length; i++)
-                {
-                    if (ids[i].Length == 0) continue;
-                    store.Add("hw_distributions", new JObject
-                    {
-                        ["homeworkId"] = id, ["classId"] = ids[i], ["className"] = i < names.Length ? names[i] : "", ["title"] = hw["title"], ["deadLine"] = hw["deadLine"],
-                        ["publishTime"] = hw["publishTime"], ["subject"] = hw["subject"], ["subjectId"] = hw["subjectId"], ["teacher"] = hw["owner"], ["teacherId"] = hw["ownerId"],
-                    }, "distributeId");
-                }
-            };
-            server.Register("hw_SaveOrPublisth", c => { string id = c.Str("homeworkId") ?? Store.NewId(); save(c, id); return new JObject { ["homeworkId"] = id }; });
-            server.Register("hw_Edit", c => { if (store.Get("homework", "homeworkId", c.Str("homeworkId")) == null) throw new ServiceError("homework not found"); save(c, c.Str("homeworkId")); return new JObject { ["homeworkId"] = c.Str("homeworkId") }; });
-            server.Register("hw_GetHomeWorkTeacherDisList", c => new JObject
-            {
-                ["result"] = new JArray(Page(store.Find("hw_distributions", d => (string)d["teacherId"] == c.Str("userID")).OrderByDescending(d => (string)d["publishTime"]).ToList(), c.Int("cpage", 1), c.Int("pageSize", 0)))
-            });
-            server.Register("hw_Range", c =>
-            {
-                var rows = store.Find("classes", k => (string)k["s_creator_id"] == c.Str("teacherId") || ((JArray)k["members"] ?? new JArray()).Any(m => (string)m["user_id"] == c.Str("teacherId")))
-                    .Select(k => new JObject { ["classId"] = k["class_id"], ["className"] = k["class_name"], ["scount"] = ((JArray)k["members"] ?? new JArray()).Count(m => (string)m["user_type"] == "26") });
-                return new JArray(rows);
-            });
-            server.Register("hw_QueryHomeWorkDisById", c =>
-            {
-                var d = store.Get("hw_distributions", "distributeId", c.Str("distributeId"));
-                if (d == null) throw new ServiceError("distribution not found");
-                var hw = store.Get("homework", "homeworkId", (string)d["homeworkId"]) ?? new JObject();
-                hw.Merge(d);
-                return new JObject { ["result"] = hw };
-            });
-            server.Register("hw_QueryHomeWorkById", c =>
-            {
-                var hw = store.Get("homework", "homeworkId", c.Str("homeworkId"));
-                if (hw == null && c.Str("distributeId") != null)
-                {
-                    var d = store.Get("hw_distributions", "distributeId", c.Str("distributeId"));
-                    hw = d == null ? null : store.Get("homework", "homeworkId", (string)d["homeworkId"]);
-                    if (hw != null) hw.Merge(d);
-                }
-                if (hw == null) throw new ServiceError("homework not found");
-                hw["completes"] = new JArray(store.Find("hw_completions", x => (string)x["homeworkId"] == (string)hw["homeworkId"] && (c.Str("classId") == null || (string)x["classId"] == c.Str("classId"))));
-                return new JObject { ["result"] = hw };
-            });
-            server.Register("hw_Do", c =>
-            {
-                var x = (JObject)c.Params.DeepClone();
-                x["completeTime"] = Now();
-                x["completeStatus"] = "1";
-                store.Remove("hw_completions", r => (string)r["distributeId"] == c.Str("distributeId") && (string)r["studentId"] == c.Str("studentId"));
-                return new JObject { ["completeId"] = store.Add("hw_completions", x, "completeId")["completeId"] };
-            });
-            server.Register("hw_Mark", c =>
-            {
-                var fields = (JObject)c.Params.DeepClone();
-                fields["markTime"] = Now();
-                int n = store.Update("hw_completions", r => (string)r["completeId"] == c.Str("completeId")
-                    || ((string)r["homeworkId"] == c.Str("homeworkId") && (string)r["studentId"] == c.Str("studentId")), fields);
-                if (n == 0) throw new ServiceError("completion not found");
-                return new JObject { ["result"] = n };
-            });
-            server.Register("hw_QueryHomeWorkComById", c => new JObject { ["result"] = store.Get("hw_completions", "completeId", c.Str("completeId")) });
-            server.Register("hw_GetComHomeWorkInfoByUser", c => new JObject
-            {
-                ["result"] = store.Find("hw_completions", r => (string)r["studentId"] == c.Str("studentId") && (string)r["homeworkId"] == c.Str("homeworkId") && (string)r["classId"] == c.Str("classId")).FirstOrDefault()
-            });
-            server.Register("hw_GetMemInfoList", c =>
-            {
-                var k = store.Get("classes", "class_id", c.Str("classId"));
-                return new JArray(((JArray)k?["members"] ?? new JArray()).OfType<JObject>().Select(m => new JObject
-                {
-                    ["classId"] = k["class_id"], ["className"] = k["class_name"], ["userId"] = m["user_id"], ["userName"] = m["user_name"],
-                    ["userType"] = m["user_type"], ["classAdmin"] = m["class_admin"],
-                    ["completeStatus"] = store.Find("hw_completions", x => (string)x["homeworkId"] == c.Str("homeworkId") && (string)x["studentId"] == (string)m["user_id"]).Any() ? "1" : "0",
-                }));
-            });
-            server.Register("hw_GetHomeWorkDisList", c =>
-            {
-                string uid = c.Str("userID") ?? c.Str("studentId") ?? c.Str("userId");
-                var classIds = new HashSet<string>(store.Find("classes", k => ((JArray)k["members"] ?? new JArray()).Any(m => (string)m["user_id"] == uid)).Select(k => (string)k["class_id"]));
                 return new JObject
                 {
-                    ["result"] = new JArray(store.Find("hw_distributions", d => classIds.Contains((string)d["classId"])).Select(d =>
+                    ["result"] = new JArray(store.Find("class_shares", s => ids.Contains((string)s["shareId"])).Select(s =>
                     {
-                        d["studentId"] = uid;
-                        d["completeStatus"] = store.Find("hw_completions", x => (string)x["distributeId"] == (string)d["distributeId"] && (string)x["studentId"] == uid).Any() ? "1" : "0";
+                        var d = Device(server, (string)s["fileId"]);
+                        d["shareId"] = s["shareId"]; d["title"] = s["title"];
                         return d;
                     }))
                 };
             });
         }
+
+        private static void RegisterHomework(StandInServer server, Store store)
+        {
+            var hw = new Homework(server, store);
+            server.Register("hw_SaveOrPublisth", c => new JObject { ["homeworkId"] = hw.Save(c, c.Str("homeworkId") ?? Store.NewId()) });
+            server.Register("hw_Edit", c =>
+            {
+                if (store.Get("homework", "homeworkId", c.Str("homeworkId")) == null) throw new ServiceError("homework not found");
+                return new JObject { ["homeworkId"] = hw.Save(c, c.Str("homeworkId")) };
+            });
+            server.Register("hw_Range", c => new JArray(hw.ClassesOf(c.Str("teacherId")).Select(k => new JObject
+            {
+                ["classId"] = k["class_id"], ["className"] = k["class_name"], ["userId"] = c.Str("teacherId"), ["scount"] = Homework.Students(k).Count,
+            })));
+            server.Register("hw_GetHomeWorkTeacherDisList", c => new JObject
+            {
+                ["result"] = new JArray(Page(store.Find("hw_distributions", d => (string)d["teacherId"] == c.Str("userID")).OrderByDescending(d => (string)d["publishTime"]).ToList(), c.Int("cpage", 1), c.Int("pageSize", 0)))
+            });
+            // The teacher's published homework, one row per class.
+            server.Register("hw_GetHomeWorkDisList", c =>
+            {
+                var list = store.Find("hw_distributions", d => (string)d["teacherId"] == c.Str("userID")).OrderByDescending(d => (string)d["publishTime"]).ToList();
+                int no = c.Int("cpage", 1), size = c.Int("pageSize", 10);
+                var rows = Page(list, no, size).Select(d =>
+                {
+                    var h = store.Get("homework", "homeworkId", (string)d["homeworkId"]) ?? new JObject();
+                    var sta = hw.Status(h, (string)d["classId"]);
+                    var att = hw.Attachments(h).FirstOrDefault();
+                    var dev = Device(server, att == null ? "" : (string)att["attId"]);
+                    return new JObject
+                    {
+                        ["homework_id"] = d["homeworkId"], ["title"] = h["title"], ["memo"] = h["memo"], ["subject"] = h["subject"], ["subjectId"] = h["subjectId"],
+                        ["teacher_id"] = d["teacherId"], ["class_id"] = d["classId"], ["class_name"] = d["className"], ["publish_time"] = d["publishTime"],
+                        ["class_correct_rate"] = sta["classCorrectRate"].ToString(), ["unfinished_number"] = sta["unfinishedNumber"].ToString(),
+                        ["attId"] = att?["attId"], ["filePath"] = att?["relativeUrl"], ["deviceId"] = dev["deviceId"], ["device_id"] = dev["deviceId"], ["device_name"] = dev["deviceName"],
+                        ["server_id"] = dev["serverId"], ["device_type"] = "1", ["ftp_host"] = dev["ftpHost"], ["ftp_port"] = dev["ftpPort"].ToString(), ["http_url"] = dev["httpURL"],
+                        ["network_type"] = "1", ["network_type_name"] = dev["networkTypeName"],
+                    };
+                });
+                return new JObject
+                {
+                    ["result"] = new JObject
+                    {
+                        ["dataList"] = new JArray(rows),
+                        ["pageData"] = new JObject { ["_APP_P_NO"] = no, ["_APP_P_ROW_SIZE"] = size, ["_APP_RESULT_COUNT"] = list.Count, ["_APP_P_COUNT"] = size <= 0 ? 1 : (list.Count + size - 1) / size },
+                    }
+                };
+            });
+            // A student's homework in a time span, with the results of what was done.
+            server.Register("hw_GetHomeWorkStudentList", c =>
+            {
+                string uid = c.Str("userID");
+                var classIds = new HashSet<string>(hw.ClassesOf(uid).Select(k => (string)k["class_id"]));
+                DateTime from, to;
+                bool hasFrom = DateTime.TryParse(c.Str("beginDate"), out from), hasTo = DateTime.TryParse(c.Str("endDate"), out to);
+                var rows = store.Find("hw_distributions", d => classIds.Contains((string)d["classId"])).Where(d =>
+                {
+                    DateTime t;
+                    return !DateTime.TryParse((string)d["publishTime"], out t) || ((!hasFrom || t.Date >= from) && (!hasTo || t.Date <= to));
+                }).Select(d =>
+                {
+                    var done = store.Find("hw_completions", x => (string)x["distibuteId"] == (string)d["distributeId"] && (string)x["studentId"] == uid).FirstOrDefault();
+                    return new JObject
+                    {
+                        ["homework_id"] = d["homeworkId"], ["distribute_id"] = d["distributeId"], ["complete_id"] = done?["completeId"], ["class_id"] = d["classId"], ["class_name"] = d["className"],
+                        ["subject_id"] = d["subjectId"], ["subject"] = d["subject"], ["title"] = d["title"], ["publish_time"] = d["publishTime"], ["dead_line"] = d["deadLine"],
+                        ["teacher_id"] = d["teacherId"], ["teacher"] = d["teacher"], ["student_id"] = uid, ["star_level"] = done?["rank"],
+                    };
+                });
+                return new JObject { ["result"] = new JObject { ["dataList"] = new JArray(rows) } };
+            });
+            server.Register("hw_QueryHomeWorkDisById", c => new JObject { ["result"] = hw.Distribution(c.Str("distributeId")) });
+            server.Register("hw_QueryHomeWorkById", c =>
+            {
+                if (c.Str("distributeId") != null) return new JObject { ["result"] = hw.Distribution(c.Str("distributeId")) };
+                var h = store.Get("homework", "homeworkId", c.Str("homeworkId"));
+                if (h == null) throw new ServiceError("homework not found");
+                string classId = c.Str("classId") ?? ((h["targetClassIds"] as JValue)?.ToString() ?? "").Split(';')[0];
+                var info = hw.Info(h);
+                foreach (var p in hw.Members(h, classId).Properties()) info[p.Name] = p.Value;
+                info["homeWorkSta"] = hw.Status(h, classId);
+                return new JObject { ["result"] = info };
+            });
+            server.Register("hw_Do", c =>
+            {
+                var d = store.Get("hw_distributions", "distributeId", c.Str("distributeId"));
+                if (d == null) throw new ServiceError("distribution not found");
+                var x = (JObject)c.Params.DeepClone();
+                x["distibuteId"] = c.Str("distributeId");
+                x["completeTime"] = Now();
+                x["completeStatus"] = "1";
+                x["markStatus"] = "0";
+                store.Remove("hw_completions", r => (string)r["distibuteId"] == c.Str("distributeId") && (string)r["studentId"] == c.Str("studentId"));
+                return new JObject { ["completeId"] = store.Add("hw_completions", x, "completeId")["completeId"] };
+            });
+            server.Register("hw_Mark", c =>
+            {
+                var fields = new JObject { ["rank"] = c.Str("rank"), ["comment"] = c.Str("comment"), ["markStatus"] = "1", ["markTime"] = Now() };
+                int n = store.Update("hw_completions", r => (string)r["completeId"] == c.Str("completeId")
+                    || (string.IsNullOrEmpty(c.Str("completeId")) && (string)r["homeworkId"] == c.Str("homeworkId") && (string)r["studentId"] == c.Str("studentId")), fields);
+                if (n == 0) throw new ServiceError("completion not found");
+                return new JObject { ["result"] = n };
+            });
+            server.Register("hw_QueryHomeWorkComById", c => hw.Completion(store.Get("hw_completions", "completeId", c.Str("completeId"))));
+            server.Register("hw_GetComHomeWorkInfoByUser", c => hw.Completion(store.Find("hw_completions",
+                r => (string)r["studentId"] == c.Str("studentId") && (string)r["homeworkId"] == c.Str("homeworkId") && (string)r["classId"] == c.Str("classId")).FirstOrDefault()));
+            server.Register("hw_GetMemInfoList", c =>
+            {
+                var h = store.Get("homework", "homeworkId", c.Str("homeworkId")) ?? new JObject { ["homeworkId"] = c.Str("homeworkId") };
+                var k = store.Get("classes", "class_id", c.Str("classId"));
+                var done = hw.Completions(h, c.Str("classId"));
+                return new JArray(Homework.Students(k).Where(m =>
+                {
+                    var x = done.FirstOrDefault(r => (string)r["studentId"] == (string)m["user_id"]);
+                    return string.IsNullOrEmpty(c.Str("markStatus")) || (x != null && (string)x["markStatus"] == c.Str("markStatus"));
+                }).Select(m => Homework.Member(k, m)));
+            });
+            server.Register("hw_GetClassStaInfo", c =>
+            {
+                var h = store.Get("homework", "homeworkId", c.Str("homeworkId"));
+                if (h == null || !store.Find("hw_distributions", d => (string)d["homeworkId"] == c.Str("homeworkId") && (string)d["classId"] == c.Str("classId")).Any())
+                    throw new ServiceError("homework not distributed to that class");
+                return hw.Status(h, c.Str("classId"));
+            });
+        }
+
     }
 }

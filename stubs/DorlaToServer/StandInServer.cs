@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -21,6 +22,7 @@ namespace DorlaToServer
         public JObject Params = new JObject();
         public JToken Body;
         public HttpListenerRequest Request;
+        public Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
 
         public string Str(string name, string fallback = null)
         {
@@ -107,13 +109,31 @@ namespace DorlaToServer
             try
             {
                 string path = ctx.Request.Url.AbsolutePath.Trim('/');
-                string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                var raw = new MemoryStream();
+                ctx.Request.InputStream.CopyTo(raw);
+                string body = Encoding.UTF8.GetString(raw.ToArray());
                 if (path.EndsWith("appRequest", StringComparison.OrdinalIgnoreCase))
-                    Write(ctx, 200, "application/json", AppRequest(ctx.Request, body));
+                    Write(ctx, 200, "application/json", AppRequest(ctx.Request, body, raw.ToArray()));
                 else if (path.StartsWith("oauth/", StringComparison.OrdinalIgnoreCase) || path.StartsWith("users/", StringComparison.OrdinalIgnoreCase))
                     OAuthPages.Handle(this, ctx, path, body);
+                else if (path.StartsWith("files/", StringComparison.OrdinalIgnoreCase) && ctx.Request.HttpMethod != "GET")
+                {
+                    // An upload to a place the server gave out (att_Upload, res_getUpInfo, ...): the body is the file.
+                    File.WriteAllBytes(Path.Combine(Store.FilesDir, Path.GetFileName(path.Substring(6))), raw.ToArray());
+                    Write(ctx, 200, "application/json", new JObject { ["result"] = 1, ["fileId"] = Path.GetFileName(path.Substring(6)) }.ToString(Formatting.None));
+                }
                 else if (path.StartsWith("files/", StringComparison.OrdinalIgnoreCase))
                     ServeFile(ctx, path.Substring(6));
+                else if (path == "shop/picget.anys")
+                    ServeFile(ctx, (string)Store.Get("commodities", "com_id", ctx.Request.QueryString["id"])?["cover"] ?? "");
+                else if (path == "getAvatar.anys")
+                    ServeFile(ctx, (string)Store.Get("users", "id", ctx.Request.QueryString["userId"])?["avatar"] ?? "");
+                else if (path == "hw/doHandleCustomTopic.anys")
+                {
+                    // A teacher's own homework topic (form field "topic", JSON text).
+                    var topic = Store.Add("custom_topics", new JObject { ["topic"] = HttpUtility.ParseQueryString(body)["topic"], ["time"] = DateTime.Now });
+                    Write(ctx, 200, "application/json", new JObject { ["result"] = 1, ["id"] = topic["id"] }.ToString(Formatting.None));
+                }
                 else if (path == "student/registered/agreement.html")
                     Write(ctx, 200, "text/html", "<html><body>DorlaTo stand-in server</body></html>");
                 else
@@ -126,11 +146,14 @@ namespace DorlaToServer
         }
 
         /// <summary>Reads form fields (body and query), unwraps the param envelope and runs the service.</summary>
-        public string AppRequest(HttpListenerRequest request, string body)
+        public string AppRequest(HttpListenerRequest request, string body, byte[] raw = null)
         {
-            NameValueCollection form = HttpUtility.ParseQueryString(body ?? "");
+            var call = new Call { Request = request };
+            string type = request == null ? null : request.ContentType;
+            NameValueCollection form = type != null && type.StartsWith("multipart/form-data", StringComparison.OrdinalIgnoreCase)
+                ? Multipart(type, raw, call.Files) : HttpUtility.ParseQueryString(body ?? "");
             form.Add(request == null ? new NameValueCollection() : request.QueryString);
-            var call = new Call { ServiceId = form["serviceId"], Request = request };
+            call.ServiceId = form["serviceId"];
             string param = form["param"];
             if (!string.IsNullOrEmpty(param))
             {
@@ -154,6 +177,49 @@ namespace DorlaToServer
             }
         }
 
+        /// <summary>The fields of a multipart/form-data body; file parts go into files (field name -> bytes).</summary>
+        private static NameValueCollection Multipart(string contentType, byte[] raw, Dictionary<string, byte[]> files)
+        {
+            var form = new NameValueCollection();
+            string boundary = contentType.Split(';').Select(p => p.Trim()).Where(p => p.StartsWith("boundary=")).Select(p => p.Substring(9).Trim('"')).FirstOrDefault();
+            if (boundary == null || raw == null) return form;
+            Encoding latin = Encoding.GetEncoding("iso-8859-1");
+            string text = latin.GetString(raw);
+            foreach (string part in text.Split(new[] { "--" + boundary }, StringSplitOptions.None))
+            {
+                int split = part.IndexOf("\r\n\r\n", StringComparison.Ordinal);
+                if (split < 0) continue;
+                string head = part.Substring(0, split);
+                string value = part.Substring(split + 4);
+                if (value.EndsWith("\r\n")) value = value.Substring(0, value.Length - 2);
+                string name = Header(head, "name"), file = Header(head, "filename");
+                if (name == null) continue;
+                if (file != null) files[name] = latin.GetBytes(value);
+                else form.Add(name, Encoding.UTF8.GetString(latin.GetBytes(value)));
+            }
+            return form;
+        }
+
+        private static string Header(string head, string key)
+        {
+            int i = head.IndexOf(" " + key + "=\"", StringComparison.OrdinalIgnoreCase);
+            if (i < 0) i = head.IndexOf(";" + key + "=\"", StringComparison.OrdinalIgnoreCase);
+            if (i < 0) return null;
+            int start = i + key.Length + 3;
+            int end = head.IndexOf('"', start);
+            return end < 0 ? null : head.Substring(start, end - start);
+        }
+
+        /// <summary>A body of type "binary": the bytes as Base64 text, as WebResponse.EntityObjects reads them.</summary>
+        public static JToken Binary(byte[] data)
+        {
+            var v = new JValue(Convert.ToBase64String(data));
+            v.AddAnnotation(new BinaryBody());
+            return v;
+        }
+
+        private class BinaryBody { }
+
         /// <summary>The answer envelope: headers (status 1 = success) and body.content.</summary>
         public static string Envelope(int status, JToken content)
         {
@@ -161,7 +227,7 @@ namespace DorlaToServer
             {
                 ["ID"] = Store.NewId(),
                 ["date"] = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"),
-                ["bodyType"] = content != null && content.Type == JTokenType.String ? "string" : "json",
+                ["bodyType"] = content != null && content.Annotation<BinaryBody>() != null ? "binary" : content != null && content.Type == JTokenType.String ? "string" : "json",
                 ["action"] = "post",
                 ["status"] = status,
                 ["paramters"] = new JObject()
@@ -172,7 +238,7 @@ namespace DorlaToServer
         private void ServeFile(HttpListenerContext ctx, string id)
         {
             string file = Path.Combine(Store.FilesDir, Path.GetFileName(id));
-            if (!File.Exists(file)) { Write(ctx, 404, "text/plain", "not found"); return; }
+            if (id.Length == 0 || !File.Exists(file)) { Write(ctx, 404, "text/plain", "not found"); return; }
             byte[] data = File.ReadAllBytes(file);
             ctx.Response.StatusCode = 200;
             ctx.Response.ContentType = "application/octet-stream";

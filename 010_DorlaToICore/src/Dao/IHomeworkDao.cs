@@ -18,7 +18,7 @@ namespace DorlaTo.ICore.Dao
         /// default.
         /// </summary>
         bool TryGetModel(Expression<Func<homework, bool>> predicate, out homework model);
-        void AddMultiModelSafe(homework[] models);
-        void DeleteMultiModelSafe(homework[] models);
+        void AddMultiModelSafe(params homework[] models);
+        void DeleteMultiModelSafe(params homework[] models);
     }
 }

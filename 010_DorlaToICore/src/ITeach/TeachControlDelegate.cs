@@ -22,6 +22,8 @@ namespace DorlaTo.ICore.ITeach
     public enum WindowActionType
     {
         show,
-        hide
+        hide,
+        Show = show,
+        Hide = hide
     }
 }

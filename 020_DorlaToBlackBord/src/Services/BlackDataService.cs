@@ -5,10 +5,8 @@ using System.Xml;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
-using DorlaTo.BlackBord.Model;
 using log4net;
 using Ionic.Zip;
-using DorlaTo.BlackBord.PicWindow;
 
 namespace DorlaTo.BlackBord.Services
 {

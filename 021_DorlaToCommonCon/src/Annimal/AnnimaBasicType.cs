@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Teacher.DorlaTo.CommonCon.AudioVideo;
 using DorlaTo.CommonCon.AudioVideo;
 using DorlaTo.CommonCon.TextArea;
 using DorlaTo.Define;

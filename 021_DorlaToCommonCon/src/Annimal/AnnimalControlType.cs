@@ -1,4 +1,3 @@
-using Teacher.DorlaTo.CommonCon.AudioVideo;
 using DorlaTo.CommonCon.AudioVideo;
 using DorlaTo.CommonCon.Iwb;
 using DorlaTo.CommonCon.TextArea;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using DorlaTo.Common;
 using DorlaTo.CommonCon.Strock.Speech;
 using DorlaTo.PinYinPro;
-using word = DorlaTo.PinYinPro.word;
+using word = DorlaTo.Model.LearningDB.word;
 using DorlaTo.Common.Controls.CustomButton;
 
 namespace FontStock

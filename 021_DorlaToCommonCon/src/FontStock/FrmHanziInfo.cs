@@ -10,7 +10,7 @@ using DorlaTo.Common.Extension;
 using DorlaTo.Common.Res;
 using DorlaTo.CommonCon.Strock.Speech;
 using DorlaTo.PinYinPro;
-using word = DorlaTo.PinYinPro.word;
+using word = DorlaTo.Model.LearningDB.word;
 using System.ComponentModel;
 using DorlaTo.Common.Controls.CustomButton;
 

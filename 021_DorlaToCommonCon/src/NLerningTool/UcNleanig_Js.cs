@@ -9,6 +9,7 @@ using Newtonsoft.Json.Converters;
 using DorlaTo.ICore.ITeach;
 using DorlaTo.Common.WindowsSdk;
 using DorlaTo.Platform.ICore;
+using DorlaTo.Platform.Core.Browser;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Model.TeachModel.Object;
 using System.Threading;

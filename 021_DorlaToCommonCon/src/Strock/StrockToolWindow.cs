@@ -34,13 +34,13 @@ namespace DorlaTo.CommonCon.Strock
 
         private void SetFontForControl()
         {
-            this.txtkeyword.Font = FontHelper.Instance.SongTiFont(16);
-            this.Font= FontHelper.Instance.SongTiFont(12, FontStyle.Regular);            
+            this.txtkeyword.Font = Common.FontHelper.Instance.SongTiFont(16);
+            this.Font= Common.FontHelper.Instance.SongTiFont(12, FontStyle.Regular);            
         }
 
         private void setFont()
         {
-            _font=FontHelper.Instance.SongTiFont(12, FontStyle.Regular);
+            _font=Common.FontHelper.Instance.SongTiFont(12, FontStyle.Regular);
         }
 
         private void setDoubleCache()

@@ -8,6 +8,7 @@ namespace DorlaTo.CommonCon.TmpOffice
     using log4net;
     using Microsoft.Win32;
     using SHDocVw;
+    using WebBrowser = System.Windows.Forms.WebBrowser;
     using System.Collections.Generic;
     using System.Linq;
     using System.IO;

@@ -475,7 +475,7 @@ namespace DorlaTo.Core.Models
         private bool CanLogin(app_user user)
         {
             errMsg = "";
-            acctype = user.account_type;
+            acctype = (int)user.account_type;
             // The server's currentdate is compared with the deadline, not the PC clock, so the
             // local clock setting has no effect.
             _deadline = DateDiff(user.deadline_end_date, user.currentdate, 15);

@@ -10,6 +10,7 @@ using RestSharp;
 using Unity;
 using Newtonsoft.Json.Linq;
 using DorlaTo.Core.Models;
+using DorlaTo.ModelService.OAuth;
 using WebClient = DorlaTo.Platform.Core.App.WebClient;
 using MyApp = DorlaTo.Platform.Core.App.MyApp;
 
@@ -70,7 +71,7 @@ namespace DorlaTo.Core.OAuth
             // string, which still replaces it.
             if (baseurl != null)
             {
-                client.BaseUrl = baseurl;
+                client.BaseUrl = new Uri(baseurl);
             }
             var request = DorlaTo.Platform.Core.App.WebRequest.Create(interfaceID, "appRequest", Method.POST);
             foreach (var item in parameters)
@@ -93,7 +94,7 @@ namespace DorlaTo.Core.OAuth
         private static WebClient SetWebClient()
         {
             // Resolved from the Unity container on each call rather than cached here.
-            return MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
+            return MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<WebClient>();
         }
 
 

@@ -25,6 +25,7 @@ using System.Windows.Forms;
 using DorlaTo.Platform.Util;
 using System.Diagnostics;
 using DorlaTo.ModelService.OAuth;
+using DorlaTo.Register.FirstLogin;
 
 namespace DorlaTo.Core.VModel
 {
@@ -272,6 +273,15 @@ namespace DorlaTo.Core.VModel
         /// 表示系统登录完成
         /// </summary>
         public event Action<string> Logined;
+
+        /// <summary>
+        /// The login window closes: the handlers of the login events go with it.
+        /// </summary>
+        public void Disposed()
+        {
+            Logining = null;
+            Logined = null;
+        }
 
         /// <summary>
         /// 执行当前登录用户的认证

@@ -11,6 +11,7 @@ using DorlaTo.ICore.UI;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Command;
 using DorlaTo.Platform.Core.MVVM;
+using DorlaTo.Platform.Core.Service;
 using DorlaTo.Platform.ICore;
 using DorlaTo.Platform.Util;
 

@@ -229,6 +229,13 @@ namespace DorlaTo.Core.View
             this.btnHome.Location = new Point(x, y);
         }
 
+        /// <summary>
+        /// Places the title picture of the branch windows that have one; the plain window has none.
+        /// </summary>
+        protected virtual void AdjustTitieLocation()
+        {
+        }
+
 
         private void SetDoubleBuffer()
         {
@@ -478,6 +485,7 @@ namespace DorlaTo.Core.View
             // the tray.
             NotifyHideWindow();
             AdjustLogoLocation();
+            AdjustTitieLocation();
         }
 
         #endregion

@@ -12,19 +12,11 @@ using DorlaTo.Common;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.Controls.CustomButton;
 using DorlaTo.Common.FileHelper;
-using DorlaTo.Common.Logging;
-using DorlaTo.Common.OperateIniFile;
 using DorlaTo.Common.Res;
 using DorlaTo.Common.XmlHelper;
-using DorlaTo.Core.Operate;
-using DorlaTo.Enum;
 using DorlaTo.Model;
-using DorlaTo.Model.TechCloud;
 using DorlaTo.ModelService;
-using DorlaTo.ModelService.Model.TechCloud;
 using DorlaTo.Platform;
-using DorlaTo.Platform.TechCloud;
-using DorlaTo.Platform.uni;
 
 namespace DorlaTo.Core.View
 {

@@ -404,7 +404,7 @@ namespace DorlaTo.Core.View
         }
         private void BindingCombox()
         {
-            IList<app_user> users = this.ViewModel.Repository.GetUsersByCriteria(null);
+            IList<app_user> users = new List<app_user>(this.ViewModel.Repository.GetUsersByCriteria(null));
             foreach (app_user user in users)
             {
                 // Each account is cut at its first '.', e.g. "li.school" becomes "li", and one

@@ -8,6 +8,8 @@ using DorlaTo.Common;
 using DorlaTo.Platform.Core.Service;
 using DorlaTo.Platform.Core.App;
 
+using XmlHelper = DorlaTo.Common.XmlHelper;
+
 namespace DorlaTo.Core.View
 {
     public partial class FrmMarketing_Aldadex : FrmBaseBigMsgDlg

@@ -91,6 +91,15 @@ namespace DorlaTo.Model.TeachModel
             }
         }
 
+        /// <summary>
+        /// 对象说明 (the resource row's description)
+        /// </summary>
+        public string Description
+        {
+            get { return ResourceModel.res.description; }
+            set { ResourceModel.res.description = value; }
+        }
+
         [FieldExtension]
         public float ScaleX { get; set; }
 

@@ -85,6 +85,10 @@ namespace DorlaTo.Platform.Error
         /// </summary>
         [System.ComponentModel.Description("找回密码错误!")]
         RetrievePasswordError = 1107,
+        // The login view names the three codes above after its commands.
+        LoginViewModel = LoginError,
+        RegisterClick = UserRegisterError,
+        Password = RetrievePasswordError,
       
         #endregion
 
@@ -269,6 +273,26 @@ namespace DorlaTo.Platform.Error
         /// </summary>
         [System.ComponentModel.Description("下载作业错误!")]
         DownLoadHomeworkError = 3004,
+        /// <summary>
+        /// 从服务器同步作业失败.
+        /// </summary>
+        [System.ComponentModel.Description("从服务器同步作业错误!")]
+        SyncServerProblemException = 3005,
+        /// <summary>
+        /// 作业答案数据错误.
+        /// </summary>
+        [System.ComponentModel.Description("作业答案数据错误!")]
+        AnswerDataException = 3006,
+        /// <summary>
+        /// 作业答题统计错误.
+        /// </summary>
+        [System.ComponentModel.Description("作业答题统计错误!")]
+        AnswerStaticsException = 3007,
+        /// <summary>
+        /// 复制作业文件错误.
+        /// </summary>
+        [System.ComponentModel.Description("复制作业文件错误!")]
+        FileCopyProblemException = 3008,
 
 
         #endregion
@@ -309,6 +333,16 @@ namespace DorlaTo.Platform.Error
         /// </summary>
         [System.ComponentModel.Description("下发错题本失败!")]
         DownloadingingErrorNote = 3016,
+        /// <summary>
+        /// 删除错题错误.
+        /// </summary>
+        [System.ComponentModel.Description("删除错题失败!")]
+        DeleteTopicError = 3017,
+        /// <summary>
+        /// 同步错题本错误.
+        /// </summary>
+        [System.ComponentModel.Description("同步错题本失败!")]
+        SyncErrorNoteError = 3018,
         #endregion 
 
         #region [在线阅读 400x]

@@ -26,7 +26,7 @@ namespace DorlaTo.Platform.Extensions
         }
 
         [DebuggerHidden]
-        public static Validator<string> NotEmpty(this Validator<string> target, ErrorCode errorCode, string message = "")
+        public static Validator<string> NotEmpty(this Validator<string> target, ErrorCode errorCode = ErrorCode.UnKnow, string message = "")
         {
 
             // Value must be non-null. Only zero length fails; whitespace passes.

@@ -7,13 +7,18 @@ namespace DorlaTo.Platform.Util
     {
         /// <summary>
         /// The Description attribute of the enum member, or the member's name when it has none.
+        /// Where one value stands under several names, the name that carries a Description wins.
         /// </summary>
         public static string GetEnumDescription(Enum value)
         {
-            var field = value.GetType().GetField(value.ToString());
-            if (field == null) return value.ToString();
-            var attribute = (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
-            return attribute == null ? value.ToString() : attribute.Description;
+            var type = value.GetType();
+            foreach (var field in type.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            {
+                if (!Equals(field.GetValue(null), value)) continue;
+                var attribute = (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
+                if (attribute != null) return attribute.Description;
+            }
+            return value.ToString();
         }
     }
 }

@@ -47,7 +47,7 @@ namespace DorlaTo.Platform.Util
             TryCatch(action, errCode, "policyThreadExcption", execCatch, execFinally);
         }
 
-        public static void TryCatchBussinessLayer(Action action, ErrorCode errCode, Action execCatch = null, Action execFinally = null)
+        public static void TryCatchBussinessLayer(Action action, ErrorCode errCode = ErrorCode.UnKnow, Action execCatch = null, Action execFinally = null)
         {
             TryCatch(action, errCode, "policyBussinessExcption", execCatch, execFinally);
         }

@@ -49,7 +49,7 @@ namespace CheckUpdate.Service
             projectType = ConfigService.Instance.ProjectType;
             productType = ConfigService.Instance.ProductType;
             CheckUpdateResult result = this._network.GetUpdateInfo(version, productType, projectType);
-            if (result._APP_RESULT_OPT_CODE == 1)
+            if (result != null && result._APP_RESULT_OPT_CODE == 1)
             {
                 if (result.result.isUpdate)
                 {

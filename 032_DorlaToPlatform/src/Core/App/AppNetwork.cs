@@ -153,6 +153,14 @@ namespace DorlaTo.Platform.Core.App
             }
         }
 
+        /// <summary>
+        /// Sets the state by its flag; Online (under any of its names) counts as connected.
+        /// </summary>
+        public void SetNetworkState(NetworkStatFlag state)
+        {
+            SetNetworkState(state == NetworkStatFlag.Online ? 1 : 0);
+        }
+
 
         /// <summary>
         /// Reachability is judged by posting to a fixed page on the host; only a transport Error

@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.ICore;
@@ -10,6 +12,12 @@ namespace DorlaTo.Platform.Core.MVVM
     /// </summary>
     public class FrmViewBase : Form, IView
     {
+        /// <summary>
+        /// Set on closing: tells whether the last close was cancelled (by the window or a Closing
+        /// handler). The host reads it right after calling Close.
+        /// </summary>
+        public Func<bool> ClosingCancel = () => false;
+
         public virtual string ViewName { get; set; }
 
         /// <summary>
@@ -35,6 +43,14 @@ namespace DorlaTo.Platform.Core.MVVM
             if (paramters != null && paramters.Length > 0)
                 SetParams(paramters[0]);
             this.Show();
+        }
+
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            // The lambda reads e.Cancel when called, so it reflects any change made by Closing
+            // handlers in base.OnClosing.
+            this.ClosingCancel = () => e.Cancel;
+            base.OnClosing(e);
         }
 
         protected IUnityContainer ServiceContainer

@@ -70,6 +70,16 @@ namespace DorlaTo.Common.Controls.CustomButton
         public Color NormalBackColor { get { return _normalBackColor; } set { _normalBackColor = value; Invalidate(); } }
         public Color DownBackColor { get { return _downBackColor; } set { _downBackColor = value; Invalidate(); } }
 
+        /// <summary>
+        /// Gives the button the dialog button images (normal/hover/pushed) of the message dialogs.
+        /// </summary>
+        public void SetDefaultButtonImage()
+        {
+            NormalImage = DorlaTo.Common.Res.ImageResource.massageBigDlg_button_up;
+            HoverImage = DorlaTo.Common.Res.ImageResource.massageBigDlg_button_over;
+            DownImage = DorlaTo.Common.Res.ImageResource.massageBigDlg_button_down;
+        }
+
         private void SetState(EnumOpr state)
         {
             if (!HandleEvent)
