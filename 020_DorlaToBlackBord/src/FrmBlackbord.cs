@@ -186,11 +186,11 @@ namespace DorlaTo.BlackBord
         private Size ssize = new Size(850, 600);
         private Size bsize = new Size(1024, 768);
         /// <summary>
-        /// The base directory must contain "bin\"; otherwise LastIndexOf returns -1 and Substring
-        /// throws, failing form construction. The root keeps everything before the last "bin\"
-        /// segment.
+        /// The base directory must contain "bin"; otherwise LastIndexOf returns -1 and Substring
+        /// throws, failing form construction. The root keeps everything before the last "bin"
+        /// segment, with or without a separator after it.
         /// </summary>
-        private string appRoot = AppDomain.CurrentDomain.BaseDirectory.Substring(0, AppDomain.CurrentDomain.BaseDirectory.LastIndexOf("bin" + System.IO.Path.DirectorySeparatorChar));
+        private string appRoot = AppDomain.CurrentDomain.BaseDirectory.Substring(0, AppDomain.CurrentDomain.BaseDirectory.LastIndexOf("bin"));
         private string _typebrush = "small";
         private string _CurrentColor = "white";
         private string _CurrentColorNew = "red";

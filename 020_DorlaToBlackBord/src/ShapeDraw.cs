@@ -63,7 +63,7 @@ namespace DorlaTo.BlackBord
         {
             canvas = canva;
 
-            string cury = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Substring(0, AppDomain.CurrentDomain.BaseDirectory.LastIndexOf("bin" + Path.DirectorySeparatorChar)), "img", "teach\\paint\\1111111.cur");
+            string cury = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Substring(0, AppDomain.CurrentDomain.BaseDirectory.LastIndexOf("bin")), "img", "teach\\paint\\1111111.cur");
             // A missing cursor file leaves the eraser without its own cursor.
             if (File.Exists(cury))
             {

@@ -150,7 +150,7 @@ namespace DorlaTo.Core {
                 _frmLogin = new FrmSanXiPTLogin(_vm);
             } else
                 if (DorlaTo.Common.Global.GlobalVariant.Instance.ProductProject.ProductType == Common.XmlHelper.ProductType.CoreSeniorStyle715) {
-                    _frmLogin = new FrmLogin715(_vm);
+                    _frmLogin = new FrmLoginView(_vm);
                 } else
 
                     // 本地教学模块登录
@@ -162,7 +162,7 @@ namespace DorlaTo.Core {
                         if (DorlaTo.Common.Global.GlobalVariant.Instance.ProductProject.ProductType == Common.XmlHelper.ProductType.NoneClassTeach) {
                             _frmLogin = new FrmLoginView(_vm);
                         } else {
-                            _frmLogin = new FrmLogin715(_vm);
+                            _frmLogin = new FrmLoginView(_vm);
                         }
 
             // The flash player starts once the login window is visible. StartFlash creates it only

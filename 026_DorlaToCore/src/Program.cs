@@ -297,7 +297,8 @@ namespace DorlaTo.Core
         /// <summary>
         /// The module hosts live in the module assemblies, above Core: the module's LibLoader
         /// registers its factory (IObjectFactory) that offers the Create method of the same name.
-        /// Null while no loaded module offers it.
+        /// While no loaded module offers it, a host without a view stands for the module, so the
+        /// main window, which initialises every registered host, still opens.
         /// </summary>
         private IHost CreateModuleHost(string createMethod)
         {
@@ -308,7 +309,19 @@ namespace DorlaTo.Core
                 if (method != null && typeof(IHost).IsAssignableFrom(method.ReturnType))
                     return (IHost)method.Invoke(factory, null);
             }
-            return null;
+            return new AbsentModuleHost();
+        }
+
+        /// <summary>
+        /// A module whose assembly is not loaded: it has no view to open.
+        /// </summary>
+        private class AbsentModuleHost : IHost
+        {
+            public string Name { get { return null; } }
+            public IView View { get { return null; } }
+            public bool ViewExist { get { return false; } }
+            public void Initialize() { }
+            public void Dispose() { }
         }
 
         /// <summary>

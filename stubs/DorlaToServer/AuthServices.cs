@@ -76,6 +76,9 @@ namespace DorlaToServer
                 var session = store.Add("sessions", new JObject { ["account"] = user["account"], ["CASTGC"] = "TGT-" + Store.NewId(), ["time"] = DateTime.Now });
                 JObject u = Accounts.AsAppUser(user);
                 u["user_id"] = user["id"];
+                // The user's picture (a file in data/files named by the record's "avatar"), Base64.
+                string avatar = Path.Combine(store.FilesDir, Path.GetFileName((string)user["avatar"] ?? ""));
+                u["item"] = user["avatar"] != null && File.Exists(avatar) ? Convert.ToBase64String(File.ReadAllBytes(avatar)) : null;
                 u["domain"] = server.BaseAddress + "cas/";
                 u["CASTGC"] = session["CASTGC"];
                 u["CASPRIVACY"] = "";
@@ -170,6 +173,7 @@ namespace DorlaToServer
         /// </summary>
         private static JObject Sync(Store store, Accounts accounts, Call c)
         {
+            if (string.IsNullOrEmpty(c.Str("account"))) throw new ServiceError("account missing");
             if (accounts.Find(c.Str("account")) == null)
                 store.Add("users", new JObject
                 {

@@ -183,6 +183,36 @@ namespace DorlaToServer
                 };
             });
 
+            // The aldadex branch's resource calls, over the same resource records.
+            Func<JObject, string> download = r => server.BaseAddress + "files/" + (string)r["resource_id"];
+            server.Register("J4003", c =>
+            {
+                string words = c.Str("tags") ?? c.Str("content");
+                var list = store.Find("resources", r => string.IsNullOrEmpty(words) || ((string)r["title"] ?? "").Contains(words)).ToList();
+                int no = c.Int("index", 1), size = c.Int("row", 10);
+                return new JObject
+                {
+                    ["Resource"] = new JArray(Page(list, no, size).Select(r => new JObject
+                    {
+                        ["Resource_id"] = r["resource_id"], ["Name"] = r["title"], ["Download_Url"] = download(r), ["Res_Type_First_Name"] = r["format_name"], ["Uploader_Org_Name"] = r["creatorOrgName"],
+                    })),
+                    ["Page"] = new JObject { ["_APP_RESULT_COUNT"] = list.Count.ToString(), ["_APP_P_NO"] = no.ToString(), ["_APP_P_ROW_SIZE"] = size.ToString() },
+                };
+            });
+            server.Register("J4018", c =>
+            {
+                string words = c.Str("keyword") ?? c.Str("content");
+                var list = store.Find("resources", r => string.IsNullOrEmpty(words) || ((string)r["title"] ?? "").Contains(words)).ToList();
+                return new JObject
+                {
+                    ["Total"] = list.Count.ToString(),
+                    ["Res_List"] = new JArray(Page(list, c.Int("index", 1), c.Int("row", 10)).Select(r => new JObject
+                    {
+                        ["Resource_Id"] = r["resource_id"], ["Name"] = r["title"], ["Uploader_Org_Name"] = r["creatorOrgName"], ["Res_Type_First_Name"] = r["format_name"], ["Format_Type"] = r["format"],
+                    })),
+                };
+            });
+            server.Register("J4005", c => { store.Add("aldadex_contents", new JObject { ["content"] = c.Str("content"), ["time"] = Now() }); return new JObject(); });
             server.Register("volume_Upload", c => new JObject { ["result"] = new JArray(Device(server, Store.NewId())) });
         }
 
@@ -543,7 +573,9 @@ namespace DorlaToServer
                 x["completeStatus"] = "1";
                 x["markStatus"] = "0";
                 store.Remove("hw_completions", r => (string)r["distibuteId"] == c.Str("distributeId") && (string)r["studentId"] == c.Str("studentId"));
-                return new JObject { ["completeId"] = store.Add("hw_completions", x, "completeId")["completeId"] };
+                var id = store.Add("hw_completions", x, "completeId")["completeId"];
+                c.AnswerHeaders["completeId"] = id;
+                return new JObject { ["result"] = "1", ["completeId"] = id };
             });
             server.Register("hw_Mark", c =>
             {

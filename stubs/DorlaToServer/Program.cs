@@ -18,7 +18,16 @@ namespace DorlaToServer
             string settingsFile = args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "server", "server.config");
             var settings = ServerSettings.Load(settingsFile);
             var server = new StandInServer(settings);
-            server.Start();
+            try
+            {
+                server.Start();
+            }
+            catch (Exception ex) when (ex is System.Net.HttpListenerException || ex is System.Net.Sockets.SocketException)
+            {
+                // Most often the port is taken, e.g. by a server that is running already.
+                Console.Error.WriteLine("DorlaTo stand-in server: cannot listen on {0}: {1}", server.BaseAddress, ex.Message);
+                return 1;
+            }
             Console.WriteLine("DorlaTo stand-in server listening on {0}", server.BaseAddress);
             new ManualResetEvent(false).WaitOne();
             return 0;

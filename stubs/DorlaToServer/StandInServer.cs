@@ -23,6 +23,8 @@ namespace DorlaToServer
         public JToken Body;
         public HttpListenerRequest Request;
         public Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
+        /// <summary>Values the answer carries in headers.paramters.</summary>
+        public JObject AnswerHeaders = new JObject();
 
         public string Str(string name, string fallback = null)
         {
@@ -169,7 +171,7 @@ namespace DorlaToServer
                 return Envelope(0, "unknown service " + call.ServiceId);
             try
             {
-                return Envelope(1, handler(call));
+                return Envelope(1, handler(call), call.AnswerHeaders);
             }
             catch (ServiceError e)
             {
@@ -221,7 +223,7 @@ namespace DorlaToServer
         private class BinaryBody { }
 
         /// <summary>The answer envelope: headers (status 1 = success) and body.content.</summary>
-        public static string Envelope(int status, JToken content)
+        public static string Envelope(int status, JToken content, JObject headerParams = null)
         {
             var headers = new JObject
             {
@@ -230,7 +232,7 @@ namespace DorlaToServer
                 ["bodyType"] = content != null && content.Annotation<BinaryBody>() != null ? "binary" : content != null && content.Type == JTokenType.String ? "string" : "json",
                 ["action"] = "post",
                 ["status"] = status,
-                ["paramters"] = new JObject()
+                ["paramters"] = headerParams ?? new JObject()
             };
             return new JObject { ["headers"] = headers, ["body"] = new JObject { ["content"] = content } }.ToString(Formatting.None);
         }

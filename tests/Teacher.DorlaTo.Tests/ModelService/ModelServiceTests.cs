@@ -93,6 +93,7 @@ namespace DorlaTo.Tests.ModelService
         [Fact]
         public void CommodityQueueSortsTheUsersItemsByTypeAndLinksTheMultimediaBook()
         {
+            var user = GlobalVariant.Instance.User;
             GlobalVariant.Instance.User = new app_user { id = "u1", account = "teacher" };
             var dao = MyApp.Facade.DaoLayer().CreateCommidityDao();
             dao.AddCommidity(new commidity { id = "m1", com_type = 2, user_platform_id = "u1", relation_com_id = "b1" });
@@ -104,6 +105,7 @@ namespace DorlaTo.Tests.ModelService
 
             var queue = CommidityQueue.Instance;
             queue.Init1();
+            GlobalVariant.Instance.User = user;
             var book = queue.TeachMatlModelList.Single();
             queue.BuildMultimediaBookModelList(book);
 

@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DorlaTo.Common.DBHelper;
+using DorlaTo.Common.Global;
+using DorlaTo.CommonCon.Error;
+using DorlaTo.CommonCon.TableEx;
+using DorlaTo.ICore.ITeach;
+using DorlaTo.ICore.UI;
+using DorlaTo.Model.Database;
+using DorlaTo.Model.ResModel;
+using DorlaTo.Model.TeachModel;
+using DorlaTo.Model.TeachModel.Object;
+using DorlaTo.Platform.Core.App;
+using DorlaTo.Platform.Core.Service;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace DorlaTo.Tests.CommonCon
+{
+    /// <summary>
+    /// The control types of 021 as the courseware designer uses them: through the control type
+    /// factory that reads the types CommonCon's LibLoader registers.
+    /// </summary>
+    [Collection("DorlaTo database")]
+    public class CommonConTests : IDisposable
+    {
+        class TeachUI : ITeachUI
+        {
+            public event Action CommandLoadCompleteEvent { add { } remove { } }
+            public event Action ImageLoadCompleteEvent { add { } remove { } }
+            public void ShowDockContent(DockContent content, DockState state) { }
+            public void SetPageState(bool isEditState) { }
+            public Image GetImageFromCache(string fileName, bool isBackGroudImage = false) { return null; }
+        }
+
+        class TeachContext : ITeachContext
+        {
+            public ProjectModel ActivieProject { get { return null; } }
+            public NodeModel ActivieNode { get { return null; } }
+            public PageModel AcitivePage { get { return null; } }
+            public TeachObjectBase ActivieObject { get { return null; } }
+            public void Dispose() { }
+            public CoursewareState State { get; set; }
+            public Action<TemplateModel> ApplyTemplateCallBack { get; set; }
+            public event Action<CoursewareState> StatChanged { add { } remove { } }
+            public event Action<ProjectModel, ProjectModel, CoursewareState> ProjectChanged { add { } remove { } }
+            public event Action<NodeModel, NodeModel, CoursewareState> NodeChanged { add { } remove { } }
+            public event Action<PageModel, PageModel, CoursewareState> PageChanged { add { } remove { } }
+            public event Action<TeachObjectBase, TeachObjectBase, CoursewareState> ObjectChanged { add { } remove { } }
+        }
+
+        readonly string _dir = Path.Combine(Path.GetTempPath(), "dorlato_cc_" + Guid.NewGuid().ToString("N"));
+        readonly ITeachControlTypeFactory _factory;
+        readonly PageModel _page;
+
+        public CommonConTests()
+        {
+            Directory.CreateDirectory(_dir);
+            SqliteDBHelper.DataBaseFile = Path.Combine(_dir, SqliteDBHelper.DataBaseName);
+            GlobalVariant.Instance.User = new app_user { id = "u1", account = "teacher" };
+            new DorlaTo.DataAccess.LibLoader();
+            new DorlaTo.ModelService.LibLoader();
+            new DorlaTo.CommonCon.LibLoader();
+            MyApp.Facade.UILayer().RegisterUIInerface<ITeachUI>(new TeachUI());
+            MyApp.Facade.BusLayer().TeachBus.TeachContext = new TeachContext();
+            _factory = MyApp.Facade.BusLayer().TeachBus.TeachControlTypeFactory;
+            _factory.LoadAllTeachControlTypeMetaData();
+            var node = new NodeModel { ProjectModelValue = new ProjectModel() };
+            _page = new PageModel { NodeModelValue = node };
+        }
+
+        public void Dispose()
+        {
+            _factory.UnLoadAllTeachControlTypeMetaData();
+            SqliteDBHelper.DataBaseFile = null;
+            GlobalVariant.Instance.User = null;
+            try { Directory.Delete(_dir, true); } catch (IOException) { }
+        }
+
+        ResourceModel Resource(string id, string ext)
+        {
+            return new ResourceModel(new resource { id = id, res_type = ext, path = Path.Combine(_dir, id + "." + ext) }, "s");
+        }
+
+        ITeachControl Place(string typeId, TeachObjectBase model, params object[] param)
+        {
+            ITeachControl control = _factory.ControlInstanceNew(typeId, model.ResourceFileName, param);
+            control.Model = model;
+            control.DataBinding();
+            control.View.CreateControl();
+            control.LoadControl();
+            return control;
+        }
+
+        [Fact]
+        public void EachControlTypeMakesItsControlAndModelOnAPage()
+        {
+            var types = _factory.GetAllTeachControlType();
+            Assert.Equal(6, types.Length);
+            foreach (var type in types)
+            {
+                string id = type.TeachControlMetaValue.TypeID;
+                var model = _factory.ModelInstanceNew(id, Resource("m" + id, type.TeachControlMetaValue.DefExtName), _page);
+                Assert.IsType(type.ModelType, model);
+                var control = _factory.ControlInstanceNew(id, model.ResourceFileName);
+                // A type that is not available (Flash missing) shows the error control instead.
+                Assert.IsType(type.Enable.Item1 ? type.ControlType : typeof(UcError), control.View);
+                Assert.Same(type, control.ControlType);
+                // The subject tool is a page in the browser kernel, which these tests don't start.
+                if (!(type is DorlaTo.CommonCon.NLerningTool.LearningControlType))
+                {
+                    control.Model = model;
+                    control.DataBinding();
+                    control.LoadControl();
+                    control.SaveData();
+                }
+                control.View.Dispose();
+            }
+        }
+
+        static DataGridView Grid(ITeachControl table)
+        {
+            return table.View.Controls.OfType<DataGridView>().Single();
+        }
+
+        [Fact]
+        public void TableIsSavedToItsFileAndLoadedBack()
+        {
+            string id = TeachControlMetas.TEACHCONTROL_TYPE_Table.TypeID;
+            var model = (TableObject)_factory.ModelInstanceNew(id, Resource("t1", "tab"), _page, 2, 3);
+            var table = Place(id, model);
+            Grid(table).Rows[1].Cells[2].Value = "乙";
+            table.SaveData();
+            _factory.ModelActionInstanceNew(id).Save(model);
+
+            var loaded = (TableObject)_factory.ModelInstanceNew(id, Resource("t1", "tab"), _page);
+            _factory.ModelActionInstanceNew(id).Load(loaded);
+            for (int i = 0; i < 100 && loaded.TableModel == null; i++) System.Threading.Thread.Sleep(50);
+            var grid = Grid(Place(id, loaded));
+            Assert.Equal(2, grid.RowCount);
+            Assert.Equal(3, grid.ColumnCount);
+            Assert.Equal("乙", grid.Rows[1].Cells[2].Value);
+        }
+
+        [Fact]
+        public void TableKeepsItsLastRowAndColumnAndInsertsBesideTheCurrentCell()
+        {
+            string id = TeachControlMetas.TEACHCONTROL_TYPE_Table.TypeID;
+            var table = (UcTable)Place(id, _factory.ModelInstanceNew(id, Resource("t2", "tab"), _page, 1, 2));
+            var grid = Grid(table);
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            table.DeleteTable("drow");
+            Assert.Equal(1, grid.RowCount);
+            table.InsertTable("ricol");
+            Assert.Equal(3, grid.ColumnCount);
+            table.InsertTable("dirow");
+            Assert.Equal(2, grid.RowCount);
+            for (int i = 0; i < 3; i++)
+            {
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                table.DeleteTable("dcol");
+            }
+            Assert.Equal(1, grid.ColumnCount);
+        }
+    }
+}
