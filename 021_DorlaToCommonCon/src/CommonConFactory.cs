@@ -19,6 +19,7 @@ namespace DorlaTo.CommonCon
             _controlTypes.Add(new TableEx.TableControlType());
             _controlTypes.Add(new Strock.StrockControlType());
             _controlTypes.Add(new NLerningTool.LearningControlType());
+            _controlTypes.Add(new Office.OfficeControlType());
         }
 
         public IList<ITeachControlType> ControlTypes

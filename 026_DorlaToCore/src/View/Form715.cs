@@ -1521,9 +1521,9 @@ namespace DorlaTo.Core.View
 
         private void AddMenuImage()
         {
-            // The feedback image is loaded from disk relative to the application folder. If the
-            // file is missing, Image.FromFile throws during image initialisation.
-            this.btnFeedBack.SetImage(t => t.Image, Image.FromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "img", "core\\main\\onlinecustom.gif")));
+            // The feedback image is loaded from disk relative to the application folder; a missing
+            // file gives a blank placeholder.
+            this.btnFeedBack.SetImage(t => t.Image, ImageResource.FromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "img", "core\\main\\onlinecustom.gif")));
 
             this.btnTool.SetImage(t => t.NormalImage, DorlaTo.Common.Res.ImageResource.core_main_tool_up);
             this.btnTool.SetImage(t => t.PushedImage, DorlaTo.Common.Res.ImageResource.core_main_tool_selected);

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DorlaTo.Common.DBHelper;
 using DorlaTo.Common.Global;
 using DorlaTo.CommonCon.Error;
+using DorlaTo.CommonCon.Strock;
 using DorlaTo.CommonCon.TableEx;
 using DorlaTo.ICore.ITeach;
 using DorlaTo.ICore.UI;
@@ -100,7 +101,7 @@ namespace DorlaTo.Tests.CommonCon
         public void EachControlTypeMakesItsControlAndModelOnAPage()
         {
             var types = _factory.GetAllTeachControlType();
-            Assert.Equal(6, types.Length);
+            Assert.Equal(7, types.Length);
             foreach (var type in types)
             {
                 string id = type.TeachControlMetaValue.TypeID;
@@ -165,6 +166,24 @@ namespace DorlaTo.Tests.CommonCon
                 table.DeleteTable("dcol");
             }
             Assert.Equal(1, grid.ColumnCount);
+        }
+
+        [Fact]
+        public void StrokeShowsThePinyinOfEachCharacterAndKeepsThemInItsFile()
+        {
+            new SqliteLearningDBHelper().ExecuteNonQuery("insert into strock (char_acter, phoneticnotation, pronunciation) values (@c, @p, @s)",
+                new Dictionary<string, object> { { "@c", "差" }, { "@p", "chā;chà;chāi" }, { "@s", "cha1;cha4;chai1" } });
+            string id = TeachControlMetas.TEACHCONTROL_TYPE_Strock.TypeID;
+            var model = (StrockToolObject)_factory.ModelInstanceNew(id, Resource("s1", "strock"), _page);
+            var stroke = (UcHanziStroke)Place(id, model);
+            stroke.HanziText = "差好";
+            _factory.ModelActionInstanceNew(id).Save(model);
+
+            var loaded = (StrockToolObject)_factory.ModelInstanceNew(id, Resource("s1", "strock"), _page);
+            _factory.ModelActionInstanceNew(id).Load(loaded);
+            Assert.Equal("差好", loaded.ChineseEntity.hanzi);
+            Assert.Equal(new[] { "差:chā:cha1", "好::" }, loaded.ChineseEntity.hanzidata.Select(d => d.Chinese + ":" + d.DisplayPinYin + ":" + d.Pronunciation).ToArray());
+            Assert.Equal("差好", ((UcHanziStroke)Place(id, loaded)).HanziText);
         }
     }
 }

@@ -5,7 +5,11 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using DorlaTo.Common.CharHelper;
+using DorlaTo.Common.DBHelper;
+using DorlaTo.Common.Global;
+using DorlaTo.Core.VModel;
 using DorlaTo.DataAccess.Network;
+using DorlaTo.Model.Database;
 using DorlaTo.ModelService.OAuth;
 using DorlaTo.ModelService.ServerDataService;
 using DorlaTo.Platform.Core.App;
@@ -96,23 +100,41 @@ namespace DorlaTo.Tests.Server
         }
 
         [Fact]
-        public void LoginAnswersTheAccountsExpiryAndRefusesAWrongPassword()
+        public void SignInChecksThePasswordAndTheClientRefusesAnExpiredAccount()
         {
-            var client = new WebClient(_server.BaseAddress);
-            var request = WebRequest.Create("auth_login", "appRequest");
-            request.AddWebParam("symbol", "trial");
-            request.AddWebParam("pwd", "trial123");
-            var good = client.Execute<DorlaTo.Model.Database.app_user>(request);
-            Assert.True(good.AccessSccuessed);
-            Assert.Equal(new DateTime(2020, 1, 31), good.Entity.deadline_end_date);
-            Assert.Equal(DateTime.Today, good.Entity.currentdate.Date);
+            string dir = Path.Combine(Path.GetTempPath(), "dorlato_login_" + Guid.NewGuid().ToString("N"));
+            SqliteDBHelper.DataBaseFile = Path.Combine(dir, SqliteDBHelper.DataBaseName);
+            var config = GlobalVariant.Instance.SystemConfig;
+            // As LoginBoot does before the login view, when no system settings are stored.
+            GlobalVariant.Instance.SystemConfig = new AppSystemConfig();
+            try
+            {
+                new DorlaTo.DataAccess.LibLoader();
+                var vm = new LoginViewModel();
 
-            request = WebRequest.Create("auth_login", "appRequest");
-            request.AddWebParam("symbol", "trial");
-            request.AddWebParam("pwd", "trial");
-            var bad = client.Execute<DorlaTo.Model.Database.app_user>(request);
-            Assert.False(bad.AccessSccuessed);
-            Assert.Equal("2", bad.PlatformError);
+                Assert.False(vm.Authentication("teacher", "wrong", false, false));
+                Assert.Equal("密码错误，请重新输入", vm.ErrorMessage);
+
+                Assert.True(vm.Authentication("teacher", "teacher123", false, false), vm.ErrorMessage);
+                Assert.Equal("teacher", vm.LoginUser.account);
+                Assert.Equal(new DateTime(2099, 12, 31), vm.LoginUser.deadline_end_date);
+                Assert.Equal((string)_server.Store.Get("users", "account", "teacher")["id"], vm.LoginUser.id);
+
+                // The server answers the trial account's real expiry date; the client's own check refuses it.
+                Assert.False(vm.Authentication("trial", "trial123", false, false));
+                Assert.Equal("账号到期客户端无法登录.", vm.ErrorMessage);
+            }
+            finally
+            {
+                // The folders a new user gets beside the program.
+                if (GlobalVariant.Instance.User != null)
+                    foreach (string userDir in new[] { GlobalVariant.Instance.UserBookDir, GlobalVariant.Instance.UserMbookDir, GlobalVariant.Instance.UserResourceDir, GlobalVariant.Instance.UserTreasuresPath, GlobalVariant.Instance.UserDir })
+                        if (Directory.Exists(userDir)) Directory.Delete(userDir, true);
+                GlobalVariant.Instance.User = null;
+                GlobalVariant.Instance.SystemConfig = config;
+                SqliteDBHelper.DataBaseFile = null;
+                try { Directory.Delete(dir, true); } catch (IOException) { }
+            }
         }
 
         [Fact]
