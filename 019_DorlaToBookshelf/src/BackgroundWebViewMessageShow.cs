@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
-using DorlaTo.Platform.Utils;
 using DorlaTo.Common.Res;
 
 namespace DorlaTo.Bookshelf

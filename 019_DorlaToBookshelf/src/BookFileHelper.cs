@@ -2,9 +2,7 @@ using System;
 using System.IO;
 using System.Drawing;
 using System.Security.Cryptography;
-using DorlaTo.Model.Common;
 using DorlaTo.Common.Res;
-using DorlaTo.Bookshelf.Class;
 
 
 namespace DorlaTo.Bookshelf
@@ -22,14 +20,14 @@ namespace DorlaTo.Bookshelf
         private static readonly string TeachAssTitleImgFullFileName = Path.Combine(BasicimgPath, "TeachAssTitle.png");
 
         /// <summary>
-        /// These files are loaded when the class is first used. If any is missing or unreadable,
-        /// the type initializer throws and the class stays unusable for the rest of the AppDomain.
+        /// These files are loaded when the class is first used. A missing or unreadable file gives
+        /// a blank placeholder.
         /// </summary>
         public static readonly Bitmap DeletedBookImg = GetImageByShortFileName("DeletedBookImg.png");
-        public static readonly Bitmap TeachMatlTitleImg = new Bitmap(TeachMatlTitleImgFullFileName);
-        public static readonly Bitmap MultimediaBookTitleImg = new Bitmap(MultimediaBookTitleImgFullFileName);
-        public static readonly Bitmap ExcResourceTitleImg = new Bitmap(ExcResourceTitleImgFullFileName);
-        public static readonly Bitmap TeachAssTitleImg = new Bitmap(TeachAssTitleImgFullFileName);
+        public static readonly Bitmap TeachMatlTitleImg = GetBitmapFromFile(TeachMatlTitleImgFullFileName) ?? new Bitmap(1, 1);
+        public static readonly Bitmap MultimediaBookTitleImg = GetBitmapFromFile(MultimediaBookTitleImgFullFileName) ?? new Bitmap(1, 1);
+        public static readonly Bitmap ExcResourceTitleImg = GetBitmapFromFile(ExcResourceTitleImgFullFileName) ?? new Bitmap(1, 1);
+        public static readonly Bitmap TeachAssTitleImg = GetBitmapFromFile(TeachAssTitleImgFullFileName) ?? new Bitmap(1, 1);
         public static readonly Bitmap TeachMatlTitlesImg = GetImageByShortFileName("TeachMatlTitles.png");
         public static readonly Bitmap MultimediaBookTitlesImg = GetImageByShortFileName("MultimediaBookTitles.png");
         public static readonly Bitmap ExcResourceTitlesImg = GetImageByShortFileName("ExcResourceTitles.png");
@@ -39,11 +37,11 @@ namespace DorlaTo.Bookshelf
         public static string BookPath { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bin\\users\\EXAMPLEUSR\\books"); } }
 
         /// <summary>
-        /// Throws if the file is missing or is not a valid image.
+        /// A missing file or one that is not a valid image gives a blank placeholder.
         /// </summary>
         public static Bitmap GetImageByShortFileName(string fileName)
         {
-            return new Bitmap(Path.Combine(BasicimgPath, fileName));
+            return GetBitmapFromFile(Path.Combine(BasicimgPath, fileName)) ?? new Bitmap(1, 1);
         }
 
         /// <summary>

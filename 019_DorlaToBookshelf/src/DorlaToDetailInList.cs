@@ -7,18 +7,9 @@ using DorlaTo.Common.Util;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Service;
-using DorlaTo.Platform.Core.Service.Dispatcher;
-using DorlaTo.MsgDefine;
 using DorlaTo.Platform.Core;
-using DorlaTo.Platform.Core.Service.Dispatcher.Handler;
 using DorlaTo.Common.Controls;
-using DorlaTo.Platform.Core.Service.Handler;
-using DorlaTo.Common.Util.LocalDb;
-using DorlaTo.Common.LogAmd;
-using DorlaTo.Common.Util.Parallel;
-using DorlaTo.Common.OrgInfo;
 using DorlaTo.ModelService.Service;
-using DorlaTo.MsgDefine.Define;
 using DorlaTo.Model;
 
 namespace DorlaTo.Bookshelf

@@ -11,7 +11,7 @@ namespace DorlaTo.Bookshelf
 {
     [ToolboxBitmap(typeof(FixedBackgroundFlowLayoutPanel))]//设置自定义文件的图标
     [ToolboxItem(true)]//设置自定义文件是否显示在工具栏中
-    public class FixedBackgroundFlowLayoutPanelTeacher : FlowLayoutPanel
+    public class FixedBackgroundFlowLayoutPanel : FlowLayoutPanel
     {
         protected override CreateParams CreateParams
         {
@@ -85,7 +85,7 @@ namespace DorlaTo.Bookshelf
 
         #region 构造方法
 
-        public FixedBackgroundFlowLayoutPanelTeacher()
+        public FixedBackgroundFlowLayoutPanel()
         {
             this.DoubleBuffered = true;
             //双缓冲

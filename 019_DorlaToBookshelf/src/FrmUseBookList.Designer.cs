@@ -5,24 +5,15 @@ using DorlaTo.Common.Util;
 using DorlaTo.Common;
 using DorlaTo.Common.Extension;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Platform.Core.Service.Dispatcher;
 using DorlaTo.ModelService.Service;
-using DorlaTo.Model.CommandArg;
-using DorlaTo.Platform.Core.Forms;
 using DorlaTo.Platform.Core;
 using DorlaTo.Platform.Core.Service;
 using DorlaTo.Model;
-using DorlaTo.Core.Service;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.Bookshelf.Properties;
-using DorlaTo.MsgDefine;
-using DorlaTo.Common.OrgInfo;
 using DorlaTo.Common.Controls.ViewPager;
-using DorlaTo.Platform.Core.App.UserAction;
-using DorlaTo.Model.ShelfModel;
 using DorlaTo.Common.Controls.TrunPage;
 using System.Data.OleDb;
-using DorlaTo.Common.LogAmd;
 namespace DorlaTo.Bookshelf
 {
     partial class FrmUseBookList

@@ -1,20 +1,12 @@
 using System.Runtime.InteropServices;
-using DorlaTo.Platform.Foundation;
 using System.Windows.Forms;
 using DorlaTo.Define;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common;
-using DorlaTo.Common.Controls.Player;
 using DorlaTo.ModelService;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Model.ServerModel;
-using DorlaTo.Common.Module;
-using DorlaTo.Model.ServerModel.Base;
 using DorlaTo.Model;
-using DorlaTo.Common.Controls.FolderNavigate;
-using DorlaTo.Model.ClassModel;
-using DorlaTo.DataWarehouse;
-using DorlaTo.Common.Call;
 
 namespace DorlaTo.Bookshelf
 {

@@ -35,7 +35,7 @@ namespace DorlaTo.Bookshelf
 
         private ICommityService commityService
         {
-            get { return Service.CommityService.Instance; }
+            get { return ModelService.Service.CommityService.Instance; }
         }
 
      

@@ -6,19 +6,15 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using DorlaTo.Bookshelf.Service;
 using DorlaTo.Common;
-using DorlaTo.Common.CommHelper;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.Controls.CustomButton;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.Global;
-using DorlaTo.Common.Log;
 using DorlaTo.Common.Res;
-using DorlaTo.ICore.Business;
-using DorlaTo.ICore.Define.Entity;
 using DorlaTo.ICore.ITransfer;
 using DorlaTo.Model;
 using DorlaTo.Model.CommidityModel;
@@ -26,8 +22,6 @@ using DorlaTo.Model.Database;
 using DorlaTo.ModelService;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Platform.Core.App.UpdateSofeware;
-using DorlaTo.Platform.Global;
 
 namespace DorlaTo.Bookshelf
 {
@@ -42,7 +36,7 @@ namespace DorlaTo.Bookshelf
         private UCBookshelf ucExcResource;
         public DorlaTo.Platform.Core.App.WebBrowserExt WebBrowser1;
         private UpdateControlHandler ShowDownloadSusseceHandler;
-        private ServercommidityVersion ServercommidityVersion;
+        private DorlaTo.ModelService.ServerDataService.Commidity_SvrManager ServercommidityVersion;
         private Pen penline;
 
         private IBookTaskManager _IBookTaskManager
@@ -137,7 +131,7 @@ namespace DorlaTo.Bookshelf
         }
         private void SetBtnVisb()
         {
-            ProductProject prot = GlobalVariant.Instance.ProductProject;
+            Define.ProductPrj prot = GlobalVariant.Instance.ProductProject;
             bool navshow = prot.Resource.btnNav_ShelfVisible;
             // Runs last in the constructor, so these product settings override the visibility
             // InitialSet gave the menu, the splitter and the video entries.
@@ -272,8 +266,8 @@ namespace DorlaTo.Bookshelf
         private void InitialUCBookshelfData()
         {
             ShowDataMethod();
-            ServercommidityVersion = new ServercommidityVersion();
-            ServercommidityVersion.GetServercommidityVersion();
+            ServercommidityVersion = new DorlaTo.ModelService.ServerDataService.Commidity_SvrManager();
+            ServercommidityVersion.UpdateCommidityVersionFromServer();
             // Loads type 1 downloads already running. Tasks that start later arrive through the
             // BookTaskStarted subscription below.
             ThreadShowDowning(0);

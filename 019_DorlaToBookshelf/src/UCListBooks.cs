@@ -52,7 +52,7 @@ namespace DorlaTo.Bookshelf
                 {
                     foreach (Control item in flpBookDetail.Controls)
                     {
-                        DorlaToDetail detail = item as DorlaToDetail;
+                        DorlaToDetailInList detail = item as DorlaToDetailInList;
                         if (detail != null)
                         {
                             if (detail.Book.commidity.id == multimedia.Father.commidity.id)
@@ -71,7 +71,7 @@ namespace DorlaTo.Bookshelf
                 // front. A new book is appended at the end instead.
                 foreach (Control item in flpBookDetail.Controls)
                 {
-                    DorlaToDetail detail = item as DorlaToDetail;
+                    DorlaToDetailInList detail = item as DorlaToDetailInList;
                     if (detail != null)
                     {
                         if (detail.Book.commidity.id == book.commidity.id)
@@ -112,7 +112,7 @@ namespace DorlaTo.Bookshelf
             { }
             else
             {
-                DorlaToDetail detail = new DorlaToDetail();
+                DorlaToDetailInList detail = new DorlaToDetailInList();
                 detail.BackColor = Color.Transparent;
                 // The tile gets a handle before InitiaData runs. Adding it to flpBookDetail
                 // afterwards moves it from this control to the panel.
@@ -134,17 +134,17 @@ namespace DorlaTo.Bookshelf
             // The panel stays hidden while tiles are hidden and reordered. Only matching tiles are
             // shown again.
             flpBookDetail.Visible = false;
-            List<DorlaToDetail> l = new List<DorlaToDetail>();
+            List<DorlaToDetailInList> l = new List<DorlaToDetailInList>();
             foreach (Control item in flpBookDetail.Controls)
             {
-                DorlaToDetail detail = item as DorlaToDetail;
+                DorlaToDetailInList detail = item as DorlaToDetailInList;
                 if (detail != null)
                 {
                     l.Add(detail);
                     detail.Visible = false;
                 }
             }
-            var q = l as IEnumerable<DorlaToDetail>;
+            var q = l as IEnumerable<DorlaToDetailInList>;
             // The placeholder texts "学科", "年级" and "请输入关键字", as well as null or empty values, mean
             // no filter. The active filters combine with AND.
             if (Subject != "学科" || GreadLeve != "年级" || key != "请输入关键字")
@@ -213,7 +213,7 @@ namespace DorlaTo.Bookshelf
                 {
                     foreach (Control item in flpBookDetail.Controls)
                     {
-                        DorlaToDetail detail = item as DorlaToDetail;
+                        DorlaToDetailInList detail = item as DorlaToDetailInList;
                         if (detail != null)
                         {
                             if (detail.Book.commidity.id == multimediaBookModel.Father.commidity.id)
@@ -226,10 +226,10 @@ namespace DorlaTo.Bookshelf
                     return;
                 }
             }
-            DorlaToDetail bok = null;
+            DorlaToDetailInList bok = null;
             foreach (Control item in flpBookDetail.Controls)
             {
-                DorlaToDetail detail = item as DorlaToDetail;
+                DorlaToDetailInList detail = item as DorlaToDetailInList;
                 if (detail != null)
                 {
                     if (detail.Book.commidity.id == book.commidity.id)

@@ -10,7 +10,7 @@ using DorlaTo.Common.Global;
 using DorlaTo.Model.ServerModel;
 using DorlaTo.Homework;
 using System.IO;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace DorlaTo.Bookshelf
 {
@@ -245,7 +245,7 @@ namespace DorlaTo.Bookshelf
             get
             {
                 // The manager is resolved by name from the container on every access, not cached.
-                return MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
+                return MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
             }
         }
 

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DorlaTo.Model.ServerModel;
 using DorlaTo.ICore;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.ICore;
 using DorlaTo.ICore.ITransfer;

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
 using log4net;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.Model.TeachModel;
 using DorlaTo.Common.Extension;
@@ -878,7 +878,7 @@ namespace DorlaTo.Bookshelf
                 {
                     try
                     {
-                        CommityService.Instance.Save(Book, Book.ConverFullFileName, "", sfd.FileName);
+                        CommityService.Instance.Save(Book, Book.ConverFullFileName, "", sfd.FileName, null);
                     } 
                     catch (Exception ex)
                     {

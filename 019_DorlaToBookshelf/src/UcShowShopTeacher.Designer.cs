@@ -1,10 +1,10 @@
 namespace DorlaTo.Bookshelf
 {
-    partial class UcShowShopTeacher
+    partial class UcShowShop
     {
         private System.ComponentModel.IContainer components = null;
 
-        private System.Windows.Forms.LinkLabel btnGotoShop;
+        internal System.Windows.Forms.LinkLabel btnGotoShop;
 
         private void InitializeComponent()
         {

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.ICore;
 using System.Drawing.Text;
@@ -9,14 +9,14 @@ using DorlaTo.Common.Res;
 
 namespace DorlaTo.Bookshelf
 {
-    public partial class UcShowShopTeacher : Panel
+    public partial class UcShowShop : Panel
     {
         private ShopViewType _type = ShopViewType.BOOK;
         /// <summary>
         /// The view type defaults to BOOK and can be changed later through ViewType. It decides the
         /// type parameter sent with the shop link.
         /// </summary>
-        public UcShowShopTeacher(ShopViewType type = ShopViewType.BOOK)
+        public UcShowShop(ShopViewType type = ShopViewType.BOOK)
         {
             InitializeComponent();
             SetStyle();
@@ -80,7 +80,7 @@ namespace DorlaTo.Bookshelf
         private void btnGotoShop_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             string key = "moduleShop";
-            IMainViewService mainViewService = App.MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IMainViewService>();
+            IMainViewService mainViewService = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IMainViewService>();
             string type = string.Empty;
             // Maps the view type to its lowercase query value. A value not listed here leaves type
             // empty.

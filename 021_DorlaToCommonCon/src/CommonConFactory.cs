@@ -20,6 +20,7 @@ namespace DorlaTo.CommonCon
             _controlTypes.Add(new Strock.StrockControlType());
             _controlTypes.Add(new NLerningTool.LearningControlType());
             _controlTypes.Add(new Office.OfficeControlType());
+            _controlTypes.Add(new ImageEx.PictureControlType());
         }
 
         public IList<ITeachControlType> ControlTypes

@@ -2,12 +2,13 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Common;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.Res;
 using DorlaTo.ICore.ITransfer;
 using DorlaTo.Platform.Core.App;
+using DorlaTo.TransferTool.Model.Transfer;
 
 namespace DorlaTo.TransferTask
 {
@@ -192,7 +193,7 @@ namespace DorlaTo.TransferTask
                 {
                     // The helper is resolved lazily by the registration name "TransferHelper" and
                     // then cached in _iTransferHelper.
-                    _iTransferHelper = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<ITransferHelper>("TransferHelper");
+                    _iTransferHelper = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<ITransferHelper>("TransferHelper");
                 }
                 return _iTransferHelper;
             }

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DorlaTo.ICore.ITransfer;
 using DorlaTo.Platform.Core.App;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.Controls.CustomButton;
 using System.Drawing.Drawing2D;

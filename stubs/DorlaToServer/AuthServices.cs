@@ -88,11 +88,13 @@ namespace DorlaToServer
                 u["autoExamine"] = ((long?)user["auto_examine"] ?? 0).ToString();
                 return u;
             });
-            // 1: this ticket is the account's latest sign-in; 0: the account signed in elsewhere since.
+            // 0: the account has signed in elsewhere since this ticket's sign-in (or, the ticket gone, is signed in elsewhere); else 1.
             server.Register("auth_heart", c =>
             {
-                var last = store.Find("sessions", s => (string)s["account"] == c.Str("account")).LastOrDefault();
-                return new JObject { ["result"] = last != null && (string)last["CASTGC"] == c.Str("CASTGC") ? 1 : 0 };
+                var sessions = store.Find("sessions", s => (string)s["account"] == c.Str("account"));
+                int mine = sessions.FindIndex(s => (string)s["CASTGC"] == c.Str("CASTGC"));
+                bool elsewhere = mine >= 0 ? mine < sessions.Count - 1 : sessions.Count > 0;
+                return new JObject { ["result"] = elsewhere ? 0 : 1 };
             });
             server.Register("auth_logout", c => new JObject { ["result"] = store.Remove("sessions", s => (string)s["CASTGC"] == c.Str("CASTGC")) });
 

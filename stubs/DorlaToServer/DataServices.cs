@@ -59,8 +59,14 @@ namespace DorlaToServer
 
             server.Register("time_getServerTime", c => new JObject { ["_APP_RESULT_OPT_CODE"] = 1, ["serverTime"] = Now() });
 
-            // Dictionary: the version is the number of entries the server holds, so it changes when they do.
-            server.Register("isNeedUpdateDic", c => new JObject { ["version"] = store.Find("dictionary").Count });
+            // Dictionary: its version is a hash of the entries the server holds, so it changes when they do.
+            server.Register("isNeedUpdateDic", c =>
+            {
+                ulong hash = 14695981039346656037UL;
+                foreach (char ch in new JArray(store.Find("dictionary")).ToString(Newtonsoft.Json.Formatting.None))
+                    hash = (hash ^ ch) * 1099511628211UL;
+                return new JObject { ["version"] = (long)(hash >> 1) };
+            });
             server.Register("sync_ClientMetaData", c => new JObject { ["result"] = new JArray(store.Find("dictionary")) });
 
             RegisterCommodities(server, store);

@@ -126,6 +126,15 @@ namespace DorlaToServer
                 }
                 else if (path.StartsWith("files/", StringComparison.OrdinalIgnoreCase))
                     ServeFile(ctx, path.Substring(6));
+                else if (path.StartsWith("service/appcenter/getAppList/", StringComparison.OrdinalIgnoreCase))
+                {
+                    // getAppList/{appKey}/{token}/{page}/{userId}?apps=[...]: the apps of the "apps" records that
+                    // name this user in their "users" (no "users" = everybody).
+                    string[] parts = path.Split('/');
+                    string user = parts.Length > 6 ? parts[6] : "";
+                    var apps = Store.Find("apps", a => a["users"] == null || ((JArray)a["users"]).Any(u => (string)u == user));
+                    Write(ctx, 200, "application/json", new JObject { ["result"] = 1, ["info"] = "", ["data"] = new JArray(apps) }.ToString(Formatting.None));
+                }
                 else if (path == "shop/picget.anys")
                     ServeFile(ctx, (string)Store.Get("commodities", "com_id", ctx.Request.QueryString["id"])?["cover"] ?? "");
                 else if (path == "getAvatar.anys")
@@ -168,15 +177,21 @@ namespace DorlaToServer
                     call.Params[key] = form[key];
             Func<Call, JToken> handler;
             if (string.IsNullOrEmpty(call.ServiceId) || !_services.TryGetValue(call.ServiceId, out handler))
-                return Envelope(0, "unknown service " + call.ServiceId);
+                return Log(call, Envelope(0, "unknown service " + call.ServiceId), "unknown");
             try
             {
-                return Envelope(1, handler(call), call.AnswerHeaders);
+                return Log(call, Envelope(1, handler(call), call.AnswerHeaders), "ok");
             }
             catch (ServiceError e)
             {
-                return Envelope(0, e.Message);
+                return Log(call, Envelope(0, e.Message), "refused " + e.Message);
             }
+        }
+
+        private static string Log(Call call, string answer, string outcome)
+        {
+            Console.WriteLine("{0:yyyy-MM-dd HH:mm:ss} {1}: {2}", DateTime.Now, call.ServiceId, outcome);
+            return answer;
         }
 
         /// <summary>The fields of a multipart/form-data body; file parts go into files (field name -> bytes).</summary>

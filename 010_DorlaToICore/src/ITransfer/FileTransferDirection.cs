@@ -15,6 +15,7 @@ namespace DorlaTo.ICore.ITransfer
         ToServer,  
         Download = ToClient,
         Upload = ToServer,
-        Reception,
+        // The transfer helper's name of a download: its to-client worker takes Reception tasks.
+        Reception = ToClient,
     }
 }

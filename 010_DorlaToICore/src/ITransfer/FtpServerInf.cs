@@ -1,3 +1,8 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Serialization;
+
 namespace DorlaTo.ICore.ITransfer
 {
     /// <summary>
@@ -19,5 +24,18 @@ namespace DorlaTo.ICore.ITransfer
         /// </summary>
         public string Bucket { get; set; }
         public string Key { get; set; }
+
+        /// <summary>
+        /// The servers as XML text (an ArrayOfFtpServerInf), as a download record keeps them.
+        /// </summary>
+        public static string GetXml(IEnumerable<FtpServerInf> servers)
+        {
+            var serializer = new XmlSerializer(typeof(FtpServerInf[]));
+            using (var writer = new StringWriter())
+            {
+                serializer.Serialize(writer, (servers ?? Enumerable.Empty<FtpServerInf>()).ToArray());
+                return writer.ToString();
+            }
+        }
     }
 }

@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.Crypto;
 using DorlaTo.Common.Global;
@@ -26,7 +26,7 @@ namespace DorlaTo.Bookshelf.Service
             string fileName = GetLocalCommidityFileName();
             if (string.IsNullOrEmpty(fileName)) return;
 
-            ICryptoService crypto = App.MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<ICryptoService>("crypto");
+            ICryptoService crypto = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<ICryptoService>("crypto");
             SignInfo info = new SignInfo();
             // The platform id read here, together with the current user's id, forms the key used
             // to look the book up.

@@ -81,6 +81,8 @@ namespace DorlaTo.Bookshelf.View
                 height += item.Height;
                 objTeachMatlModelList.ForEach(m =>
                 {
+                    // Entries with this name are left off the list.
+                    if (m.commidity.com_name == "导入书籍") return;
                     item = new UcCourseItem();
                     item.Title = string.Format("{0}·{1}", m.commidity.com_name, m.commidity.publisher);
                     item.Width = iwd;
@@ -149,6 +151,17 @@ namespace DorlaTo.Bookshelf.View
                 new ValueKeyPair("com_name",model.com_name),
                 new ValueKeyPair("publisher",model.publisher),
                 new ValueKeyPair("grade_level", model.grade_level)});
+            }
+        }
+
+        protected override CreateParams CreateParams
+        {
+            get
+            {
+                var cp = base.CreateParams;
+                // The extra window style is applied only at run time, not in the designer.
+                if (!this.DesignMode) cp.ExStyle |= 0x02000000;
+                return cp;
             }
         }
     }

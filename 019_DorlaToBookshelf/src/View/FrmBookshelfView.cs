@@ -5,13 +5,9 @@ using System.Windows.Forms;
 using DorlaTo.Platform.ICore;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Book.CustomControl;
-using DorlaTo.Bookshelf.Class;
-using DorlaTo.Bookshelf.BLL;
 using DorlaTo.ModelService.Service;
-using DorlaTo.Bookshelf.Enum;
-using DorlaTo.ModelService.Common;
 using DorlaTo.Common.Controls;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.Platform.Core.MVVM;
 using DorlaTo.Common.Global;
@@ -70,7 +66,7 @@ namespace DorlaTo.Bookshelf.View
 
         private void AddView_teacher()
         {
-            UCLessonCenterTeacher ucLessonCenter = new UCLessonCenterTeacher();
+            UCLessonCenter ucLessonCenter = new UCLessonCenter();
             _iUCLessonCenter = ucLessonCenter;
             ucLessonCenter.Location = new Point(0,0);
             ucLessonCenter.Size = new Size(this.Width, this.Height);

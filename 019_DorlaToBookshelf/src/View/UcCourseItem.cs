@@ -95,6 +95,16 @@ namespace DorlaTo.Bookshelf.View
         bool _isenter = false;
         public event Action<BookModel> EventOpenBook;
 
+        protected override CreateParams CreateParams
+        {
+            get
+            {
+                var cp = base.CreateParams;
+                if (!this.DesignMode) cp.ExStyle |= 0x02000000;
+                return cp;
+            }
+        }
+
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label labtitle;
 

@@ -78,12 +78,12 @@ namespace DorlaTo.Core.VModel
 
         /// <summary>
         /// The main window becomes the IMainUI of the UI layer and the IMainViewService of the
-        /// container, where the modules look for it.
+        /// container, where the modules look for it; the window disposes itself, not the container.
         /// </summary>
         public void RegisterUI(IMainUI mainUI)
         {
             MyApp.Facade.UILayer().RegisterUIInerface<IMainUI>(mainUI);
-            MyApp.ServiceLocator.GetInstance<IUnityContainer>().RegisterInstance<IMainViewService>(mainUI);
+            MyApp.ServiceLocator.GetInstance<IUnityContainer>().RegisterInstance<IMainViewService>(mainUI, new Unity.Lifetime.ExternallyControlledLifetimeManager());
         }
 
         public void UnRegisterUI(IMainUI mainUI)

@@ -229,13 +229,6 @@ namespace DorlaTo.Core.View
             this.btnHome.Location = new Point(x, y);
         }
 
-        /// <summary>
-        /// Places the title picture of the branch windows that have one; the plain window has none.
-        /// </summary>
-        protected virtual void AdjustTitieLocation()
-        {
-        }
-
 
         private void SetDoubleBuffer()
         {
@@ -485,7 +478,6 @@ namespace DorlaTo.Core.View
             // the tray.
             NotifyHideWindow();
             AdjustLogoLocation();
-            AdjustTitieLocation();
         }
 
         #endregion
@@ -1138,6 +1130,13 @@ namespace DorlaTo.Core.View
             const int WM_USER_SHOWWINDOW = 0x0400;
             const int WM_USER_HIDEWINDOW = 0x0401;
             const int WM_USER_CLOSEWINDOW = 0x0402;
+            // Mono's Windows Forms keeps the messages just above WM_USER for itself (0x0401 is its
+            // mouse-enter message), and there no other process can post to this window.
+            if (Type.GetType("Mono.Runtime") != null && m.Msg >= WM_USER_SHOWWINDOW && m.Msg <= WM_USER_CLOSEWINDOW)
+            {
+                base.WndProc(ref m);
+                return;
+            }
             // NativeMethods.WM_SHOWME is checked before the switch, so it takes precedence even if
             // its value matches one of the cases below.
             if (m.Msg == NativeMethods.WM_SHOWME)

@@ -7,6 +7,27 @@ namespace DorlaTo.Model.ServerModel
     /// </summary>
     public class ShopCommidityModel
     {
+        public ShopPageModel pageData;
+        public List<ShopCommidityItemModel> dataList;
+    }
+
+    public class ShopPageModel
+    {
+        public int _APP_P_COUNT;//页数
+    }
+
+    /// <summary>
+    /// One item of a shop list.
+    /// </summary>
+    public class ShopCommidityItemModel
+    {
+        public string COM_ID;
+        public string COM_NAME;
+        public string COM_TYPE_NAME;
+        public string PUBLISHER;
+        public string GRADE_LEVEL;
+        public string SUBJECT;
+        public decimal PRICE;
     }
 
     /// <summary>
@@ -15,6 +36,17 @@ namespace DorlaTo.Model.ServerModel
     public class ShopCommidityDetailAllModel
     {
         public ShopCommidityDetailModel commidity;
+        public List<ShopCommidityDetailModel> relationCommiditys;//关联商品
+        public List<ShopCommidityChapterModel> commidityBookChapters;//商品目录
+    }
+
+    public class ShopCommidityChapterModel
+    {
+        public string CHAPTER_ID;
+        public string CHAPTER_NAME;
+        public int CHAPTER_LEVEL;
+        public int ORDER_NUM;
+        public string PARENT_ID;
     }
 
     public class ShopCommidityDetailModel
@@ -28,6 +60,7 @@ namespace DorlaTo.Model.ServerModel
         public string SUBJECT;
         public string REMARK;
         public string SHELF_TIME;
+        public decimal PRICE;
     }
 
     /// <summary>
@@ -40,6 +73,7 @@ namespace DorlaTo.Model.ServerModel
 
     public class ShopCommidityEntityModel
     {
+        public string id;
         public long size;//字节
     }
 
@@ -48,6 +82,7 @@ namespace DorlaTo.Model.ServerModel
     /// </summary>
     public class ShopUserCommidityLicense
     {
+        public bool result;
     }
 
     /// <summary>
@@ -55,6 +90,10 @@ namespace DorlaTo.Model.ServerModel
     /// </summary>
     public class ShopPayForCommidityModel
     {
+        public string orderId;
+        public string state;
+        public decimal price;
+        public bool result;
     }
 
     /// <summary>
@@ -62,6 +101,7 @@ namespace DorlaTo.Model.ServerModel
     /// </summary>
     public class SubjectMetadataModel
     {
+        public List<MetadataItemModel> dataList;
     }
 
     /// <summary>
@@ -69,6 +109,7 @@ namespace DorlaTo.Model.ServerModel
     /// </summary>
     public class PublisherMetadataModel
     {
+        public List<MetadataItemModel> dataList;
     }
 
     /// <summary>
@@ -76,6 +117,16 @@ namespace DorlaTo.Model.ServerModel
     /// </summary>
     public class GradeMetadataModel
     {
+        public List<MetadataItemModel> dataList;
+    }
+
+    /// <summary>
+    /// One subject, publisher or grade of the shop's filters.
+    /// </summary>
+    public class MetadataItemModel
+    {
+        public string id;
+        public string name;
     }
 
     /// <summary>

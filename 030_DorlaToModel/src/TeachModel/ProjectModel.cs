@@ -71,7 +71,7 @@ namespace DorlaTo.Model.TeachModel
             return page.ImagePath;
         }
         //添加监听器后，用来主动触发属性改变事件
-        public void SendChangeMessage(NodeModel node, PageModel page, TeachObjectBase obj, string propertyName)
+        public void SendChangeMessage(NodeModel node, PageModel page, TeachObjectBase obj, string propertyName = null)
         {
             // Logs every change even when monitoring is off; nulls print as "null".
             System.Diagnostics.Debug.WriteLine(string.Format("propertychange->node:{0}-page:{1}-object:{2}-property:{3}", node == null ? "null" : node.NodeName, page == null ? "null" : page.Index.ToString(), obj == null ? "null" : obj.Name, propertyName == null ? "null" : propertyName));

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.MVVM;
 using log4net;
-using DorlaTo.Model.Table;
 using DorlaTo.Common.Global;
 using DorlaTo.Model.CommidityModel;
 using System.Runtime.InteropServices;
@@ -18,19 +17,16 @@ using System.IO;
 using DorlaTo.Model.ServerModel;
 using DorlaTo.ICore.ITransfer;
 using DorlaTo.ModelService.ServerDataService;
-using DorlaTo.ModelService.ServerService;
 using DorlaTo.Model.Database;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Model;
 using System.Xml.Serialization;
 using DorlaTo.Common.Controls;
-using DorlaTo.Business;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Common;
 using log4net.Layout;
 using log4net.Appender;
 using log4net.Core;
-using DorlaTo.Platform.ICore.Business;
 using DorlaTo.Book.CustomControl;
 using RestSharp;
 
@@ -371,7 +367,7 @@ namespace DorlaTo.Shop.View
                 // The task key is "{userId}_{commityid}", e.g. user "u1" and product "c9" give
                 // "u1_c9". Both outcomes show the returned message, and clicking it opens the
                 // transfer module.
-                if (!_IBookTaskManager.StartBookTask("", ftpServerlist, string.Format("{0}_{1}", GlobalVariant.Instance.User.id, commityid), size, comName, false, commityTemp, result.entityPackageId, ref message))
+                if (!_IBookTaskManager.StartBookTask("", ftpServerlist, string.Format("{0}_{1}", GlobalVariant.Instance.User.id, commityid), size, comName, false, commityTemp, result.entityPackageId, out message))
                 {
                     Notification alert = new Notification(message);
                     alert.MsgCliceCallBacHandler = delegate() 

@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using log4net;
-using Microsoft.Practices.Unity;
+using Unity;
 using MyDownloader.Core;
 using DorlaTo.ICore.ITransfer;
 using DorlaTo.Platform.Core.App;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DorlaTo.Common.DBHelper;
 using DorlaTo.Common.Global;
 using DorlaTo.CommonCon.Error;
+using DorlaTo.CommonCon.ImageEx;
 using DorlaTo.CommonCon.Strock;
 using DorlaTo.CommonCon.TableEx;
 using DorlaTo.ICore.ITeach;
@@ -57,6 +58,7 @@ namespace DorlaTo.Tests.CommonCon
         readonly string _dir = Path.Combine(Path.GetTempPath(), "dorlato_cc_" + Guid.NewGuid().ToString("N"));
         readonly ITeachControlTypeFactory _factory;
         readonly PageModel _page;
+        readonly TeachUI _ui = new TeachUI();
 
         public CommonConTests()
         {
@@ -66,7 +68,7 @@ namespace DorlaTo.Tests.CommonCon
             new DorlaTo.DataAccess.LibLoader();
             new DorlaTo.ModelService.LibLoader();
             new DorlaTo.CommonCon.LibLoader();
-            MyApp.Facade.UILayer().RegisterUIInerface<ITeachUI>(new TeachUI());
+            MyApp.Facade.UILayer().RegisterUIInerface<ITeachUI>(_ui);
             MyApp.Facade.BusLayer().TeachBus.TeachContext = new TeachContext();
             _factory = MyApp.Facade.BusLayer().TeachBus.TeachControlTypeFactory;
             _factory.LoadAllTeachControlTypeMetaData();
@@ -77,6 +79,8 @@ namespace DorlaTo.Tests.CommonCon
         public void Dispose()
         {
             _factory.UnLoadAllTeachControlTypeMetaData();
+            MyApp.Facade.UILayer().UnRegisterUIInerface<ITeachUI>(_ui);
+            MyApp.Facade.BusLayer().TeachBus.TeachContext = null;
             SqliteDBHelper.DataBaseFile = null;
             GlobalVariant.Instance.User = null;
             try { Directory.Delete(_dir, true); } catch (IOException) { }
@@ -101,7 +105,7 @@ namespace DorlaTo.Tests.CommonCon
         public void EachControlTypeMakesItsControlAndModelOnAPage()
         {
             var types = _factory.GetAllTeachControlType();
-            Assert.Equal(7, types.Length);
+            Assert.Equal(8, types.Length);
             foreach (var type in types)
             {
                 string id = type.TeachControlMetaValue.TypeID;
@@ -111,14 +115,18 @@ namespace DorlaTo.Tests.CommonCon
                 // A type that is not available (Flash missing) shows the error control instead.
                 Assert.IsType(type.Enable.Item1 ? type.ControlType : typeof(UcError), control.View);
                 Assert.Same(type, control.ControlType);
+                control.Model = model;
+                control.DataBinding();
                 // The subject tool is a page in the browser kernel, which these tests don't start.
                 if (!(type is DorlaTo.CommonCon.NLerningTool.LearningControlType))
                 {
-                    control.Model = model;
-                    control.DataBinding();
                     control.LoadControl();
                     control.SaveData();
                 }
+                // The designer shows these beside a selected control (the error control has none).
+                Assert.Same(type.ContextWindow, type.ContextWindow);
+                if (type.ToolWindow != null && type.Enable.Item1) type.ToolWindow.Show(control);
+                if (type.PreviewToolWindow != null && type.Enable.Item1) type.PreviewToolWindow.Show(control);
                 control.View.Dispose();
             }
         }
@@ -184,6 +192,31 @@ namespace DorlaTo.Tests.CommonCon
             Assert.Equal("差好", loaded.ChineseEntity.hanzi);
             Assert.Equal(new[] { "差:chā:cha1", "好::" }, loaded.ChineseEntity.hanzidata.Select(d => d.Chinese + ":" + d.DisplayPinYin + ":" + d.Pronunciation).ToArray());
             Assert.Equal("差好", ((UcHanziStroke)Place(id, loaded)).HanziText);
+        }
+
+        static Size LoadedSize(UcImage image)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                try { return image.ImageSize; }
+                catch (NullReferenceException) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            }
+            return image.ImageSize;
+        }
+
+        [Fact]
+        public void PictureEditsAreSavedToItsFile()
+        {
+            string id = TeachControlMetas.TEACHCONTROL_TYPE_Picture.TypeID;
+            var model = _factory.ModelInstanceNew(id, Resource("p1", "png"), _page);
+            using (var bmp = new Bitmap(4, 2)) bmp.Save(model.ResourceFileName, System.Drawing.Imaging.ImageFormat.Png);
+            var image = (UcImage)Place(id, model);
+            Assert.Equal(new Size(4, 2), LoadedSize(image));
+            image.rotate(RotateFlipType.Rotate90FlipNone);
+            image.SaveData();
+
+            var again = (UcImage)Place(id, _factory.ModelInstanceNew(id, Resource("p1", "png"), _page));
+            Assert.Equal(new Size(2, 4), LoadedSize(again));
         }
     }
 }

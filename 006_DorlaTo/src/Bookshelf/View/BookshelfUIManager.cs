@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using DorlaTo.Common.Global;
-using DorlaTo.Common.Enums;
 
 namespace DorlaTo.Bookshelf.View
 {

@@ -5,6 +5,7 @@ using Newtonsoft.Json;
 using DorlaTo.ICore.ITransfer;
 using DorlaTo.Platform.Core.App;
 using System.Text;
+using WebRequest = System.Net.WebRequest;
 
 namespace DorlaTo.TransferTool
 {

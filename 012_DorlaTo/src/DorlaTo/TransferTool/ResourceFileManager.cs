@@ -1,6 +1,6 @@
 using log4net;
 using log4net.Core;
-using Microsoft.Practices.Unity;
+using Unity;
 using MyDownloader.Core;
 using System;
 using System.Collections.Generic;
@@ -15,6 +15,7 @@ using DorlaTo.ICore.Dao;
 using DorlaTo.ICore.ITransfer;
 using DorlaTo.Model.Database;
 using DorlaTo.Platform.Core.App;
+using WebRequest = System.Net.WebRequest;
 
 namespace DorlaTo.TransferTool
 {

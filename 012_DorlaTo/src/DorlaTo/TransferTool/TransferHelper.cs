@@ -14,6 +14,7 @@ using System.IO;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Model;
+using ResourceLocation = MyDownloader.Core.ResourceLocation;
 
 #endregion
 namespace DorlaTo.TransferTool

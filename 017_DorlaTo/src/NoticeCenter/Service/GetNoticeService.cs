@@ -1,7 +1,7 @@
 #region
 
 using System;
-using Microsoft.Practices.Unity;
+using Unity;
 using RestSharp;
 using DorlaTo.Model;
 using DorlaTo.Model.Models.Model;

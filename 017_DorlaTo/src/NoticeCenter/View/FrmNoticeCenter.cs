@@ -3,7 +3,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Book.CustomControl;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.MVVM;

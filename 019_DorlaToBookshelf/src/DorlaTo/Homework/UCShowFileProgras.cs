@@ -3,10 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using DorlaTo.Common.Res;
-using DorlaTo.ICore.ITeachAction;
 using DorlaTo.ICore.ITransfer;
 using DorlaTo.ModelService.TeachAction;
-using DorlaTo.Model.CommonLessonModel;
 using DorlaTo.Common.Extension;
 
 namespace DorlaTo.Homework

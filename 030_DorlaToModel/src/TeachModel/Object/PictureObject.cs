@@ -35,6 +35,11 @@ namespace DorlaTo.Model.TeachModel.Object
         }
 
         /// <summary>
+        /// Width / height of the picture as shown, set by the view.
+        /// </summary>
+        public float Ratio { get; set; }
+
+        /// <summary>
         /// 是否透明显示
         /// </summary>
         public bool IsTransparent { get; set; }

@@ -34,6 +34,16 @@ namespace DorlaTo.Platform.Core.App
         }
 
         /// <summary>
+        /// Prepares the browser before its first navigation: script errors stay silent and the
+        /// session cookies are set.
+        /// </summary>
+        public void Initial()
+        {
+            ScriptErrorsSuppressed = true;
+            WebBrowserCookieHelper.SetCookie();
+        }
+
+        /// <summary>
         /// The IE object behind the control raises the navigation-complete and navigation-error events.
         /// </summary>
         protected override void AttachInterfaces(object nativeActiveXObject)

@@ -10,7 +10,7 @@ namespace DorlaTo.Platform.Core.MVVM
     /// <summary>
     /// Base of the module windows that a host shows in the main window.
     /// </summary>
-    public class FrmViewBase : Form, IView
+    public partial class FrmViewBase : Form, IView
     {
         /// <summary>
         /// Set on closing: tells whether the last close was cancelled (by the window or a Closing
@@ -51,6 +51,19 @@ namespace DorlaTo.Platform.Core.MVVM
             // handlers in base.OnClosing.
             this.ClosingCancel = () => e.Cancel;
             base.OnClosing(e);
+        }
+
+        /// <summary>
+        /// Suspends the window's layout while a view builds itself; BeginLayout resumes it.
+        /// </summary>
+        protected virtual void StopLayout()
+        {
+            this.SuspendLayout();
+        }
+
+        protected virtual void BeginLayout()
+        {
+            this.ResumeLayout(false);
         }
 
         protected IUnityContainer ServiceContainer
