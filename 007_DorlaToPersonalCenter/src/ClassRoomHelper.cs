@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 using DorlaTo.Model.Database;
-using DorlaTo.Common.Logging;
 using DorlaTo.Common.Global;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Model.ServerModel;

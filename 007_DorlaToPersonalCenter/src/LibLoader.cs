@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Common.ICore;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.ICore;

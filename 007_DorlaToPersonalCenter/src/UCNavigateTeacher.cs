@@ -1,8 +1,5 @@
 using DorlaTo.Common.Controls.CustomButton;
 using DorlaTo.Common.Global;
-using DorlaTo.Common.Helper;
-using DorlaTo.Common.Interface;
-using DorlaTo.Common.Model;
 using DorlaTo.Common.Res;
 using DorlaTo.Model;
 using DorlaTo.Model.ServerModel;
@@ -15,16 +12,10 @@ using System.Windows.Forms;
 using DorlaTo.PersonalCenter.View;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.ICore.IUserAtionRec;
-using DorlaTo.Platform.Utility.Resource;
-using DorlaTo.ModelService.Resource;
 using DorlaTo.Platform.Core.Service;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Platform.ICore;
 using DorlaTo.Common.Controls;
-using DorlaTo.Common.Comm;
-using DorlaTo.Platform.Logic;
-using DorlaTo.Platform.Model;
-using DorlaTo.Common.Utility;
 using DorlaTo.Common.Extension;
 
 namespace DorlaTo.PersonalCenter

@@ -122,13 +122,13 @@ namespace DorlaTo.PersonalCenter
             set
             {
                 this.model = value;
-                // Values other than CONTINUM and UPLOAD are stored but leave the label text
+                // Values other than CONTINUM and STOP are stored but leave the label text
                 // unchanged.
                 if (this.model == UploadModel.CONTINUM)
                 {
                     this.stoplab.Text = "继续";
                 }
-                else if (this.model == UploadModel.UPLOAD)
+                else if (this.model == UploadModel.STOP)
                 {
                     this.stoplab.Text = "暂停";
                 }

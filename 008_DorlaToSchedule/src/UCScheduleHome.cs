@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DorlaTo.ModelService;
 using System.Drawing;
 using DorlaTo.Common.Res;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Platform.ICore;
 using DorlaTo.Common.Global;
 using DorlaTo.Platform.Core.App;
@@ -367,7 +367,7 @@ namespace DorlaTo.Schedule
             this.ucWeathertc.Name = "ucWeathertc";
             this.ucWeathertc.Size = new Size(414, 214);
             this.ucWeathertc.TabIndex = 4;
-            this.ucWeathertc.WeatherUrl = "http://m.weather.com.cn/m/pn12/weather.htm?id=101090101T";
+            this.ucWeathertc.WeatherUrl = DorlaTo.Common.CharHelper.ConfigAppSettingsHelper.GetInstance().GetStringValue("weatherUrl", "");
             // 
             // tableLayoutPanel3
             // 

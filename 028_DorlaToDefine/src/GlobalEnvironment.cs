@@ -167,7 +167,15 @@ namespace DorlaTo.Define
 
             // CPU信息
             GlobalEnvironment.CPU_INFO CpuInfo = new CPU_INFO();
-            GetSystemInfo(ref CpuInfo);
+            try
+            {
+                GetSystemInfo(ref CpuInfo);
+            }
+            catch (DllNotFoundException)
+            {
+                // No kernel32 (not Windows): the processor count comes from the runtime, the type stays 0.
+                CpuInfo.dwNumberOfProcessors = (uint)Environment.ProcessorCount;
+            }
             sb.AppendFormat(@" 逻辑处理器{0}个; ", CpuInfo.dwNumberOfProcessors.ToString());
             sb.AppendFormat(@" CPU的类型为{0}; ", CpuInfo.dwProcessorType.ToString());
         }

@@ -8,25 +8,20 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Global;
-using DorlaTo.Core.App;
-using DorlaTo.Core.Controller.Common;
-using DorlaTo.Core.Controller.ConfigManager;
-using DorlaTo.Core.Service;
 using DorlaTo.Homework.NewHomeWork;
+using DorlaTo.Homework.Common;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.Model.ServerModel;
 using DorlaTo.ModelService;
 using DorlaTo.ModelService.ServerDataService;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Service;
-using DorlaTo.Platform.Define.Constants;
 using DorlaTo.Platform.ICore;
 using Xilium.CefGlue;
 using Newtonsoft.Json;
 using DorlaTo.Common.Extension;
 using System.IO;
-using DorlaTo.Platform.Core.Constants;
-using Microsoft.Practices.Unity;
+using Unity;
 namespace DorlaTo.Homework
 {
     public class FrmHomeWorkList : HomeWorkDesign

@@ -9,11 +9,13 @@ namespace DorlaTo.TransferTask
     public class LibLoader
     {
         private readonly TransferTaskModule _transferTask = new TransferTaskModule();
+        private readonly TransferFloatModule _transferFloat = new TransferFloatModule();
 
         public LibLoader()
         {
             IObjectBuilder builder = MyApp.ServiceLocator.GetInstance<IObjectBuilder>();
             builder.AddBuilder<IHost>(() => _transferTask, "moduleTransferTask");
+            builder.AddBuilder<IHost>(() => _transferFloat, "moduleTransferFloat");
         }
     }
 }

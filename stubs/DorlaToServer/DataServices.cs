@@ -235,24 +235,37 @@ namespace DorlaToServer
             {
                 ["commidityBookChapters"] = new JArray(store.Find("chapters", r => (string)r["COM_ID"] == c.Str("comId")).OrderBy(r => (long?)r["ORDER_NUM"] ?? 0))
             });
+            // The shop's list: the filters' "all" entry is id -1; pageData._APP_P_COUNT is the number of pages.
             server.Register("shop_getCommodityList", c =>
             {
                 string words = c.Str("queryWords");
-                var list = store.Find("commodities", Where(c, "comType", "com_type", "gradeLevelId", "grade_level_id", "subjectId", "subject_id", "publisherId", "publisher_id", "contentType", "content_type"))
+                var filters = new[] { "comType", "com_type", "gradeLevelId", "grade_level_id", "subjectId", "subject_id", "publisherId", "publisher_id", "contentType", "content_type" };
+                var list = store.Find("commodities", r => Enumerable.Range(0, filters.Length / 2).All(i =>
+                    {
+                        string v = c.Str(filters[2 * i]);
+                        return string.IsNullOrEmpty(v) || v == "0" || v == "-1" || (string)r[filters[2 * i + 1]] == v;
+                    }))
                     .Where(r => string.IsNullOrEmpty(words) || ((string)r["com_name"] ?? "").Contains(words) || ((string)r["keywords"] ?? "").Contains(words)).ToList();
-                return new JObject { ["_APP_RESULT_OPT_CODE"] = 1, ["totalCount"] = list.Count, ["currentPage"] = c.Int("currentPage", 1), ["dataList"] = new JArray(Page(list, c.Int("currentPage", 1), c.Int("pageNum", 0))) };
+                int size = c.Int("pageNum", 0);
+                int pages = size <= 0 || list.Count == 0 ? (list.Count == 0 ? 0 : 1) : (list.Count + size - 1) / size;
+                return new JObject
+                {
+                    ["_APP_RESULT_OPT_CODE"] = 1, ["totalCount"] = list.Count, ["currentPage"] = c.Int("currentPage", 1),
+                    ["pageData"] = new JObject { ["_APP_P_COUNT"] = pages },
+                    ["dataList"] = new JArray(Page(list, c.Int("currentPage", 1), size).Select(ShopItem)),
+                };
             });
             server.Register("shop_getCommidityDetail", c =>
             {
                 var r = store.Get("commodities", "com_id", c.Str("comId"));
                 if (r == null) throw new ServiceError("commodity not found");
-                var detail = new JObject
+                // Related commodities: the others of the same subject; the catalogue: the book's chapters in order.
+                return new JObject
                 {
-                    ["COM_ID"] = r["com_id"], ["COM_NAME"] = r["com_name"], ["COM_TYPE_NAME"] = r["com_type_name"], ["CONTENT_TYPE"] = r["content_type"],
-                    ["GRADE_LEVEL"] = r["grade_level"], ["PUBLISHER"] = r["publisher"], ["SUBJECT"] = r["subject"], ["REMARK"] = r["remark"],
-                    ["SHELF_TIME"] = r["shelf_time"], ["PRICE"] = r["price"],
+                    ["commidity"] = ShopItem(r), ["isBuy"] = IsPaid(store, c.Str("userId"), c.Str("comId")),
+                    ["relationCommiditys"] = new JArray(store.Find("commodities", o => (string)o["com_id"] != (string)r["com_id"] && r["subject_id"] != null && (string)o["subject_id"] == (string)r["subject_id"]).Select(ShopItem)),
+                    ["commidityBookChapters"] = new JArray(store.Find("chapters", o => (string)o["COM_ID"] == (string)r["com_id"]).OrderBy(o => (long?)o["ORDER_NUM"] ?? 0)),
                 };
-                return new JObject { ["commidity"] = detail, ["isBuy"] = IsPaid(store, c.Str("userId"), c.Str("comId")) };
             });
             server.Register("shop_getCommidityEntityPackages", c => new JObject
             {
@@ -297,6 +310,17 @@ namespace DorlaToServer
                 }).ToList();
                 return new JObject { ["_APP_RESULT_OPT_CODE"] = 1, ["dataList"] = new JArray(Page(list, c.Int("currentPage", 1), c.Int("numPerPage", 0))) };
             });
+        }
+
+        /// <summary>A commodity record in the fields of the client's shop models (ShopCommidityItemModel / DetailModel).</summary>
+        private static JObject ShopItem(JObject r)
+        {
+            return new JObject
+            {
+                ["COM_ID"] = r["com_id"], ["COM_NAME"] = r["com_name"], ["COM_TYPE_NAME"] = r["com_type_name"], ["CONTENT_TYPE"] = r["content_type"],
+                ["GRADE_LEVEL"] = r["grade_level"], ["PUBLISHER"] = r["publisher"], ["SUBJECT"] = r["subject"], ["REMARK"] = r["remark"] ?? "",
+                ["SHELF_TIME"] = r["shelf_time"] ?? "", ["PRICE"] = r["price"] ?? 0,
+            };
         }
 
         private static bool IsPaid(Store store, string userId, string comId)

@@ -3,9 +3,8 @@ using System.Text;
 using System.Linq;
 using System;
 using System.IO;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Model.Database;
-using DorlaTo.Common.Logging;
 using DorlaTo.Common.Global;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Model.ServerModel;
@@ -62,7 +61,7 @@ namespace DorlaTo.PersonalCenter.Service
 		    {				
 		    	return null;
 		    }
-	    	var webClient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
+	    	var webClient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
 	    	
 		    WebRequest request = null;
 	    	request = WebRequest.Create("clqa_getJoinClassInfo","appRequest", Method.POST);
@@ -89,7 +88,7 @@ namespace DorlaTo.PersonalCenter.Service
 		    {				
 		    	return null;
 		    }
-	    	var webClient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
+	    	var webClient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
 	    	
 		    WebRequest request = null;
 		    //分隔班级ID,增加,最后一个去掉
@@ -124,7 +123,7 @@ namespace DorlaTo.PersonalCenter.Service
 		    {				
 		    	return null;
 		    }
-		    var webClient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
+		    var webClient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
 	    	
 		    WebRequest request = null;
 	    	request = WebRequest.Create("clqa_getAnswerInfoByQuestionId","appRequest", Method.POST);
@@ -155,7 +154,7 @@ namespace DorlaTo.PersonalCenter.Service
 			string contenthtml = "";
 			//目录不存在则重新获取	
 			if (!Directory.Exists(destdir)) {
-				var webClient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
+				var webClient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
 		    	
 			    WebRequest request = null;
 		    	request = WebRequest.Create("clqa_getAnswerByQuestionId","appRequest", Method.POST);
@@ -281,7 +280,7 @@ namespace DorlaTo.PersonalCenter.Service
 		    {				
 		    	return null;
 		    }
-		    var webClient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
+		    var webClient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
 	    	
 		    WebRequest request = null;
 		    request = WebRequest.Create("clqa_setOptimalAnswer","appRequest", Method.POST);
@@ -354,7 +353,7 @@ namespace DorlaTo.PersonalCenter.Service
 	     		}
 		    }
 	    	
-		    var webClient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
+		    var webClient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
 		    
 		    WebRequest request = null;
 		    request = WebRequest.Create("clqa_addAnswer","appRequest", Method.POST);

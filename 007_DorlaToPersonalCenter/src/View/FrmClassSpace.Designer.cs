@@ -1,4 +1,3 @@
-using DorlaTo.Platform.ICore.Event;
 
 namespace DorlaTo.PersonalCenter.View
 {

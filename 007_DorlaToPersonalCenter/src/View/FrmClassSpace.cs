@@ -4,6 +4,7 @@ using DorlaTo.Platform.Core.App;
 using DorlaTo.Book.CustomControl;
 using DorlaTo.Platform.Core.MVVM;
 using DorlaTo.Common.CharHelper;
+using Unity;
 
 namespace DorlaTo.PersonalCenter.View
 {

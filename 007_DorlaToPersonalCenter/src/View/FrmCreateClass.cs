@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using DorlaTo.Platform.ICore;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.ICore.IUserAtionRec;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace DorlaTo.PersonalCenter.View
 {
@@ -99,7 +99,7 @@ namespace DorlaTo.PersonalCenter.View
             string strModuleName = "moduleSchedule";
             // Resolves the main view service on every call, then switches the main window to the
             // timetable module by its name.
-            IMainViewService view = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<IMainViewService>();
+            IMainViewService view = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<IMainViewService>();
             view.PerformClick(strModuleName);
         }
     }

@@ -9,7 +9,8 @@ using DorlaTo.ICore.ITransfer;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Common.Global;
 using DorlaTo.PersonalCenter.Service;
-using Microsoft.Practices.Unity;
+using DorlaTo.ModelService.Service;
+using Unity;
 using DorlaTo.Platform.ICore;
 using DorlaTo.Common;
 
@@ -26,7 +27,7 @@ namespace DorlaTo.PersonalCenter.View
     {
         public IUCNavigateClass UCNavigateTeacher { get; set; }
 
-        ClassShareService service = new ClassShareService();
+        DorlaTo.ModelService.Service.ClassShareService service = new DorlaTo.ModelService.Service.ClassShareService();
         IResourceFileManager ires = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");//下载文件资源
         WebBrowserExt wbNavigate = MyApp.ServiceLocator.GetInstance<WebBrowserExt>("PersonalWebBrowser");
         /// <summary>
@@ -181,7 +182,7 @@ namespace DorlaTo.PersonalCenter.View
                     {
                         try
                         {
-                            int nresult = ires.FtpFileDelete(dmnFtpInfo, ftpInfo.relativeURL);
+                            bool nresult = ires.FtpFileDelete(dmnFtpInfo, ftpInfo.relativeURL);
 
                         }
                         catch { }
@@ -261,7 +262,7 @@ namespace DorlaTo.PersonalCenter.View
                     {
                         try
                         {
-                            int nresult = ires.FtpFileDelete(dmnFtpInfo, ftpInfo.relativeURL);
+                            bool nresult = ires.FtpFileDelete(dmnFtpInfo, ftpInfo.relativeURL);
 
                         }
                         catch { }

@@ -6,6 +6,7 @@ using System.IO;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.Global;
 using DorlaTo.Model.Database;
+using DorlaTo.Model.ResModel;
 using DorlaTo.ICore.ITransfer;
 using DorlaTo.PersonalCenter.Service;
 using System.Security.Cryptography;
@@ -240,7 +241,7 @@ namespace DorlaTo.PersonalCenter.View
             this.PerformLayout();
         }
 
-        DorlaTo.PersonalCenter.Service.ClassShareService service = new DorlaTo.PersonalCenter.Service.ClassShareService();
+        DorlaTo.ModelService.Service.ClassShareService service = new DorlaTo.ModelService.Service.ClassShareService();
         public ShareFileDlg()
         {
             // Classes are fetched before InitializeComponent, but AddClasses needs classlist to
@@ -263,16 +264,24 @@ namespace DorlaTo.PersonalCenter.View
         {
             OpenFileDialog f = new OpenFileDialog();
             if (DialogResult.OK == f.ShowDialog())
+                AddFile(f.FileName);
+        }
+
+        /// <summary>
+        /// Puts the file into the list as the item to share.
+        /// </summary>
+        protected void AddFile(string fileName)
+        {
             {
                 // Only one file is kept; picking another replaces the previous item.
                 if (item != null)
                     layoutList.Controls.Remove(item);
-                item = new UploadItem(UploadStatus.NORMAL, f.FileName);
+                item = new UploadItem(UploadStatus.NORMAL, fileName);
                 layoutList.Controls.Add(item);
                 layoutList.Dock = DockStyle.Fill;
                 alarmLab1.Visible = false;
                 alarmLab2.Visible = false;
-                if(!CheckUploadRule(f.FileName))
+                if(!CheckUploadRule(fileName))
                     item.Status = UploadStatus.FAULT_OUTOFRULER; 
 
                 item.Width = layoutList.Width;
@@ -539,7 +548,7 @@ namespace DorlaTo.PersonalCenter.View
 
         }
 
-        private bool CheckUploadRule(string filename)
+        protected bool CheckUploadRule(string filename)
         {
             var uploadDef = false;
 

@@ -5,7 +5,6 @@ using System.Text;
 using DorlaTo.Common.DBHelper;
 using DorlaTo.Schedule.UcModules;
 using DorlaTo.Model.Database;
-using DorlaTo.Platform.Common;
 using System.Data;
 using DorlaTo.Common;
 

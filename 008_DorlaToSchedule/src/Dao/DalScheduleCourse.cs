@@ -7,7 +7,6 @@ using System.Text;
 using System.Data;
 using DorlaTo.Common.DBHelper;
 using DorlaTo.Model.Database;
-using DorlaTo.Platform.Common;
 using DorlaTo.Common;
 using System.IO;
 using System.Reflection;

@@ -1,7 +1,5 @@
 using System;
-using DorlaTo.Platform.Common;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Schedule.View;
 using DorlaTo.Platform.Core.MVVM;
 
 namespace DorlaTo.Schedule.Module

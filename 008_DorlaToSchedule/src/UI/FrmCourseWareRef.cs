@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DorlaTo.Schedule.ScheduleCourse;
 using DorlaTo.Common.Global;
 using DorlaTo.Model.TeachModel;
-using DorlaTo.Model.ScheduleModel;
 using DorlaTo.Platform.Util;
 using DorlaTo.Platform.Error;
 using DorlaTo.Model.Database;

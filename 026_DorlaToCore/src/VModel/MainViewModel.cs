@@ -231,6 +231,7 @@ namespace DorlaTo.Core.VModel
         public void HomePage_715_Click(object sender, CommandContextEventArgs e) { OpenHost(StudentStringDefinition.MODULEHOMEPAGE, HostPlace.Internal, Param(e)); }
         public void BookSelf_715_Click(object sender, CommandContextEventArgs e) { OpenHost(StudentStringDefinition.MODULESHELF, HostPlace.Internal, Param(e)); }
         public void Shop_715_Click(object sender, CommandContextEventArgs e) { OpenHost(StudentStringDefinition.MODULESHOP, HostPlace.Internal, Param(e)); }
+        public void ShopBookDetail_715_Click(object sender, CommandContextEventArgs e) { OpenHost(StudentStringDefinition.MODULESHOPBOOKDETAIL, HostPlace.Internal, Param(e)); }
         public void CoursewareList_715_Click(object sender, CommandContextEventArgs e) { OpenHost(StudentStringDefinition.MODULECOURSEWARELIST, HostPlace.Internal, Param(e)); }
         public void Homework_715_Click(object sender, CommandContextEventArgs e) { OpenHost(StudentStringDefinition.MODULEHOMEWORK, HostPlace.Internal, Param(e)); }
         public void Class_715_Click(object sender, CommandContextEventArgs e) { OpenHost(StudentStringDefinition.MODULECLASSSPACE, HostPlace.Internal, Param(e)); }

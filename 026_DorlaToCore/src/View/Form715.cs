@@ -360,6 +360,7 @@ namespace DorlaTo.Core.View
 
             MyApp.CommandService.RegisterCommandID(StandardCommands.AppNavigate.JiaoXueZiYuan, "书架", this.ViewModel.BookSelf_715_Click, btnBookSelf);
             MyApp.CommandService.RegisterCommandID(StandardCommands.AppNavigate.YouKeShuCheng, "书城", this.ViewModel.Shop_715_Click, btnShop);
+            MyApp.CommandService.RegisterCommandID(StandardCommands.AppNavigate.YouKeShuChengBookDetail, "书城详情", this.ViewModel.ShopBookDetail_715_Click, null);
             MyApp.CommandService.RegisterCommandID(StandardCommands.AppNavigate.CoursewareList, "课件列表", this.ViewModel.CoursewareList_715_Click, btnCoursewareList);
 
             MyApp.CommandService.RegisterCommandID(StandardCommands.AppNavigate.ZuoYeGuanLi, "作业", this.ViewModel.Homework_715_Click, btnHomework);
@@ -401,6 +402,7 @@ namespace DorlaTo.Core.View
             
             MyApp.CommandService.UnRegisterCommandID(StandardCommands.AppNavigate.JiaoXueZiYuan);
             MyApp.CommandService.UnRegisterCommandID(StandardCommands.AppNavigate.YouKeShuCheng);
+            MyApp.CommandService.UnRegisterCommandID(StandardCommands.AppNavigate.YouKeShuChengBookDetail);
             MyApp.CommandService.UnRegisterCommandID(StandardCommands.AppNavigate.CoursewareList);
 
             MyApp.CommandService.UnRegisterCommandID(StandardCommands.AppNavigate.ZuoYeGuanLi);

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.ICore;
-using Microsoft.Practices.Unity;
-using DorlaTo.Core.Presenter;
+using Unity;
 using DorlaTo.Platform.Core.MVVM;
 using DorlaTo.ICore.UI;
-using DorlaTo.Platform.ICore.ProcessComponent;
 using DorlaTo.Platform.Core.Service;
-using DorlaTo.Core.Util;
 using DorlaTo.Homework.NewHomeWork;
 
 namespace DorlaTo.Homework.Module

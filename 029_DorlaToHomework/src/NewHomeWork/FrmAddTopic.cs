@@ -5,21 +5,15 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using DorlaTo.Common;
-using DorlaTo.Read.ResourceBranch.Service;
-using DorlaTo.Core.Presenter;
 using DorlaTo.Common.Controls;
-using DorlaTo.Common.JSBridge.ActionAttribute;
+using DorlaTo.Homework.Common;
 using System.Web;
-using DorlaTo.Common.JSBridge;
 using Newtonsoft.Json.Linq;
 using log4net;
 using DorlaTo.Platform.ICore;
 using DorlaTo.Platform.Core.App;
-using Teacher.DorlaTo.Model.ModelPlatform;
-using DorlaTo.Common.Controls.Tabs;
 using log4net.Config;
 using Newtonsoft.Json;
-using DorlaTo.Platform.Core.Util;
 
 namespace DorlaTo.Homework.NewHomeWork
 {

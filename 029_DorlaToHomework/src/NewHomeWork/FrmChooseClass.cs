@@ -6,16 +6,11 @@ using System.ComponentModel;
 using DorlaTo.Common;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.Global;
-using DorlaTo.Common.Objects;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.Res;
 using DorlaTo.Model;
 using DorlaTo.Model.ServerModel;
-using DorlaTo.Platform.Core.Login;
-using DorlaTo.Model.Exam.Global;
-using DorlaTo.Model.Exam.Model;
 using DorlaTo.Common.Controls.CustomButton;
-using DorlaTo.Common.Controls.Editors;
 using System.Linq.Expressions;
 using DorlaTo.ModelService;
 

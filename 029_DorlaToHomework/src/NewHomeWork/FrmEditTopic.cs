@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DorlaTo.Core.Local;
 using DorlaTo.Model.ServerModel;
 using DorlaTo.Platform;
 using DorlaTo.Platform.Core.App;

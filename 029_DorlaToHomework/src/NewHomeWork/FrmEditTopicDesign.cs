@@ -1,17 +1,11 @@
 using System.Windows.Forms;
 using DorlaTo.Common.Controls.CustomButton;
 using DorlaTo.Platform.Core.MVVM;
-using DorlaTo.Common.Controls.Editors;
 using DorlaTo.Model;
-using DorlaTo.Model.UserModel;
 using DorlaTo.ModelService;
 using DorlaTo.Common;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.Extension;
-using DorlaTo.Common.Objects;
-using DorlaTo.Common.Interface.KeyboardHelper;
-using DorlaTo.Common.Keyboard.KeyboardManager;
-using DorlaTo.Common.Interface;
 using DorlaTo.Common.Res;
 
 namespace DorlaTo.Homework.NewHomeWork

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Teacher.DorlaTo.Model;
 using DorlaTo.Common;
 using DorlaTo.Common.Controls;
 

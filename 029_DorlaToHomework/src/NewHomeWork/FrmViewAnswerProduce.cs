@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Teacher.DorlaTo.Model;
 using DorlaTo.Common;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.Extension;

@@ -3,9 +3,6 @@ using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.FileHelper;
 using DorlaTo.Common.Global;
-using DorlaTo.Common.Global.Model;
-using DorlaTo.Controls;
-using DorlaTo.Controls.ChatEditer;
 using DorlaTo.Homework.View;
 using DorlaTo.ICore.ITransfer;
 using DorlaTo.Model.CommidityModel;
@@ -13,8 +10,6 @@ using DorlaTo.Model.Database;
 using DorlaTo.Model.ServerModel;
 using DorlaTo.Model.ViewModel;
 using DorlaTo.ModelService;
-using DorlaTo.ModelService.Service.CommityServices;
-using DorlaTo.ModelService.Service.CommityServices.Enum;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Command;
 using DorlaTo.Platform.Core.MVVM;
@@ -327,7 +322,7 @@ namespace DorlaTo.Homework.NewHomeWork
         /// </summary>
         /// <param name="userid"></param>
         /// <param name="attList"></param>
-        public void asycDownStudentProduce(string userid, string homepath, List<HomeworkAttModel> attList)
+        public void asycDownStudentProduce(string userid, string homepath, List<HomeWorkDisAtt> attList)
         {
             string filename = "";
             string fileid = "";

@@ -1,7 +1,6 @@
 using Xilium.CefGlue;
 using DorlaTo.Platform;
 using DorlaTo.Platform.Core;
-using DorlaTo.Platform.Core.ViewModel;
 
 namespace DorlaTo.Homework.View
 {

@@ -15,6 +15,7 @@ namespace DorlaTo.Model.Database
         public string account { get; set; }
         public string password { get; set; }
         public string name { get; set; }
+        public long sex { get; set; }//0 男, else 女
         public string loginname { get; set; }
         public string mail { get; set; }
         public long mail_valid { get; set; }

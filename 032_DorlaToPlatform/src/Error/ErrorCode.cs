@@ -245,6 +245,18 @@ namespace DorlaTo.Platform.Error
         /// </summary>
         [System.ComponentModel.Description("UI执行插入课程引用错误!")]
         UIAddCourseRefError = 2027,
+        // The schedule module names the codes above after its screens and steps.
+        ErrorCodeUILayerUCCurriculaLoad = CurriculaLoadError,
+        ErrorCodeUILayerUCCurruculaPaint = CurriculaPaintError,
+        ErrorCodeUILayerUCCurruculaCellFormatting = CurriculaCellFormattingError,
+        ErrorCodeUILayerUCCurruculaSaveData = CurriculaSaveError,
+        ErrorCodeUILayerUCCurruculaInPortData = CurriculaImportError,
+        ErrorCodeUILayerUCCurruculaExportData = CurriculaExportError,
+        ERR_HOME_GETDATA_FAIL = LaterNoticeLoadError,
+        ERR_SCHEDULE_EDIT_FAIL = UILoadCourseRefError,
+        GetReadSettingDataErrorCode = UILoadCourseRefError,
+        DBOperatorFail = BusSaveScheduleCourseRefError,
+        ERR_SCHEDULE_INERT_REFDATA_FAIL = UIAddCourseRefError,
         #endregion
 
         #region [作业管理 300x]

@@ -579,7 +579,7 @@ namespace DorlaTo.Shop.Control
                      AddControlForXianGuan();
                      _IsClickXinagGuna = true;
                  } 
-             });
+             }, DorlaTo.Platform.Error.ErrorCode.UnKnow);
             
         }
 

@@ -1096,8 +1096,8 @@ namespace DorlaTo.Shop.View
         private void FrmCommidityInfoView_FormClosing(object sender, FormClosingEventArgs e)
         {
             UnloadImage();
-            DisposeRef();
             UnRegistor();
+            DisposeRef();
              ResHelper_Dispose();
         }
         /// <summary>

@@ -46,6 +46,22 @@ namespace DorlaTo.Shop.View
             RegisterEvents();
         }
 
+        /// <summary>
+        /// The main window hands the commodity id over as the parameter; a new id replaces the
+        /// panel shown before.
+        /// </summary>
+        public override void SetParams(object param)
+        {
+            if (param == null || string.IsNullOrEmpty(param.ToString())) return;
+            if (_dorlaToDetailPanel != null)
+            {
+                UnRegisterEvents();
+                this.Controls.Remove(_dorlaToDetailPanel);
+                _dorlaToDetailPanel.Dispose();
+            }
+            Initialicontrol(param.ToString());
+        }
+
         #region 添加下载任务
 
         private void _service_DownLoadingEvent(object sender, EventArgs e)

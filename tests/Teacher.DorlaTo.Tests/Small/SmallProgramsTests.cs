@@ -25,13 +25,20 @@ namespace DorlaTo.Tests.Small
                 var form = Application.OpenForms.OfType<FrmFlashPlayerEx>().FirstOrDefault();
                 if (form != null) { path = form.FileName; form.Close(); }
             };
-            Application.Idle += idle;
-            try
+            // A thread of its own, so that a message loop ended by an earlier test doesn't end this one.
+            var thread = new System.Threading.Thread(() =>
             {
-                Type.GetType("DorlaTo.Swf.Program, Teacher.DorlaTo.Swf")
-                    .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
-            }
-            finally { Application.Idle -= idle; }
+                Application.Idle += idle;
+                try
+                {
+                    Type.GetType("DorlaTo.Swf.Program, Teacher.DorlaTo.Swf")
+                        .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
+                }
+                finally { Application.Idle -= idle; }
+            });
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            thread.Join(30000);
             return path;
         }
 

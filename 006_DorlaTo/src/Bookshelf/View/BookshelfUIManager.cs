@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using DorlaTo.Common.Global;
+using DorlaTo.Common.Enums;
 
 namespace DorlaTo.Bookshelf.View
 {

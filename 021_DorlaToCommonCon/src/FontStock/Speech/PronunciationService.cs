@@ -1,30 +1,31 @@
 using System;
-using System.Speech.Synthesis;
 using DorlaTo.CommonCon.Strock.Speech;
 
 namespace FontStock.Speech
 {
     /// <summary>
     /// Reads the character of a speech tag ("letters;tone;character") with the system's
-    /// text-to-speech voice (setting speak=tts).
+    /// text-to-speech voice (setting speak=tts). The voice is System.Speech, made on first use,
+    /// so where the system has no speech engine only Speak fails.
     /// </summary>
     public class PronunciationService : IPronunciationService, IDisposable
     {
-        private SpeechSynthesizer _synth;
+        private IDisposable _synth;
 
-        private SpeechSynthesizer Synth
+        private System.Speech.Synthesis.SpeechSynthesizer Synth()
         {
-            get { return _synth ?? (_synth = new SpeechSynthesizer()); }
+            if (_synth == null) _synth = new System.Speech.Synthesis.SpeechSynthesizer();
+            return (System.Speech.Synthesis.SpeechSynthesizer)_synth;
         }
 
         public void Speak(string chinese, bool ph = true)
         {
-            Synth.Speak(TextOf(chinese));
+            Synth().Speak(TextOf(chinese));
         }
 
         public void SpeakAsyc(string chinese, bool ph = true)
         {
-            Synth.SpeakAsync(TextOf(chinese));
+            Synth().SpeakAsync(TextOf(chinese));
         }
 
         /// <summary>

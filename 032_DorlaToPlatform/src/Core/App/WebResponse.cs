@@ -137,13 +137,14 @@ namespace DorlaTo.Platform.Core.App
         public TValue GetPropertieFromBody<TValue>(string propName) {
             // propName extends the JSON path, so a dotted name such as "a.b" reaches a nested
             // member.
-            return JsonBody.SelectToken("body.content." + propName).Value<TValue>();
+            // An empty name reads body.content itself.
+            return JsonBody.SelectToken(("body.content." + propName).TrimEnd('.')).Value<TValue>();
         }
 
         public TValue GetPropertyFromHeader<TValue>(string propName)
         {
             // The path uses the serialized field name "paramters" as spelled in ProtocolHeaheer.
-            return JsonBody.SelectToken("headers.paramters." + propName).Value<TValue>();
+            return JsonBody.SelectToken(("headers.paramters." + propName).TrimEnd('.')).Value<TValue>();
         }
     }
 

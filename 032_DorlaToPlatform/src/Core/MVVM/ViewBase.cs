@@ -52,7 +52,11 @@ namespace DorlaTo.Platform.Core.MVVM
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
                 _commandManager.Dispose();
+                if (ViewModel != null)
+                    ViewModel.Dispose();
+            }
             base.Dispose(disposing);
         }
     }
@@ -132,7 +136,11 @@ namespace DorlaTo.Platform.Core.MVVM
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
                 _commandManager.Dispose();
+                if (ViewModel != null)
+                    ViewModel.Dispose();
+            }
             base.Dispose(disposing);
         }
     }

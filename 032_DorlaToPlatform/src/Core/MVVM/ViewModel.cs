@@ -27,12 +27,20 @@ namespace DorlaTo.Platform.Core.MVVM
     /// Base of the view models: change notification, the controls bound to each property, and the
     /// validation of the DataAnnotations rules on its properties.
     /// </summary>
-    public class ViewModel : INotifyPropertyChanged
+    public class ViewModel : INotifyPropertyChanged, IDisposable
     {
         private readonly Dictionary<string, string> _messages = new Dictionary<string, string>();
         private readonly Dictionary<string, object> _attachedControls = new Dictionary<string, object>();
 
         public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Called when the view bound to this model is disposed; a view model overrides it to
+        /// unhook its events.
+        /// </summary>
+        public virtual void Dispose()
+        {
+        }
 
         /// <summary>
         /// Raised after each Validate.

@@ -20,10 +20,12 @@ using DorlaTo.ICore.ITransfer;
 using DorlaTo.Model;
 using DorlaTo.Platform.Core.Browser;
 using DorlaTo.Platform.Core.App;
+using DorlaTo.Platform.Core.DataService.GetData;
 using DorlaTo.Model.Database;
 using DorlaTo.Model.ServerModel;
 using System.IO;
 using DorlaTo.ICore.IUserAtionRec;
+using DorlaTo.ModelService.AppCenter;
 
 
 namespace DorlaTo.UI.cs.appCenter

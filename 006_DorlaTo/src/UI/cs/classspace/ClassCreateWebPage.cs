@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using Unity;
+using Microsoft.Practices.Unity;
+using DorlaTo.Common.Script;
+using DorlaTo.Common.Web;
 using DorlaTo.Common.Extension;
 using DorlaTo.Platform.Extensions;
 using DorlaTo.Platform.Core.App;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Specialized;
 using log4net;
-using Unity;
+using Microsoft.Practices.Unity;
 using DorlaTo.Common;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Controls;

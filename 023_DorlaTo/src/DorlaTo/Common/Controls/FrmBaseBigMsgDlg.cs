@@ -113,7 +113,7 @@ namespace DorlaTo.Common.Controls
             base.OnLoad(e);
         }
 
-        private void pbxClose_Click(object sender, EventArgs e)
+        protected virtual void pbxClose_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
             this.Close();
