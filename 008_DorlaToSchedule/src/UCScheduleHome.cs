@@ -8,6 +8,7 @@ using Unity;
 using DorlaTo.Platform.ICore;
 using DorlaTo.Common.Global;
 using DorlaTo.Platform.Core.App;
+using App = DorlaTo.Platform.Core.App;
 using DorlaTo.Common;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.Controls.CustomPanle;
@@ -23,7 +24,7 @@ namespace DorlaTo.Schedule
     {
         PictureBox pspilt;
         private IMainViewService imainview;
-        private IContainer components = null;
+        private System.ComponentModel.IContainer components = null;
         private TableLayoutPanel tableLayoutPanel1;
         private TableLayoutPanel tableLayoutPanel2;
         private UcRecentlyRead ucRecentlyRead1;

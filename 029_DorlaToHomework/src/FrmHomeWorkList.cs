@@ -15,6 +15,7 @@ using DorlaTo.Model.ServerModel;
 using DorlaTo.ModelService;
 using DorlaTo.ModelService.ServerDataService;
 using DorlaTo.Platform.Core.App;
+using BrowserUri = DorlaTo.Platform.Core.Browser.BrowserUri;
 using DorlaTo.Platform.Core.Service;
 using DorlaTo.Platform.ICore;
 using Xilium.CefGlue;
@@ -272,7 +273,7 @@ namespace DorlaTo.Homework
                 RelativePath = "tool/html/homework/homeworkList.htm",
                 Query = string.Format("url={0}&userid={1}&cpage={2}&pagesize={3}&book={4}", MyApp.HostUri.OriginalString, GlobalVariant.Instance.User.id, 1, 10, f()),
                 CertPath = "chrome://uclass/content/",
-                Scheme = BrowserUriScheme.Cef
+                Scheme = BrowserUriScheme.local
             };
             web_view.Navigate(uri);
         }
@@ -290,7 +291,7 @@ namespace DorlaTo.Homework
             // in from OnLoad is never used.
             Url = string.Format("userID={0}", GlobalVariant.Instance.User.id);
 
-            if (MyApp.BrowserManager.BrowserFactory.BrowserType == Platform.Core.Browser.BrowserType.Cef)
+            if (MyApp.BrowserManager.BrowserFactory.BrowserType == Platform.Core.Browser.BrowserType.webkit)
             {
                 // Cookies must be copied into CEF's cookie store on its IO thread before Navigate
                 // is called, so the first request carries the session cookies. Other browser types
@@ -300,7 +301,7 @@ namespace DorlaTo.Homework
 
             var uri = new BrowserUri()
             {
-                Scheme = BrowserUriScheme.Http,
+                Scheme = BrowserUriScheme.http,
                 AbsolutePath = MyApp.HostUri.ToString(),
                 RelativePath = "hw/toTeacherHwListView.anys",
                 Query = Url,

@@ -115,7 +115,13 @@ namespace DorlaToServer
         private static void RegisterRest(StandInServer server, Store store)
         {
             // Upload places: a new file id on this server for each upload.
-            server.Register("att_Upload", c => new JObject { ["result"] = new JArray(Device(server, Store.NewId())) });
+            // A homework attachment's place; the client takes it only with the ftp account fields present (empty for http).
+            server.Register("att_Upload", c =>
+            {
+                var d = Device(server, Store.NewId());
+                d["ftpUser"] = ""; d["ftpPWD"] = "";
+                return new JObject { ["result"] = new JArray(d) };
+            });
             server.Register("att_Down", c => new JObject { ["result"] = new JArray(Device(server, c.Str("attID"))) });
             server.Register("res_Upload", c => new JObject { ["result"] = new JArray(Device(server, Store.NewId())) });
             foreach (string id in new[] { "res_getUpInfo", "res_getUpInfo2", "res_getUpInfo3", "resupld_getCommodityList", "res_SynchronizationUploadInfo" })

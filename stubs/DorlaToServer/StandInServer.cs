@@ -136,7 +136,21 @@ namespace DorlaToServer
                     Write(ctx, 200, "application/json", new JObject { ["result"] = 1, ["info"] = "", ["data"] = new JArray(apps) }.ToString(Formatting.None));
                 }
                 else if (path == "shop/picget.anys")
-                    ServeFile(ctx, (string)Store.Get("commodities", "com_id", ctx.Request.QueryString["id"])?["cover"] ?? "");
+                {
+                    // A commodity without a stored cover gets a blank picture, as the shop's pages show a missing one.
+                    string cover = (string)Store.Get("commodities", "com_id", ctx.Request.QueryString["id"])?["cover"] ?? "";
+                    if (cover.Length > 0 && File.Exists(Path.Combine(Store.FilesDir, Path.GetFileName(cover))))
+                        ServeFile(ctx, cover);
+                    else
+                    {
+                        byte[] blank = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8/x8AAwMCAO+ip1sAAAAASUVORK5CYII=");
+                        ctx.Response.StatusCode = 200;
+                        ctx.Response.ContentType = "image/png";
+                        ctx.Response.ContentLength64 = blank.Length;
+                        ctx.Response.OutputStream.Write(blank, 0, blank.Length);
+                        ctx.Response.Close();
+                    }
+                }
                 else if (path == "getAvatar.anys")
                     ServeFile(ctx, (string)Store.Get("users", "id", ctx.Request.QueryString["userId"])?["avatar"] ?? "");
                 else if (path == "hw/doHandleCustomTopic.anys")

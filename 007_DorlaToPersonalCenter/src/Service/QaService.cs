@@ -3,8 +3,9 @@ using System.Text;
 using System.Linq;
 using System;
 using System.IO;
-using Unity;
+using Microsoft.Practices.Unity;
 using DorlaTo.Model.Database;
+using DorlaTo.Common.Logging;
 using DorlaTo.Common.Global;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Model.ServerModel;
@@ -61,7 +62,7 @@ namespace DorlaTo.PersonalCenter.Service
 		    {				
 		    	return null;
 		    }
-	    	var webClient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
+	    	var webClient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
 	    	
 		    WebRequest request = null;
 	    	request = WebRequest.Create("clqa_getJoinClassInfo","appRequest", Method.POST);
@@ -88,7 +89,7 @@ namespace DorlaTo.PersonalCenter.Service
 		    {				
 		    	return null;
 		    }
-	    	var webClient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
+	    	var webClient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
 	    	
 		    WebRequest request = null;
 		    //分隔班级ID,增加,最后一个去掉
@@ -123,7 +124,7 @@ namespace DorlaTo.PersonalCenter.Service
 		    {				
 		    	return null;
 		    }
-		    var webClient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
+		    var webClient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
 	    	
 		    WebRequest request = null;
 	    	request = WebRequest.Create("clqa_getAnswerInfoByQuestionId","appRequest", Method.POST);
@@ -154,7 +155,7 @@ namespace DorlaTo.PersonalCenter.Service
 			string contenthtml = "";
 			//目录不存在则重新获取	
 			if (!Directory.Exists(destdir)) {
-				var webClient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
+				var webClient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
 		    	
 			    WebRequest request = null;
 		    	request = WebRequest.Create("clqa_getAnswerByQuestionId","appRequest", Method.POST);
@@ -280,7 +281,7 @@ namespace DorlaTo.PersonalCenter.Service
 		    {				
 		    	return null;
 		    }
-		    var webClient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
+		    var webClient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
 	    	
 		    WebRequest request = null;
 		    request = WebRequest.Create("clqa_setOptimalAnswer","appRequest", Method.POST);
@@ -353,7 +354,7 @@ namespace DorlaTo.PersonalCenter.Service
 	     		}
 		    }
 	    	
-		    var webClient = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<WebClient>();
+		    var webClient = MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<WebClient>();
 		    
 		    WebRequest request = null;
 		    request = WebRequest.Create("clqa_addAnswer","appRequest", Method.POST);

@@ -16,8 +16,6 @@ namespace DorlaTo.Schedule.UcModules
     public class UCDayCourse : UserControl
     {
         private readonly Label lblDate;
-        private readonly Button btnPrev;
-        private readonly Button btnNext;
         private readonly Button btnCurricula;
         private readonly FlowLayoutPanel pnlCourses;
         private DateTime _date = DateTime.Now.Date;
@@ -30,14 +28,10 @@ namespace DorlaTo.Schedule.UcModules
         public UCDayCourse()
         {
             var pnlTop = new Panel { Dock = DockStyle.Top, Height = 36 };
-            btnPrev = new Button { Text = "<", Size = new Size(28, 26), Location = new Point(4, 5) };
-            lblDate = new Label { AutoSize = false, Size = new Size(200, 26), Location = new Point(36, 5), TextAlign = ContentAlignment.MiddleCenter, Name = "lblDate" };
-            btnNext = new Button { Text = ">", Size = new Size(28, 26), Location = new Point(240, 5) };
-            btnCurricula = new Button { Text = "课程表", Size = new Size(80, 26), Location = new Point(280, 5), Name = "btnCurricula" };
-            btnPrev.Click += (s, e) => GetDayCourse(_date.AddDays(-1));
-            btnNext.Click += (s, e) => GetDayCourse(_date.AddDays(1));
+            lblDate = new Label { AutoSize = false, Size = new Size(200, 26), Location = new Point(4, 5), TextAlign = ContentAlignment.MiddleLeft, Name = "lblDate" };
+            btnCurricula = new Button { Text = "课程表", Size = new Size(80, 26), Location = new Point(210, 5), Name = "btnCurricula" };
             btnCurricula.Click += (s, e) => { if (EventOpenCurricula != null) EventOpenCurricula(this, EventArgs.Empty); };
-            pnlTop.Controls.AddRange(new Control[] { btnPrev, lblDate, btnNext, btnCurricula });
+            pnlTop.Controls.AddRange(new Control[] { lblDate, btnCurricula });
             pnlCourses = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true, Name = "pnlCourses" };
             Controls.Add(pnlCourses);
             Controls.Add(pnlTop);

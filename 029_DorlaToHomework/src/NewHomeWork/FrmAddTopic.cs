@@ -12,6 +12,7 @@ using Newtonsoft.Json.Linq;
 using log4net;
 using DorlaTo.Platform.ICore;
 using DorlaTo.Platform.Core.App;
+using DorlaTo.Platform.Core.Browser;
 using log4net.Config;
 using Newtonsoft.Json;
 

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DorlaTo.Model.ServerModel;
 using DorlaTo.Platform;
 using DorlaTo.Platform.Core.App;
+using DorlaTo.Platform.Core.Browser;
 using DorlaTo.Platform.ICore;
 using System.Drawing.Imaging;
 using System.Drawing;

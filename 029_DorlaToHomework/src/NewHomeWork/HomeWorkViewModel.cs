@@ -10,6 +10,7 @@ using DorlaTo.Model.Database;
 using DorlaTo.Model.ServerModel;
 using DorlaTo.Model.ViewModel;
 using DorlaTo.ModelService;
+using DorlaTo.ModelService.Service;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Command;
 using DorlaTo.Platform.Core.MVVM;

@@ -148,7 +148,7 @@ foreach (var q in data.questions)
 
   // Each question becomes a fresh TopicModel tagged with the same chapter id and resource path, in
   // the order the questions arrive.
-  list.Add(TopicModel.NewModel(new TopicModel(), chapterid, tasspath, q));
+  list.Add(new TopicModel().NewModel(chapterid, tasspath, q));
 }
 
  return list;

@@ -13,6 +13,7 @@ namespace DorlaTo.Homework.View
     using DorlaTo.Common;
     using System.Runtime.InteropServices;
     using DorlaTo.Platform.Core.App;
+    using DorlaTo.Platform.Core.Browser;
     using DorlaTo.Platform.ICore;
     using DorlaTo.Homework.NewHomeWork;
     using DorlaTo.Common.Controls;

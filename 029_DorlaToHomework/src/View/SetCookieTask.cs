@@ -1,6 +1,7 @@
 using Xilium.CefGlue;
 using DorlaTo.Platform;
 using DorlaTo.Platform.Core;
+using App = DorlaTo.Platform.Core.App;
 
 namespace DorlaTo.Homework.View
 {

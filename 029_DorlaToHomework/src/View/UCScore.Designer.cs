@@ -97,12 +97,12 @@ namespace DorlaTo.Homework.View
             //本地WEB资源管理器，和H5通信
             var uri = new BrowserUri()
             {
-                Scheme = BrowserUriScheme.From,
+                Scheme = BrowserUriScheme.http,
                 AbsolutePath = MyApp.HostUri.ToString(),
                 RelativePath = "homework/homeworkSta.do",
                 Query = String.Format("userID={0}&subjectId={1}", userid, subjectid),
             };
-            if (MyApp.BrowserManager.BrowserFactory.BrowserType == BrowserType.CEF)
+            if (MyApp.BrowserManager.BrowserFactory.BrowserType == BrowserType.webkit)
             {
                 CefRuntime.PostTask(CefThreadId.IO, new SetCookieTask());
             }

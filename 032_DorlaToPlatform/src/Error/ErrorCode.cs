@@ -285,6 +285,8 @@ namespace DorlaTo.Platform.Error
         /// </summary>
         [System.ComponentModel.Description("下载作业错误!")]
         DownLoadHomeworkError = 3004,
+        // The homework view names the publish failure so.
+        Error_biz_homework_commit = SumbitHomeworkError,
         /// <summary>
         /// 从服务器同步作业失败.
         /// </summary>

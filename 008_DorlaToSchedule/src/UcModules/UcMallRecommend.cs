@@ -1,0 +1,9 @@
+namespace DorlaTo.Schedule.UcModules
+{
+    /// <summary>
+    /// The shop's recommendation block of the home page.
+    /// </summary>
+    public class UcMallRecommend : UcHomeList
+    {
+    }
+}
