@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Platform.Core.Initial;
-using DorlaTo.Platform.Core.Module;
 using IObjectFactory = DorlaTo.Common.ICore.IObjectFactory;
 using IHost = DorlaTo.Platform.ICore.IHost;
 using DorlaTo.Common.ICore;

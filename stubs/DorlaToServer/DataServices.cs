@@ -115,11 +115,14 @@ namespace DorlaToServer
         private static void RegisterRest(StandInServer server, Store store)
         {
             // Upload places: a new file id on this server for each upload.
-            // A homework attachment's place; the client takes it only with the ftp account fields present (empty for http).
+            // A homework attachment's place. The client takes it only with the ftp account fields present, and puts
+            // the file to http://{httpURL}.{ftpHost}/{its relativeURL + name} (its cloud-storage form): these two
+            // parts make that this server's files/ path.
             server.Register("att_Upload", c =>
             {
                 var d = Device(server, Store.NewId());
                 d["ftpUser"] = ""; d["ftpPWD"] = "";
+                d["httpURL"] = "127.0.0"; d["ftpHost"] = "1:" + server.Settings.Port;
                 return new JObject { ["result"] = new JArray(d) };
             });
             server.Register("att_Down", c => new JObject { ["result"] = new JArray(Device(server, c.Str("attID"))) });

@@ -65,6 +65,7 @@ namespace DorlaToServer
             Accounts = new Accounts(settings.AccountsFile, Store);
             AuthServices.Register(this);
             DataServices.Register(this);
+            NetDisk.Register(this);
         }
 
         /// <summary>Makes a service id answer with the handler's result as body content.</summary>
@@ -135,6 +136,8 @@ namespace DorlaToServer
                     var apps = Store.Find("apps", a => a["users"] == null || ((JArray)a["users"]).Any(u => (string)u == user));
                     Write(ctx, 200, "application/json", new JObject { ["result"] = 1, ["info"] = "", ["data"] = new JArray(apps) }.ToString(Formatting.None));
                 }
+                else if (path == "networkdisk/saveCloudFileData.anys")
+                    Write(ctx, 200, "application/json", NetDisk.SaveCloudFile(this, ctx.Request.QueryString));
                 else if (path == "shop/picget.anys")
                 {
                     // A commodity without a stored cover gets a blank picture, as the shop's pages show a missing one.
@@ -182,7 +185,7 @@ namespace DorlaToServer
             string param = form["param"];
             if (!string.IsNullOrEmpty(param))
             {
-                JObject envelope = JObject.Parse(param);
+                JObject envelope = JObject.Parse(NetDisk.JsonOf(param));
                 if (envelope.SelectToken("headers.paramters") is JObject p) call.Params = p;
                 call.Body = envelope.SelectToken("body.content");
             }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Book.CustomControl;
 using DorlaTo.Common.Extension;
 using DorlaTo.Platform.Core;

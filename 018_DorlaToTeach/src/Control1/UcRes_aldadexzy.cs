@@ -12,8 +12,6 @@ using DorlaTo.ModelService.ServerDataService;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Model.Database;
 using DorlaTo.Model.CommidityModel;
-using DorlaTo.Model.WindowEvent;
-using DorlaTo.Common.Watermark;
 using DorlaTo.Common.Global;
 using DorlaTo.ModelService.ServiceEventArgs;
 using DorlaTo.Common.CharHelper;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DorlaTo.Book.CustomControl;
 using DorlaTo.Common;
 using DorlaTo.Common.Extension;
-using DorlaTo.Common.ViewModel;
 using DorlaTo.ICore.ITeach;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Command;

@@ -6,7 +6,7 @@ using DorlaTo.Model.TeachModel;
 using System.Runtime.InteropServices;
 using DorlaTo.Platform.ICore;
 using DorlaTo.Platform.Core.App;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.ModelService;
 
 namespace DorlaTo.Teach.Module

@@ -1,16 +1,11 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Common.Controls;
-using DorlaTo.Common.Events;
-using DorlaTo.Define.Events;
 using DorlaTo.ICore;
-using DorlaTo.Model.data;
 using DorlaTo.ModelService.Service;
-using DorlaTo.Platform.Core.ApiLayer;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Platform.Core.Extends;
 using DorlaTo.Platform.Core.MVVM;
 using DorlaTo.Platform.Core.Service;
 using DorlaTo.Platform.ICore;

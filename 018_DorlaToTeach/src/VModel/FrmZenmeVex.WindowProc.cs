@@ -21,7 +21,7 @@ using DorlaTo.ICore.ITeach;
 using System.Drawing;
 using SharpFormEditorDemo;
 using System.Drawing.Imaging;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Reflection;
 using DorlaTo.Teach.Models;
 using DorlaTo.Teach.Model;
@@ -31,18 +31,15 @@ using DorlaTo.ModelService.TeachAction;
 using DorlaTo.ModelService.TeachAction.ObjectAction;
 using System.Runtime.InteropServices;
 using DorlaTo.Common.CharHelper;
-using DorlaTo.Common.Plugin;
 using DorlaTo.ModelService.TeachAction.DaoAction;
 using DorlaTo.Common.Controls;
 using System.Diagnostics;
-using DorlaTo.Platform.Core.Forms;
 using DorlaTo.ModelService;
 using System.Linq;
 using DorlaTo.Common.Global;
 using DorlaTo.Teach.Control1;
 using DorlaTo.Teach.View;
 using DorlaTo.Platform.Core.MVVM;
-using DorlaTo.Platform.Core.Views;
 
 namespace DorlaTo.Teach.VModel
 {

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using DorlaTo.Platform.Core.MVVM;
-using DorlaTo.Book.View;
-using DorlaTo.CmpMgt.View;
 using DorlaTo.Platform.Core;
 using DorlaTo.Teach.VModel;
 

@@ -2,27 +2,14 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using DorlaTo.Classroom.Control;
-using DorlaTo.Classroom.Service;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.Global;
-using DorlaTo.Common.ResPool;
-using DorlaTo.Model.BackOffice;
 using DorlaTo.Model.CommidityModel;
-using DorlaTo.Model.MetadataTeach;
-using DorlaTo.Platform.Control;
-using DorlaTo.Platform.Control.Browser;
-using DorlaTo.Platform.Control.Browser.heraplatform.core_ns;
-using DorlaTo.Platform.Control.Browser.HttpServer;
-using DorlaTo.Platform.Control.Browser.Utils;
-using DorlaTo.Platform.Control.Controls;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Browser;
 using DorlaTo.Platform.ICore;
 using DorlaTo.Teach.Control1;
 using Gecko;
-using DorlaTo.Platform.Core.Jint.Global;
-using Jint.Runtime.Interop;
 using DorlaTo.Common;
 using DorlaTo.ModelService.Service;
 using Newtonsoft.Json;
@@ -138,8 +125,8 @@ namespace DorlaTo.Teach.View
             String path = string.Format("path={0}", teachfile.Replace("\\", "/"));
             var uri = new BrowserUri
             {
-                Scheme = BrowserUriScheme.Http,
-                AbsolutePath = CharHelper.ConfigAppSettingsHelper.GetInstance().GetStringValue("jysj", "http://192.168.0.38/jy/"),
+                Scheme = BrowserUriScheme.http,
+                AbsolutePath = DorlaTo.Common.CharHelper.ConfigAppSettingsHelper.GetInstance().GetStringValue("jysj", "http://192.168.0.38/jy/"),
                 RelativePath = string.Format("jy/ws/uclass/writeplan/{0}", this.ChapterID),
                 Query = path,
             };

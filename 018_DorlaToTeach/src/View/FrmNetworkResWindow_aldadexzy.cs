@@ -8,14 +8,11 @@ using DorlaTo.Common.Global;
 using System.Collections.Generic;
 using DorlaTo.Model.ResModel;
 using DorlaTo.ModelService.ServerDataService;
-using DorlaTo.Model.Common;
-using DorlaTo.Common.CustomControl;
 using DorlaTo.Common.Controls;
 using DorlaTo.Book.CustomControl;
 using DorlaTo.ModelService.aldadex;
 using System;
 using DorlaTo.ModelService.ServiceEventArgs;
-using DorlaTo.Platform.WCFModel.WCF;
 
 namespace DorlaTo.Teach.View
 {

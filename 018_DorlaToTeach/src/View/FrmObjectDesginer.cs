@@ -8,7 +8,6 @@ using DorlaTo.Platform.Core.MVVM;
 using DorlaTo.ICore.ITeach;
 using DorlaTo.Common;
 using System.Linq.Expressions;
-using DorlaTo.Core.MVVM;
 using DorlaTo.Platform.Core.Command;
 
 namespace DorlaTo.Teach.View

@@ -19,8 +19,6 @@ using DorlaTo.Common.FileHelper;
 using DorlaTo.Common;
 using System.Text.RegularExpressions;
 using System.Runtime.InteropServices;
-using DorlaTo.Common.ExceptionHandler;
-using DorlaTo.Common.Const;
 using DorlaTo.BlackBord;
 
 namespace DorlaTo.Teach.View

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DorlaTo.Common;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.Controls.CustomButton;
-using DorlaTo.Common.Controls.CustomFrm;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.ICore;

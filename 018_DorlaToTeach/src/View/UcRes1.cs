@@ -26,7 +26,7 @@ using DorlaTo.DataAccess.RawSql;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Teach.Control1;
 using DorlaTo.Teach.VModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using WeifenLuo.WinFormsUI.Controls.CustomPanle;
 
 namespace DorlaTo.Teach.View

@@ -22,8 +22,6 @@ using DorlaTo.Common.XmlHelper;
 using DorlaTo.Teach.Control1;
 using DorlaTo.Teach.VModel;
 
-using Teacher.DorlaTo.Control;
-using DorlaTo.Common.Helper;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Catelog;

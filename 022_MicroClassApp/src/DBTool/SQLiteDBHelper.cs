@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SQLite;
+using SQLiteConnection = Mono.Data.Sqlite.SqliteConnection;
+using SQLiteCommand = Mono.Data.Sqlite.SqliteCommand;
+using SQLiteTransaction = Mono.Data.Sqlite.SqliteTransaction;
+using SQLiteParameter = Mono.Data.Sqlite.SqliteParameter;
+using SQLiteDataReader = Mono.Data.Sqlite.SqliteDataReader;
+using SQLiteDataAdapter = Mono.Data.Sqlite.SqliteDataAdapter;
 using log4net;
 
 namespace MicroClassApp.DBTool

@@ -76,12 +76,15 @@ namespace DorlaTo.Core.VModel
             }
         }
 
+        private IMainViewService _mainView;
+
         /// <summary>
         /// The main window becomes the IMainUI of the UI layer and the IMainViewService of the
         /// container, where the modules look for it; the window disposes itself, not the container.
         /// </summary>
         public void RegisterUI(IMainUI mainUI)
         {
+            _mainView = mainUI as IMainViewService;
             MyApp.Facade.UILayer().RegisterUIInerface<IMainUI>(mainUI);
             MyApp.ServiceLocator.GetInstance<IUnityContainer>().RegisterInstance<IMainViewService>(mainUI, new Unity.Lifetime.ExternallyControlledLifetimeManager());
         }
@@ -163,6 +166,7 @@ namespace DorlaTo.Core.VModel
                     if (InternalHost != name && !ShowInternal(view)) return;
                     view.ShowView(param);
                     SetInternalHost(name);
+                    if (_mainView != null) _mainView.ShowModuleButton(name);
                     break;
                 case HostPlace.Pop:
                     OpenWindow(name, view, PopFormList, param, () => view.Show(ShowMainForm == null ? null : (Form)MyApp.Instance.Shell));
@@ -231,6 +235,7 @@ namespace DorlaTo.Core.VModel
         public void HomePage_715_Click(object sender, CommandContextEventArgs e) { OpenHost(StudentStringDefinition.MODULEHOMEPAGE, HostPlace.Internal, Param(e)); }
         public void BookSelf_715_Click(object sender, CommandContextEventArgs e) { OpenHost(StudentStringDefinition.MODULESHELF, HostPlace.Internal, Param(e)); }
         public void Shop_715_Click(object sender, CommandContextEventArgs e) { OpenHost(StudentStringDefinition.MODULESHOP, HostPlace.Internal, Param(e)); }
+        public void Schedule_715_Click(object sender, CommandContextEventArgs e) { OpenHost(StudentStringDefinition.MODULESCHEDULE, HostPlace.Internal, Param(e)); }
         public void ShopBookDetail_715_Click(object sender, CommandContextEventArgs e) { OpenHost(StudentStringDefinition.MODULESHOPBOOKDETAIL, HostPlace.Internal, Param(e)); }
         public void CoursewareList_715_Click(object sender, CommandContextEventArgs e) { OpenHost(StudentStringDefinition.MODULECOURSEWARELIST, HostPlace.Internal, Param(e)); }
         public void Homework_715_Click(object sender, CommandContextEventArgs e) { OpenHost(StudentStringDefinition.MODULEHOMEWORK, HostPlace.Internal, Param(e)); }

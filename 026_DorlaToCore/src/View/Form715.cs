@@ -357,6 +357,7 @@ namespace DorlaTo.Core.View
             MyApp.CommandService.RegisterCommandID(StandardCommands.AppNavigate.GongJuXiang, "工具", this.ViewModel.Tool_715_Click, null);
             MyApp.CommandService.RegisterCommandID(StandardCommands.AppNavigate.TuiJian, "推荐", this.ViewModel.TuiJian_715_Click, null);
             MyApp.CommandService.RegisterCommandID(StandardCommands.AppNavigate.HomePage, "首页", this.ViewModel.HomePage_715_Click, btnHome);
+            MyApp.CommandService.RegisterCommandID(StandardCommands.AppNavigate.ShouYe, "首页", this.ViewModel.Schedule_715_Click, null);
 
             MyApp.CommandService.RegisterCommandID(StandardCommands.AppNavigate.JiaoXueZiYuan, "书架", this.ViewModel.BookSelf_715_Click, btnBookSelf);
             MyApp.CommandService.RegisterCommandID(StandardCommands.AppNavigate.YouKeShuCheng, "书城", this.ViewModel.Shop_715_Click, btnShop);
@@ -399,6 +400,7 @@ namespace DorlaTo.Core.View
             MyApp.CommandService.UnRegisterCommandID(StandardCommands.AppNavigate.GongJuXiang);
             MyApp.CommandService.UnRegisterCommandID(StandardCommands.AppNavigate.TuiJian);
             MyApp.CommandService.UnRegisterCommandID(StandardCommands.AppNavigate.HomePage);
+            MyApp.CommandService.UnRegisterCommandID(StandardCommands.AppNavigate.ShouYe);
             
             MyApp.CommandService.UnRegisterCommandID(StandardCommands.AppNavigate.JiaoXueZiYuan);
             MyApp.CommandService.UnRegisterCommandID(StandardCommands.AppNavigate.YouKeShuCheng);
@@ -1361,6 +1363,7 @@ namespace DorlaTo.Core.View
 
         public void ShowModuleButton(string moduleName)
         {
+            setModuleNameToolButton(moduleName);
         }
 
         private void setModuleNameToolButton(string moduleName)

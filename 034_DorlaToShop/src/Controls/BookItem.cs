@@ -1,5 +1,8 @@
 using System;
 using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Threading;
 using System.Windows.Forms;
 using DorlaTo.Common;
 using DorlaTo.Common.CharHelper;
@@ -85,8 +88,7 @@ namespace DorlaTo.Shop.Controls
                     break;
             }
             // 封面由服务器按商品ID提供，"host" 设置以 / 结尾
-            string host = ConfigAppSettingsHelper.GetInstance().GetStringValue("host", "");
-            pboxbookTitle.ImageLocation = host + "shop/picget.anys?id=" + model.COM_ID;
+            _coverUrl = ConfigAppSettingsHelper.GetInstance().GetStringValue("host", "") + "shop/picget.anys?id=" + model.COM_ID;
 
             this.Controls.Add(pnlBoxBG);
             this.Controls.Add(lblbookname);
@@ -101,6 +103,37 @@ namespace DorlaTo.Shop.Controls
         public ShopCommidityItemModel Model
         {
             get { return _model; }
+        }
+
+        private string _coverUrl = string.Empty;
+
+        /// <summary>
+        /// The cover is fetched in the background once the item is on screen. It is copied into
+        /// memory, so the answer is closed at once; a cover that can't be had leaves the frame blank.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            ThreadPool.QueueUserWorkItem(o =>
+            {
+                try
+                {
+                    MemoryStream data = new MemoryStream();
+                    using (WebResponse response = WebRequest.Create(_coverUrl).GetResponse())
+                        response.GetResponseStream().CopyTo(data);
+                    data.Position = 0;
+                    Image cover = Image.FromStream(data);
+                    if (this.GetValidlHandle())
+                        BeginInvoke(new Action(() => pboxbookTitle.Image = cover));
+                }
+                catch (WebException ex)
+                {
+                    if (ex.Response != null) ex.Response.Close();
+                }
+                catch (Exception)
+                {
+                }
+            });
         }
 
         private void Nav_Click(object sender, EventArgs e)

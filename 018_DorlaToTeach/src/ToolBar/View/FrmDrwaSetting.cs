@@ -9,7 +9,6 @@ using DorlaTo.Common.Res;
 using DorlaTo.Teach.ToolBar.Services;
 using DorlaTo.Common.Controls.CustomButton;
 using DorlaTo.Common.Extension;
-using DorlaTo.Common.Enum;
 
 namespace DorlaTo.Teach.ToolBar.View
 {

@@ -12,7 +12,6 @@ using DorlaTo.Model.CommidityModel;
 using DorlaTo.Model.TeachModel;
 using DorlaTo.ModelService;
 using DorlaTo.ModelService.Service;
-using DorlaTo.Model.DataModel;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Platform.Core;

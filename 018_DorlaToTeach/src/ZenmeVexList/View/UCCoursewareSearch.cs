@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.Res;
-using DorlaTo.Common.WinForms;
 using DorlaTo.Model;
 using DorlaTo.Platform.Util;
 

@@ -13,7 +13,6 @@ using DorlaTo.Model;
 using DorlaTo.Platform.Core;
 using DorlaTo.CustomControl.Controls.CustomTextbox;
 using DorlaTo.ModelService.Service;
-using DorlaTo.Model.Define;
 using System.Text.RegularExpressions;
 using System.IO;
 

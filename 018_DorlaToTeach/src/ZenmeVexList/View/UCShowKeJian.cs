@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Drawing;
-using Microsoft.Practices.Unity;
+using Unity;
 
 
 using DorlaTo.Common.Res;

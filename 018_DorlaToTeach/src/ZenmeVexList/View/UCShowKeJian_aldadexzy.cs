@@ -7,7 +7,7 @@ using System.IO;
 using DorlaTo.Model.TeachModel;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.Extension;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Platform.Core.MVVM;
 using DorlaTo.Common;
 using DorlaTo.ModelService.Service;

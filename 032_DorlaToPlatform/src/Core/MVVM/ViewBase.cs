@@ -14,6 +14,7 @@ namespace DorlaTo.Platform.Core.MVVM
     {
         private readonly CommandManager _commandManager = new CommandManager();
         private bool _initialized;
+        private bool _viewModelDisposed;
 
         public ViewBase()
         {
@@ -54,8 +55,10 @@ namespace DorlaTo.Platform.Core.MVVM
             if (disposing)
             {
                 _commandManager.Dispose();
-                if (ViewModel != null)
+                // A form closed and then disposed again comes here twice; the model goes once.
+                if (ViewModel != null && !_viewModelDisposed)
                     ViewModel.Dispose();
+                _viewModelDisposed = true;
             }
             base.Dispose(disposing);
         }
@@ -84,6 +87,7 @@ namespace DorlaTo.Platform.Core.MVVM
     {
         private readonly CommandManager _commandManager = new CommandManager();
         private bool _initialized;
+        private bool _viewModelDisposed;
 
         public UcViewBase()
         {
@@ -138,8 +142,10 @@ namespace DorlaTo.Platform.Core.MVVM
             if (disposing)
             {
                 _commandManager.Dispose();
-                if (ViewModel != null)
+                // A form closed and then disposed again comes here twice; the model goes once.
+                if (ViewModel != null && !_viewModelDisposed)
                     ViewModel.Dispose();
+                _viewModelDisposed = true;
             }
             base.Dispose(disposing);
         }

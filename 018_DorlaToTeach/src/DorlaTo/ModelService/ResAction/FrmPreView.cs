@@ -7,7 +7,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Ionic.Zip;
 
@@ -20,7 +20,6 @@ using DorlaTo.CommonCon.TmpOffice;
 using DorlaTo.Common;
 using DorlaTo.Common.Catelog;
 using DorlaTo.Common.Global;
-using DorlaTo.Common.Factory;
 using DorlaTo.Common.Crypto;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.Extension;
@@ -32,7 +31,6 @@ using DorlaTo.Model.ResModel.Vo;
 using DorlaTo.Model.Database;
 
 using DorlaTo.ModelService;
-using DorlaTo.ModelService.Enum;
 using DorlaTo.ModelService.Service;
 
 using DorlaTo.ModelService.ResAction;

@@ -1,0 +1,3 @@
+// Namespaces that files of this assembly import but that hold no type of their own here.
+namespace DorlaTo.TeachDesign { }
+namespace DorlaTo.Common.Tools { }
