@@ -1,3 +1,4 @@
 // Namespaces that files of this assembly import but that hold no type of their own here.
 namespace DorlaTo.TeachDesign { }
 namespace DorlaTo.Common.Tools { }
+namespace DorlaTo.Teach.Service { }

@@ -13,7 +13,9 @@ namespace DorlaTo.Teach.Paint
         BrushEx,
         @Path,
         Text,
-        Eraser
+        Eraser,
+        // Drawing switched off: the same mode as None.
+        Null = None
     }
 
     public enum dStyles

@@ -2,6 +2,7 @@ using DorlaTo.Common.Controls.CustomButton;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.Res;
 using DorlaTo.Platform.Core.MVVM;
+using DorlaTo.Platform.Core.Browser;
 using DorlaTo.Platform.ICore;
 using System;
 using System.Windows.Forms;

@@ -198,7 +198,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                 {
                     string TabName = "moduleReader";
                     // The main view service is resolved from the Unity container on every open.
-                    IMainViewService mainViewService = DorlaTo.Platform.Core.App.MyApp.ServiceLocator.GetInstance<Microsoft.Practices.Unity.IUnityContainer>().Resolve<IMainViewService>();
+                    IMainViewService mainViewService = DorlaTo.Platform.Core.App.MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<IMainViewService>();
                     CloseReaderView(TabName);
                     mainViewService.PerformClick(TabName);
                 }
