@@ -2,3 +2,5 @@
 namespace DorlaTo.TeachDesign { }
 namespace DorlaTo.Common.Tools { }
 namespace DorlaTo.Teach.Service { }
+namespace DorlaTo.Teach.Resource.Helper { }
+namespace DorlaTo.Teach.UserControls { }

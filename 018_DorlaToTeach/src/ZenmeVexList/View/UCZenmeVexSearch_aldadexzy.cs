@@ -12,6 +12,7 @@ using DorlaTo.Teach.UserControls;
 using DorlaTo.Model.Database;
 using WeifenLuo.WinFormsUI.Controls.CustomPanle;
 using DorlaTo.Model.ResModel;
+using DorlaTo.ModelService.aldadex;
 
 namespace DorlaTo.Teach.ZenmeVexList.View
 {
