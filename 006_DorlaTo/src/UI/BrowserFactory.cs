@@ -9,6 +9,8 @@ using DorlaTo.Platform.ICore;
 using DorlaTo.UI.cs.classspace;
 using DorlaTo.UI.cs.bookself;
 using DorlaTo.UI.cs.module;
+using DorlaTo.Bookshelf.Module;
+using DorlaTo.PersonalCenter.Module;
 
 namespace DorlaTo.UI
 {

@@ -17,5 +17,9 @@ namespace DorlaTo.Model.Networkdrive
         public string modified_time;
         public string zjpt_hash;
         public string zjpt_key;
+        /// <summary>
+        /// The size as shown in the list, e.g. "1.5 KB".
+        /// </summary>
+        public string ShowSize;
     }
 }

@@ -4,6 +4,10 @@ namespace DorlaTo.Model.Networkdrive
     {
         public int _APP_RESULT_OPT_CODE;
         public NetWorkDriveList[] _APP_RESULT_LIST;
+        /// <summary>
+        /// The drive's files (the listing the teaching module shows).
+        /// </summary>
+        public NetworkdriveFile[] _APP_RESULT_LIST2;
 
     }
     public class NetWorkDriveList

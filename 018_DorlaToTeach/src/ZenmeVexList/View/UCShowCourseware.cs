@@ -1,5 +1,6 @@
 using log4net;
 using System;
+using Unity;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

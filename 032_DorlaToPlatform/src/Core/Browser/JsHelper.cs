@@ -25,6 +25,24 @@ window.dorlato = dorlato;
 ";
 
         /// <summary>
+        /// A local file path made fit for a page's src/href: backslashes become '/', each part is
+        /// URL-escaped and a drive ("C:") is kept; null or empty gives "".
+        /// </summary>
+        public static string LocalUrlEncode(string localPath)
+        {
+            if (string.IsNullOrEmpty(localPath))
+                return "";
+            string[] parts = localPath.Replace('\\', '/').Split('/');
+            for (int i = 0; i < parts.Length; i++)
+            {
+                bool drive = i == 0 && parts[i].Length == 2 && parts[i][1] == ':';
+                if (!drive)
+                    parts[i] = System.Uri.EscapeDataString(parts[i]);
+            }
+            return string.Join("/", parts);
+        }
+
+        /// <summary>
         /// Gecko: messages to C# are DOM events ("callFunction", "callMe") that the browser listens to.
         /// </summary>
         public static string GetGeckofxInjection()

@@ -94,7 +94,7 @@ namespace DorlaTo.Platform.Core.Browser
         }
 
         //与C#同步操作，异步回调
-        protected void SyncCsPost<T>(Action<T> action, T state)
+        protected void SyncCsPost<T>(Action<T> action, T id)
         {
             Form formCore = MyApp.Instance.Shell as Form;
 
@@ -102,12 +102,12 @@ namespace DorlaTo.Platform.Core.Browser
             if (formCore != null)
             {
                 // If the shell is not a Form, the action is dropped without running.
-                formCore.BeginInvoke(action, state);
+                formCore.BeginInvoke(action, id);
             }
         }
 
         //与JS同步操作，异步回调
-        protected void SyncJsPost<T>(Action<T> action, T state)
+        protected void SyncJsPost<T>(Action<T> action, T id)
         {
             if (BrowserCore == null)
                 return;
@@ -120,10 +120,10 @@ namespace DorlaTo.Platform.Core.Browser
             //JS更新UI界面
             if (uiDispatcher.GetValidlHandle() && uiDispatcher.InvokeRequired)
             {
-                uiDispatcher.BeginInvoke(action, state);
+                uiDispatcher.BeginInvoke(action, id);
             }
             else
-                action(state);
+                action(id);
         }
 
         //由子类继承,设置界面层级以及样式

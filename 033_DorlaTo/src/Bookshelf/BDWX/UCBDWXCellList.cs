@@ -10,7 +10,6 @@ using DorlaTo.Model.CommidityModel;
 using DorlaTo.Read.Dao;
 using DorlaTo.Model.Database;
 using DorlaTo.Common.Global;
-using DorlaTo.Common.Logger;
 namespace DorlaTo.Bookshelf.BDWX
 {
     /// <summary>

@@ -15,10 +15,7 @@ using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.ICore;
 using DorlaTo.Common.Controls.CustomButton;
 using System.Drawing.Drawing2D;
-using DorlaTo.ControlDefine;
 using DorlaTo.Common.Controls;
-using DorlaTo.Common.IO;
-using DorlaTo.Read.Controller;
 using DorlaTo.ModelService.Service;
 
 namespace DorlaTo.Bookshelf.MicroClassroomTeacher
@@ -40,7 +37,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
         private Label lblTitle;
         private FixedBackgroundFlowLayoutPanel FFblCellList;
         private int _padding = 0;
-        private IContainer components = null;
+        private System.ComponentModel.IContainer components = null;
 
         public UCCelllist(int padding,List<Charpter> cps, CurrentCommidity bookid, string nametitle, VideoPlayConfig videplayconfig
             ,DorlaTo.Bookshelf.BDWX.UCPanertMain usec)

@@ -9,7 +9,6 @@ using DorlaTo.Common.Catelog;
 using DorlaTo.Common.Res;
 using DorlaTo.Common.Extension;
 using DorlaTo.Model.CommidityModel;
-using DorlaTo.Read.Controller;
 using DorlaTo.Common.CharHelper;
 
 namespace DorlaTo.Bookshelf.MicroClassroomTeacher

@@ -5,15 +5,13 @@ using DorlaTo.Common;
 using System.Drawing;
 using DorlaTo.Common.Res;
 using DorlaTo.Common.Extension;
-using DorlaTo.Common.IO;
 using DorlaTo.Common.Controls;
 using DorlaTo.Platform.ICore;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Common.Controls.CustomButton;
 using DorlaTo.ModelService.Service;
-using DorlaTo.Common.Local.Code;
 using System.Runtime.InteropServices;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 {
@@ -24,7 +22,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
     {
         private ImageButton pboxback;
         public Label lblTItle;
-        private IContainer components = null;
+        private System.ComponentModel.IContainer components = null;
 
         public UCWeiKeTitle()
         {

@@ -6,6 +6,7 @@ using DorlaTo.Platform.Core.Browser;
 using DorlaTo.Model.UIModel;
 using DorlaTo.Model.ServerModel;
 using DorlaTo.ModelService;
+using ServerDataService = DorlaTo.ModelService.ServerDataService;
 
 namespace DorlaTo.UI.cs.bookself
 {

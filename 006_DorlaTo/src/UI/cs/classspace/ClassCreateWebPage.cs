@@ -1,9 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
-using DorlaTo.Common.Script;
-using DorlaTo.Common.Web;
+using Unity;
 using DorlaTo.Common.Extension;
 using DorlaTo.Platform.Extensions;
 using DorlaTo.Platform.Core.App;

@@ -5,15 +5,15 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.IO;
 using log4net;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Common.Global;
 using DorlaTo.ICore.IUserAtionRec;
 using DorlaTo.Platform.ICore;
-using DorlaTo.Platform.ICore.Service;
 using DorlaTo.Model.UIModel;
 using DorlaTo.Model.ServerModel;
 using DorlaTo.ICore.UI;
 using DorlaTo.ModelService;
+using ServerDataService = DorlaTo.ModelService.ServerDataService;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Common;
 using DorlaTo.Common.Extension;
@@ -161,7 +161,7 @@ namespace DorlaTo.UI.cs.classspace
         /// <param name="ftpInf"></param>
         /// <returns></returns>
         public ResourceFileTaskInf StartftpDownload(FtpServerInf ftpInf, string remoteFiles, string localFile,
-              string ShowTitle, ResourceFileTaskComHandler handler, object param, ProgressHandler proHandler, ResourceFileTaskComHandler Canceledhandler)
+              string ShowTitle, ResourceFileTaskComHandler handler, object param, ProgressHandler proHandler = null, ResourceFileTaskComHandler Canceledhandler = null)
         {
             ResourceFileTaskInf info = null;
             if (ShareService != null)

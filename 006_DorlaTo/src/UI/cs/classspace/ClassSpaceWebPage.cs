@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Specialized;
 using log4net;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Common;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Controls;
@@ -22,6 +22,8 @@ using DorlaTo.Platform.ICore;
 using DorlaTo.Platform.Extensions;
 using DorlaTo.Model.UIModel;
 using DorlaTo.PersonalCenter.View;
+using DorlaTo.Model.ResModel;
+using DownloadSuccessedData = DorlaTo.ModelService.Service.DownloadSuccessedData;
 
 namespace DorlaTo.UI.cs.classspace
 {

@@ -13,7 +13,7 @@ using DorlaTo.UI.cs.classspace;
 
 namespace DorlaTo.UI.cs.common
 {
-    public partial class FrmBrowser : FrmViewBase, IBrowserUI
+    public partial class FrmBrowser : FrmViewBase, IBrowserUI, IWebForm
     {
         private log4net.ILog _logger = LogManager.GetLogger("ui");
 

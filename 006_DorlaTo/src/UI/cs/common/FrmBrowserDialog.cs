@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using DorlaTo.Common.Extension;
-using DorlaTo.Common.Script;
 using DorlaTo.Platform.ICore;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Extensions;

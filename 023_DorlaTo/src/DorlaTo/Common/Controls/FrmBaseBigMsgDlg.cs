@@ -113,6 +113,14 @@ namespace DorlaTo.Common.Controls
             base.OnLoad(e);
         }
 
+        /// <summary>
+        /// Ends the dialog: closes it, as FrmBaseMinMaxClose.StartAnimate does.
+        /// </summary>
+        public void StartAnimate()
+        {
+            Close();
+        }
+
         protected virtual void pbxClose_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
@@ -168,6 +176,17 @@ namespace DorlaTo.Common.Controls
             Invalidate(new Rectangle(0, 0, Width, TitleHeight));
         }
 
+        private Color _topColor = Color.Empty;
+
+        /// <summary>
+        /// Background of the title band (the top TitleHeight pixels); unset, the form's BackColor shows.
+        /// </summary>
+        public Color TopColor
+        {
+            get { return _topColor == Color.Empty ? BackColor : _topColor; }
+            set { _topColor = value; Invalidate(new Rectangle(0, 0, Width, TitleHeight)); }
+        }
+
         /// <summary>
         /// 绘制标题栏文字和窗体边框
         /// </summary>
@@ -175,6 +194,9 @@ namespace DorlaTo.Common.Controls
         {
             base.OnPaint(e);
             Graphics g = e.Graphics;
+            if (_topColor != Color.Empty)
+                using (Brush b = new SolidBrush(_topColor))
+                    g.FillRectangle(b, 0, 0, Width, TitleHeight);
             int left = pctIco.Visible && pctIco.Image != null ? pctIco.Right + 6 : 12;
             Rectangle title = new Rectangle(left, 0, Math.Max(0, Width - left - 60), TitleHeight);
             TextRenderer.DrawText(g, Text, Font, title, Color.FromArgb(66, 66, 66),
