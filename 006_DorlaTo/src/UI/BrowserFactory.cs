@@ -35,8 +35,7 @@ namespace DorlaTo.UI
             // Each host builder returns the factory's cached host, so repeated resolves give the
             // same instance until it is removed.
             ob.AddBuilder<IHost>(() => { return _factory.CreateBrowserHost(); }, Define.GlobalDefine.Module_Browser);
-            ob.AddBuilder<IHost>(() => { return _factory.CreateBookshelfHost(); }, Define.GlobalDefine.Module_Shelf);
-            ob.AddBuilder<IHost>(() => { return _factory.CreateClassSpaceHost(); }, Define.GlobalDefine.Module_ClassSpace);
+            // "moduleShelf" and "moduleClassSpace" are registered once, by the Bookshelf and PersonalCenter loaders.
         }
         private void CreateFactory()
         {

@@ -6,6 +6,7 @@ using DorlaTo.Common;
 using DorlaTo.Common.Res;
 using DorlaTo.LearningTools.AppCode;
 using DorlaTo.LearningTools.Base;
+using DorlaTo.LearningTools.ChildCreatorBook;
 using DorlaTo.Model.ServerModel;
 
 namespace DorlaTo.LearningTools.Custom

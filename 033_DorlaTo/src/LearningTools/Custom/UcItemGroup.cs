@@ -11,10 +11,7 @@ using DorlaTo.Common;
 using DorlaTo.Platform.Core.App;
 using Microsoft.Win32;
 using DorlaTo.LearningTools.Base;
-using DorlaTo.Platform.Core.Utils;
-using DorlaTo.Platform.Core.Plugin;
 using DorlaTo.Platform.Core;
-using DorlaTo.Platform.Core.Domain;
 
 namespace DorlaTo.LearningTools.Custom
 {
@@ -291,9 +288,9 @@ namespace DorlaTo.LearningTools.Custom
         private void pnl_Click(object sender, EventArgs e)
         {
             int v = 45069;
-            // sender must be a UcItemObject. Its CmdID is the argument for the subject tool
+            // sender must be a UcImageItem. Its CmdID is the argument for the subject tool
             // command.
-            v = (sender as UcItemObject).CmdID;
+            v = (sender as UcImageItem).CmdID;
             MyApp.CommandService.GlobalInvoke(StandardCommands.EditorFile.SubjectTool, v);
         }
 

@@ -9,8 +9,6 @@ using DorlaTo.LearningTools.Base;
 using DorlaTo.LearningTools.ChildCreatorBook;
 using DorlaTo.LearningTools.ToolModel;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Platform.Core.Plugin;
-using DorlaTo.Platform.Core.Utils;
 
 namespace DorlaTo.LearningTools.Custom
 {

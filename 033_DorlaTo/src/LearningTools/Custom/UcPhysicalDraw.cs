@@ -6,11 +6,9 @@ using DorlaTo.LearningTools.ToolModel;
 using DorlaTo.LearningTools.AppCode;
 using DorlaTo.Common.Res;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Platform.Core.Plugin;
 using DorlaTo.LearningTools.ChildCreatorBook;
 using DorlaTo.LearningTools.Custom;
 using DorlaTo.LearningTools.Base;
-using DorlaTo.Platform.Core.Utils;
 
 namespace DorlaTo.LearningTools.Custom
 {

@@ -5,12 +5,10 @@ using DorlaTo.LearningTools.AppCode;
 using DorlaTo.LearningTools.Custom;
 using DorlaTo.Common.Res;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Platform.Core.Plugin;
 using System.Drawing;
 using DorlaTo.LearningTools.ChildCreatorBook;
 using System.ComponentModel;
 using DorlaTo.LearningTools.Base;
-using DorlaTo.Platform.Core.Utils;
 
 namespace DorlaTo.LearningTools.Custom
 {

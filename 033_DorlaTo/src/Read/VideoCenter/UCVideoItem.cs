@@ -10,8 +10,6 @@ using DorlaTo.Common.Res;
 using DorlaTo.CustomControl.AudioVideoCtl;
 using DorlaTo.Define;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.ModelService.Models;
-using DorlaTo.Read.Model.ReadModel;
 using log4net;
 
 namespace DorlaTo.Read.VideoCenter

@@ -8,6 +8,7 @@ using DorlaTo.CustomControl.Controls.CommonBaseDlg;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.ICore;
+using DorlaTo.Platform.Core.Browser;
 using DorlaTo.Model.ServerModel;
 using Newtonsoft.Json;
 using DorlaTo.Common.Global;

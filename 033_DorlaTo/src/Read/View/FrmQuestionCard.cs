@@ -18,6 +18,7 @@ using DorlaTo.Model.CommidityModel;
 using DorlaTo.Model.ServerModel;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.ICore;
+using DorlaTo.Platform.Core.Browser;
 
 namespace DorlaTo.Read.View
 {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DorlaTo.Common;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.ICore;
+using DorlaTo.Platform.Core.Browser;
 
 namespace DorlaTo.Read.View
 {

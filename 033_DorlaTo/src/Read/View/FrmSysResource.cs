@@ -21,7 +21,6 @@ using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.Json;
-using DorlaTo.Common.Page;
 using DorlaTo.ICore.IReader;
 using DorlaTo.ModelService.Service;
 using System.Drawing;
@@ -396,7 +395,7 @@ namespace DorlaTo.Read.View
             this.PostWebPageMessage(json.ToString());
         }
 
-        private void FillVideo(VideoModel result)
+        private void FillVideo(DorlaTo.ModelService.ServerDataService.VideoModel result)
         {
             dynamic json = new DynamicJsonObject();
             json.action = "fillVideo";

@@ -1,5 +1,4 @@
 using DorlaTo.Platform.Core.MVVM;
-using DorlaTo.Platform.Widgets;
 using DorlaTo.Read.VModel;
 
 namespace DorlaTo.Read.View

@@ -9,7 +9,6 @@ using System.IO;
 using System.Windows.Forms;
 using DorlaTo.Read.ToolBar.View;
 using DorlaTo.Read.ToolBar.AppCode;
-using DorlaTo.Common.MessageEntity;
 using DorlaTo.ICore;
 using DorlaTo.Common;
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace DorlaTo.Read
+namespace DorlaTo.Read.Module
 {
     /// <summary>
     /// Holds the interfaces of each open reader, keyed by the reader's tab key and by the class
