@@ -96,6 +96,7 @@ namespace DorlaTo.Tests.Small
                 + string.Concat(Enumerable.Range(1, 11).Select(i => "<File Name=\"图" + i + "\" Key=\"" + i + ".llhb\"/>"))
                 + "<File Name=\"圆\" Key=\"c.llhb\"/></Module></Sketchpad>");
             ExquisiteSketchpad.Common.CommonDefine.PrimaryFile = file;
+            ExquisiteSketchpad.Common.CommonDefine.App = Path.GetTempPath();
             using (var form = new ExquisiteSketchpad.MainFrom())
             {
                 form.Show();
