@@ -18,3 +18,21 @@ namespace SHDocVw
         event DWebBrowserEvents2_NavigateErrorEventHandler NavigateError;
     }
 }
+
+namespace SHDocVw
+{
+    /// <summary>The command ids of the browser's ExecWB, numbered as in the IE type library.</summary>
+    public enum OLECMDID
+    {
+        OLECMDID_HIDETOOLBARS = 24
+    }
+
+    /// <summary>The options of the browser's ExecWB.</summary>
+    public enum OLECMDEXECOPT
+    {
+        OLECMDEXECOPT_DODEFAULT = 0,
+        OLECMDEXECOPT_PROMPTUSER = 1,
+        OLECMDEXECOPT_DONTPROMPTUSER = 2,
+        OLECMDEXECOPT_SHOWHELP = 3
+    }
+}
