@@ -178,7 +178,7 @@ namespace DorlaTo.ModelService
         /// <param name="entityFileName"></param>
         /// <param name="destFileName"></param>
         /// <returns></returns>
-        bool Save(BookModel model, string converFullFileName, string entityFileName, string destFileName, object saveProgress);
+        bool Save(BookModel model, string converFullFileName, string entityFileName, string destFileName, object saveProgress = null);
 
         /// <summary>
         /// 导入一个资源，在程序启动是一定要调用并修改配置文件
@@ -215,7 +215,7 @@ namespace DorlaTo.ModelService
         /// <param name="fileName">解压的目录名称</param>
         /// <param name="readProgress"></param>
         /// <returns></returns>
-        void ExportData(BookModel model, string fileName, object readProgress);
+        void ExportData(BookModel model, string fileName, object readProgress = null);
 
         /// <summary>
         /// 导入课件

@@ -250,7 +250,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
             try
             {
                 string newname = bordertext.Text;
-                if (CommityService.Instance.IsMatch(newname))
+                if (IsMatch(newname))
                 {
                     if (newname != Model.commidity.com_name)
                     {
