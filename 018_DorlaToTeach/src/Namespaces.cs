@@ -4,3 +4,6 @@ namespace DorlaTo.Common.Tools { }
 namespace DorlaTo.Teach.Service { }
 namespace DorlaTo.Teach.Resource.Helper { }
 namespace DorlaTo.Teach.UserControls { }
+namespace DorlaTo.Teach.IService { }
+namespace DorlaTo.Teach.Manager { }
+namespace DorlaTo.Teach.ZenmeVexList.Model { }

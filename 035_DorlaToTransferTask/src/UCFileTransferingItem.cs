@@ -349,7 +349,7 @@ namespace DorlaTo.TransferTask
             fileTransfersBar.FileSize = tpe.BytesTotalNeedTransferred;
             fileTransfersBar.TotalTransfersSize = tpe.BytesTransferred;
             lblFileSize.Text = SizeHelper.GetText(tpe.BytesTotalNeedTransferred);
-            lblSpeed.Text = string.Format("{0}/s", SizeHelper.GetText(tpe.KilobytesPerSecond));
+            lblSpeed.Text = string.Format("{0}/s", SizeHelper.GetText(tpe.BytesPerSecond));
             long remain = tpe.BytesTotalNeedTransferred - tpe.BytesTransferred;
             // Remaining time assumes the average rate so far will hold: remaining bytes times
             // elapsed seconds over bytes done. For example, 30 MB left after 10 MB in 20 s gives

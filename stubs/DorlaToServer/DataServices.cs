@@ -78,6 +78,7 @@ namespace DorlaToServer
             {
                 var list = store.Find("notices", r => string.IsNullOrEmpty((string)r["orgID"]) || (string)r["orgID"] == c.Str("orgID"))
                     .OrderByDescending(r => (string)r["send_time"]).ToList();
+                list.ForEach(r => { r["annid"] = r["id"]; r["publishTime"] = r["send_time"]; });
                 return new JObject { ["totalCount"] = list.Count, ["cpage"] = c.Int("cpage", 1), ["result"] = new JArray(Page(list, c.Int("cpage", 1), c.Int("pageSize", 10))) };
             });
             server.Register("an_GetAnnouncementMemoById", c =>
@@ -300,12 +301,16 @@ namespace DorlaToServer
             {
                 if (!IsPaid(store, c.Str("userID"), c.Str("comID"))) return new JObject { ["result"] = new JArray() };
                 store.Add("downloads", new JObject { ["userId"] = c.Str("userID"), ["orgId"] = c.Str("orgID"), ["com_id"] = c.Str("comID"), ["download_time"] = Now() });
+                // deviceType "0" over http: the only device type the shop's book download takes.
+                JObject device = Device(server, c.Str("entityPackageId"));
+                device["deviceType"] = "0";
+                device["ftpRelativeURL"] = "";
                 return new JObject
                 {
                     ["result"] = new JArray(new JObject
                     {
                         ["bookID"] = c.Str("comID"), ["entityPackageId"] = c.Str("entityPackageId"),
-                        ["devices"] = new JArray(Device(server, c.Str("entityPackageId"))),
+                        ["devices"] = new JArray(device),
                     })
                 };
             });
@@ -316,7 +321,7 @@ namespace DorlaToServer
                     var com = store.Get("commodities", "com_id", (string)d["com_id"]);
                     if (com != null) { d["com_name"] = com["com_name"]; d["com_type"] = com["com_type"]; d["publisher"] = com["publisher"]; }
                     return d;
-                }).ToList();
+                }).Where(d => c.Int("comType", -1) == -1 || (string)d["com_type"] == c.Str("comType")).ToList();
                 return new JObject { ["_APP_RESULT_OPT_CODE"] = 1, ["dataList"] = new JArray(Page(list, c.Int("currentPage", 1), c.Int("numPerPage", 0))) };
             });
         }

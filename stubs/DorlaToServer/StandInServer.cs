@@ -66,6 +66,7 @@ namespace DorlaToServer
             AuthServices.Register(this);
             DataServices.Register(this);
             NetDisk.Register(this);
+            UiServices.Register(this);
         }
 
         /// <summary>Makes a service id answer with the handler's result as body content.</summary>
@@ -119,7 +120,7 @@ namespace DorlaToServer
                     Write(ctx, 200, "application/json", AppRequest(ctx.Request, body, raw.ToArray()));
                 else if (path.StartsWith("oauth/", StringComparison.OrdinalIgnoreCase) || path.StartsWith("users/", StringComparison.OrdinalIgnoreCase))
                     OAuthPages.Handle(this, ctx, path, body);
-                else if (path.StartsWith("files/", StringComparison.OrdinalIgnoreCase) && ctx.Request.HttpMethod != "GET")
+                else if (path.StartsWith("files/", StringComparison.OrdinalIgnoreCase) && ctx.Request.HttpMethod != "GET" && ctx.Request.HttpMethod != "HEAD")
                 {
                     // An upload to a place the server gave out (att_Upload, res_getUpInfo, ...): the body is the file.
                     File.WriteAllBytes(Path.Combine(Store.FilesDir, Path.GetFileName(path.Substring(6))), raw.ToArray());
@@ -273,11 +274,39 @@ namespace DorlaToServer
         {
             string file = Path.Combine(Store.FilesDir, Path.GetFileName(id));
             if (id.Length == 0 || !File.Exists(file)) { Write(ctx, 404, "text/plain", "not found"); return; }
-            byte[] data = File.ReadAllBytes(file);
-            ctx.Response.StatusCode = 200;
+            long length = new FileInfo(file).Length;
+            // "Range: bytes=N-" or "bytes=N-M": that slice with 206 and Content-Range (416 past the end).
+            long from = 0, to = length - 1;
+            var range = System.Text.RegularExpressions.Regex.Match(ctx.Request.Headers["Range"] ?? "", @"^bytes=(\d+)-(\d*)$");
+            if (range.Success)
+            {
+                from = long.Parse(range.Groups[1].Value);
+                if (range.Groups[2].Value.Length > 0) to = Math.Min(to, long.Parse(range.Groups[2].Value));
+                if (from >= length || from > to)
+                {
+                    ctx.Response.AddHeader("Content-Range", "bytes */" + length);
+                    Write(ctx, 416, "text/plain", "range not satisfiable");
+                    return;
+                }
+                ctx.Response.AddHeader("Content-Range", string.Format("bytes {0}-{1}/{2}", from, to, length));
+            }
+            ctx.Response.StatusCode = range.Success ? 206 : 200;
+            ctx.Response.AddHeader("Accept-Ranges", "bytes");
             ctx.Response.ContentType = "application/octet-stream";
-            ctx.Response.ContentLength64 = data.Length;
-            ctx.Response.OutputStream.Write(data, 0, data.Length);
+            ctx.Response.ContentLength64 = to - from + 1;
+            if (ctx.Request.HttpMethod != "HEAD")
+                using (var stream = File.OpenRead(file))
+                {
+                    stream.Position = from;
+                    var buffer = new byte[65536];
+                    for (long left = to - from + 1; left > 0;)
+                    {
+                        int n = stream.Read(buffer, 0, (int)Math.Min(buffer.Length, left));
+                        if (n <= 0) break;
+                        ctx.Response.OutputStream.Write(buffer, 0, n);
+                        left -= n;
+                    }
+                }
             ctx.Response.Close();
         }
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
 using DorlaTo.Common.Controls;
 
@@ -17,6 +18,23 @@ namespace DorlaTo.PersonalCenter.View
             _fileName = fileName;
             _script = script;
             AddFile(fileName);
+        }
+
+        public FrmShareFileNew(string fileName) : this(fileName, null)
+        {
+        }
+
+        /// <summary>As UploadFile(); the class the page has selected is ticked in the class list.</summary>
+        public bool UploadFile(string selClassName)
+        {
+            var boxes = new Stack<Control>(new Control[] { this });
+            while (boxes.Count > 0)
+            {
+                Control c = boxes.Pop();
+                if (c is CheckBox && c.Tag is string && c.Text == selClassName) ((CheckBox)c).Checked = true;
+                foreach (Control child in c.Controls) boxes.Push(child);
+            }
+            return UploadFile();
         }
 
         /// <summary>

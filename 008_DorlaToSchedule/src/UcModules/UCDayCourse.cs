@@ -65,11 +65,12 @@ namespace DorlaTo.Schedule.UcModules
 
         private Control CreateRow(schedule_course course)
         {
-            var row = new Panel { Size = new Size(560, 30), Tag = course };
-            var lbl = new Label { AutoSize = false, Size = new Size(300, 26), Location = new Point(0, 2), TextAlign = ContentAlignment.MiddleLeft };
+            // Buttons first, then the text, so both fit the home page's course column.
+            var row = new Panel { Size = new Size(350, 30), Tag = course };
+            var lbl = new Label { AutoSize = false, Size = new Size(240, 26), Location = new Point(110, 2), TextAlign = ContentAlignment.MiddleLeft };
             lbl.Text = string.Format("{0}  {1}{2}", course.schedule_date_str, course.course_name, RefText(course));
-            var btnBook = new Button { Text = "教材", Size = new Size(60, 26), Location = new Point(310, 2) };
-            var btnWare = new Button { Text = "课件", Size = new Size(60, 26), Location = new Point(375, 2) };
+            var btnBook = new Button { Text = "教材", Size = new Size(50, 26), Location = new Point(0, 2), Name = "btnBook" };
+            var btnWare = new Button { Text = "课件", Size = new Size(50, 26), Location = new Point(54, 2), Name = "btnWare" };
             btnBook.Click += (s, e) => OpenRef(new FrmScheduleBookRef { ScheduleData = course, Text = "关联教材" });
             btnWare.Click += (s, e) => OpenRef(new FrmCourseWareRef { ScheduleData = course });
             row.Controls.AddRange(new Control[] { lbl, btnBook, btnWare });

@@ -19,7 +19,7 @@ namespace DorlaTo.ICore.ITransfer
         ResourceFileTaskInf StarthttpTask(string remoteFiles, string localFile,
                                     string ShowTitle,
                                     ResourceFileTaskComHandler handler,
-                                    object param, ResourceFileTaskComHandler Canceledhandler);
+                                    object param, ResourceFileTaskComHandler Canceledhandler = null);
 
         /// <summary>
         /// Downloads over FTP under an id, without callbacks.

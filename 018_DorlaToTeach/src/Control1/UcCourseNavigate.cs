@@ -1,3 +1,4 @@
+using App = DorlaTo.Platform.Core.App;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -64,7 +65,7 @@ namespace DorlaTo.Teach.Control1
            
             // Unity replaces an unnamed registration for the same type, so the controller of the
             // most recently constructed toolbar is the one later resolved as IFlowController.
-            App.MyApp.ServiceLocator.GetInstance<IUnityContainer>().RegisterInstance<Common.ICore.IFlowController>(PageController, new Microsoft.Practices.Unity.Lifetime.SafeLifeTimeManager());
+            App.MyApp.ServiceLocator.GetInstance<IUnityContainer>().RegisterInstance<Common.ICore.IFlowController>(PageController, new SafeLifeTimeManager());
         }
 
         

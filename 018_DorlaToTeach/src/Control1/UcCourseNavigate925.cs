@@ -1,3 +1,4 @@
+using App = DorlaTo.Platform.Core.App;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

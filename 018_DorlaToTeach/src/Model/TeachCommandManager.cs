@@ -109,7 +109,7 @@ namespace DorlaTo.Teach.Model
         {
             // Every group method reads the service from MyApp each time it runs rather than
             // keeping a reference in this class.
-            CommandService CmdService = MyApp.CommandService;
+            CommandService CmdService = (CommandService)MyApp.CommandService;
             CmdService.RegisterCommandID(StandardCommands.EditorPage.CoursewareList, "退回");//资源树上右键“退回”
             // Labels for toolbar buttons come from ResHelper by resource key. The second argument
             // is the text to use when the key has no value.
@@ -176,7 +176,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void RegsiterRightContextCommands()
         {
-            CommandService CmdService = MyApp.CommandService;
+            CommandService CmdService = (CommandService)MyApp.CommandService;
             // These object-level layer and clipboard IDs are removed by
             // UnRegisterRightContextCommands and not by the lesson-plan group.
             CmdService.RegisterCommandID(StandardCommands.EditorObject.Top, "置于顶部");//右键菜单->置于顶部
@@ -193,7 +193,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void RegisterAnnimalCommand()
         {
-            CommandService CmdService = MyApp.CommandService;
+            CommandService CmdService = (CommandService)MyApp.CommandService;
             // Animation-object commands. Each ID registered here has a matching line in
             // UnRegisterAnnimalCommand.
             CmdService.RegisterCommandID(StandardCommands.AnimalObject.APlay, "播放");
@@ -208,7 +208,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void RegisterImageControlCommand()
         {
-            CommandService CmdService = MyApp.CommandService;
+            CommandService CmdService = (CommandService)MyApp.CommandService;
             // Picture-editing commands. The list has to match UnRegisterImageControlCommand one
             // for one.
             CmdService.RegisterCommandID(StandardCommands.PictureObjCmd.ChangeFile, "更改图片");
@@ -229,7 +229,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void RegisterJhztObjCommand()
         {
-            CommandService CmdService = MyApp.CommandService;
+            CommandService CmdService = (CommandService)MyApp.CommandService;
             // Edit and preview for geometry drawings are two separate IDs, and each one is removed
             // on its own.
             CmdService.RegisterCommandID(StandardCommands.JhztObjCmd.EditCmd, "进入编辑");
@@ -241,7 +241,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void RegisterShapeCommand()
         {
-            CommandService CmdService = MyApp.CommandService;
+            CommandService CmdService = (CommandService)MyApp.CommandService;
             // Vector-shape commands. The list has to match UnRegisterShapeCommand.
             CmdService.RegisterCommandID(StandardCommands.SharpObjCmd.SetBackColor, "设置填充颜色");
             CmdService.RegisterCommandID(StandardCommands.SharpObjCmd.SetBorderColor, "设置边框颜色");
@@ -256,7 +256,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void RegisterStrockCommand()
         {
-            CommandService cmdService = MyApp.CommandService;
+            CommandService cmdService = (CommandService)MyApp.CommandService;
             // The group has a single ID, but it is still registered and removed through its own
             // pair of methods.
             cmdService.RegisterCommandID(StandardCommands.ChineseObjCmd.ChangeChineseCmd, "切换汉字");
@@ -267,7 +267,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void RegisterTableCommand()
         {
-            CommandService cmdService = MyApp.CommandService;
+            CommandService cmdService = (CommandService)MyApp.CommandService;
             // Table commands repeat the text-box formatting and editing commands under TableObjCmd
             // IDs. They also add insert, delete and fill for the table itself. Both lists have to
             // be kept aligned with their unregister methods.
@@ -295,7 +295,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void RegisterTextAreaCommand()
         {
-            CommandService cmdService = MyApp.CommandService;
+            CommandService cmdService = (CommandService)MyApp.CommandService;
             // Text-box commands use TextAreaObject IDs. These are separate from the table IDs even
             // where the labels are identical, such as "复制" and "粘贴".
             cmdService.RegisterCommandID(StandardCommands.TextAreaObject.SetFontFamlyName, "设置字体名称");
@@ -319,7 +319,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void RegisterNavigateCommand()
         {
-            CommandService cmdService = MyApp.CommandService;
+            CommandService cmdService = (CommandService)MyApp.CommandService;
             // Enters preview from the lesson editor. It is removed by UnRegisterNavigateCommand,
             // which UnRegisterCommands calls last.
             cmdService.RegisterCommandID(StandardCommands.EditorPage.PagePreviewEnter, "");//进入课件预演
@@ -327,7 +327,7 @@ namespace DorlaTo.Teach.Model
 
         private void UnRegisterNavigateCommand()
         {
-            CommandService cmdService = MyApp.CommandService;
+            CommandService cmdService = (CommandService)MyApp.CommandService;
             // Removes the single navigation ID added by RegisterNavigateCommand.
             cmdService.UnRegisterCommandID(StandardCommands.EditorPage.PagePreviewEnter);
         }
@@ -337,7 +337,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void UnRegisterTextAreaCommand()
         {
-            CommandService cmdService = MyApp.CommandService;
+            CommandService cmdService = (CommandService)MyApp.CommandService;
             // The order of these removals follows RegisterTextAreaCommand line for line.
             cmdService.UnRegisterCommandID(StandardCommands.TextAreaObject.SetFontFamlyName);
             cmdService.UnRegisterCommandID(StandardCommands.TextAreaObject.SetFontSize);
@@ -360,7 +360,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void UnRegisterTableCommand()
         {
-            CommandService cmdService = MyApp.CommandService;
+            CommandService cmdService = (CommandService)MyApp.CommandService;
             // The order of these removals follows RegisterTableCommand line for line, including
             // the three table-only IDs at the end.
             cmdService.UnRegisterCommandID(StandardCommands.TableObjCmd.SetFontFamlyName);
@@ -387,7 +387,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void UnRegisterStrockCommand()
         {
-            CommandService cmdService = MyApp.CommandService;
+            CommandService cmdService = (CommandService)MyApp.CommandService;
             cmdService.UnRegisterCommandID(StandardCommands.ChineseObjCmd.ChangeChineseCmd);
         }
         
@@ -396,7 +396,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void UnRegisterShapeCommand()
         {
-            CommandService CmdService = MyApp.CommandService;
+            CommandService CmdService = (CommandService)MyApp.CommandService;
             // Mirrors RegisterShapeCommand.
             CmdService.UnRegisterCommandID(StandardCommands.SharpObjCmd.SetBackColor);
             CmdService.UnRegisterCommandID(StandardCommands.SharpObjCmd.SetBorderColor);
@@ -411,7 +411,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void UnRegisterJhztObjCommand()
         {
-            CommandService CmdService = MyApp.CommandService;
+            CommandService CmdService = (CommandService)MyApp.CommandService;
             // Mirrors RegisterJhztObjCommand.
             CmdService.UnRegisterCommandID(StandardCommands.JhztObjCmd.EditCmd);
             CmdService.UnRegisterCommandID(StandardCommands.JhztObjCmd.PreviewCmd);
@@ -422,7 +422,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void UnRegisterImageControlCommand()
         {
-            CommandService CmdService = MyApp.CommandService;
+            CommandService CmdService = (CommandService)MyApp.CommandService;
             // Mirrors RegisterImageControlCommand in the same order.
             CmdService.UnRegisterCommandID(StandardCommands.PictureObjCmd.ChangeFile);
             CmdService.UnRegisterCommandID(StandardCommands.PictureObjCmd.ChangeSize);
@@ -442,7 +442,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void UnRegisterAnnimalCommand()
         {
-            CommandService CmdService = MyApp.CommandService;
+            CommandService CmdService = (CommandService)MyApp.CommandService;
             CmdService.UnRegisterCommandID(StandardCommands.AnimalObject.APlay);
             CmdService.UnRegisterCommandID(StandardCommands.AnimalObject.APause);
             CmdService.UnRegisterCommandID(StandardCommands.AnimalObject.AStop);
@@ -457,7 +457,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void UnRegisterRightContextCommands()
         {
-            CommandService CmdService = MyApp.CommandService;
+            CommandService CmdService = (CommandService)MyApp.CommandService;
             // Mirrors RegsiterRightContextCommands. The object-level context-menu ID itself is
             // removed in UnRegisterZenmevexCommands.
             CmdService.UnRegisterCommandID(StandardCommands.EditorObject.Top);
@@ -474,7 +474,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         private void UnRegisterZenmevexCommands()
         {
-            CommandService CmdService = MyApp.CommandService;
+            CommandService CmdService = (CommandService)MyApp.CommandService;
             // Removes every ID added by RegsiterZenmevexCommands. Some of them appear here in a
             // different order than at registration, such as the geometry and file-tool IDs.
             CmdService.UnRegisterCommandID(StandardCommands.EditorPage.CoursewareList);//退回

@@ -137,7 +137,7 @@ namespace DorlaTo.Teach.Model
         /// </summary>
         /// <param name="control"></param>
         /// <param name="pt"></param>
-        public void AddControlAndRefreshUI(Control control, Point pt)
+        public void AddControlAndRefreshUI(Control control, Point pt = default(Point))
         {
             if (PageDesginer != null && PageDesginer.CurrentPageForm != null)
             {

@@ -1,3 +1,4 @@
+using XmlHelper = DorlaTo.Common.XmlHelper;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,6 +1,7 @@
 using System;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.MVVM;
+using DorlaTo.Platform.ICore;
 using DorlaTo.Teach.View;
 
 namespace DorlaTo.Teach.Module
@@ -13,16 +14,27 @@ namespace DorlaTo.Teach.Module
         private FrmCourseware _instance;
 
         /// <summary>
-        /// Creates at most one view at a time; a disposed view is rebuilt on the next request.
+        /// The courseware window is no FrmViewBase; it is handed out through View.
         /// </summary>
         protected override FrmViewBase GetFormView()
         {
-            if (_instance == null)
+            return null;
+        }
+
+        /// <summary>
+        /// Creates at most one view at a time; a disposed view is rebuilt on the next request.
+        /// </summary>
+        public override IView View
+        {
+            get
             {
-                _instance = new FrmCourseware();
-                _instance.Disposed += instance_Disposed;
+                if (_instance == null)
+                {
+                    _instance = new FrmCourseware();
+                    _instance.Disposed += instance_Disposed;
+                }
+                return _instance;
             }
-            return _instance;
         }
 
         public override bool ViewExist

@@ -1,3 +1,4 @@
+using DorlaTo.Platform.Core.Browser;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -508,9 +509,9 @@ namespace DorlaTo.Teach.NetDriver
         {
             MessageBoxDlg msgDlg = new MessageBoxDlg();
             msgDlg.InitialData(msg,
-                                titleStr: "提示",
-                                msgBoxButton: MessageBoxButtons.OK,
-                                iconStyle: MessageBoxDlgIcon.Warnning);
+                                caption: "提示",
+                                buttons: MessageBoxButtons.OK,
+                                icon: MessageBoxDlgIcon.Warnning);
             msgDlg.ShowDialog();
         }
         /// <summary>

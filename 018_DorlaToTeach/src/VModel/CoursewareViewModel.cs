@@ -28,7 +28,7 @@ namespace DorlaTo.Teach.VModel
     /// <summary>
     /// 授课模块视图模型
     /// </summary>
-    public class CoursewareViewModel : ViewModel, IDisposable,ITeachViewModel
+    public partial class CoursewareViewModel : ViewModel, IDisposable,ITeachViewModel
     { private log4net.ILog _logger = log4net.LogManager.GetLogger("moduleTeach"); 
         private TeachActionFactory _actionFactory;
 

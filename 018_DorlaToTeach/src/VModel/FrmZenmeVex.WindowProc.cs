@@ -1,3 +1,4 @@
+using Win32Helper = DorlaTo.Common.CharHelper.Win32Helper;
 using System;
 using System.Collections.Generic;
 using DorlaTo.Platform.ICore;

@@ -19,5 +19,13 @@ namespace DorlaTo.Teach.View
 			: base(viewModel)
 		{
 		}
+
+		/// <summary>
+		/// Closes the window; a page view that is no window of its own overrides it.
+		/// </summary>
+		public virtual void CloseForm()
+		{
+			Close();
+		}
     }
 }

@@ -1,3 +1,5 @@
+using DorlaTo.Platform.Core.Browser;
+using App = DorlaTo.Platform.Core.App;
 using Newtonsoft.Json;
 using System;
 using System.ComponentModel;

@@ -1,3 +1,4 @@
+using XmlHelper = DorlaTo.Common.XmlHelper;
 using System.Windows.Forms;
 using System.Drawing;
 using DorlaTo.Teach.VModel;

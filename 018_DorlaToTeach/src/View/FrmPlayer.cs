@@ -1,3 +1,4 @@
+using DorlaTo.Platform.Core.Browser;
 using System;
 using System.IO;
 using System.Linq;

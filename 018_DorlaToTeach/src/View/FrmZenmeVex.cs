@@ -1,3 +1,4 @@
+using Win32Helper = DorlaTo.Common.CharHelper.Win32Helper;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Unity;
@@ -272,7 +273,7 @@ namespace DorlaTo.Teach.View
         /// <param name="e"></param>
         private void FrmZenmeVex_Load(object sender, EventArgs e)
         {
-            DorlaTo.Core.View.NativeMethods.SetFocus(this.Handle);
+            Focus();
         }
 
         /// <summary>
@@ -553,7 +554,6 @@ namespace DorlaTo.Teach.View
                 dockPanel.SuspendLayout(true);
                 dc.Show(this.dockPanel, DockState.Document);
                 dc.DockPanel.AllowEndUserNestedDocking = false;
-                dc.Pane.AllowEndUserNestedDocking = false;
                 dockPanel.ResumeLayout(true, true);
             }
         }
@@ -1016,7 +1016,7 @@ namespace DorlaTo.Teach.View
 
         #region Windows 窗体设计器生成的代码
 
-        private IContainer components = null;
+        private System.ComponentModel.IContainer components = null;
         private Panel pnlTop;
         private DockPanel dockPanel;
         private UcToolStrip _viewFileCmd;
@@ -1544,7 +1544,7 @@ namespace DorlaTo.Teach.View
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.dockPanel.Skin = dockPanelSkin1;
+            this.dockPanel.Theme = new TeachDockTheme(dockPanelSkin1);
             this.dockPanel.TabIndex = 49;
             // 
             // _viewFileCmd

@@ -1380,11 +1380,13 @@ namespace DorlaTo.Core.View
                     pnlContent.Location = pnlTool.Location;
                     break;
                 case "moduleShelf":
+                    pnlTool.Visible = true;
                     btnShop.Visible = true;
                     btnBookSelf.Visible = false;
                     pnlContent.Location = new Point(1, pnlTitle.Height + pnlTool.Height);
                     break;
                 case "moduleShop":
+                    pnlTool.Visible = true;
                     btnShop.Visible = false;
                     btnBookSelf.Visible = true;
                     pnlContent.Location = new Point(1, pnlTitle.Height + pnlTool.Height);

@@ -15,6 +15,15 @@ namespace DorlaTo.Model.ResModel
         {           
         }
 
+        /// <summary>
+        /// The resource's image file read as a picture; null without a resource or its file.
+        /// </summary>
+        public static implicit operator System.Drawing.Bitmap(ResourceModel res)
+        {
+            if (res == null || !File.Exists(res.GetFullFileName())) return null;
+            return new System.Drawing.Bitmap(res.GetFullFileName());
+        }
+
         public override void SetFileNameFromIdAndFormat()
         {
             // For example, id "a1" with res_type "pdf" gives "a1.pdf"; an empty res_type leaves a

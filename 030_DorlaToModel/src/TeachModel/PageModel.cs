@@ -38,6 +38,39 @@ namespace DorlaTo.Model.TeachModel
             }
         }
 
+        /// <summary>
+        /// The page's background colour: the colour of its fill.
+        /// </summary>
+        public System.Drawing.Color BackColor
+        {
+            get { return FillModel.StartColor; }
+            set
+            {
+                if (FillModel.StartColor != value)
+                {
+                    FillModel.StartColor = FillModel.EndColor = value;
+                    OnPropertyChanged(() => BackColor);
+                }
+            }
+        }
+
+        private System.Drawing.Font _font;
+        /// <summary>
+        /// The page's font.
+        /// </summary>
+        public System.Drawing.Font Font
+        {
+            get { return _font; }
+            set
+            {
+                if (_font != value)
+                {
+                    _font = value;
+                    OnPropertyChanged(() => Font);
+                }
+            }
+        }
+
         private FillModel _fillModel;
         /// <summary>
         /// 页面背景填充

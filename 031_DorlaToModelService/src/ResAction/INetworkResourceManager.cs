@@ -45,7 +45,7 @@ namespace DorlaTo.ModelService.ResAction
     /// </summary>
     public enum ManagerType
     {
-        PUBLIC,PRIVATE,OTHER
+        PUBLIC,PRIVATE,OTHER,LIST
     }
 
     /// <summary>
@@ -56,6 +56,6 @@ namespace DorlaTo.ModelService.ResAction
         /// <summary>
         /// NONE marks a listing that is not driven by a search query.
         /// </summary>
-        SEARCH,NONE
+        SEARCH,NONE,TheNetWork
     }
 }

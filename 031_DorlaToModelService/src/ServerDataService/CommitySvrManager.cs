@@ -208,7 +208,7 @@ namespace DorlaTo.ModelService.ServerDataService
       /// </summary>
       /// <returns></returns>
       public static CommidityDownloadListRet GetCommidityDownloadRecord(string userId, string orgId, int currentPage,
-                                                                        int numPerPage)
+                                                                        int numPerPage, int type = -1)
       {
           // Pages through a user's download history. Returns null only when the transport fails. A
           // body whose code is not 110 is logged but still returned, so callers must check
@@ -220,6 +220,7 @@ namespace DorlaTo.ModelService.ServerDataService
           request.AddWebParam("orgId", orgId);
           request.AddWebParam("currentPage", currentPage);
           request.AddWebParam("numPerPage", numPerPage);
+          request.AddWebParam("comType", type);
           var response = client.Execute<CommidityDownloadListRet>(request);
 
           if (!response.AccessSccuessed)

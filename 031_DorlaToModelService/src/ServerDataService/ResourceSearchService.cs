@@ -41,7 +41,7 @@ namespace DorlaTo.ModelService.ServerDataService
         /// <param name="title"></param>
         /// <returns></returns>
         public static ResourceSearchResult GetPublicResource(int index, int pageCount, string knowledgeId,
-            string keyWord, string chapterId, string publisherId, string gradeId, string subjectId, string typeContentId, string mediaTypeId, string title)
+            string keyWord, string chapterId, string publisherId, string gradeId, string subjectId, string typeContentId, string mediaTypeId, string title, string scope = null, string order = null)
         {
             // res_type 20 selects the public scope in SearchResource.
             return SearchResource(20, index, pageCount, knowledgeId, keyWord, chapterId, publisherId, gradeId, subjectId, typeContentId, mediaTypeId, title);

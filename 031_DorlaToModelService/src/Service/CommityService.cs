@@ -228,6 +228,14 @@ namespace DorlaTo.ModelService.Service
             return true;
         }
         /// <summary>
+        /// Hands a courseware's document pages to data, read by its courseware action.
+        /// </summary>
+        public void GetDocData(BookModel model, Action<List<string>> data)
+        {
+            ((CoursewareModelAction)ActionFactory.CreateCommidityAction(model.commidity.com_type)).GetDocData(model, data);
+        }
+
+        /// <summary>
         /// 取消导入
         /// </summary>
         /// <param name="commityId"></param>

@@ -140,6 +140,16 @@ namespace DorlaTo.ModelService.Service
             }
         }
 
+        /// <summary>The packages the user has bought, as the server lists them; null when the server can't be reached.</summary>
+        public PackagelistModel GetUserPackageList(string userId)
+        {
+            WebClient client = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<WebClient>();
+            WebRequest request = WebRequest.Create("shop_getUserPackageList", "appRequest", Method.POST);
+            request.AddWebParam("userId", userId);
+            WebResponse<PackagelistModel> response = client.Execute<PackagelistModel>(request);
+            return response.AccessSccuessed ? response.Entity : null;
+        }
+
         /// <summary>The text of an HTML fragment: tags dropped, entities decoded.</summary>
         public string NoHTML(string html)
         {

@@ -552,7 +552,7 @@ namespace DorlaTo.TransferTask.View
             if (this.IsHandleCreated)
             {
                 this.Invoke(new Action(() => { 
-                    this.Rate = e.KilobytesPerSecond;
+                    this.Rate = e.BytesPerSecond;
                     // A zero total would divide by zero, so pross keeps its last value until a
                     // total is known.
                     if (e.BytesTotalNeedTransferred > 0)

@@ -65,7 +65,7 @@ namespace DorlaTo.Tests.Transfer
         }
 
         /// <summary>Serves one file slowly, so that a download can be paused while it runs.</summary>
-        private static HttpListener SlowServer(byte[] data, out string url, bool ranges = false)
+        private static HttpListener SlowServer(byte[] data, out string url)
         {
             var socket = new TcpListener(IPAddress.Loopback, 0);
             socket.Start();
@@ -85,21 +85,10 @@ namespace DorlaTo.Tests.Transfer
                     {
                         try
                         {
-                            // With ranges, a "bytes=N-M" request gets that slice (206).
-                            int from = 0, to = data.Length - 1;
-                            string range = ctx.Request.Headers["Range"];
-                            if (ranges && range != null)
+                            ctx.Response.ContentLength64 = data.Length;
+                            for (int i = 0; i < data.Length; i += 4096)
                             {
-                                string[] r = range.Substring(6).Split('-');
-                                from = int.Parse(r[0]);
-                                if (r[1].Length > 0) to = Math.Min(to, int.Parse(r[1]));
-                                ctx.Response.StatusCode = 206;
-                                ctx.Response.Headers["Content-Range"] = string.Format("bytes {0}-{1}/{2}", from, to, data.Length);
-                            }
-                            ctx.Response.ContentLength64 = to - from + 1;
-                            for (int i = from; i <= to; i += 4096)
-                            {
-                                ctx.Response.OutputStream.Write(data, i, Math.Min(4096, to + 1 - i));
+                                ctx.Response.OutputStream.Write(data, i, Math.Min(4096, data.Length - i));
                                 Thread.Sleep(10);
                             }
                             ctx.Response.Close();
@@ -211,31 +200,51 @@ namespace DorlaTo.Tests.Transfer
         [Fact]
         public void PartialFileIsContinuedFromItsEnd()
         {
-            byte[] data = new byte[200 * 1024];
-            new Random(7).NextBytes(data);
+            byte[] data = ServerFile("part1", 200 * 1024);
             string local = Path.Combine(_dir, "part1.bin");
             // The bytes already there stay: a download that started over would replace them with the server's.
             byte[] have = new byte[50 * 1024];
             File.WriteAllBytes(local, have);
-            string url;
-            using (SlowServer(data, out url, true))
+            new MyDownloader.Extension.Protocols.HttpFtpProtocolExtension();
+            var downloader = new Downloader();
+            downloader.InitialData(new ResourceLocation { URL = _server.BaseAddress + "files/part1" }, null, local, 1);
+
+            downloader.Start();
+
+            Assert.Equal(DownloaderState.Ended, downloader.State);
+            Assert.Equal(have.Concat(data.Skip(have.Length)).ToArray(), File.ReadAllBytes(local));
+        }
+
+        [Fact]
+        public void APaidBookFromTheShopDownloadsIntoTheBookFolder()
+        {
+            byte[] data = ServerFile("p_b1", 100 * 1024);
+            _server.Store.Add("commodities", new JObject { ["com_id"] = "b1", ["com_name"] = "Book one", ["com_type"] = "1", ["ID_ENTITY"] = "p_b1", ["size"] = data.Length });
+            _server.MarkOrderPaid((string)_server.Store.Add("orders", new JObject { ["userId"] = "u1", ["comId"] = "b1", ["state"] = "unpaid" })["id"]);
+            var books = (DorlaTo.TransferTool.TransferManager.BookTaskManager)Get<IBookTaskManager>("BookTaskManager");
+            var done = new ManualResetEvent(false);
+            EventHandler<BookTaskEventArgs> completed = (s, e) => done.Set();
+            books.BookTaskCompeleted += completed;
+            try
             {
-                new MyDownloader.Extension.Protocols.HttpFtpProtocolExtension();
-                var downloader = new Downloader();
-                downloader.InitialData(new ResourceLocation { URL = url + "part1" }, null, local, 1);
+                // The detail page's 立即下载 of a paid book: the package comes from the server's deviceType "0" source.
+                new DorlaTo.ModelService.Service.ShopService().DownloadFile("b1", data.Length, "p_b1", false);
 
-                downloader.Start();
-
-                Assert.Equal(DownloaderState.Ended, downloader.State);
-                Assert.Equal(have.Concat(data.Skip(have.Length)).ToArray(), File.ReadAllBytes(local));
+                Assert.True(done.WaitOne(30000));
+                Assert.Equal(data, File.ReadAllBytes(Path.Combine(books.BookPath, "u1_b1.epub")));
+            }
+            finally
+            {
+                books.BookTaskCompeleted -= completed;
+                File.Delete(Path.Combine(books.BookPath, "u1_b1.epub"));
             }
         }
 
         [Fact]
         public void NoticeCentreListsTheOrganisationsNoticesAndReadsOne()
         {
-            _server.Store.Add("notices", new JObject { ["annid"] = "n1", ["orgID"] = "o1", ["title"] = "Sports day", ["abstarct"] = "Friday", ["memo"] = "Sports day is on Friday.", ["send_time"] = "2026-05-01 08:00:00", ["publishTime"] = "2026-05-01 08:00:00" });
-            _server.Store.Add("notices", new JObject { ["annid"] = "n2", ["orgID"] = "o2", ["title"] = "Other school", ["memo"] = "-", ["send_time"] = "2026-05-02 08:00:00" });
+            _server.Store.Add("notices", new JObject { ["orgID"] = "o1", ["title"] = "Sports day", ["abstarct"] = "Friday", ["memo"] = "Sports day is on Friday.", ["send_time"] = "2026-05-01 08:00:00" });
+            _server.Store.Add("notices", new JObject { ["orgID"] = "o2", ["title"] = "Other school", ["memo"] = "-", ["send_time"] = "2026-05-02 08:00:00" });
             MyApp.NetworkContext.SetNetworkState(1);
             var service = GetNoticeService.GetInstance();
 
@@ -243,7 +252,9 @@ namespace DorlaTo.Tests.Transfer
 
             var notice = page.result.Single(n => n.title == "Sports day");
             Assert.DoesNotContain(page.result, n => n.title == "Other school");
-            Assert.Equal("Sports day is on Friday.", service.GetNotice((string)_server.Store.Find("notices", r => (string)r["annid"] == notice.annid).Single()["id"]));
+            Assert.Equal("2026-05-01 08:00:00", notice.publishTime);
+            // A click on the title reads the notice by the annid of its row.
+            Assert.Equal("Sports day is on Friday.", service.GetNotice(notice.annid));
         }
     }
 

@@ -20,7 +20,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
         private int COMMIDITY_TYPE = (-100);
         List<BookModel> BookModelList = new List<BookModel>();
 
-        private UCZenmeVexList_aldadexzy ucThumbnailBooks;
+        private UCZenmeVexList ucThumbnailBooks;
         private UCZenmeVexSearch_aldadexzy UCSearch;
 
 
@@ -83,7 +83,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
             this.UCSearch.cbxSort.SelectedIndex = 0;
             this.pnlCommand.Controls.Add(this.UCSearch);//添加到导航面板里
 
-            ucThumbnailBooks = new UCZenmeVexList_aldadexzy();
+            ucThumbnailBooks = new UCZenmeVexList();
             ucThumbnailBooks.Dock = DockStyle.Fill;
             ucThumbnailBooks.Visible = true;
             pnlDetail.Controls.Add(ucThumbnailBooks);

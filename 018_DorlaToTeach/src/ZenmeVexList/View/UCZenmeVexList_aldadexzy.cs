@@ -36,7 +36,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
     /// BackgroundWorker. The page bar below shows grouprn page numbers per group, with "..."
     /// buttons to move between groups.
     /// </summary>
-    public class UCZenmeVexList_aldadexzy : UserControl
+    public class UCZenmeVexList : UserControl
     {
         #region 为了提升课件排列的性能，使用了异步加载课件
         /// <summary>
@@ -78,6 +78,17 @@ namespace DorlaTo.Teach.ZenmeVexList.View
         private const int GCL_STYLE = (-26);
         [DllImport("kernel32.dll", EntryPoint = "SetProcessWorkingSetSize")]
         public static extern int SetProcessWorkingSetSize(IntPtr process, int minSize, int maxSize);
+
+        /// <summary>
+        /// Asks Windows to trim the working set; elsewhere the call does not exist.
+        /// </summary>
+        private static void TrimWorkingSet()
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, -1, -1);
+            }
+        }
         protected override CreateParams CreateParams
         {
             get
@@ -160,7 +171,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
         #endregion
 
         #region 构造方法
-        public UCZenmeVexList_aldadexzy()
+        public UCZenmeVexList()
         {
             ResHelper_Init();
             InitializeComponent();
@@ -374,7 +385,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                 // control is not hosted two levels under a BeiKeiShelf_aldadexzy.
                 try
                 {
-                    ((Form)((BeiKeiShelf_aldadexzy)(this.Parent.Parent))._loading).Close();
+                    ((Form)((dynamic)this.Parent.Parent)._loading).Close();
                 }
                 catch (Exception)
                 {
@@ -408,7 +419,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
             {
                 try
                 {
-                    ((Form)((BeiKeiShelf_aldadexzy)(this.Parent.Parent))._loading).Close();
+                    ((Form)((dynamic)this.Parent.Parent)._loading).Close();
                 }
                 catch (Exception)
                 {
@@ -556,7 +567,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
             GC.Collect();
             // Passing -1 for both sizes asks Windows to trim this process's working set after the
             // collection has freed the old thumbnails.
-            SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, -1, -1);
+            TrimWorkingSet();
         }
         /// <summary>
         /// 释放页码的引用关系
@@ -578,7 +589,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
             }
             ucPageControlShow1.pnlpage.Controls.Clear();
             GC.Collect();
-            SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, -1, -1);
+            TrimWorkingSet();
         }
 
         /// <summary>

@@ -36,6 +36,7 @@ namespace DorlaTo.Model.ResModel.Vo
         public bool isDefOpen;
         public string attributes;
         public string description;
+        public string memo;
         public bool isHotzone;
         public string path;
         public string resType;

@@ -84,6 +84,7 @@ namespace DorlaTo.Platform.Core.App
 
 
         public event EventHandler<NetworkStatEventArgs> NetworkConnecting;
+        public event EventHandler<NetworkStatEventArgs> NetworkDisconnected;
         public event MethodInvoker ReLogining;
 
         log4net.ILog _logger = log4net.LogManager.GetLogger("moduleCore");
@@ -283,6 +284,8 @@ namespace DorlaTo.Platform.Core.App
             {
                 _logger.InfoFormat("<网卡：名称-{0},mac-{1} ->进入脱机状态", e.Interface.Name, e.Interface.GetPhysicalAddress().ToString());
                 CurrentNetworkState = NetworkStatFlag.Close;
+                if (NetworkDisconnected != null)
+                    NetworkDisconnected(sender, new NetworkStatEventArgs(CurrentNetworkState));
                 if (NetworkConnecting != null)
                     NetworkConnecting(sender, new NetworkStatEventArgs(CurrentNetworkState));
             }

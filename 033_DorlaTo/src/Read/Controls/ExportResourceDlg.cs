@@ -14,8 +14,6 @@ using DorlaTo.ICore.IReader;
 using DorlaTo.Read.ToolBar.Services;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.Catelog;
-using DorlaTo.Model.TeacherServiceModel;
-using DorlaTo.Model.ComModel.Update;
 using DorlaTo.Model.ResModel;
 
 namespace DorlaTo.Read.Controls

@@ -7,7 +7,6 @@ using DorlaTo.Common.Controls;
 using DorlaTo.Common.CustomDataGirdViewCell;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.SysDicHelper;
-using DorlaTo.Common.Utils;
 using DorlaTo.Model.Database;
 using DorlaTo.Model.ResModel.Vo;
 

@@ -56,7 +56,7 @@ namespace DorlaTo.Read.ResourceBranch {
 		private NetworkResourceManager _searchNetResManager;
 		private INetworkResourceManager _inres;
 		private string _readerbz = string.Empty;
-		private FrmResSearch_aldadexzy _searchFrm;
+		private frmResSearch_aldadexzymy _searchFrm;
 		private System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer();
 		private ReaderService _service = ReaderService.Instance;
 		private bool _dispschfrm = false;
@@ -1384,7 +1384,7 @@ namespace DorlaTo.Read.ResourceBranch {
 			// paging in search mode read its ViewType, which relies on this hover having happened
 			// first.
 			if (this._searchFrm == null) {
-				this._searchFrm = new FrmResSearch_aldadexzy();
+				this._searchFrm = new frmResSearch_aldadexzymy();
 				this._searchFrm.MouseEnter += this.searchFrm_MouseEnter;
 				this._searchFrm.MouseLeave += this.searchFrm_MouseLeave;
 			}
@@ -1406,7 +1406,7 @@ namespace DorlaTo.Read.ResourceBranch {
 			this._timer.Enabled = false;
 			this._timer.Stop();
 			if (this._searchFrm == null) {
-				this._searchFrm = new FrmResSearch_aldadexzy();
+				this._searchFrm = new frmResSearch_aldadexzymy();
 				this._searchFrm.MouseEnter += this.searchFrm_MouseEnter;
 				this._searchFrm.MouseLeave += this.searchFrm_MouseLeave;
 			}

@@ -63,7 +63,7 @@ namespace DorlaTo.Read.ResourceBranch
         private int _curindex = 1;
         private int _pagecount = 1;
 
-        private FrmResSearch_eldaro _searchFrm;
+        private frmResSearch_aldadexzymy _searchFrm;
         private Timer _timer = new Timer();
         private bool _dispschfrm;
 
@@ -1321,7 +1321,7 @@ namespace DorlaTo.Read.ResourceBranch
             // delay.
             if (_searchFrm == null)
             {
-                _searchFrm = new FrmResSearch_eldaro();
+                _searchFrm = new frmResSearch_aldadexzymy();
                 _searchFrm.MouseEnter += searchFrm_MouseEnter;
                 _searchFrm.MouseLeave += searchFrm_MouseLeave;
             }
@@ -1348,7 +1348,7 @@ namespace DorlaTo.Read.ResourceBranch
             _timer.Stop();
             if (_searchFrm == null)
             {
-                _searchFrm = new FrmResSearch_eldaro();
+                _searchFrm = new frmResSearch_aldadexzymy();
                 _searchFrm.MouseEnter += searchFrm_MouseEnter;
                 _searchFrm.MouseLeave += searchFrm_MouseLeave;
             }

@@ -10,7 +10,6 @@ using DorlaTo.Common;
 using DorlaTo.Common.Catelog;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Controls;
-using DorlaTo.Common.Database;
 using DorlaTo.Common.FileHelper;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.Res;
@@ -23,7 +22,6 @@ using DorlaTo.Model.ResModel.Vo;
 using DorlaTo.ModelService;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Read.Book;
-using DorlaTo.Read.Book.Sql;
 using DorlaTo.Read.Controls;
 using DorlaTo.Read.Module;
 using DorlaTo.Read.ModuleInstance;
@@ -31,7 +29,6 @@ using DorlaTo.Read.ResourceBranch.Service;
 using DorlaTo.Read.ResourceManager;
 using DorlaTo.Read.ToolBar.Services;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Platform.Core.Data;
 using DorlaTo.Platform.Core.Service;
 using DorlaTo.ICore;
 using WeifenLuo.WinFormsUI.Controls.ProgressBar;
@@ -381,7 +378,7 @@ namespace DorlaTo.Read.Service
             progress.SetDescription(_resHelper.GetStringValue("ReaderService.PreparUpload", "准备批量上传..."));
             progress.EnterSubSection(resList.Count);
             int i = 0;
-            IReader.IReaderData _readerData = BookReaderManager.Instance.GetInterface<IReader.IReaderData>(this._readerbz, FileDefineService.ReaderDataSvr);
+            ICore.IReader.IReaderData _readerData = BookReaderManager.Instance.GetInterface<ICore.IReader.IReaderData>(this._readerbz, FileDefineService.ReaderDataSvr);
             foreach (ResourceVo res in resList)
             {
                 int pageindex = res.indexId;
@@ -513,7 +510,7 @@ namespace DorlaTo.Read.Service
             string str = e.Argument as string;
             ILocalResourceManager localResMgr = BookReaderManager.Instance.GetInterface<ILocalResourceManager>(this._readerbz, FileDefineService.ReaderResSvr);
             IBookImport service = new ImportService();
-            BookModel book = BookReaderManager.Instance.GetInterface<IReader.IReaderData>(this._readerbz, FileDefineService.ReaderDataSvr).CurrentCommidity.MultimediaBookModel;
+            BookModel book = BookReaderManager.Instance.GetInterface<ICore.IReader.IReaderData>(this._readerbz, FileDefineService.ReaderDataSvr).CurrentCommidity.MultimediaBookModel;
             IList<ResourceBase> resList = service.ImportResourcePackFile(book, str, null);
             List<ResourceVo> list = new List<ResourceVo>();
             lock (_lockobj)

@@ -626,7 +626,7 @@ namespace DorlaTo.Read.VideoCenter
 
 		private sys_dic _mediatype;
 
-		private frmResSearch _searchFrm;
+		private frmResSearch_aldadexzymy _searchFrm;
 
 		private bool _dispschfrm;
 

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Drawing.Imaging;
 
 namespace DorlaTo.Read.View

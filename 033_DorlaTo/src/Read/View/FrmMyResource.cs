@@ -18,7 +18,6 @@ using DorlaTo.Model.ResModel.Vo;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Service;
 using DorlaTo.Read.Argment;
-using DorlaTo.Read.Common;
 using DorlaTo.Read.Controls;
 using DorlaTo.Read.Module;
 using DorlaTo.Read.Service;

@@ -52,7 +52,7 @@ namespace DorlaTo.Read.View
 
 		private INetworkResourceManager _inres;
 
-		private frmResSearch _searchFrm;
+		private frmResSearch_aldadexzymy _searchFrm;
 
 		private bool _dispschfrm;
 
@@ -1274,7 +1274,7 @@ namespace DorlaTo.Read.View
 			_timer.Stop();
 			if (_searchFrm == null)
 			{
-				_searchFrm = new frmResSearch();
+				_searchFrm = new frmResSearch_aldadexzymy();
 				_searchFrm.MouseEnter += searchFrm_MouseEnter;
 				_searchFrm.MouseLeave += searchFrm_MouseLeave;
 			}
@@ -1303,7 +1303,7 @@ namespace DorlaTo.Read.View
 			_timer.Stop();
 			if (_searchFrm == null)
 			{
-				_searchFrm = new frmResSearch();
+				_searchFrm = new frmResSearch_aldadexzymy();
 				_searchFrm.MouseEnter += searchFrm_MouseEnter;
 				_searchFrm.MouseLeave += searchFrm_MouseLeave;
 			}

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using DorlaTo.Read.Controls.CustomThumbItem;
 using DorlaTo.Platform.Core.MVVM;
-using DorlaTo.Platform.Widgets;
 using DorlaTo.Read.VModel;
 using DorlaTo.Read.ToolBar.View;
 using DorlaTo.Common;

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using log4net;
 using Newtonsoft.Json;
-using SharpCompress.Archives;
 using DorlaTo.Common;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.CharHelper;
@@ -20,7 +19,7 @@ using DorlaTo.ICore.ITransfer;
 using DorlaTo.Model;
 using DorlaTo.Platform.Core.Browser;
 using DorlaTo.Platform.Core.App;
-using DorlaTo.Platform.Core.DataService.GetData;
+using DorlaTo.Platform.Core.Service;
 using DorlaTo.Model.Database;
 using DorlaTo.Model.ServerModel;
 using System.IO;
@@ -58,6 +57,15 @@ namespace DorlaTo.UI.cs.appCenter
         #endregion
 
         #region 页面加载
+
+        public AppCenterWebPage() : base("应用中心", "assets://assets/webTemplate/appcenter/appcenter.html")
+        {
+            _log = LogManager.GetLogger("browser.appcenter");
+            uas = FacadeExtension.BusLayer(MyApp.Facade).UserAction;
+            _service = AppCenterService.Instance;
+            _service.Page = this;
+            MyApp.NetworkContext.NetworkDisconnected += NetworkContext_NetworkDisconnected;
+        }
 
         #region 页面完成
 
@@ -684,21 +692,15 @@ namespace DorlaTo.UI.cs.appCenter
             {
                 if (!isRetry)
                 {
-                    SharpCompress.Common.ArchiveEncoding.Default = Encoding.Default;
-                    var archive = SharpCompress.Archives.ArchiveFactory.Open(fileName);
-                    archive.WriteToDirectory(GlobalVariant.Instance.AppSetupPath,
-                        new SharpCompress.Readers.ExtractionOptions()
-                        {
-                            ExtractFullPath = true,
-                            Overwrite = true
-                        });
+                    var archive = Ionic.Zip.ZipFile.Read(fileName, new Ionic.Zip.ReadOptions { Encoding = Encoding.Default });
+                    archive.ExtractAll(GlobalVariant.Instance.AppSetupPath, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
                     archive.Dispose();
                 }
                 else
                 {
-                    using (SevenZip.SevenZipExtractor sevenZipExtractor = new SevenZip.SevenZipExtractor(fileName))
+                    using (Ionic.Zip.ZipFile sevenZipExtractor = Ionic.Zip.ZipFile.Read(fileName))
                     {
-                        sevenZipExtractor.ExtractArchive(GlobalVariant.Instance.AppSetupPath);
+                        sevenZipExtractor.ExtractAll(GlobalVariant.Instance.AppSetupPath, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
                     }
                 }
             }

@@ -14,7 +14,7 @@ using System.Runtime.InteropServices;
 
 namespace DorlaTo.UI.cs.common
 {
-    public partial class FrmBrowserFull : FrmCloudWin, IBrowserDialogUI
+    public partial class FrmBrowserFull : FrmCloudWin, IBrowserDialogUI, IWebForm
     {
         private log4net.ILog _logger = log4net.LogManager.GetLogger("ui");
         private Control _webBrowser;

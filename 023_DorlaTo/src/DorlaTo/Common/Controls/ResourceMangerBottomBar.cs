@@ -32,13 +32,22 @@ namespace DorlaTo.Common.Controls
         public bool Selected { get; private set; }
     }
 
+    /// <summary>
+    /// The page position of a resource list's bottom bar.
+    /// </summary>
+    public interface IResourceManagerBottomBar
+    {
+        int CurrentPage { get; set; }
+        int Total { get; set; }
+    }
+
     public delegate void SelectResourceEventHandler(object sender, SelectResourceEventArg e);
 
     /// <summary>
     /// 资源管理窗口的底栏：左边是"全选"和按 BarType 显示的操作按钮(删除、导出、导入、上传、同步)，
     /// 右边是页码控件(PageControl)。
     /// </summary>
-    public class ResourceMangerBottomBar : UserControl
+    public class ResourceMangerBottomBar : UserControl, IResourceManagerBottomBar
     {
         private readonly CheckBox _chkAll;
         private readonly FlowLayoutPanel _buttons;

@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorlaTo.Common;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Catelog;
@@ -43,9 +43,7 @@ using DorlaTo.ModelService.ServerDataService;
 using log4net;
 using System.Reflection;
 using DorlaTo.Read.Service;
-using DorlaTo.Model.ServerResultData;
 using DorlaTo.Read.ResourceManager;
-using DorlaTo.Model.VedioCloudDataModel;
 using DorlaTo.ResourceTaskMaker;
 
 namespace DorlaTo.Read.ToolBar.Services
@@ -250,7 +248,7 @@ namespace DorlaTo.Read.ToolBar.Services
             int i = Convert.ToInt16(data.Element("index").Value);
             // The first chapter returned for the page supplies the chapter id and name for both
             // records, so the array must hold at least one entry.
-            Catelog.Charpter[] charpter = BookReaderManager.Instance.GetInterface<ICore.IReader.IReaderData>(tab, FileDefineService.ReaderDataSvr).
+            Charpter[] charpter = BookReaderManager.Instance.GetInterface<ICore.IReader.IReaderData>(tab, FileDefineService.ReaderDataSvr).
                 GetCharpter(Convert.ToInt32(i), true, false);
 
 
@@ -526,7 +524,7 @@ namespace DorlaTo.Read.ToolBar.Services
         /// </summary>
         /// <param name="pageindex"></param>
         /// <param name="Mbook"></param>
-        public book_mark AddBookMark(int pageindex, DorlaTo.Model.Database.commidity Mbook, Catelog.Charpter cp)
+        public book_mark AddBookMark(int pageindex, DorlaTo.Model.Database.commidity Mbook, Charpter cp)
         {
             commityServeice.Altered = true;
             DorlaTo.Read.Dao.DalBookMark bm = new DorlaTo.Read.Dao.DalBookMark();

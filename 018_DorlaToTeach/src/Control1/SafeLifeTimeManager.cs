@@ -1,0 +1,15 @@
+using Unity.Lifetime;
+
+namespace DorlaTo.Teach.Control1
+{
+    /// <summary>
+    /// Keeps the instance registered (a navigation bar's page controller) for the container
+    /// without the container disposing it: the instance belongs to its control.
+    /// </summary>
+    public class SafeLifeTimeManager : ContainerControlledLifetimeManager
+    {
+        protected override void Dispose(bool disposing)
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+
+namespace DorlaTo.Teach.Control1
+{
+    /// <summary>
+    /// A see-through layer laid over the whole preview while it is shown, so that mouse moves
+    /// reach the preview window instead of the page's objects.
+    /// </summary>
+    public class UcCourseOverlay : UserControl
+    {
+        public UcCourseOverlay()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer, true);
+            BackColor = System.Drawing.Color.Transparent;
+        }
+    }
+}
