@@ -34,5 +34,28 @@ namespace DorlaTo.ICore
         void DeleteResouce(string resXml);
 
         void DeleteResource(List<ResourceVo> list);
+
+        void UpdateResource(ResourceVo vo);
+
+        /// <summary>
+        /// Puts vo in place of the download shown under guid.
+        /// </summary>
+        void ReplaceDownload(string guid, ResourceVo vo);
+
+        void DeleteDownload(string guid, int pageIndex);
+
+        /// <summary>
+        /// Selects one resource given as its xml.
+        /// </summary>
+        void SelectResource(string resXml);
+
+        void DeletePageShapes();
+
+        void DisplayBookMark(int pageIndex, bool show);
+
+        /// <summary>
+        /// Adds one resource given as its xml.
+        /// </summary>
+        void AddResource(string resXml);
     }
 }

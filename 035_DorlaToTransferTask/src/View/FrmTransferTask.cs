@@ -16,8 +16,6 @@ namespace DorlaTo.TransferTask.View
             UcTransferTask task = new UcTransferTask();
             task.Dock = DockStyle.Fill;
             Controls.Add(task);
-            // In front of the frame's title bar in the z-order, so that it fills the room below the title.
-            task.BringToFront();
         }
     }
 }

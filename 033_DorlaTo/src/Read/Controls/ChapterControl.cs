@@ -14,7 +14,6 @@ namespace DorlaTo.Read.Controls
     public class ChapterControl : UserControl
     {
         private readonly TreeView _tree = new TreeView();
-        private bool _silent;
 
         public event SelectChaperEventHandler SelectChapter;
 
@@ -67,7 +66,6 @@ namespace DorlaTo.Read.Controls
 
         private void tree_AfterCheck(object sender, TreeViewEventArgs e)
         {
-            if (_silent) return;
             if (SelectChapter != null) SelectChapter(this, new SelectChapterArgs((Charpter)e.Node.Tag, e.Node.Checked));
         }
     }

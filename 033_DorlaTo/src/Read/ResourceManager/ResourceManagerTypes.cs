@@ -52,3 +52,20 @@ namespace DorlaTo.Read
         BAIDU
     }
 }
+
+namespace DorlaTo.Read
+{
+    /// <summary>
+    /// The kinds of file the teaching navigation sorts resources into (by extension).
+    /// </summary>
+    public enum ResourceFormatType
+    {
+        Document,
+        Image,
+        MultiMedia,
+        QuestionCard,
+        TurningCard,
+        ImportantCard,
+        Other
+    }
+}

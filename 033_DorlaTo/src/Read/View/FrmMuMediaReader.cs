@@ -90,7 +90,7 @@ namespace DorlaTo.Read.View
             // Init is called after the view is docked and added to Controls, and navigation
             // follows Init.
             web_view.Init();
-            DorlaTo.Platform.ICore.BrowserUri browserUri = new DorlaTo.Platform.ICore.BrowserUri()
+            DorlaTo.Platform.Core.Browser.BrowserUri browserUri = new DorlaTo.Platform.Core.Browser.BrowserUri()
             {
                 AbsolutePath = url
             };

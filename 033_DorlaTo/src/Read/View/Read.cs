@@ -8,9 +8,7 @@ using DorlaTo.Common.Res;
 using DorlaTo.Model.Database;
 using DorlaTo.Model.ResModel.Vo;
 using DorlaTo.Platform.Core.MVVM;
-using DorlaTo.Platform.Widgets;
 using DorlaTo.Read.Controls;
-using DorlaTo.Read.Controls.ConDMarked;
 using DorlaTo.Read.Controls.CustomThumbItem;
 using DorlaTo.Read.ToolBar.Services;
 using DorlaTo.Read.ToolBar.View;
@@ -19,9 +17,7 @@ using DorlaTo.Common.CharHelper;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Linq;
-using DorlaTo.Read.BLL;
 using AxShockwaveFlashObjects;
-using DorlaTo.Model.Entites.Core;
 using System.Web;
 
 #endregion

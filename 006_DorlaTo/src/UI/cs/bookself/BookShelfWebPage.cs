@@ -634,6 +634,8 @@ namespace DorlaTo.UI.cs.bookself
             if (_vModel != null)
                 _vModel.Dispose();
             _vModel = null;
+            if (_mytimer != null)
+                _mytimer.Dispose();
             _logger = null;
             base.Dispose(disposing);
         }
