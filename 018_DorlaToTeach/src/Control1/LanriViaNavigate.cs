@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DorlaTo.Common;
 using DorlaTo.Common.Controls;
 using DorlaTo.Platform.Core.App;
+using DorlaTo.Platform.Core.Service;
 using DorlaTo.Teach.View;
 using DorlaTo.Teach.VModel;
 
@@ -23,6 +24,7 @@ namespace DorlaTo.Teach.Control1
         private FrmComboxScale _scaleForm;
         private float _scale = 1f;
         private TeachViewModel _viewModel;
+        private bool _previewBound;
 
         public LanriViaNavigate()
         {
@@ -78,6 +80,18 @@ namespace DorlaTo.Teach.Control1
                 if (value != null)
                 {
                     value.GetScaleFactorCallback = () => _scale;
+                    // The preview command is registered with the designer's commands; its
+                    // handler is bound once they are loaded, as the right-click menu does.
+                    // (the commands load on a worker, so they may already be there)
+                    var teachUI = MyApp.Facade.UILayer().TeachUI;
+                    if (teachUI != null)
+                    {
+                        teachUI.CommandLoadCompleteEvent += TeachUI_CommandLoadCompleteEvent;
+                    }
+                    if (MyApp.CommandService.FindCommand(StandardCommands.EditorPage.PagePreviewEnter) != null)
+                    {
+                        TeachUI_CommandLoadCompleteEvent();
+                    }
                 }
             }
         }
@@ -86,6 +100,21 @@ namespace DorlaTo.Teach.Control1
         /// Sets the zoom back to 100%.
         /// </summary>
         public Action ScaleDefault { get; private set; }
+
+        private void TeachUI_CommandLoadCompleteEvent()
+        {
+            var teachUI = MyApp.Facade.UILayer().TeachUI;
+            if (teachUI != null)
+            {
+                teachUI.CommandLoadCompleteEvent -= TeachUI_CommandLoadCompleteEvent;
+            }
+            lock (this)
+            {
+                if (_previewBound || _viewModel == null) return;
+                _previewBound = true;
+                MyApp.CommandService.FindCommand(StandardCommands.EditorPage.PagePreviewEnter).BindHandler(_viewModel.PagePreviewEnter_click);
+            }
+        }
 
         private void SetScale(float factor)
         {

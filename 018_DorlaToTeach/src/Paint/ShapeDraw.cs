@@ -37,7 +37,7 @@ namespace DorlaTo.Teach.Paint
 
         /// <summary>
         /// The eraser cursor is loaded from img\teach\paint\Eraser.ico under the application base
-        /// directory. Cursor throws if that file cannot be read, failing construction.
+        /// directory. A missing file gives the default cursor.
         /// </summary>
         public ShapeDraw(TransPanel canva)
         {
@@ -45,7 +45,7 @@ namespace DorlaTo.Teach.Paint
 
             string eCurosrIco = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "img", "teach\\paint\\Eraser.ico");
 
-            this.eraserCurosr = new Cursor(eCurosrIco);
+            this.eraserCurosr = File.Exists(eCurosrIco) ? new Cursor(eCurosrIco) : Cursors.Default;
         }
 
         #endregion
@@ -218,6 +218,7 @@ namespace DorlaTo.Teach.Paint
 
         public void Paint(Graphics g)
         {
+            IntPtr handle = IntPtr.Zero;
             try
             {
                 DebugString("shape paint");
@@ -229,7 +230,7 @@ namespace DorlaTo.Teach.Paint
 
                 // While the HDC is held, g must not be used for GDI+ drawing until ReleaseHdc at
                 // the end.
-                IntPtr handle = g.GetHdc();
+                handle = g.GetHdc();
                 IntPtr handle1 = Win32Helper.CreateCompatibleDCSafe(handle);
                 // GetHbitmap creates a new GDI bitmap on every paint. It is deleted after the
                 // blit.
@@ -272,13 +273,17 @@ namespace DorlaTo.Teach.Paint
                 Win32Helper.SelectObjectSafe(handle1, oldObject);
                 Win32Helper.DeleteObjectSafe(handle2);
                 Win32Helper.DeleteDCSafe(handle1);
-                // The outer HDC is released last, after the Graphics built on it are disposed.
-                g.ReleaseHdc(handle);
             }
             catch(Exception ex)
             {
                 // Failures are only logged, so a failed paint leaves the canvas as it was.
                 _logger.ErrorFormat("shapedraw paint->{0}",ex);
+            }
+            finally
+            {
+                // The outer HDC is released last, after the Graphics built on it are disposed,
+                // also when the blit failed, so that the canvas can be drawn on again.
+                if (handle != IntPtr.Zero) g.ReleaseHdc(handle);
             }
 
         }

@@ -2118,7 +2118,7 @@ namespace DorlaTo.Teach.VModel
             string path = FacadeExtension.BusLayer(MyApp.Facade).NameService.GeneratePageThumbPath(TeachContext.ActivieProject, page);
             page.SetThumb(path);
             //保存图片          
-            bma.Save(page.ImagePath, ImageFormat.Png);
+            bma.Save(page.ImagePath.Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Png);
             bma.Dispose();
 
             //清除旧的截图

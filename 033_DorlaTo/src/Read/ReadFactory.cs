@@ -7,7 +7,6 @@ using DorlaTo.Platform.ICore;
 using DorlaTo.ICore;
 using DorlaTo.BookPack;
 using DorlaTo.Read.Module;
-using DorlaTo.Bookshelf.SXMove;
 
 namespace DorlaTo.Read
 {
@@ -58,7 +57,6 @@ namespace DorlaTo.Read
         {
             if (_sxMoveHost == null)
             {
-                _sxMoveHost = new SXMoveModuel();
             }
             return _sxMoveHost;
         }

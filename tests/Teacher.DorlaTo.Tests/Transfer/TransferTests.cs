@@ -65,7 +65,7 @@ namespace DorlaTo.Tests.Transfer
         }
 
         /// <summary>Serves one file slowly, so that a download can be paused while it runs.</summary>
-        private static HttpListener SlowServer(byte[] data, out string url)
+        private static HttpListener SlowServer(byte[] data, out string url, bool ranges = false)
         {
             var socket = new TcpListener(IPAddress.Loopback, 0);
             socket.Start();
@@ -85,10 +85,20 @@ namespace DorlaTo.Tests.Transfer
                     {
                         try
                         {
-                            ctx.Response.ContentLength64 = data.Length;
-                            for (int i = 0; i < data.Length; i += 4096)
+                            // With ranges, a "bytes=N-M" request gets that slice (206).
+                            int from = 0, to = data.Length - 1;
+                            string[] r = ranges && ctx.Request.Headers["Range"] != null ? ctx.Request.Headers["Range"].Substring(6).Split('-') : null;
+                            if (r != null)
                             {
-                                ctx.Response.OutputStream.Write(data, i, Math.Min(4096, data.Length - i));
+                                from = int.Parse(r[0]);
+                                if (r[1].Length > 0) to = Math.Min(to, int.Parse(r[1]));
+                                ctx.Response.StatusCode = 206;
+                                ctx.Response.Headers["Content-Range"] = string.Format("bytes {0}-{1}/{2}", from, to, data.Length);
+                            }
+                            ctx.Response.ContentLength64 = to - from + 1;
+                            for (int i = from; i <= to; i += 4096)
+                            {
+                                ctx.Response.OutputStream.Write(data, i, Math.Min(4096, to + 1 - i));
                                 Thread.Sleep(10);
                             }
                             ctx.Response.Close();
@@ -213,6 +223,30 @@ namespace DorlaTo.Tests.Transfer
 
             Assert.Equal(DownloaderState.Ended, downloader.State);
             Assert.Equal(have.Concat(data.Skip(have.Length)).ToArray(), File.ReadAllBytes(local));
+        }
+
+        [Fact]
+        public void ADownloadInMoreSegmentsThanTheHostsTwoConnectionsFinishes()
+        {
+            byte[] data = new byte[2 * 1024 * 1024];
+            new Random(9).NextBytes(data);
+            string url, local = Path.Combine(_dir, "four.bin");
+            int retries = SettingsDefault.MaxRetries;
+            using (SlowServer(data, out url, true))
+            try
+            {
+                SettingsDefault.MaxRetries = 0;
+                new MyDownloader.Extension.Protocols.HttpFtpProtocolExtension();
+                // Four segments of 0.5 MB at the slow pace outlast the timeout of a segment that waits for a connection.
+                var downloader = new Downloader { FileDownLoadTimeOut = 1000 };
+                downloader.InitialData(new ResourceLocation { URL = url + "four" }, null, local, 4);
+
+                downloader.Start();
+
+                Assert.Equal(DownloaderState.Ended, downloader.State);
+                Assert.Equal(data, File.ReadAllBytes(local));
+            }
+            finally { SettingsDefault.MaxRetries = retries; }
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Threading;
 using DorlaTo.ICore.ITransfer;
 
@@ -117,6 +118,11 @@ namespace MyDownloader.Core
                 long end = (i == count - 1) ? (size > 0 && count > 1 ? size : -1) : start + part;
                 segments.Add(new long[] { start, end });
             }
+
+            // Each segment holds a connection of its own: the host must take them all besides the default two
+            // (.NET's limit per host), or the waiting segments time out.
+            ServicePoint point = ServicePointManager.FindServicePoint(new Uri(_location.URL));
+            point.ConnectionLimit = Math.Max(point.ConnectionLimit, count + 2);
 
             State = DownloaderState.Working;
             DateTime begin = DateTime.Now;

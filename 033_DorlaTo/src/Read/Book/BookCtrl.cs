@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DorlaTo.Common.Controls;
+using DorlaTo.Common.Global;
 using DorlaTo.ICore;
 using DorlaTo.Model.ResModel.Vo;
 using DorlaTo.Read.Delegate;
@@ -22,9 +23,10 @@ namespace DorlaTo.Read.Book
     /// stroke under it and a dragged area every stroke it touches. The page's resources show as
     /// icons at their place on the page (x, y in the book's units).
     /// Stand-in part: the book's own Flash page player (FlexBookCtrl.swf) is not here; the pages
-    /// are drawn as plain pictures.
+    /// are drawn as plain pictures, and this control stands for the loaded players
+    /// (GlobalVariant.Player1Loaded/Player2Loaded, which the reader waits for).
     /// </summary>
-    public class BookCtrl : UserControl, IBook
+    public partial class BookCtrl : UserControl, IBook
     {
         /// <summary>
         /// One stroke of the pen on a page.
@@ -66,6 +68,8 @@ namespace DorlaTo.Read.Book
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
             BackColor = Color.FromArgb(64, 64, 64);
+            CreateToolbar();
+            GlobalVariant.Instance.Player1Loaded = GlobalVariant.Instance.Player2Loaded = true;
         }
 
         #region 页面
@@ -112,6 +116,8 @@ namespace DorlaTo.Read.Book
                 bool lone = !_singlePage && (index == 1 || index == _lastPage);
                 PageIndexChangeEvent(this, new PageIndexChangeEventArgs(index, lone ? index : old));
             }
+            // the reader puts the resources of the pages now shown on them
+            if (GetResourceList != null) GetResourceList(this, EventArgs.Empty);
         }
 
         public void NextPage()
@@ -201,9 +207,10 @@ namespace DorlaTo.Read.Book
             int n = Math.Max(1, shown.Length);
             float bookW = _singlePage ? _bookSize.Width / 2f : _bookSize.Width;
             if (!_singlePage && n == 1) bookW /= 2;
-            float scale = Math.Min(Width / Math.Max(1f, bookW), Height / Math.Max(1f, (float)_bookSize.Height));
+            int height = Height - ToolbarHeight;
+            float scale = _fitWidth ? Width / Math.Max(1f, bookW) : Math.Min(Width / Math.Max(1f, bookW), height / Math.Max(1f, (float)_bookSize.Height));
             int pw = (int)(_bookSize.Width / 2f * scale), ph = (int)(_bookSize.Height * scale);
-            int left = (Width - pw * n) / 2, top = (Height - ph) / 2;
+            int left = (Width - pw * n) / 2, top = ToolbarHeight + Math.Max(0, (height - ph) / 2);
             int i = Array.IndexOf(shown, page);
             return new Rectangle(left + Math.Max(0, i) * pw, top, pw, ph);
         }
@@ -480,7 +487,7 @@ namespace DorlaTo.Read.Book
                 _dragPoints.Add(e.Location);
                 _drawing = new Stroke { Color = DrawColor, Thickness = _thickness };
             }
-            else if (_state == BookOpreateState.BOOK_OPRATE_ERASER && page > 0)
+            else if ((_state == BookOpreateState.BOOK_OPRATE_ERASER && page > 0) || AreaState)
             {
                 _drawingPage = page;
                 _areaStart = e.Location;
@@ -497,7 +504,7 @@ namespace DorlaTo.Read.Book
                 else _dragPoints.Add(e.Location);
                 Invalidate();
             }
-            else if (_areaStart.HasValue && _eraserState == BookEraserState.BOOK_ERASER_AREA)
+            else if (_areaStart.HasValue && (_eraserState == BookEraserState.BOOK_ERASER_AREA || AreaState))
             {
                 Point s = _areaStart.Value;
                 _area = Rectangle.FromLTRB(Math.Min(s.X, e.X), Math.Min(s.Y, e.Y), Math.Max(s.X, e.X), Math.Max(s.Y, e.Y));
@@ -514,6 +521,13 @@ namespace DorlaTo.Read.Book
                 AddStroke(_drawingPage, _dragPoints.ToList());
                 _dragPoints.Clear();
             }
+            else if (_areaStart.HasValue && AreaState)
+            {
+                Point down = _areaStart.Value;
+                _areaStart = null;
+                AreaDone(_area, down, e.Location);
+                Invalidate();
+            }
             else if (_areaStart.HasValue)
             {
                 Rectangle area = _eraserState == BookEraserState.BOOK_ERASER_AREA ? _area : new Rectangle(e.Location, Size.Empty);
@@ -528,6 +542,7 @@ namespace DorlaTo.Read.Book
             base.OnMouseClick(e);
             // In the zoom (default) state a click on the right half turns forward, on the left
             // half back.
+            if (_state == BookOpreateState.BOOK_OPRATE_ZOOM && ResourceMouseClick(e)) return;
             if (_state != BookOpreateState.BOOK_OPRATE_ZOOM || e.Button != MouseButtons.Left) return;
             if (e.X > Width / 2) NextPage(); else PrePage();
         }
@@ -537,7 +552,7 @@ namespace DorlaTo.Read.Book
             base.OnPaint(e);
             Graphics g = e.Graphics;
             g.SmoothingMode = SmoothingMode.AntiAlias;
-            foreach (int page in ShownPages())
+            foreach (int page in _hidden ? new int[0] : ShownPages())
             {
                 Rectangle r = PageRectangle(page);
                 g.FillRectangle(Brushes.White, r);
@@ -546,7 +561,7 @@ namespace DorlaTo.Read.Book
                 g.DrawRectangle(Pens.Gray, r);
                 if (_bookmarks.Contains(page))
                     g.FillPolygon(Brushes.Red, new[] { new Point(r.Right - 30, r.Top), new Point(r.Right - 12, r.Top), new Point(r.Right - 12, r.Top + 40), new Point(r.Right - 21, r.Top + 32), new Point(r.Right - 30, r.Top + 40) });
-                foreach (ResourceVo vo in GetPageResources(page))
+                foreach (ResourceVo vo in GetPageResources(page).Where(v => string.IsNullOrEmpty(v.parentid)))
                 {
                     Rectangle rr = ResourceRectangle(vo);
                     g.FillRectangle(vo == _selected ? Brushes.Orange : Brushes.SteelBlue, rr);
@@ -559,9 +574,17 @@ namespace DorlaTo.Read.Book
             if (_drawing != null && _dragPoints.Count > 1)
                 using (Pen pen = new Pen(_drawing.Color, _drawing.Thickness))
                     g.DrawLines(pen, _dragPoints.ToArray());
-            if (_areaStart.HasValue && _eraserState == BookEraserState.BOOK_ERASER_AREA)
+            if (_areaStart.HasValue && (_eraserState == BookEraserState.BOOK_ERASER_AREA || AreaState))
                 using (Pen pen = new Pen(Color.Orange) { DashStyle = DashStyle.Dash })
                     g.DrawRectangle(pen, _area);
+        }
+
+        /// <summary>
+        /// A dragged area makes a screen cut, marks words or places a hot zone.
+        /// </summary>
+        private bool AreaState
+        {
+            get { return _state == BookOpreateState.BOOK_OPRATE_SHORTCUT || _state == BookOpreateState.BOOK_MARK_WORD || _state == BookOpreateState.BOOK_OPRATE_HOTZONE; }
         }
 
         protected override void Dispose(bool disposing)

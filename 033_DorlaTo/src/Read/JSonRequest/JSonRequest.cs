@@ -25,5 +25,18 @@ namespace DorlaTo.Read.JSonRequest
             var result = client.Execute<WordDownloadResult>(request);
             return result.AccessSccuessed ? result.Entity : null;
         }
+    
+        /// <summary>
+        /// The new words (生字) of a chapter. Null when the request fails.
+        /// </summary>
+        public static WordSearchResult GetWordsByChapterID(string chapterId)
+        {
+            var client = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<WebClient>();
+            WebRequest request = WebRequest.Create("res_getWordsByChapterId", "appRequest", RestSharp.Method.POST);
+            request.AddWebParam("chapterID", chapterId);
+            request.AddWebParam("userID", GlobalVariant.Instance.User.id);
+            var result = client.Execute<WordSearchResult>(request);
+            return result.AccessSccuessed ? result.Entity : null;
+        }
     }
 }

@@ -5,15 +5,12 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Linq;
 using System.Net;
+using WebRequest = System.Net.WebRequest;
+using DorlaTo.Platform.Core.Browser;
 using System.Text;
 using System.Windows.Forms;
 using DorlaTo.Common.Catelog;
-using DorlaTo.Common.Classes;
-using DorlaTo.Common.Interface;
 using DorlaTo.CustomControl.Controls.CommonBaseDlg;
-using DorlaTo.CustomControl.Controls.Container;
-using DorlaTo.Common.Common;
-using DorlaTo.Common.Extended;
 using DorlaTo.Common.Global;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.Model.UIModel;
@@ -24,11 +21,6 @@ using Newtonsoft.Json.Linq;
 using DorlaTo.ModelService.Service;
 using Ionic.Zip;
 using AxShockwaveFlashObjects;
-using DorlaTo.BookPack.Collect;
-using DorlaTo.CustomControl.Info;
-using DorlaTo.Common.Catalog;
-using DorlaTo.CustomControl.Controls.Data;
-using DorlaTo.CustomControl.ParameterModel.CommonBaseDlg;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Json;
 
@@ -47,7 +39,7 @@ namespace DorlaTo.Read.View
         /// <summary>
         /// 当前Commidity
         /// </summary>
-        private CommidityModel.CurrentCommidity _currentCommidity = null;
+        private CurrentCommidity _currentCommidity = null;
         /// <summary>
         /// Charpter
         /// </summary>
@@ -124,7 +116,7 @@ namespace DorlaTo.Read.View
         /// <param name="currentCommidity">CurrentCommidity</param>
         /// <param name="chapter">Charpter</param>
         /// <param name="pageNum">页码</param>
-        public CartoonMainForm(FrmReadeView frmReadeView, CommidityModel.CurrentCommidity currentCommidity, Charpter chapter, int pageNum)
+        public CartoonMainForm(FrmReadeView frmReadeView, CurrentCommidity currentCommidity, Charpter chapter, int pageNum)
         {
             try
             {

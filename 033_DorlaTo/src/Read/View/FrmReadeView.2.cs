@@ -9,64 +9,39 @@ using DorlaTo.Common.Global;
 using DorlaTo.Common;
 using DorlaTo.Read.Controls;
 using System.Drawing;
-using DorlaTo.Read.Controls.Constant;
 using System.Threading;
 using DorlaTo.Common.Controls;
 using DorlaTo.Read.Module;
 using DorlaTo.ICore.IReader;
-using DorlaTo.ICore.IDataAccess;
 using DorlaTo.Model.ResModel;
 using DorlaTo.Model.ResModel.Vo;
 using DorlaTo.Common.FileHelper;
 using DorlaTo.Common.Extension;
 using DorlaTo.Read.Book;
 using DorlaTo.ICore;
-using DorlaTo.Common.Log;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.Common.Catelog;
 using DorlaTo.Platform.ICore;
-using DorlaTo.Common.ThreadHelper;
 using System.ComponentModel;
-using DorlaTo.Platform.OpenSource.Database.Context;
 using DorlaTo.Platform.Error;
 using DorlaTo.Model.Database;
-using DorlaTo.Platform.OpenSource.Database;
-using DorlaTo.Common.Controls.Dialog;
 using DorlaTo.Read.ResourceManager;
-using DorlaTo.ModelService.HardWare;
 using DorlaTo.ModelService.Service;
 using DorlaTo.ICore.ITransfer;
-using DorlaTo.Platform.OpenSource.Database.EntityFramework;
-using DorlaTo.Model.Database.Dao;
 using DorlaTo.CustomControl.Controls.CommonBaseDlg;
-using DorlaTo.Read.PlayMode;
 using DorlaTo.ModelService.CommidityQueueImp;
 using DorlaTo.Read.ToolBar;
-using DorlaTo.Read.ReadAttribute;
 using DorlaTo.Common.CharHelper;
-using DorlaTo.Model.Common;
-using DorlaTo.ModelService.ResourceSync;
 using DorlaTo.Common.Crypto;
-using DorlaTo.Common.FilePackage;
 using DorlaTo.Read.ToolBar.Services;
 using DorlaTo.Common.Res;
 using DorlaTo.Common.XmlHelper;
-using DorlaTo.Common.Controls.BarButton;
-using DorlaTo.Read.Control.Controls;
-using DorlaTo.Common.Controls.LessonExaminationClasses;
-using Microsoft.Practices.Unity;
-using DorlaTo.Common.OpenSource;
-using DorlaTo.Common.OpenSource.Json;
+using Unity;
 using DorlaTo.ModelService.ResAction;
-using DorlaTo.WebService.Service.UC;
-using DorlaTo.Read.ToolBar.Face.Answer2;
-using DorlaTo.Read.AppCode;
 using DorlaTo.Read.ToolBar.AppCode;
-using DorlaTo.Model.Common.Setting;
 using System.Drawing.Imaging;
 using System.Reflection;
 using DorlaTo.Platform.Core.MVVM;
-using DorlaTo.ModelService.Service.UC.WebService.UK8.Vo;
 
 namespace DorlaTo.Read.View
 {
@@ -183,9 +158,9 @@ namespace DorlaTo.Read.View
         {
             switch (mode)
             {
-                case BookViewMode.Default:
+                case BookViewMode.Preparation:
                     {
-                        BookViewMode = BookViewMode.Default;
+                        BookViewMode = BookViewMode.Preparation;
                         barPreparation.Visible = true;
                         barTeaching.Visible = false;
                         picBarOpener.Visible = false;
@@ -201,9 +176,9 @@ namespace DorlaTo.Read.View
                         }
                         break;
                     }
-                case BookViewMode.TeachingMode:
+                case BookViewMode.Teaching:
                     {
-                        BookViewMode = BookViewMode.TeachingMode;
+                        BookViewMode = BookViewMode.Teaching;
                         barPreparation.Visible = false;
                         barTeaching.Visible = true;
                         resourceTabBar.Visible = false;
@@ -241,7 +216,7 @@ namespace DorlaTo.Read.View
         /// </summary>
         private void AdjustBookCtrlLocation()
         {
-            if (this.BookViewMode == BookViewMode.Default)
+            if (this.BookViewMode == BookViewMode.Preparation)
             {
                 this.bookCtrl.SuspendLayout();
                 if (!resource.isChange)
@@ -332,7 +307,7 @@ namespace DorlaTo.Read.View
             bookViewMode = GlobalVariant.Instance.BookViewMode;
             switch (BookViewMode)
             {
-                case BookViewMode.Default:
+                case BookViewMode.Preparation:
                     {
                         barTeaching.Visible = false;
                         barPreparation.Visible = true;
@@ -343,7 +318,7 @@ namespace DorlaTo.Read.View
                         barSystem.Visible = false;
                         break;
                     }
-                case BookViewMode.TeachingMode:
+                case BookViewMode.Teaching:
                     {
                         barTeaching.Visible = true;
                         barTeaching.Visible = false;
@@ -358,7 +333,7 @@ namespace DorlaTo.Read.View
                         barSystem.Visible = false;
                         break;
                     }
-                case BookViewMode.System:
+                case BookViewMode.Reading:
                     {
                         barSystem.Width = 80;
                         barSystem.Location = new Point(this.Width - barSystem.Width - 15, this.Height - barSystem.Height);

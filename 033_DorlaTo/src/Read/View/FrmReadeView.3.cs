@@ -27,6 +27,7 @@ using DorlaTo.ModelService.Service;
 
 using log4net;
 using DorlaTo.Read.Dao;
+using DorlaTo.Read.ModuleInstance;
 using DorlaTo.ICore.IReader;
 using DorlaTo.ModelService.ResAction;
 
@@ -458,7 +459,7 @@ namespace DorlaTo.Read.View
             var thumbs = new List<Image>();
             for (int i = min; i <= max; i++)
             {
-                var bmp = new Bitmap(string.Format("{0}p{1}.png",thumbpath,i));
+                var bmp = new Bitmap(string.Format("{0}p{1}.png",thumbpath,i).Replace('\\', '/'));
                 thumbs.Add(bmp);
             }
 
@@ -468,7 +469,7 @@ namespace DorlaTo.Read.View
             {
                 _bookthumbs = new FrmThumb(thumbs);
                 _bookthumbs.ShowInTaskbar = false;
-                _bookthumbs.SelectPage(_pages[0]);
+                _bookthumbs.SelectPage(Math.Max(1, _pages[0] - min + 1));
                 _bookthumbs.Show();
                 // Set after Show, so the form's final size is used. It is centred horizontally and
                 // sits on top of the teaching bar.
@@ -478,7 +479,7 @@ namespace DorlaTo.Read.View
             }
             else
             {
-                _bookthumbs.SelectPage(_pages[0]);
+                _bookthumbs.SelectPage(Math.Max(1, _pages[0] - min + 1));
                 _bookthumbs.Show();
             }
            
@@ -491,7 +492,7 @@ namespace DorlaTo.Read.View
 
         void _bookthumbs_SelectedPage(object sender, SelectedPageArgs e)
         {
-            bookCtrl.SetCurrentPageIndex(e.Index);
+            bookCtrl.SetCurrentPageIndex(e.Index + Convert.ToInt32(GlobalVariant.Instance.Book.def_page_index) - 1);
         }
 
         void _bookthumbs_EventScrollPageIndex(int obj)
@@ -656,7 +657,7 @@ namespace DorlaTo.Read.View
                     break;
                 //返回主界面
                 case BottomToolBarMode.Back:
-                    SwitchBookViewMode(DorlaTo.Common.Global.BookViewMode.PREPARTION, true);
+                    SwitchBookViewMode(DorlaTo.Common.Global.BookViewMode.Preparation, true);
                     // Returning to preparation mode also switches the tool back to zoom/select, so
                     // no pen or eraser stays active.
                     bookCtrl.SetToPreparationMode();
@@ -918,10 +919,10 @@ namespace DorlaTo.Read.View
             // In teaching mode the button selection is cleared as well.
             switch (this.BookViewMode)
             {
-                case BookViewMode.PREPARTION:
+                case BookViewMode.Preparation:
                     barPreparation.Focus();
                     break;
-                case BookViewMode.TEACHING:
+                case BookViewMode.Teaching:
                     barTeaching.Focus();
                     barTeaching.CancleSeleted();
                     break;
@@ -971,7 +972,7 @@ namespace DorlaTo.Read.View
         void bookCtrl_ZoomwinMinimum(object sender, EventArgs e)
         {
             // The restore button is offered only in reading mode.
-            if (this.BookViewMode == DorlaTo.Common.Global.BookViewMode.READING)
+            if (this.BookViewMode == DorlaTo.Common.Global.BookViewMode.Reading)
             {
                 AdjustZoomwinMaxPos();
                 btnZoomwinMax.Visible = true;

@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.Resources;
@@ -11,12 +11,9 @@ using System.Linq;
 using System.Web.Hosting;
 using System.Web;
 using System.IO;
-using Microsoft.Practices;
 using DorlaTo.ICore.ITransfer;
 using DorlaTo.Common.Global;
-using DorlaTo.Controls.Commom;
 using DorlaTo.Model.CommidityModel;
-using DorlaTo.Controls;
 using DorlaTo.ICore;
 using DorlaTo.ICore.IReader;
 using DorlaTo.Platform.Core.MVVM;
@@ -31,33 +28,22 @@ using DorlaTo.Read.ResourceManager;
 using DorlaTo.Read.Service;
 using DorlaTo.Read.ToolBar.Services;
 using DorlaTo.Read.ToolBar.View;
-using DorlaTo.User.Services;
-using DorlaTo.WindowCapture;
-using DorlaTo.Common.Print;
-using DorlaTo.Common.IO;
-using DorlaTo.Common.Log;
 using DorlaTo.ModelService.CommidityCrypt;
-using DorlaTo.Common.Properties;
 using DorlaTo.ModelService.ServerDataService;
 using DorlaTo.Model.Database;
 using DorlaTo.Model.ResModel;
 using DorlaTo.ModelService.Service;
-using DorlaTo.Read.Module.Manager;
-using DorlaTo.Common.FileService;
 using DorlaTo.Common.Catelog;
 using DorlaTo.Common.CharHelper;
 using System.ComponentModel;
 using DorlaTo.Common.Controls;
 using DorlaTo.Read.ResourceBranch.Service;
-using DorlaTo.Resource.Download;
-using DorlaTo.ModelService.Service.OrganizationService;
 using DorlaTo.Define;
 using DorlaTo.DataAccess.RawSql;
 using RestSharp;
 using Newtonsoft.Json;
 using log4net;
 using DorlaTo.BookPack;
-using UserDataPack = DorlaTo.BookPack.model.UserDataPack;
 using System.Diagnostics;
 namespace DorlaTo.Read.View
 {
@@ -208,7 +194,7 @@ namespace DorlaTo.Read.View
             setLastReadPageIndex();
 
 
-            if (BookViewMode == BookViewMode.Single)
+            if (BookViewMode == BookViewMode.Preparation)
             {
                 setBookCtrlLayout2();                   // 根据界面重新排布BookCtrl控件大小
                 bookCtrl.HideBookComponent();
@@ -220,7 +206,7 @@ namespace DorlaTo.Read.View
                 bookCtrl.ShowBookComponent();
                 Application.DoEvents();
             }
-            else if (BookViewMode == BookViewMode.Double)
+            else if (BookViewMode == BookViewMode.Teaching)
             {
                 setBookCtrlLayout2();                   // 根据界面重新排布BookCtrl控件大小
                 bookCtrl.HideBookComponent();
@@ -295,7 +281,7 @@ namespace DorlaTo.Read.View
 
                 // Double mode centres the book across the whole form width. The other modes centre
                 // it in the space left of the resource bar.
-                if (BookViewMode == BookViewMode.Double) // 若为双页显示，需要设置书籍的位置
+                if (BookViewMode == BookViewMode.Teaching) // 若为双页显示，需要设置书籍的位置
                 {
                     this.bookCtrl.Location = new Point((this.Width - this.bookCtrl.Width) / 2, 0);
                 }
@@ -382,9 +368,9 @@ namespace DorlaTo.Read.View
             openChapterTimer.Start();
             switch (BookViewMode)
             {
-                case BookViewMode.Single:
+                case BookViewMode.Preparation:
                     break;
-                case BookViewMode.Double:
+                case BookViewMode.Teaching:
                     break;
             }
             if (e.Cancelled)
@@ -394,21 +380,21 @@ namespace DorlaTo.Read.View
             // 根据书籍的类型不同初始化工具条
             switch (BookViewMode)
             {
-                case BookViewMode.Double:
+                case BookViewMode.Teaching:
                     InitSubjectButtons(this.barTeaching);
                     // Double mode places the book after SwitchBookViewMode, so this position is
                     // the final one.
-                    SwitchBookViewMode(BookViewMode.Double, false);
+                    SwitchBookViewMode(BookViewMode.Teaching, false);
                     this.bookCtrl.Location = new Point((this.Width - this.bookCtrl.Width) / 2, 0); //书籍显示的位置
                     CreateTeachMap(BookViewMode);
                     break;
-                case BookViewMode.Single:
+                case BookViewMode.Preparation:
                     ShowResource(ResType.sysResource);
                     this.resourceTabBar.Visible = true;
                     CreateTeachMap(BookViewMode);
                     InitSubjectButtons(this.barPreparation);
                     break;
-                case BookViewMode.Nothing:
+                case BookViewMode.Reading:
                     bookCtrl.SetToReadingMode();
 
                     this.barPreparation.Visible = this.barTeaching.Visible = this.resourceTabBar.Visible = false;
@@ -511,7 +497,7 @@ namespace DorlaTo.Read.View
 
                         // Single mode first sets half the page width. The call after the if/else
                         // then sets the size to px by py in every mode.
-                        if (this.BookViewMode == BookViewMode.Single)
+                        if (this.BookViewMode == BookViewMode.Preparation)
                         {
                             this.bookCtrl.SetBookSize(px / 2, py);
                         }

@@ -1,5 +1,5 @@
 namespace DorlaTo.Read.View {
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Newtonsoft.Json;
     using System;
     using System.ComponentModel;
@@ -11,21 +11,13 @@ namespace DorlaTo.Read.View {
     using System.Xml.Linq;
     using DorlaTo.Common;
     using DorlaTo.Common.Catelog;
-    using DorlaTo.Common.CatelogSelector;
     using DorlaTo.Common.Controls;
-    using DorlaTo.Common.Controls.Utils;
-    using DorlaTo.Common.Enum;
     using DorlaTo.Common.Extension;
     using DorlaTo.Common.FileHelper;
     using DorlaTo.Common.Global;
-    using DorlaTo.Common.Global.Constant;
     using DorlaTo.Common.Json;
-    using DorlaTo.Common.NotificationService;
-    using DorlaTo.Common.Queue;
     using DorlaTo.Define;
     using DorlaTo.ICore;
-    using DorlaTo.ICore.ISignal;
-    using DorlaTo.LearningBuy.Controls;
     using DorlaTo.LearningTools;
     using DorlaTo.LearningTools.ToolModel;
     using DorlaTo.Model.CommidityModel;
@@ -33,8 +25,6 @@ namespace DorlaTo.Read.View {
     using DorlaTo.Model.ResModel;
     using DorlaTo.Model.ResModel.Vo;
     using DorlaTo.ModelService.FlashService;
-    using DorlaTo.ModelService.Manager;
-    using DorlaTo.ModelService.Module;
     using DorlaTo.ModelService.Service;
     using DorlaTo.Platform;
     using DorlaTo.Platform.Core.App;
@@ -42,7 +32,6 @@ namespace DorlaTo.Read.View {
     using DorlaTo.Platform.Error;
     using DorlaTo.Platform.ICore;
     using DorlaTo.Platform.Util;
-    using DorlaTo.Read.Base;
     using DorlaTo.Read.Book;
     using DorlaTo.Read.Controls;
     using DorlaTo.Read.Delegate;
@@ -51,10 +40,9 @@ namespace DorlaTo.Read.View {
     using DorlaTo.Read.ResourceManager;
     using DorlaTo.Read.Service;
     using DorlaTo.Read.ToolBar.Services;
-    using DorlaTo.Read.ViewModel;
     using DorlaTo.DataAccess;
 
-    public partial class FrmReadeView : FrmViewBase, IReader.IReaderData
+    public partial class FrmReadeView : FrmViewBase, ICore.IReader.IReaderData
     {
         #region curd操作
 
@@ -171,7 +159,7 @@ namespace DorlaTo.Read.View {
                             else
                             {
                                 //打开多媒体
-                                bookViewMode = BookViewMode.Editor;
+                                bookViewMode = BookViewMode.Preparation;
 
 
                                 OpenSubResource(showvo, true,pter);
@@ -506,7 +494,7 @@ namespace DorlaTo.Read.View {
                         break;
                     }
                 }
-                    contextreader = m_readerSvr.ShowContextMenuForOpenIcongroup(subinlineres, icongroups, bookViewMode == BookViewMode.Reader);
+                    contextreader = m_readerSvr.ShowContextMenuForOpenIcongroup(subinlineres, icongroups, bookViewMode == BookViewMode.Reading);
                     ContextMenuItemEvent();
                     // Removing the handler before adding it keeps it attached only once, so one
                     // click never runs the action twice.
@@ -522,7 +510,7 @@ namespace DorlaTo.Read.View {
         private void bookCtrl_MouseRightClick(object sender, MouseRightClickArgs e)
         {
             // Right-click menus only appear in editor mode; in reader mode the click does nothing.
-            if (bookViewMode == BookViewMode.Editor)
+            if (bookViewMode == BookViewMode.Preparation)
             {
                 if (e.Resource != null)
                     if (e.Resource.resFormat != "icongroup")

@@ -4,33 +4,19 @@ using System.Windows.Forms;
 using DorlaTo.Common;
 using DorlaTo.Platform.Core.MVVM;
 using DorlaTo.Read.Book;
-using DorlaTo.Read.Controller;
 using System.Drawing;
-using DorlaTo.Platform.Adaptor;
 using System.Runtime.InteropServices;
-using DorlaTo.Common.Define;
 using DorlaTo.ICore.IReader;
-using DorlaTo.ICore.IPackage;
 using DorlaTo.ModelService;
 using EmitMapper;
 using System.Threading;
-using DorlaTo.Common.Error;
-using DorlaTo.Common.Data;
 using DorlaTo.DataAccess;
-using DorlaTo.Platform.Config;
 using DorlaTo.Model.ResModel;
 using DorlaTo.Read.Delegate;
-using DorlaTo.Read.Page;
 using AxShockwaveFlashObjects;
 using System.IO.Compression;
-using DorlaTo.Platform.ServiceProxy;
-using DorlaTo.Common.Tools;
-using DorlaTo.Platform.Services;
 using DorlaTo.Common.Controls;
-using DorlaTo.BookPack.ReadPack;
-using DorlaTo.Platform.Manager;
 using DorlaTo.Read.Controls;
-using DorlaTo.Read.Print.View;
 
 
 namespace DorlaTo.Read.View

@@ -16,36 +16,26 @@ using DorlaTo.ICore.IReader;
 using DorlaTo.ICore.ITransfer;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.Model.Database;
-using DorlaTo.Model.Database.Entities;
 using DorlaTo.Model.ResModel;
 using DorlaTo.Model.ResModel.Vo;
 using DorlaTo.Model.UIModel;
-using DorlaTo.Model.UIModel.Process;
 using DorlaTo.ModelService;
 using DorlaTo.ModelService.ResAction;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Platform.Core;
 using DorlaTo.Platform.Core.MVVM;
 using DorlaTo.Platform.ICore;
-using DorlaTo.Platform.Server;
 using DorlaTo.Read.Book;
 using DorlaTo.Read.Controls;
 using DorlaTo.Read.Delegate;
 using DorlaTo.Read.ResourceBranch.Service;
 using DorlaTo.Read.Service;
-using DorlaTo.Read.Service.Download;
 using DorlaTo.Read.ToolBar.AppCode;
 using DorlaTo.Read.ToolBar.Custom;
-using DorlaTo.Read.ToolBar.Report;
 using DorlaTo.Read.ToolBar.Services;
 using DorlaTo.Read.ToolBar.View;
-using DorlaTo.Read.Video;
 using System.Threading;
 using System.Xml.Linq;
-using DorlaTo.Read.CartoonSlow.Model;
-using DorlaTo.Read.CartoonSlow.Forms;
-using DorlaTo.Read.Question;
-using DorlaTo.Read.Bookshelf.View;
 
 #pragma warning disable
 namespace DorlaTo.Read.View
@@ -69,7 +59,7 @@ namespace DorlaTo.Read.View
 
 		private BackgroundWorker bgworder;
 
-		private BookViewMode bookViewMode = BookViewMode.BOOK_PREPARATION_MODE;
+		private BookViewMode bookViewMode = BookViewMode.Preparation;
 
 		private string currentResourceId;
 		private ResType resType = ResType.None;
@@ -116,7 +106,7 @@ namespace DorlaTo.Read.View
 		private DalResource dalRes = new DalResource();
 		private Array filelist = null;
 		private bool runing = false;
-		private OpenBookDlg openBookDlg = new OpenBookDlg(ResHelper.GetStringValue("FrmReader.Msg", "正在加载书籍"));
+		private DorlaTo.Common.Controls.OpenBookDlg openBookDlg = new DorlaTo.Common.Controls.OpenBookDlg(ResHelper.GetStringValue("FrmReader.Msg", "正在加载书籍"));
 		private log4net.ILog _logger = log4net.LogManager.GetLogger("moduleReader");
 		private Dictionary<EnumButton, FrmBasicFace> _datas = new Dictionary<EnumButton, FrmBasicFace>();
 		private Control _lastControl = new Control();
@@ -137,7 +127,7 @@ namespace DorlaTo.Read.View
 		private int chaptercount = 0;
 		private IBookTaskManager _iBookTaskManager = null;
 
-		private IContainer components = null;
+		private System.ComponentModel.IContainer components = null;
 		private Button loadBook;
 		private Button prePage;
 		private Button nextPage;
@@ -242,6 +232,7 @@ namespace DorlaTo.Read.View
 			this.Text = _resHelper.GetStringValue("FrmReader.Read", "阅读");
 			this.AutoScaleMode = AutoScaleMode.None;
 			initReader();
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			this.BackColor = Color.Transparent;
 			registerBookCtrlEvenHandler();
 			titleBar.BringToFront();
@@ -253,7 +244,7 @@ namespace DorlaTo.Read.View
 			// Every mode except print starts the book control in preparation mode, including a
 			// teach mode read from the global setting; teaching is entered later through
 			// SwitchBookViewMode.
-			if (BookViewMode != BookViewMode.BOOK_PRINT_MODE)
+			if (BookViewMode != BookViewMode.Reading)
 			{
 				// 进入备课模式
 				bookCtrl.SetToPreparationMode();
@@ -291,7 +282,7 @@ namespace DorlaTo.Read.View
 				// later calls only bring the map to the front.
 				if (frmTeachMap == null)
 				{
-					string pid = (this.m_CurrentCommidity.MultimediaBookModel as MultimediaBookPreparationModel).CurrentChapter.pid;
+					string pid = GetCharpter(bookCtrl.GetCurrentPageIndex(), false)[0].pid;
 					frmTeachMap = new FrmTeachMap(((BookModel)this.CurrentCommidity.MultimediaBookModel).commidity, pid, tab, this);
 					frmTeachMap.EventShowTeachMap += new ShowTeachMapEventHandler(ShowTeachMap);
 					frmTeachMap.EventRightMove += new RightMoveEventHandler(RightMove);
@@ -309,7 +300,7 @@ namespace DorlaTo.Read.View
 					this.IsShowTeachMap = false;
 
 					// Outside teach mode, all of the map's buttons are hidden.
-					if (mode != BookViewMode.BOOK_TEACH_MODE)
+					if (mode != BookViewMode.Teaching)
 					{
 						frmTeachMap.HideAllButton();
 					}
@@ -436,7 +427,7 @@ namespace DorlaTo.Read.View
 			{
 				// Network resources are only opened in teach mode and are silently ignored
 				// otherwise; local resources open in any mode and hide the viewer's toolbar.
-				if (!isLocal && BookViewMode != BookViewMode.BOOK_TEACH_MODE)
+				if (!isLocal && BookViewMode != BookViewMode.Teaching)
 				{
 					return;
 				}
@@ -479,7 +470,7 @@ namespace DorlaTo.Read.View
 					{
 						// Comments are editable only in preparation mode; every other mode opens
 						// them read-only.
-						if (BookViewMode == BookViewMode.BOOK_PREPARATION_MODE)
+						if (BookViewMode == BookViewMode.Preparation)
 						{
 							new FrmCommet(tab, resourceVo, CommetEnum.Edit).ShowDialog();
 						}
@@ -758,7 +749,7 @@ namespace DorlaTo.Read.View
 					tbItemName = "授课预览";
 					clickType = "click_teaching_preview";
 					bookCtrl.SetToTeachingMode();
-					SwitchBookViewMode(BookViewMode.BOOK_TEACH_MODE, true);
+					SwitchBookViewMode(BookViewMode.Teaching, true);
 					barPreparation.CancelMode(PreparationBarMode.TeachingPreview);
 					break;
 				case PreparationBarMode.CartoonExercise:

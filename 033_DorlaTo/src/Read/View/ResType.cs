@@ -5,6 +5,7 @@ namespace DorlaTo.Read.View
     /// </summary>
     public enum ResType
     {
+        None = -1,
         sysResource = 0,
         myResource,
         shareResource
