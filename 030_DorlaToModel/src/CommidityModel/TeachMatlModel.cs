@@ -207,6 +207,7 @@ namespace DorlaTo.Model.CommidityModel
         /// The chapter being prepared, set when the preparation is made or opened.
         /// </summary>
         public Charpter CurrentChapter { get; set; }
+        public string FromBookid { get; set; }
 
         /// <summary>
         /// Id of the prepared chapter: the current chapter's pid, else the first part of keywords

@@ -161,11 +161,12 @@ namespace DorlaTo.Model.TeachModel
         }
 
         /// <summary>
-        /// Uses the given thumbnail file for the page when it exists; returns the path in use.
+        /// Makes thumbFile the page's thumbnail path (the picture may be written there after);
+        /// an empty argument keeps the old one. Returns the path in use.
         /// </summary>
         public string SetThumb(string thumbFile)
         {
-            if (!string.IsNullOrEmpty(thumbFile) && File.Exists(thumbFile))
+            if (!string.IsNullOrEmpty(thumbFile))
                 ImagePath = thumbFile;
             return ImagePath;
         }

@@ -22,7 +22,7 @@ namespace DorlaTo.ModelService.CommidityCrypt
             //c:\winodws\
             sysroot = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
             //d:
-            string pdr = System.IO.Path.GetDirectoryName(sysroot);
+            string pdr = string.IsNullOrEmpty(sysroot) ? string.Empty : System.IO.Path.GetDirectoryName(sysroot);
             // "$(SystemDir)" becomes the parent of the system folder, e.g. C:\Windows\system32
             // gives C:\Windows.
             comidityTempPathRoot = comidityTempPathRoot.Replace("$(SystemDir)", pdr);
@@ -64,7 +64,7 @@ namespace DorlaTo.ModelService.CommidityCrypt
             //c:\winodws\
             sysroot = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
             //d:
-            string pdr = System.IO.Path.GetDirectoryName(sysroot);
+            string pdr = string.IsNullOrEmpty(sysroot) ? string.Empty : System.IO.Path.GetDirectoryName(sysroot);
             comidityTempPathRoot = comidityTempPathRoot.Replace("$(SystemDir)", pdr);
 
 

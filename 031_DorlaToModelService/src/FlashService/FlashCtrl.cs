@@ -30,6 +30,8 @@ namespace DorlaTo.ModelService.FlashService
             _y = y;
         }
 
+        public DorlaTo.Model.ResModel.Vo.ResourceVo Resource { get; set; }
+        public int Index { get; set; }
         public String XmlString
         {
             get { return _xmlString; }

@@ -45,7 +45,7 @@ namespace DorlaTo.ModelService.ResAction
     /// </summary>
     public enum ManagerType
     {
-        PUBLIC,PRIVATE,OTHER,LIST
+        PUBLIC,PRIVATE,OTHER,LIST,SINGLE
     }
 
     /// <summary>
@@ -56,6 +56,6 @@ namespace DorlaTo.ModelService.ResAction
         /// <summary>
         /// NONE marks a listing that is not driven by a search query.
         /// </summary>
-        SEARCH,NONE,TheNetWork
+        SEARCH,NONE,TheNetWork,GW
     }
 }

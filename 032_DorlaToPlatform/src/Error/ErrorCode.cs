@@ -15,6 +15,8 @@ namespace DorlaTo.Platform.Error
         /// </summary>
         [System.ComponentModel.Description("未知错误")]
         UnKnow = 0,
+        System = 90001,
+        CloseBookError = 90002,
 
         #region [平台启动 100x]
         /// <summary>

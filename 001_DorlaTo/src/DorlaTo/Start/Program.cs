@@ -29,6 +29,7 @@ namespace DorlaTo.Start
 		[STAThread]
 		internal static void Main(string[] args)
 		{
+			System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
 			try
 			{
 				bool configLogger = ResolveArgument(args);

@@ -385,7 +385,7 @@ namespace DorlaTo.Read.Book
                 int page = PageAt(e.Location);
                 ResourceVo at = page > 0 ? ToBookResource(new Rectangle(e.Location, Size.Empty), page) : new ResourceVo();
                 if (MouseRightClick != null && (vo != null || page > 0))
-                    MouseRightClick(this, new MouseRightClickArgs(vo == null ? null : vo.ToXml(), 0, at.x, at.y));//R2TODO { Resource = vo, Index = page }
+                    MouseRightClick(this, new MouseRightClickArgs(vo == null ? null : vo.ToXml(), 0, at.x, at.y) { Resource = vo, Index = page });
                 return true;
             }
             if (vo == null) return false;

@@ -23,8 +23,8 @@ namespace DorlaTo.Read.Book
     /// stroke under it and a dragged area every stroke it touches. The page's resources show as
     /// icons at their place on the page (x, y in the book's units).
     /// Stand-in part: the book's own Flash page player (FlexBookCtrl.swf) is not here; the pages
-    /// are drawn as plain pictures, and this control stands for the loaded players
-    /// (GlobalVariant.Player1Loaded/Player2Loaded, which the reader waits for).
+    /// are drawn as plain pictures, and this control stands for the players: they count as loaded
+    /// (GlobalVariant.Player1Loaded/Player2Loaded, which the reader waits for) once it is on screen.
     /// </summary>
     public partial class BookCtrl : UserControl, IBook
     {
@@ -69,7 +69,7 @@ namespace DorlaTo.Read.Book
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
             BackColor = Color.FromArgb(64, 64, 64);
             CreateToolbar();
-            GlobalVariant.Instance.Player1Loaded = GlobalVariant.Instance.Player2Loaded = true;
+            GlobalVariant.Instance.Player1Loaded = GlobalVariant.Instance.Player2Loaded = false;
         }
 
         #region 页面
@@ -550,6 +550,7 @@ namespace DorlaTo.Read.Book
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            GlobalVariant.Instance.Player1Loaded = GlobalVariant.Instance.Player2Loaded = true;
             Graphics g = e.Graphics;
             g.SmoothingMode = SmoothingMode.AntiAlias;
             foreach (int page in _hidden ? new int[0] : ShownPages())

@@ -32,6 +32,7 @@ namespace DorlaTo.Common.Catelog
             set { this.label = value; }
         }
         public String label { get; set; }
+        public int pageindex { get; set; }
         //要求书签的name和cpLink的name一致
         public String name { get; set; }
     
