@@ -1,0 +1,296 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DorlaTo.Common;
+using DorlaTo.Common.DBHelper;
+using DorlaTo.Common.Global;
+using DorlaTo.ICore.ITeach;
+using DorlaTo.Model.Database;
+using DorlaTo.Model.TeachModel;
+using DorlaTo.Platform.Core.App;
+using DorlaTo.Platform.Core.MVVM;
+using DorlaTo.Platform.Core.Service;
+using DorlaTo.Platform.ICore;
+using DorlaTo.Teach.View;
+using Unity;
+using Xunit;
+
+namespace DorlaTo.Tests.Teach
+{
+    /// <summary>
+    /// The courseware designer as the main window opens it: the LibLoaders as lib.ini makes them,
+    /// the hosts by name as MainViewModel.OpenHost gets them, the designer's buttons as commands.
+    /// </summary>
+    // In a test process of its own: state that earlier test classes leave in Mono's WinForms
+    // (pending quit messages, the marshalling thread) ends the designer's dialogs.
+    [Collection("DorlaTo database"), Trait("Category", "OwnProcess")]
+    public class TeachTests : IDisposable
+    {
+        /// <summary>The main window's service as the designer sees it (the tests start no main window).</summary>
+        class MainView : DorlaTo.ICore.UI.IMainUI
+        {
+            public void SetNetWorkState(int isCon) { }
+            public void PerformClick(string moduleName) { }
+            public event Func<Form, Form, bool> HostChanging { add { } remove { } }
+            public void RefreshHome() { }
+            public void ShowModuleButton(string modulename) { }
+            public void FuLLForm(FrmViewBase frm, bool isMdi) { }
+            public void StartProgress(System.ComponentModel.DoWorkEventHandler hander) { }
+            public void SetProgressValue(int interval) { }
+            public StatusStrip StatusBar { get { return null; } }
+            public void CloseModuleView(FrmViewBase frm) { }
+            public void SetCouldLocation(bool flag) { }
+            public void ShowAlertDialog(int res) { }
+            public string ActiveHostName { get { return "moduleTeach"; } }
+            public System.Collections.Generic.List<string> GetOpenHostList() { return new System.Collections.Generic.List<string>(); }
+        }
+
+        /// <summary>The app with a main window of its own (the designer hands notices to it).</summary>
+        class ShellApp : IApp
+        {
+            readonly FrmViewBase _shell = new FrmViewBase();
+            public void Start() { }
+            public void Exit() { }
+            public IView Shell { get { return _shell; } }
+            public string Name { get { return "teach tests"; } }
+            public event Action Disposed { add { } remove { } }
+            public event MethodCallback ShellLoadingEvent { add { } remove { } }
+            public event MethodCallback ShellLoadedEvent { add { } remove { } }
+            public event MethodCallback AppStartEvent { add { } remove { } }
+            public event MethodCallback AppExitEvent { add { } remove { } }
+            public event MethodCallback AppLoadCompleteEvent { add { } remove { } }
+            public void LoadCompleted() { }
+            public void Dispose() { _shell.Dispose(); }
+        }
+
+        readonly IApp _app = MyApp.Instance;
+        readonly string _dir = Path.Combine(Path.GetTempPath(), "dorlato_teach_" + Guid.NewGuid().ToString("N"));
+        FrmZenmeVex _designer;
+        readonly Timer _answer = new Timer { Interval = 100 };
+        // As the start program does: a window's error is logged, the application is not quit.
+        readonly System.Threading.ThreadExceptionEventHandler _logged = (s, e) => { };
+
+        public TeachTests()
+        {
+            Application.ThreadException += _logged;
+            Directory.CreateDirectory(_dir);
+            SqliteDBHelper.DataBaseFile = Path.Combine(_dir, SqliteDBHelper.DataBaseName);
+            GlobalVariant.Instance.UserConfig = new AppUserConfig();
+            GlobalVariant.Instance.User = new app_user { id = "t" + Guid.NewGuid().ToString("N").Substring(0, 8), account = "teacher" };
+            typeof(MyApp).GetProperty("Instance").SetValue(null, new ShellApp());
+            // the app sets the command service when it starts (AppBase); a new one a test, so that
+            // an earlier test's designer no longer takes the commands
+            typeof(MyApp).GetProperty("CommandService").SetValue(null, new DorlaTo.Platform.Core.Command.CommandService());
+            new DorlaTo.DataAccess.LibLoader();
+            new DorlaTo.ModelService.LibLoader();
+            new DorlaTo.CommonCon.LibLoader();
+            new DorlaTo.Core.LibLoader();
+            new DorlaTo.Teach.LibLoader();
+            var main = new MainView();
+            MyApp.ServiceLocator.GetInstance<IUnityContainer>().RegisterInstance<IMainViewService>(main);
+            MyApp.Facade.UILayer().RegisterUIInerface<DorlaTo.ICore.UI.IMainUI>(main);
+            // a dialog that comes up is answered with its accept button (OK when it has none)
+            _answer.Tick += (o, e) =>
+            {
+                foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList())
+                {
+                    f.DialogResult = f.AcceptButton != null && f.AcceptButton.DialogResult != DialogResult.None ? f.AcceptButton.DialogResult : DialogResult.OK;
+                }
+            };
+            _answer.Start();
+        }
+
+        public void Dispose()
+        {
+            _answer.Dispose();
+            Application.ThreadException -= _logged;
+            if (_designer != null && !_designer.IsDisposed)
+            {
+                _designer.ProjectClosed = true;
+                _designer.Dispose();
+            }
+            SqliteDBHelper.DataBaseFile = null;
+            GlobalVariant.Instance.User = null;
+            GlobalVariant.Instance.UserConfig = null;
+            typeof(MyApp).GetProperty("Instance").SetValue(null, _app);
+            try { Directory.Delete(_dir, true); } catch (IOException) { }
+        }
+
+        static IView Open(string host, object param = null)
+        {
+            var view = MyApp.ServiceLocator.GetInstance<IHost>(host).View;
+            var form = (Form)view;
+            form.Show();
+            // the designer loads its control types and commands on a worker, as in the program
+            var ready = form.GetType().GetField("os", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            for (int i = 0; ready != null && i < 200 && !(bool)ready.GetValue(form); i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                Application.DoEvents();
+            }
+            view.ShowView(param);
+            Application.DoEvents();
+            return view;
+        }
+
+        static object Invoke(System.ComponentModel.Design.CommandID id, object param = null)
+        {
+            return MyApp.CommandService.GlobalInvoke(id, param);
+        }
+
+        ITeachContext Context
+        {
+            get { return MyApp.Facade.BusLayer().TeachBus.TeachContext; }
+        }
+
+        [Fact]
+        public void NewCoursewareGetsPagesAndATableAndOpensAgainAsSaved()
+        {
+            _designer = (FrmZenmeVex)Open("moduleTeach", "");
+            Assert.Equal(1, Context.ActivieNode.PageTotal);
+
+            Invoke(StandardCommands.EditorPage.New);
+            Assert.Equal(2, Context.ActivieNode.PageTotal);
+            Assert.Same(Context.ActivieNode.PageImpl.PageList[1], Context.AcitivePage);
+
+            // a table goes onto the page through the designer (CommonCon's table element, size from its grid)
+            Invoke(StandardCommands.EditorObject.Table);
+            TeachObjectBase placed = Context.AcitivePage.Objects.Single();
+            var control = (ITeachControl)_designer.ViewModel.DesginerManager.GetCurrentFrmPage().TeachPage.Controls.OfType<ITeachControl>().Single(c => c.Model == placed);
+            control.View.Location = new Point(60, 30);
+            float x = control.Model.ScaleX, y = control.Model.ScaleY;
+            Assert.True(x > 0 && y > 0);
+
+            ProjectModel project = Context.ActivieProject;
+            project.Name = "牛顿第一定律";
+            Invoke(StandardCommands.EditorProject.Save);
+            string id = project.Teach_project.id;
+
+            // opened again by id, as the list's OpenCommity navigates to the designer, in a designer
+            // that starts from an empty context
+            _designer.ProjectClosed = true;
+            _designer.Dispose();
+            MyApp.Facade.BusLayer().TeachBus.TeachContext = new DorlaTo.Teach.Models.TeachContext();
+            _designer = (FrmZenmeVex)Open("moduleTeach", id);
+            Assert.Equal(id, Context.ActivieProject.Teach_project.id);
+            Assert.Equal("牛顿第一定律", Context.ActivieProject.Name);
+            Assert.Equal(2, Context.ActivieNode.PageTotal);
+            var objects = Context.ActivieNode.PageImpl.PageList[1].Objects;
+            Assert.Single(objects);
+            Assert.Equal(x, objects[0].ScaleX, 3);
+            Assert.Equal(y, objects[0].ScaleY, 3);
+        }
+
+        static T Find<T>(Control root) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                var found = c as T ?? Find<T>(c);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void CoursewareIsPlayedPageByPageAndDrawnOnWhilePlaying()
+        {
+            _designer = (FrmZenmeVex)Open("moduleTeach", "");
+            Invoke(StandardCommands.EditorPage.New);
+            Invoke(StandardCommands.EditorPage.New);
+            Invoke(StandardCommands.EditorPage.Selected, new DorlaTo.Common.ICore.PageChangedEventArgs(1, 3));
+            Assert.Equal(1, Context.AcitivePage.PageNumber);
+
+            Invoke(StandardCommands.EditorPage.PagePreviewEnter);
+            FrmCourse course = _designer.ViewModel.CourseDesginer;
+            Assert.Equal(CoursewareState.Course, Context.State);
+            Assert.Equal(1, course.PageNumber);
+            var navigate = Find<DorlaTo.Teach.Control1.UcCourseNavigate>(course);
+            navigate.btnNext.PerformClicked();
+            navigate.btnNext.PerformClicked();
+            Assert.Equal(3, course.PageNumber);
+            navigate.btnNext.PerformClicked();
+            Assert.Equal(3, course.PageNumber);
+            navigate.btnPrev.PerformClicked();
+            Assert.Equal(2, course.PageNumber);
+
+            // the pen of the preview's toolbar draws on the page
+            course.SetPaintState(true);
+            course.SetPaintState(new DorlaTo.Teach.Paint.Shape1 { Color = Color.Red, Width = 5 });
+            Assert.True(course.IsDrawing);
+            var draw = course.PaintPanel.DrawObj;
+            var panel = course.PaintPanel;
+            draw.MouseDown(panel, new MouseEventArgs(MouseButtons.Left, 1, 20, 20, 0));
+            for (int x = 20; x <= 80; x += 5)
+                draw.MouseMove(panel, new MouseEventArgs(MouseButtons.Left, 0, x, 20, 0));
+            draw.MouseUp(panel, new MouseEventArgs(MouseButtons.Left, 1, 80, 20, 0));
+            Bitmap ink = draw.MemoryShape;
+            Assert.Contains(Enumerable.Range(0, ink.Width), x => { Color c = ink.GetPixel(x, 20); return c.R > 200 && c.G < 80 && c.A > 0; });
+
+            Invoke(StandardCommands.EditorPage.PagePreviewCancel);
+            Assert.Equal(CoursewareState.Teach, Context.State);
+            Assert.Equal(2, Context.AcitivePage.PageNumber);
+        }
+
+        [Fact]
+        public void ClosingAPageRenumbersThePagesAfterIt()
+        {
+            _designer = (FrmZenmeVex)Open("moduleTeach", "");
+            Invoke(StandardCommands.EditorPage.New);
+            Invoke(StandardCommands.EditorPage.New);
+            var pages = Context.ActivieNode.PageImpl.PageList.ToList();
+            Invoke(StandardCommands.EditorPage.Closed, new DorlaTo.Common.ICore.PageChangedEventArgs(1, 3));
+            Assert.Equal(2, Context.ActivieNode.PageTotal);
+            Assert.Equal(new[] { pages[1], pages[2] }, Context.ActivieNode.PageImpl.PageList.ToArray());
+            Assert.Equal(new[] { 1, 2 }, Context.ActivieNode.PageImpl.PageList.Select(p => p.PageNumber).ToArray());
+        }
+
+        [Fact]
+        public void EscEndsAnArmedInsertDeleteRemovesAnObjectAndATableIsPlacedFromItsGrid()
+        {
+            _designer = (FrmZenmeVex)Open("moduleTeach", "");
+            PageModel page = Context.AcitivePage;
+            FrmPage form = _designer.ViewModel.DesginerManager.GetCurrentFrmPage();
+
+            // the picture button arms an insert: the next click on the page would place it; Esc takes that back
+            Invoke(StandardCommands.EditorFile.Picture);
+            Assert.True(form.UIOverLay.IsAddedState);
+            form.ProcessCmd("esc");
+            Assert.False(form.UIOverLay.IsAddedState);
+
+            // the table button asks for its size (answered with the grid's default) and places a CommonCon table
+            Invoke(StandardCommands.EditorObject.Table);
+            var table = page.Objects.Single();
+            Assert.Equal(TeachControlMetas.TEACHCONTROL_TYPE_Table.TypeID, table.ObjTypeID);
+            var view = form.TeachPage.Controls.OfType<DorlaTo.CommonCon.TableEx.UcTable>().Single();
+            Assert.Same(view, form.UIOverLay.SelectedControl);
+            form.ProcessCmd("delete");
+            Assert.Empty(page.Objects);
+            Assert.True(view.IsDisposed);
+        }
+
+        [Fact]
+        public void CoursewareEditorOpensWithANewCoursewareInTheList()
+        {
+            var browsers = MyApp.BrowserManager;
+            typeof(MyApp).GetProperty("BrowserManager").SetValue(null, new DorlaTo.Platform.Core.Browser.BrowserManager(DorlaTo.Platform.Core.Browser.BrowserType.webkit));
+            try
+            {
+                int before = DorlaTo.ModelService.Service.CommityService.Instance.CoursewareModelList.Count;
+                var editor = (FrmCourseware)Open("moduleCourseware");
+                var model = editor.ViewModel.Model;
+                Assert.NotNull(model);
+                Assert.Contains(model, DorlaTo.ModelService.Service.CommityService.Instance.CoursewareModelList);
+                Assert.Equal(before + 1, DorlaTo.ModelService.Service.CommityService.Instance.CoursewareModelList.Count);
+                Assert.True(Directory.Exists(editor.ViewModel.ResFiles));
+                editor.Dispose();
+            }
+            finally
+            {
+                typeof(MyApp).GetProperty("BrowserManager").SetValue(null, browsers);
+            }
+        }
+    }
+}
