@@ -1,0 +1,212 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DorlaTo.Common.DBHelper;
+using DorlaTo.Common.Global;
+using DorlaTo.Model.CommidityModel;
+using DorlaTo.Model.Database;
+using DorlaTo.ModelService.CommidityCrypt;
+using DorlaTo.ModelService.Service;
+using DorlaTo.Platform.Core.App;
+using DorlaTo.Platform.Core.MVVM;
+using DorlaTo.Platform.ICore;
+using DorlaTo.Read.Book;
+using DorlaTo.Read.Controls;
+using DorlaTo.Read.View;
+using Unity;
+using Xunit;
+
+namespace DorlaTo.Tests.Read
+{
+    /// <summary>
+    /// The reader as the bookshelf opens it: the textbook opened by CommityService, the host
+    /// "moduleReader" from the LibLoader as lib.ini makes it, its view on screen.
+    /// </summary>
+    [Collection("DorlaTo database"), Trait("Category", "OwnProcess")]
+    public class ReaderTests : IDisposable
+    {
+        /// <summary>The main window as the reader sees it (the tests start no main window).</summary>
+        class MainView : FrmViewBase, IMainViewService
+        {
+            public void SetNetWorkState(int isCon) { }
+            public void PerformClick(string moduleName) { }
+            public event Func<Form, Form, bool> HostChanging { add { } remove { } }
+            public void RefreshHome() { }
+            public void ShowModuleButton(string modulename) { }
+            public void FuLLForm(FrmViewBase frm, bool isMdi) { }
+            public void StartProgress(System.ComponentModel.DoWorkEventHandler hander) { }
+            public void SetProgressValue(int interval) { }
+            public new StatusStrip StatusBar { get { return null; } }
+            public void CloseModuleView(FrmViewBase frm) { }
+            public void SetCouldLocation(bool flag) { }
+        }
+
+        class ShellApp : IApp
+        {
+            readonly MainView _shell = new MainView();
+            public void Start() { }
+            public void Exit() { }
+            public IView Shell { get { return _shell; } }
+            public string Name { get { return "reader tests"; } }
+            public event Action Disposed { add { } remove { } }
+            public event MethodCallback ShellLoadingEvent { add { } remove { } }
+            public event MethodCallback ShellLoadedEvent { add { } remove { } }
+            public event MethodCallback AppStartEvent { add { } remove { } }
+            public event MethodCallback AppExitEvent { add { } remove { } }
+            public event MethodCallback AppLoadCompleteEvent { add { } remove { } }
+            public void LoadCompleted() { }
+            public void Dispose() { _shell.Dispose(); }
+        }
+
+        readonly IApp _app = MyApp.Instance;
+        readonly string _dir = Path.Combine(Path.GetTempPath(), "dorlato_reader_" + Guid.NewGuid().ToString("N"));
+        readonly app_user _user = GlobalVariant.Instance.User;
+        readonly string _player = GlobalVariant.Instance.PlayerName;
+
+        public ReaderTests()
+        {
+            Directory.CreateDirectory(_dir);
+            SqliteDBHelper.DataBaseFile = Path.Combine(_dir, SqliteDBHelper.DataBaseName);
+            GlobalVariant.Instance.User = new app_user { id = "r" + Guid.NewGuid().ToString("N").Substring(0, 8), account = "teacher" };
+            // no Flash players in the tests (another test's login may have named one)
+            GlobalVariant.Instance.PlayerName = null;
+            if (Environment.GetEnvironmentVariable("TEMP") == null) Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath());
+            typeof(MyApp).GetProperty("Instance").SetValue(null, new ShellApp());
+            new DorlaTo.Platform.LibLoader();
+            new DorlaTo.DataAccess.LibLoader();
+            new DorlaTo.ModelService.LibLoader();
+            new DorlaTo.TransferTool.LibLoader();
+            new DorlaTo.Read.LibLoader();
+            MyApp.ServiceLocator.GetInstance<IUnityContainer>().RegisterInstance<IMainViewService>((IMainViewService)MyApp.Instance.Shell);
+            CommityService.DiposeInstance();
+        }
+
+        public void Dispose()
+        {
+            CommityService.DiposeInstance();
+            SqliteDBHelper.DataBaseFile = null;
+            try { Directory.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "user", GlobalVariant.Instance.User.id), true); } catch (IOException) { }
+            GlobalVariant.Instance.User = _user;
+            GlobalVariant.Instance.PlayerName = _player;
+            typeof(MyApp).GetProperty("Instance").SetValue(null, _app);
+            try { Directory.Delete(_dir, true); } catch (IOException) { }
+        }
+
+        /// <summary>A textbook of n pages on the user's shelf, its pages already decrypted.</summary>
+        static TeachMatlModel ShelfBook(int n)
+        {
+            string uid = GlobalVariant.Instance.User.id;
+            var book = new TeachMatlModel();
+            book.commidity = new commidity { platform_id = "tb1", com_name = "数学", com_type = 1, user_platform_id = uid, publisher = "人教", subject = "数学", data_status = 0 };
+            book.commidity.id = commidity.MakeId(uid, "tb1");
+            book.commidity_book = new commidity_book { id = book.commidity.id, platform_id = "tb1", title = "数学", pagecount = n + 1, pagesize = "400x300", content_page_index = 1 };
+            string pages = book.GetBookPageDir().Replace('\\', '/');
+            string decrypted = new DirectoryService().GetCommidityPageTempPath(book).Replace('\\', '/');
+            string thumbs = book.ThumbsDir.Replace('\\', '/');
+            Directory.CreateDirectory(pages);
+            Directory.CreateDirectory(thumbs);
+            for (int i = 1; i <= n; i++)
+                using (var bmp = new Bitmap(40, 30))
+                {
+                    bmp.Save(Path.Combine(pages, "p" + i + ".png"));
+                    bmp.Save(Path.Combine(decrypted, "p" + i + ".png"));
+                    bmp.Save(Path.Combine(thumbs, "p" + i + ".png"));
+                }
+            File.WriteAllText(book.UserCurrentChapter, "<xml><node label=\"第一章\" name=\"c1\" pid=\"c1\" level=\"1\" startIndex=\"1\" endIndex=\"" + n + "\" /></xml>");
+            new DorlaTo.ModelService.BaseAction.TeachmatlAction().AddDB(book);
+            CommityService.DiposeInstance();
+            return CommityService.Instance.TeachMatlModelList.Single(b => b.commidity.id == book.commidity.id);
+        }
+
+        static T Wait<T>(Func<T> get) where T : class
+        {
+            for (int i = 0; i < 200 && get() == null; i++)
+            {
+                System.Threading.Thread.Sleep(25);
+                Application.DoEvents();
+            }
+            return get();
+        }
+
+        /// <summary>The reader of the book, its pages loaded.</summary>
+        static FrmReadeView OpenReader(TeachMatlModel book, out BookCtrl pages)
+        {
+            CommityService.Instance.OpenCommity(book);
+            var view = (FrmReadeView)MyApp.ServiceLocator.GetInstance<IHost>("moduleReader").View;
+            view.Show();
+            BookCtrl ctrl = view.Controls.OfType<BookCtrl>().Single();
+            Assert.NotNull(Wait(() => ctrl.PageCount == 5 ? ctrl : null));
+            // the bars are made when the book is loaded, the contents a moment later
+            var chapter = typeof(FrmReadeView).GetField("_frmChapter", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            Assert.NotNull(Wait(() => chapter.GetValue(view)));
+            pages = ctrl;
+            return view;
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
+        }
+
+        static void Click(Control bar, string text)
+        {
+            All(bar).OfType<Button>().First(b => b.Text == text).PerformClick();
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void ABookFromTheShelfOpensInTheReaderAndItsPagesTurn()
+        {
+            TeachMatlModel book = ShelfBook(5);
+            // the bookshelf: CommityService.OpenCommity, then PerformClick("moduleReader")
+            Assert.Equal("moduleReader", MyApp.ServiceLocator.GetInstance<IHost>("moduleReader").Name);
+            BookCtrl pages;
+            using (var view = OpenReader(book, out pages))
+            {
+                int first = pages.GetCurrentPageIndex();
+                pages.NextPage();
+                Assert.Equal(first + 1, pages.GetCurrentPageIndex());
+                Assert.Equal(new[] { first + 1 }, view.Pages);
+
+                // the book's tool strip: 缩略图; the strip starts at the book's first content page (2)
+                pages.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().First(t => t.Text == "缩略图").PerformClick();
+                Form strip = Wait(() => Application.OpenForms.OfType<FrmThumb>().FirstOrDefault());
+                var third = All(strip).OfType<DorlaTo.Read.Controls.CustomThumbItem.ThumbItem>().Single(t => t.Index == 3);
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(third, new object[] { EventArgs.Empty });
+                Assert.Equal(4, pages.GetCurrentPageIndex());
+            }
+        }
+
+        [Fact]
+        public void TeachingBarsPenAndEraserAndThePagesOwnResources()
+        {
+            TeachMatlModel book = ShelfBook(5);
+            string mbookId = null;
+            BookCtrl pages;
+            CommityService.Instance.OpenCommity(book);
+            mbookId = CommityService.Instance.CurrentCommidity.MultimediaBookModel.commidity.id;
+            new DorlaTo.DataAccess.RawSql.DalResource().InsertResourceData(new DorlaTo.Model.ResModel.Vo.ResourceVo { id = "n1", title = "my note", resType = "cmt", resFormat = "resource", indexId = 1, commidityId = mbookId, userPlatformId = GlobalVariant.Instance.User.id });
+            using (var view = OpenReader(book, out pages))
+            {
+                // the page's own resources are put on it when it is shown
+                Assert.Equal("n1", pages.GetPageResources(1).Single().id);
+
+                var preparation = view.Controls.OfType<BottomPreparationToolBar>().Single();
+                Assert.True(preparation.Visible);
+                Click(preparation, "授课预览");
+                var teaching = view.Controls.OfType<BottomToolBar>().Single();
+                Assert.True(teaching.Visible);
+                Click(teaching, "画笔");
+                Assert.Equal(BookOpreateState.BOOK_OPRATE_DRAW, pages.OpreateState);
+                Click(teaching, "橡皮");
+                Assert.Equal(BookOpreateState.BOOK_OPRATE_ERASER, pages.OpreateState);
+                Assert.Equal(BottomToolBarMode.Eraser, teaching.OprateMode);
+                Click(teaching, "返回备课");
+                Assert.Equal(BookOpreateState.BOOK_OPRATE_ZOOM, pages.OpreateState);
+                Assert.True(preparation.Visible);
+            }
+        }
+    }
+}
