@@ -27,7 +27,7 @@ namespace DorlaTo.Tests.UI
     /// The web-page UI of 006 as the program joins it: the browser host of DorlaTo.UI.LibLoader with the
     /// bookshelf page, the class-space page's share dialog and the app centre, against the stand-in server.
     /// </summary>
-    [Collection("Platform")]
+    [Collection("Platform"), Trait("Category", "OwnProcess")]
     public class UiTests : IClassFixture<ServerFixture>, IDisposable
     {
         private readonly StandInServer _server;
