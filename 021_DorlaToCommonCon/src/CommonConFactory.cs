@@ -21,6 +21,11 @@ namespace DorlaTo.CommonCon
             _controlTypes.Add(new NLerningTool.LearningControlType());
             _controlTypes.Add(new Office.OfficeControlType());
             _controlTypes.Add(new ImageEx.PictureControlType());
+            _controlTypes.Add(new ImageEx.LearningPictureControlType());
+            _controlTypes.Add(new Annimal.SimulationControlType());
+            _controlTypes.Add(new TextArea.TextControlType());
+            _controlTypes.Add(new TmpPdf.PdfControlType());
+            _controlTypes.Add(new Jhzt.JhztControlType());
         }
 
         public IList<ITeachControlType> ControlTypes

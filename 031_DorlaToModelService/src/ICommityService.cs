@@ -201,6 +201,11 @@ namespace DorlaTo.ModelService
         MultimediaBookModel CreatNewMultimediaBook(TeachMatlModel tmodel);
 
         /// <summary>
+        /// The multimedia book of a textbook: the one linked to it in the queue, else a new one linked to it.
+        /// </summary>
+        MultimediaBookModel GetMutiBook(TeachMatlModel tmodel);
+
+        /// <summary>
         /// This takes no arguments, unlike CreatNewMultimediaBook, which needs a source
         /// TeachMatlModel.
         /// </summary>

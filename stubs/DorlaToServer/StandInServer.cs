@@ -66,6 +66,7 @@ namespace DorlaToServer
             AuthServices.Register(this);
             DataServices.Register(this);
             NetDisk.Register(this);
+            NetworkdriveServices.Register(this);
             UiServices.Register(this);
         }
 

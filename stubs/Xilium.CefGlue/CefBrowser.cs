@@ -71,6 +71,8 @@ namespace Xilium.CefGlue
 
         public string Url { get; private set; }
 
+        private bool _starting;
+
         public CefV8Context V8Context { get; private set; }
 
         /// <summary>
@@ -79,10 +81,14 @@ namespace Xilium.CefGlue
         /// </summary>
         public void LoadUrl(string url)
         {
+            // A load started again for the same url while its start is reported is the same load.
+            if (_starting && Url == url) return;
             Url = url;
             var handler = _browser.Client == null ? null : _browser.Client.LoadHandler;
             if (handler == null) return;
-            handler.RaiseLoadStart(_browser, this);
+            _starting = true;
+            try { handler.RaiseLoadStart(_browser, this); }
+            finally { _starting = false; }
             if (Url != url) return; // a navigation started by the handler took over
             Uri uri;
             if (Uri.TryCreate(url, UriKind.Absolute, out uri) && uri.IsFile && !System.IO.File.Exists(uri.LocalPath))

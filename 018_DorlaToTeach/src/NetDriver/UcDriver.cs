@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DorlaTo.ICore.ITransfer;
+using DorlaTo.ModelService.Networkdrive;
 using DorlaTo.Model.Networkdrive;
 using DorlaTo.Platform.Core.Browser;
 using DorlaTo.Platform.ICore;

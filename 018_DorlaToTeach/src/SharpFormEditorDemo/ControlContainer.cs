@@ -139,6 +139,17 @@ namespace SharpFormEditorDemo
         }
 
         /// <summary>
+        /// The page holds objects only. Mono puts a bare Control in for a native window it no
+        /// longer knows (a handle recreated while a paint was pending, e.g. a picture turning
+        /// transparent); that one is taken out again.
+        /// </summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control.GetType() == typeof(Control)) Controls.Remove(e.Control);
+        }
+
+        /// <summary>
         /// Puts an object's view on the page, above the objects already there.
         /// </summary>
         public void AddObject(Control view)
@@ -176,13 +187,28 @@ namespace SharpFormEditorDemo
             {
                 return;
             }
-            using (Bitmap bmp = new Bitmap(Width, Height))
+            using (Graphics g = hdc == IntPtr.Zero ? null : Graphics.FromHdc(hdc))
             {
-                DrawToBitmap(bmp, new Rectangle(Point.Empty, Size));
-                using (Graphics g = hdc == IntPtr.Zero ? null : Graphics.FromHdc(hdc))
-                {
-                    (g ?? graphics).DrawImage(bmp, 0, 0, Width, Height);
-                }
+                Draw(this, g ?? graphics, Point.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Draws a control and then its children over it, the back ones first (Mono's
+        /// DrawToBitmap draws the control alone).
+        /// </summary>
+        internal static void Draw(Control control, Graphics graphics, Point at)
+        {
+            if (control.Width <= 0 || control.Height <= 0) return;
+            using (Bitmap bmp = new Bitmap(control.Width, control.Height))
+            {
+                control.DrawToBitmap(bmp, new Rectangle(Point.Empty, control.Size));
+                graphics.DrawImage(bmp, at.X, at.Y, control.Width, control.Height);
+            }
+            for (int i = control.Controls.Count - 1; i >= 0; i--)
+            {
+                Control child = control.Controls[i];
+                if (child.Visible) Draw(child, graphics, new Point(at.X + child.Left, at.Y + child.Top));
             }
         }
 

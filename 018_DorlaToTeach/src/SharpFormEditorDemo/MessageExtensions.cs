@@ -19,6 +19,9 @@ namespace SharpFormEditorDemo
             {
                 return IntPtr.Zero;
             }
+            // A left button press always carries MK_LBUTTON; Mono's controls take the button from
+            // it (Windows takes it from the message), so a press sent with no flags counts.
+            if (msg == WinDefines.WM_LBUTTONDOWN) wParam = (IntPtr)(wParam.ToInt64() | 1);
             object[] args = { Message.Create(hWnd, (int)msg, wParam, lParam) };
             WndProcMethod.Invoke(control, args);
             return ((Message)args[0]).Result;

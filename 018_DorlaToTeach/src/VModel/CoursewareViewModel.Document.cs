@@ -14,11 +14,6 @@ namespace DorlaTo.Teach.VModel
     /// </summary>
     public partial class CoursewareViewModel
     {
-        /// <summary>
-        /// The courseware type of the commodity list (ActionFactory).
-        /// </summary>
-        private const long CoursewareType = 1000;
-
         private string _title;
 
         /// <summary>
@@ -75,7 +70,7 @@ namespace DorlaTo.Teach.VModel
         /// </summary>
         public void SaveToServer()
         {
-            var action = ActionFactory.CreateCommidityAction(CoursewareType);
+            var action = new CoursewareModelAction();
             if (Model == null)
             {
                 Model = (CoursewareModel)action.CreateInstance(Title ?? "");

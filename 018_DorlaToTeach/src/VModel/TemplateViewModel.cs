@@ -13,7 +13,7 @@ namespace DorlaTo.Teach.VModel
 {
     /// <summary>
     /// The courseware page templates: Data holds those read from [TemplateDir]\json\*.t by
-    /// LoadData; each view model works on its own list (DataSource), which FrmTemplate shows.
+    /// LoadData; DataSource is that library, which FrmTemplate shows and adds to or removes from.
     /// </summary>
     public class TemplateViewModel : ViewModel
     {
@@ -22,7 +22,7 @@ namespace DorlaTo.Teach.VModel
 
         public TemplateViewModel()
         {
-            DataSource = new List<TemplateModel>(Data);
+            DataSource = Data;
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace DorlaTo.Teach.VModel
         }
 
         /// <summary>
-        /// The templates this view model shows and edits.
+        /// The template library this view model shows and edits (the same list as Data).
         /// </summary>
         public List<TemplateModel> DataSource { get; private set; }
 

@@ -712,17 +712,17 @@ namespace DorlaTo.Teach.View
 				{
 					if (type == ResourceSearchType.OtherForeignResource || type == ResourceSearchType.OtherWhiteBoardResource)
 					{
-						rev = DorlaTo.ModelService.ServerDataService.ResourceSearchService.GetTeacherOtherResource(new int?(pageindex), new int?(20), "", "", chapter_pid, book.publisher_id, book.grade_level_id, book.subject_id, "", "", "");
+						rev = DorlaTo.ModelService.ServerDataService.ResourceSearchService.GetTeacherOtherResource(pageindex, 20, "", "", chapter_pid, book.publisher_id, book.grade_level_id, book.subject_id, "", "", "");
 					}
 				}
 				else
 				{
-					rev = DorlaTo.ModelService.ServerDataService.ResourceSearchService.SearchShareResource(new int?(pageindex), new int?(20), "", "", chapter_pid, book.publisher_id, book.grade_level_id, book.subject_id, "", "", GlobalVariant.Instance.User.org_id, new int?(30));
+					rev = DorlaTo.ModelService.ServerDataService.ResourceSearchService.SearchShareResource(pageindex, 20, "", "", chapter_pid, book.publisher_id, book.grade_level_id, book.subject_id, "", "", GlobalVariant.Instance.User.org_id, 30);
 				}
 			}
 			else
 			{
-				rev = DorlaTo.ModelService.ServerDataService.ResourceSearchService.GetPublicResource(new int?(pageindex), new int?(20), "", "", chapter_pid, book.publisher_id, book.grade_level_id, book.subject_id, "", "", "");
+				rev = DorlaTo.ModelService.ServerDataService.ResourceSearchService.GetPublicResource(pageindex, 20, "", "", chapter_pid, book.publisher_id, book.grade_level_id, book.subject_id, "", "", "");
 			}
 			this.Filldata(rev);
 		}
@@ -737,17 +737,17 @@ namespace DorlaTo.Teach.View
 				{
 					if (type == ResourceSearchType.OtherForeignResource || type == ResourceSearchType.OtherWhiteBoardResource)
 					{
-						rev = DorlaTo.ModelService.ServerDataService.ResourceSearchService.GetTeacherOtherResource(new int?(pageindex), new int?(20), "", "", chapter.pid, book.publisher_id, book.grade_level_id, book.subject_id, "", "", "");
+						rev = DorlaTo.ModelService.ServerDataService.ResourceSearchService.GetTeacherOtherResource(pageindex, 20, "", "", chapter.pid, book.publisher_id, book.grade_level_id, book.subject_id, "", "", "");
 					}
 				}
 				else
 				{
-					rev = DorlaTo.ModelService.ServerDataService.ResourceSearchService.SearchShareResource(new int?(pageindex), new int?(20), "", "", chapter.pid, book.publisher_id, book.grade_level_id, book.subject_id, "", "", GlobalVariant.Instance.User.org_id, new int?(30));
+					rev = DorlaTo.ModelService.ServerDataService.ResourceSearchService.SearchShareResource(pageindex, 20, "", "", chapter.pid, book.publisher_id, book.grade_level_id, book.subject_id, "", "", GlobalVariant.Instance.User.org_id, 30);
 				}
 			}
 			else
 			{
-				rev = DorlaTo.ModelService.ServerDataService.ResourceSearchService.GetPublicResource(new int?(pageindex), new int?(20), "", "", chapter.pid, book.publisher_id, book.grade_level_id, book.subject_id, "", "", "");
+				rev = DorlaTo.ModelService.ServerDataService.ResourceSearchService.GetPublicResource(pageindex, 20, "", "", chapter.pid, book.publisher_id, book.grade_level_id, book.subject_id, "", "", "");
 			}
 			this.Filldata(rev);
 		}
@@ -783,7 +783,7 @@ namespace DorlaTo.Teach.View
 					this.bottomBar.CurrentPage = rev._APP_P_NO;
 					// resManager receives a new list holding the same items, not the result's own
 					// list object.
-					List<ResourceSearchVo> collection = rev._APP_RESULT_LIST;
+					ResourceSearchVo[] collection = rev._APP_RESULT_LIST;
 					List<ResourceSearchVo> list = new List<ResourceSearchVo>();
 					list.AddRange(collection);
 					this.resManager.Resources = list;

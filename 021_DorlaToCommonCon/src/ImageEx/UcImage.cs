@@ -78,9 +78,10 @@ namespace DorlaTo.CommonCon.ImageEx
        }
        void LoadImage(string value)
        {
-           // The bitmap is copied and the source disposed so that the file is not kept locked by
-           // Image.FromFile.
-           Image src = Image.FromFile(value);
+           // The bitmap is copied and the source disposed so that the file is not kept locked.
+           // The file is read as a stream: a stored path keeps its '\' separators, which the
+           // file API maps on Mono but GDI+ doesn't.
+           Image src = Image.FromStream(new MemoryStream(File.ReadAllBytes(value)));
            Bitmap bit = new Bitmap(src);
            src.Dispose();
            // White pixels become transparent, so white areas of a file image show through.
@@ -325,7 +326,14 @@ namespace DorlaTo.CommonCon.ImageEx
               // is read through reflection from the non-public ImageRectangle property. It gives
               // the letterboxed area inside the box, for example a 400x200 image in a 363x262 box
               // comes back as 363x181 at Y 40.
-              return (Rectangle)p_PictureBox.GetType().GetProperty("ImageRectangle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(p_PictureBox, null);
+              var imageRectangle = p_PictureBox.GetType().GetProperty("ImageRectangle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+              if (imageRectangle != null)
+              return (Rectangle)imageRectangle.GetValue(p_PictureBox, null);
+              // Mono's PictureBox has no such property: the same rectangle, worked out here.
+              Size box = p_PictureBox.ClientSize, img = p_PictureBox.Image.Size;
+              float zoom = Math.Min((float)box.Width / img.Width, (float)box.Height / img.Height);
+              Size size = new Size((int)(img.Width * zoom), (int)(img.Height * zoom));
+              return new Rectangle((box.Width - size.Width) / 2, (box.Height - size.Height) / 2, size.Width, size.Height);
           }
           return new Rectangle(0, 0, 0, 0);
       }

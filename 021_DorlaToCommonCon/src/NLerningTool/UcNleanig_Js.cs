@@ -160,10 +160,10 @@ namespace DorlaTo.CommonCon.NLerningTool
         public override void SaveData()
         {
             base.SaveData();
-            // WaitOne has no timeout. It returns only after a message other than "ready" arrives,
-            // and that message becomes InitID.
+            // Waits for the page's answer (a message other than "ready"), which becomes InitID; a
+            // page that doesn't answer keeps the content it had.
             web_view.PostWebPageMessage("{\"action\":\"getMathContent\",\"arguments\":[\"\"]}");
-            autoResetEvent.WaitOne();
+            autoResetEvent.WaitOne(2000);
         }
         protected override void OnPaint(PaintEventArgs e)
         {

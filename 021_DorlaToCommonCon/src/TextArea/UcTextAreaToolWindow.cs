@@ -124,5 +124,13 @@ namespace DorlaTo.CommonCon.TextArea
         {
             MyApp.CommandService.GlobalInvoke(StandardCommands.TextAreaObject.SetLineHight, lineHight);
         }
+
+        /// <summary>
+        /// The designed size (the host docks the window, so its own size follows the host).
+        /// </summary>
+        public override Size WindowSize
+        {
+            get { return new Size(550, 26); }
+        }
     }
 }

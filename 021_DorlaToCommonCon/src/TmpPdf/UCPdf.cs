@@ -7,10 +7,11 @@ using log4net;
 namespace DorlaTo.CommonCon.TmpPdf
 {
     /// <summary>
-    /// Preview of a PDF file. No PDF renderer is hosted here: the control shows the file's name
-    /// and a click opens the file in the system's PDF viewer.
+    /// Preview of a PDF file, and the pdf element of a page (PdfControlType). No PDF renderer is
+    /// hosted here: the control shows the file's name and a click opens the file in the system's
+    /// PDF viewer.
     /// </summary>
-    public class UCPdf : UserControl
+    public class UCPdf : TeachControl
     {
         private readonly ILog _logger = LogManager.GetLogger("moduleTeach");
         private readonly Label _lblFile;
@@ -25,6 +26,11 @@ namespace DorlaTo.CommonCon.TmpPdf
 
         /// <summary>The file shown, null until OpenFile found it.</summary>
         public string FileName { get; private set; }
+
+        public override void LoadControl()
+        {
+            OpenFile(Model.ResourceFileName);
+        }
 
         public void OpenFile(string fileName)
         {

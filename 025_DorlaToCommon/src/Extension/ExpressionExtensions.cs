@@ -15,6 +15,7 @@ namespace DorlaTo.Common.Extension
         /// </summary>
         public static void SetImage<T>(this T target, Expression<Func<T, Image>> member, Image image)
         {
+            if (target == null) return;
             MemberInfo info = GetMember(member.Body);
             Image old = null;
             var field = info as FieldInfo;

@@ -10,7 +10,7 @@ namespace DorlaTo.Common.FileHelper
     {
         /// <summary>
         /// Copies src to dest (overwriting it) bufferSize bytes at a time and calls
-        /// progress(copiedBytes, totalBytes) after each chunk. When progress returns false the copy
+        /// progress(copiedBytes, totalBytes) after each chunk. When progress returns true (stop) the copy
         /// stops, the partial target is deleted and false is returned.
         /// </summary>
         public static bool CopyFile(string src, string dest, int bufferSize, Func<long, long, bool> progress)
@@ -28,7 +28,7 @@ namespace DorlaTo.Common.FileHelper
                 {
                     output.Write(buffer, 0, count);
                     copied += count;
-                    if (progress != null && !progress(copied, total))
+                    if (progress != null && progress(copied, total))
                     {
                         completed = false;
                         break;

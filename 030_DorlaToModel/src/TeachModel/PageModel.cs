@@ -106,7 +106,7 @@ namespace DorlaTo.Model.TeachModel
         public void AddObject(TeachObjectBase obj)
         {
             obj.PageModel = this;
-            Objects.Add(obj);
+            if (!Objects.Contains(obj)) Objects.Add(obj);
         }
 
         public string Name

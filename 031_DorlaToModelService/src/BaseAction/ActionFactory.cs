@@ -42,7 +42,7 @@ namespace DorlaTo.ModelService.BaseAction
                        }
                    case 1000:
                        {
-                           return new CoursewareModelAction();
+                           return new ProjectModelAction();
                        }
 
                    case 101:

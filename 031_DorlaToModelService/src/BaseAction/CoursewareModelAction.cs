@@ -93,8 +93,7 @@ namespace DorlaTo.ModelService.BaseAction
         public override BookModel CreateInstance(string com_name)
         {
             var model = new CoursewareModel();
-            model.commidity = new commidity();
-            // The commidity built by the base class replaces the placeholder assigned above.
+            // The commidity built by the base class takes the courseware type the model set.
             model.commidity = base.CreateCommidity(com_name, model);
             return model;
         }

@@ -181,6 +181,11 @@ namespace DorlaTo.ModelService.CommidityQueueImp
                     ExcResourceModel model = new ExcResourceModel() { commidity = item, InitCommidityEx = GetCommidityEx };
                     _excResourceModelList.Add(model);
                 }
+                else if (item.com_type == 1000 && CommidityCrud.Instance.FindTeach_project(item) != null)
+                {
+                    // A designer courseware (it has its teach_project row); GetCommidityEx loads that row.
+                    _projectModelList.Add(new ProjectModel() { commidity = item, InitCommidityEx = GetCommidityEx });
+                }
                 else if (item.com_type == 1000)
                 {
                     // No InitCommidityEx is set here, so courseware has no on-demand detail load

@@ -45,6 +45,16 @@ namespace DorlaTo.ModelService.ResAction
         }
 
         public event ResourcePreViewHandler PreViewEvent = null;
+
+        /// <summary>
+        /// A click on a row's download cell (shown by SetVisibal).
+        /// </summary>
+        public event ResourceDownloadViewHandler DownloadEvent = null;
+
+        /// <summary>
+        /// The download column, added by SetVisibal.
+        /// </summary>
+        private DataGridViewButtonColumn download;
        
         /// <summary>
         /// 网络资源type类型
@@ -77,6 +87,40 @@ namespace DorlaTo.ModelService.ResAction
                 visualType = value;
                 ChangeGridViewColumn(visualType);
             }
+        }
+
+        /// <summary>
+        /// Sets the type only; the columns follow PreViewIsShow and SourceIsShow.
+        /// </summary>
+        public ManagerType VisualTypeDortavik
+        {
+            get { return visualType; }
+            set { visualType = value; }
+        }
+
+        public bool PreViewIsShow
+        {
+            get { return PreView.Visible; }
+            set { PreView.Visible = value; }
+        }
+
+        public bool SourceIsShow
+        {
+            get { return source.Visible; }
+            set { source.Visible = value; }
+        }
+
+        /// <summary>
+        /// Shows or hides the download column, whose cells raise DownloadEvent.
+        /// </summary>
+        public void SetVisibal(bool visible)
+        {
+            if (download == null)
+            {
+                download = new DataGridViewButtonColumn { Name = "download", HeaderText = "下载", Text = "下载", UseColumnTextForButtonValue = true, FillWeight = 20 };
+                resGridView.Columns.Add(download);
+            }
+            download.Visible = visible;
         }
 
         public List<ResourceSearchVo> Resources 
@@ -321,6 +365,15 @@ namespace DorlaTo.ModelService.ResAction
                 case ManagerType.OTHER:
                     res= ResourceSearchType.OTHER;
                     break;
+                case ManagerType.PublicRes:
+                    res = ResourceSearchType.PublicResource;
+                    break;
+                case ManagerType.OtherRes:
+                    res = ResourceSearchType.OtherForeignResource;
+                    break;
+                case ManagerType.MyRes:
+                    res = ResourceSearchType.PrivateResource;
+                    break;
             }
             return res;
         }
@@ -353,6 +406,12 @@ namespace DorlaTo.ModelService.ResAction
 
         private void resGridView_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex > -1 && download != null && e.ColumnIndex == download.Index)
+            {
+                if (DownloadEvent != null)
+                    DownloadEvent(this, new PreViewEventArgs(new ResourceDownloadInfo { vo = reslist[e.RowIndex], type = VisualTypesMethod(visualType) }));
+                return;
+            }
             if (e.RowIndex > -1 && e.ColumnIndex == 1)
             {
                 if (PreViewEvent != null && ResourceHelper.CheckPreview(reslist[e.RowIndex].format_name))

@@ -840,6 +840,40 @@ namespace DorlaTo.ModelService.ServerDataService
         }
 
         /// <summary>
+        /// The shared search of SearchShareResource for one library of the resource panel: resFrom
+        /// names it ("otherRes", "myres", "privateRes") and goes to the server as res_from.
+        /// </summary>
+        public static ResourceSearchResult SearchShareResourceDortavik(int pageIndex, int pageCount, string keyword,
+            string knowledgeId, string chapterId, string publicsherId, string gradeId, string subjectId, string typeContentId, string mediaType,
+            string orgId, string resFrom, int resType = ResourceSearchScope.School)
+        {
+            if (MyApp.NetworkContext.CurrentNetworkState != NetworkStatFlag.Connected)
+                return null;
+
+            var client = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<WebClient>();
+            WebRequest request = WebRequest.Create("res_SearchShare", "appRequest", RestSharp.Method.POST);
+
+            request.AddWebParam("res_type", resType.ToString());
+            request.AddWebParam("res_from", resFrom);
+            request.AddWebParam("orgId", orgId);
+            request.AddWebParam("_APP_P_NO", pageIndex.ToString());
+            request.AddWebParam("_APP_P_ROW_SIZE", pageCount.ToString());
+            request.AddWebParam("s_keyword", keyword);
+            request.AddWebParam("knowledge_id", knowledgeId);
+            request.AddWebParam("chapter_id", chapterId);
+            request.AddWebParam("publicsher_id", publicsherId);
+            request.AddWebParam("grade_level_id", gradeId);
+            request.AddWebParam("subject_id", subjectId);
+            request.AddWebParam("type_content_id", typeContentId);
+            request.AddWebParam("mediatype", mediaType);
+
+            var result = client.Execute<ResourceSearchResult>(request);
+            if (result.AccessSccuessed)
+                return result.Entity;
+            return null;
+        }
+
+        /// <summary>
         /// 检测资源是否被删除或是否需要更新
         /// </summary>
         /// <param name="userId"></param>
@@ -955,5 +989,13 @@ namespace DorlaTo.ModelService.ServerDataService
             return null;
         }
 
+    }
+
+    /// <summary>
+    /// The res_type codes of the shared search (SearchShareResource): 30, the school's shared library.
+    /// </summary>
+    public static class ResourceSearchScope
+    {
+        public const int School = 30;
     }
 }

@@ -114,7 +114,7 @@ namespace DorlaTo.ModelService.Service
         }
         private void TeachBus_ProjectAction(ProjectModel arg1, ProjectActionType arg2)
         {
-            if (arg2 == ProjectActionType.AddOrCreateProject)
+            if (arg2 == ProjectActionType.AddOrCreateProject || arg2 == ProjectActionType.ZenmeVexSaveAfter)
             {
                 // The as cast gives null for a ProjectModel that is not a BookModel, and reading
                 // com_type then throws.
@@ -232,7 +232,7 @@ namespace DorlaTo.ModelService.Service
         /// </summary>
         public void GetDocData(BookModel model, Action<List<string>> data)
         {
-            ((CoursewareModelAction)ActionFactory.CreateCommidityAction(model.commidity.com_type)).GetDocData(model, data);
+            new CoursewareModelAction().GetDocData(model, data);
         }
 
         /// <summary>
@@ -392,9 +392,9 @@ namespace DorlaTo.ModelService.Service
         private void ImportData(BookModel model)
         {
             FacadeExtension.DaoLayer(MyApp.Facade).CreateCommidityDao().AddOrUpdateCommidity(model.commidity);
-            // Always uses the type 1000 action, the courseware type that FillCommidity sets,
-            // whatever the model's own type.
-            CommidityAction action = ActionFactory.CreateCommidityAction(1000);
+            // Always uses the courseware action (the type FillCommidity sets), whatever the
+            // model's own type.
+            CommidityAction action = new CoursewareModelAction();
             action.ImportData(model);
         }
         private void FillCommidity(commidity model)
@@ -435,7 +435,7 @@ namespace DorlaTo.ModelService.Service
         /// <param name="file"></param>
         public void ImportFile(string file, string resFile, Action<string> callback)
         {
-            CommidityAction action = ActionFactory.CreateCommidityAction(1000);
+            CommidityAction action = new CoursewareModelAction();
             action.ImportFile(file, resFile, callback);
         }
         public bool ImportFile(String epubFileName, object readProgress)
@@ -656,6 +656,12 @@ namespace DorlaTo.ModelService.Service
             actionemodel.SetCurrentCommidity(currentCommidity, bmodel);
             SetGlobalCurrentBook();
             return bmodel;
+        }
+
+        public MultimediaBookModel GetMutiBook(TeachMatlModel tmodel)
+        {
+            ActionFactory.CreateCommidityAction(tmodel.commidity.com_type).SetRelationShip(tmodel);
+            return tmodel.currentMultimediaBookModel;
         }
 
         public ExcResourceModel CreatNewExcResource()

@@ -33,7 +33,7 @@ namespace DorlaTo.ModelService.aldadex
         /// </summary>
         public AldadexResModel J4003(int source, int index, int row, string content, string tags, string tree_ids,
             string isShadow, string res_ids, string jc_id, string jjlx_id, string jymf_id, string cbs_id, string nj_id,
-            string book_name = "", string resterm_ids = null)
+            string book_name = "", string resterm_ids = null, string @class = null, string other = null)
         {
             var request = WebRequest.Create("J4003", "appRequest", RestSharp.Method.POST);
             request.AddWebParam("source", source.ToString());
@@ -51,6 +51,8 @@ namespace DorlaTo.ModelService.aldadex
             request.AddWebParam("nj_id", nj_id);
             request.AddWebParam("book_name", book_name);
             request.AddWebParam("resterm_ids", resterm_ids);
+            request.AddWebParam("class", @class);
+            request.AddWebParam("other", other);
             return Execute<AldadexResModel>(request);
         }
 

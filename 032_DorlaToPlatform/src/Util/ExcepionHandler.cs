@@ -37,7 +37,7 @@ namespace DorlaTo.Platform.Util
         /// <summary>
         /// The policy name must match the one registered in PlatformFactory.
         /// </summary>
-        public static void TryCatchUILayer(Action action, ErrorCode errCode, Action execCatch = null, Action execFinally = null)
+        public static void TryCatchUILayer(Action action, ErrorCode errCode = ErrorCode.UnKnow, Action execCatch = null, Action execFinally = null)
         {
             TryCatch(action, errCode, "policyUIExcption", execCatch, execFinally);
         }

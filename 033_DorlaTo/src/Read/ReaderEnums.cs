@@ -31,6 +31,10 @@ namespace DorlaTo.Read
         KEYWORD
     }
 
+}
+
+namespace DorlaTo.Read.ToolBar.Custom
+{
     /// <summary>
     /// Which corners of a sizable tool window show a resize grip.
     /// </summary>

@@ -105,7 +105,7 @@ namespace DorlaTo.Tests.CommonCon
         public void EachControlTypeMakesItsControlAndModelOnAPage()
         {
             var types = _factory.GetAllTeachControlType();
-            Assert.Equal(8, types.Length);
+            Assert.Equal(13, types.Length);
             foreach (var type in types)
             {
                 string id = type.TeachControlMetaValue.TypeID;

@@ -95,11 +95,11 @@ namespace DorlaTo.Tests.Read
         }
 
         /// <summary>A textbook of n pages on the user's shelf, its pages already decrypted.</summary>
-        static TeachMatlModel ShelfBook(int n)
+        static TeachMatlModel ShelfBook(int n, string subjectId = null)
         {
             string uid = GlobalVariant.Instance.User.id;
             var book = new TeachMatlModel();
-            book.commidity = new commidity { platform_id = "tb1", com_name = "数学", com_type = 1, user_platform_id = uid, publisher = "人教", subject = "数学", data_status = 0 };
+            book.commidity = new commidity { platform_id = "tb1", com_name = "数学", com_type = 1, user_platform_id = uid, publisher = "人教", subject = "数学", subject_id = subjectId, data_status = 0 };
             book.commidity.id = commidity.MakeId(uid, "tb1");
             book.commidity_book = new commidity_book { id = book.commidity.id, platform_id = "tb1", title = "数学", pagecount = n + 1, pagesize = "400x300", content_page_index = 1 };
             string pages = book.GetBookPageDir().Replace('\\', '/');
@@ -206,6 +206,65 @@ namespace DorlaTo.Tests.Read
                 Click(teaching, "返回备课");
                 Assert.Equal(BookOpreateState.BOOK_OPRATE_ZOOM, pages.OpreateState);
                 Assert.True(preparation.Visible);
+            }
+        }
+
+        [Fact]
+        public void AFileDroppedOnThePageBecomesAResourceOfHerOwn()
+        {
+            TeachMatlModel book = ShelfBook(5);
+            string file = Path.Combine(_dir, "lesson.txt");
+            File.WriteAllText(file, "my lesson");
+            BookCtrl pages;
+            using (var view = OpenReader(book, out pages))
+            {
+                int page = pages.GetCurrentPageIndex();
+                Rectangle r = pages.PageRectangle(page);
+                Point at = pages.PointToScreen(new Point(r.Left + r.Width / 2, r.Top + r.Height / 2));
+                var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy);
+                typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(pages, new object[] { drop });
+
+                // copied into the book's resources, on the page, in the database and in her list
+                var added = Wait(() => pages.GetPageResources(page).FirstOrDefault(v => v.title == "lesson.txt"));
+                Assert.NotNull(added);
+                Assert.Equal(page, new DorlaTo.DataAccess.RawSql.DalResource().QueryResource(added.id).index_id);
+                var mine = DorlaTo.Read.Module.BookReaderManager.Instance.GetInterface<DorlaTo.Read.ResourceManager.ILocalResourceManager>(
+                    view.GetHashCode().ToString(), DorlaTo.Read.ToolBar.Services.FileDefineService.ReaderResSvr);
+                Assert.Contains(((DorlaTo.Read.ResourceManager.LocalResourceManager)mine).Resources, v => v.id == added.id);
+            }
+        }
+
+        [Fact]
+        public void APhysicsBooksSubjectButtonOpensTheExperimentRoomWithItsExperiments()
+        {
+            var network = MyApp.NetworkContext;
+            using (var server = new DorlaTo.Tests.Server.ServerFixture())
+            {
+                typeof(MyApp).GetProperty("NetworkContext").SetValue(null, new AppNetwork());
+                MyApp.NetworkContext.SetNetworkState(1);
+                server.Server.Store.Add("experiments", Newtonsoft.Json.Linq.JObject.Parse("{comId:'tb1',name:'凸透镜成像',filename:'lens.unity3d',keywords:'透镜',resource_id:'e1'}"));
+                server.Server.Store.Add("experiments", Newtonsoft.Json.Linq.JObject.Parse("{comId:'tb2',name:'测量速度',filename:'speed.unity3d',keywords:'速度',resource_id:'e2'}"));
+                TeachMatlModel book = ShelfBook(5, "106");
+                BookCtrl pages;
+                try
+                {
+                    using (var view = OpenReader(book, out pages))
+                    {
+                        Click(view.Controls.OfType<BottomPreparationToolBar>().Single(), "学科功能");
+                        Form room = Wait(() => Application.OpenForms.OfType<FrmTestRoom>().FirstOrDefault());
+                        Assert.Equal("物理仿真实验室", room.Text);
+                        // the room's search lists the experiments of this book only
+                        Click(room, "搜索");
+                        var rows = All(room).OfType<Label>().Select(l => l.Text).ToList();
+                        Assert.Contains("凸透镜成像", rows);
+                        Assert.DoesNotContain("测量速度", rows);
+                        room.Close();
+                    }
+                }
+                finally
+                {
+                    typeof(MyApp).GetProperty("NetworkContext").SetValue(null, network);
+                }
             }
         }
     }

@@ -292,5 +292,155 @@ namespace DorlaTo.Tests.Teach
                 typeof(MyApp).GetProperty("BrowserManager").SetValue(null, browsers);
             }
         }
+
+        /// <summary>Runs an export or import dialog as the program shows it, until its worker has ended.</summary>
+        static void RunWorker(FrmExportImportPro dialog)
+        {
+            var worker = (System.ComponentModel.BackgroundWorker)typeof(FrmExportImportPro).GetField("BgWorker", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
+            bool done = false;
+            worker.RunWorkerCompleted += (o, e) => done = true;
+            dialog.Show();
+            for (int i = 0; i < 600 && !done; i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                Application.DoEvents();
+            }
+            Assert.True(done);
+            Assert.False((bool)typeof(FrmExportImportPro).GetField("errored", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog));
+            dialog.Close();
+        }
+
+        [Fact]
+        public void ASavedCoursewareIsExportedAndImportedBackIntoTheList()
+        {
+            _designer = (FrmZenmeVex)Open("moduleTeach", "");
+            Invoke(StandardCommands.EditorPage.New);
+            Invoke(StandardCommands.EditorObject.Table);
+            ProjectModel project = Context.ActivieProject;
+            project.Name = "Lesson Alpha";
+            Invoke(StandardCommands.EditorProject.Save);
+            var list = DorlaTo.ModelService.Service.CommityService.Instance.ProjectModelList;
+            Assert.Contains(list, p => p.commidity.id == project.commidity.id);
+
+            // the designer's export button: a .ucl package, made without any browser page
+            string file = Path.Combine(_dir, "Lesson Alpha.ucl");
+            // the package is put together in the system's temporary folder (TEMP, as Windows sets it)
+            if (Environment.GetEnvironmentVariable("TEMP") == null) Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath());
+            var export = new FrmExportImportPro();
+            export.ExportProject(project, file);
+            RunWorker(export);
+            Assert.True(File.Exists(file));
+
+            // the list's import button takes it back in
+            ProjectModel imported = null;
+            var import = new FrmExportImportPro { OpenedProjectModel = p => imported = p };
+            import.ImportProject(file);
+            RunWorker(import);
+            Assert.NotNull(imported);
+            Assert.Contains(imported, list);
+            _designer.ProjectClosed = true;
+            _designer.Dispose();
+            MyApp.Facade.BusLayer().TeachBus.TeachContext = new DorlaTo.Teach.Models.TeachContext();
+            _designer = (FrmZenmeVex)Open("moduleTeach", imported.commidity.id);
+            Assert.Equal("Lesson Alpha", Context.ActivieProject.Name);
+            Assert.Equal(2, Context.ActivieNode.PageTotal);
+            Assert.Single(Context.ActivieNode.PageImpl.PageList[1].Objects);
+        }
+
+        static void Click(Control c)
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>The courseware tiles the list shows once its worker has put them up.</summary>
+        static string[] Tiles(Control list, int count)
+        {
+            string[] ids = null;
+            for (int i = 0; i < 100; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(30);
+                ids = FindAll<DorlaTo.Teach.ZenmeVexList.View.UCShowKeJian>(list).Where(t => !t.IsDisposed).Select(t => t.Book.commidity.id).ToArray();
+                if (ids.Length == count) break;
+            }
+            return ids;
+        }
+
+        static System.Collections.Generic.IEnumerable<T> FindAll<T>(Control root) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is T) yield return (T)c;
+                foreach (T t in FindAll<T>(c)) yield return t;
+            }
+        }
+
+        [Fact]
+        public void ASavedCoursewareIsListedFoundBySearchAndOpenedFromTheList()
+        {
+            _designer = (FrmZenmeVex)Open("moduleTeach", "");
+            Invoke(StandardCommands.EditorPage.New);
+            ProjectModel project = Context.ActivieProject;
+            project.Name = "Lesson Alpha";
+            Invoke(StandardCommands.EditorProject.Save);
+            string id = project.commidity.id;
+            _designer.ProjectClosed = true;
+            _designer.Dispose();
+            MyApp.Facade.BusLayer().TeachBus.TeachContext = new DorlaTo.Teach.Models.TeachContext();
+            // a courseware of the web editor (FrmCourseware) has the same type but no designer project
+            var web = new DorlaTo.ModelService.BaseAction.CoursewareModelAction();
+            var webModel = web.CreateInstance("Lesson Alpha web");
+            web.AddDB(webModel);
+            // as at the next start, the commodity queue comes from the database
+            DorlaTo.ModelService.CommidityQueueImp.CommidityQueue.Instance.Init1();
+            Assert.Contains(DorlaTo.ModelService.Service.CommityService.Instance.CoursewareModelList, c => c.commidity.id == webModel.commidity.id);
+
+            var list = (Control)Open("moduleCoursewareList");
+            var search = Find<DorlaTo.Teach.ZenmeVexList.View.UCZenmeVexSearch>(list);
+            Assert.Equal(new[] { id }, Tiles(list, 1));
+            search.txtSearchText.Text = "Beta";
+            Click(search.btnSearchEnable);
+            Assert.Empty(Tiles(list, 0));
+            search.txtSearchText.Text = "Alpha";
+            Click(search.btnSearchEnable);
+            Assert.Equal(new[] { id }, Tiles(list, 1));
+
+            // a double click on the tile opens it in the designer, as the main window navigates
+            MyApp.CommandService.RegisterCommandID(StandardCommands.AppNavigate.Teach, "课件编辑器", (s, e) => _designer = (FrmZenmeVex)Open("moduleTeach", e.CommandContext.CommandParameter));
+            FindAll<DorlaTo.Teach.ZenmeVexList.View.UCShowKeJian>(list).Single(t => !t.IsDisposed).pbxBookimag_DoubleClick(null, null);
+            Assert.Equal(id, Context.ActivieProject.commidity.id);
+            Assert.Equal("Lesson Alpha", Context.ActivieProject.Name);
+            Assert.Equal(2, Context.ActivieNode.PageTotal);
+        }
+
+        [Fact]
+        public void ACoursewareTakesItsPagesLookFromATemplateAndKeepsIt()
+        {
+            // a template in the user's library, as 自定义模板 (FrmColorDialog) stores one
+            var template = new TemplateModel { Name = "yellow", CustomTemplate = true };
+            template.Initialize();
+            template.Page0Model.BackColor = template.Page1Model.BackColor = Color.Yellow;
+            template.Serialize(GlobalVariant.Instance.TemplateDir);
+            DorlaTo.Teach.VModel.TemplateViewModel.LoadData();
+
+            _designer = (FrmZenmeVex)Open("moduleTeach", "");
+            Invoke(StandardCommands.EditorPage.New);
+            Invoke(StandardCommands.EditorPage.Template);
+            var strip = Application.OpenForms.OfType<FrmTemplate>().Single();
+            strip.ApplyTemplate(1);
+            var pages = _designer.ViewModel.DesginerManager.GetAllFrmPages().ToList();
+            Assert.All(pages, p => Assert.Equal(Color.Yellow.ToArgb(), p.Model.BackColor.ToArgb()));
+            strip.Close();
+
+            ProjectModel project = Context.ActivieProject;
+            project.Name = "Lesson Yellow";
+            Invoke(StandardCommands.EditorProject.Save);
+            _designer.ProjectClosed = true;
+            _designer.Dispose();
+            MyApp.Facade.BusLayer().TeachBus.TeachContext = new DorlaTo.Teach.Models.TeachContext();
+            _designer = (FrmZenmeVex)Open("moduleTeach", project.commidity.id);
+            Assert.Equal("yellow", _designer.ViewModel.CurrentTemplate.Name);
+            Assert.All(Context.ActivieNode.PageImpl.PageList, p => Assert.Equal(Color.Yellow.ToArgb(), p.BackColor.ToArgb()));
+        }
     }
 }

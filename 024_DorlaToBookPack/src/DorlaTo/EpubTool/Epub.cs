@@ -31,7 +31,7 @@ namespace DorlaTo.EpubTool
 
     /// <summary>
     /// Folders under OPS. Without AllDirectories only these folders are packed besides the top
-    /// level files.
+    /// level files; where none is named, every folder is.
     /// </summary>
     public class EpubDirectories
     {
@@ -154,6 +154,7 @@ namespace DorlaTo.EpubTool
         private bool IsNamedFolder(string name)
         {
             EpubDirectories d = structure.Directories;
+            if (d.ImageFolder == null && d.CssFolder == null && (d.other == null || d.other.Count == 0)) return true;
             return string.Equals(name, d.ImageFolder, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(name, d.CssFolder, StringComparison.OrdinalIgnoreCase)
                 || (d.other != null && d.other.Any(o => string.Equals(name, o, StringComparison.OrdinalIgnoreCase)));

@@ -287,4 +287,35 @@ namespace DorlaTo.Read.Controls
 
         public override string Text { get { return _title.Text; } set { _title.Text = value; } }
     }
+
+    /// <summary>
+    /// The tool strip of a book opened for reference (FrmRecBook): back, select, screen cut and
+    /// reference (insert the page into what is being edited).
+    /// </summary>
+    public class BottomBar : UserControl
+    {
+        public event EventHandler Back;
+        public event EventHandler SelectEvent;
+        public event EventHandler ScreenCut;
+        public event EventHandler Reference;
+
+        public BottomBar()
+        {
+            BackColor = Color.FromArgb(64, 64, 64);
+            Size = new Size(360, 40);
+            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
+            Add(buttons, "返回", () => Back);
+            Add(buttons, "选择", () => SelectEvent);
+            Add(buttons, "截图", () => ScreenCut);
+            Add(buttons, "引用", () => Reference);
+            Controls.Add(buttons);
+        }
+
+        private void Add(Control parent, string text, Func<EventHandler> handler)
+        {
+            Button b = new Button { Text = text, Size = new Size(80, 30), FlatStyle = FlatStyle.Flat, ForeColor = Color.White, Margin = new Padding(4, 5, 4, 5) };
+            b.Click += (s, e) => { EventHandler h = handler(); if (h != null) h(this, EventArgs.Empty); };
+            parent.Controls.Add(b);
+        }
+    }
 }

@@ -15,7 +15,13 @@ namespace DorlaTo.Read.Controls
         NONE,
         OPEN,
         UPLOAD,
-        DELETE
+        DELETE,
+        /// <summary>
+        /// The branch dialogs' further choices: saved only, put on the blackboard, made interactive.
+        /// </summary>
+        SAVE,
+        WHITEBOARD,
+        INTERACTION
     }
 
     /// <summary>

@@ -321,7 +321,7 @@ namespace DorlaTo.Read.ResourceBranch {
 			if (this._resManager.IsDisposed) {
 				this._resManager = null;
 				this._ires = null;
-				int curpage = BookReaderManager.Instance.GetInterface<IReaderData>(_readerbz, FileDefineService.ReaderDataSvr).CurrentCommidity.MultimediaBookModel.commidity_book.content_page_index;
+				int curpage = (int)BookReaderManager.Instance.GetInterface<IReaderData>(_readerbz, FileDefineService.ReaderDataSvr).CurrentCommidity.MultimediaBookModel.commidity_book.content_page_index;
 				this._ires = new LocalResourceManager(ResourceManager.LocalManagerType.NORMAL, _readerbz, curpage);
 				this._resManager = (LocalResourceManager)this._ires;
 				BookReaderManager.Instance.RegisterInterface<ILocalResourceManager>(_readerbz, this._resManager);
@@ -705,7 +705,7 @@ namespace DorlaTo.Read.ResourceBranch {
 				// The third-party source goes through ResourceSearchService rather than J4003. It
 				// returns a ResourceSearchResult directly, so no conversion is needed.
 				var rev = ResourceSearchService.GetPublicResource(1, 20, "", "", this.GetChapterIds(), GlobalVariant.Instance.MbookAttribute.publisher_id,
-					GlobalVariant.Instance.MbookAttribute.grade_level_id, GlobalVariant.Instance.MbookAttribute.subject_id);
+					GlobalVariant.Instance.MbookAttribute.grade_level_id, GlobalVariant.Instance.MbookAttribute.subject_id, "", "", "");
 				if (this._selectedbtn == this.otherBtn) {
 					this.FillData(rev);
 					this.UpdateSurfacePublic();
@@ -1232,7 +1232,7 @@ namespace DorlaTo.Read.ResourceBranch {
 						break;
 					case ResourceViewType.OTHER:
 						var rev4 = ResourceSearchService.GetPublicResource(e.Index, 20, "", "", this.GetChapterIds(), GlobalVariant.Instance.MbookAttribute.publisher_id,
-							GlobalVariant.Instance.MbookAttribute.grade_level_id, GlobalVariant.Instance.MbookAttribute.subject_id);
+							GlobalVariant.Instance.MbookAttribute.grade_level_id, GlobalVariant.Instance.MbookAttribute.subject_id, "", "", "");
 						this.FillData(rev4);
 						break;
 				}
@@ -1554,7 +1554,7 @@ namespace DorlaTo.Read.ResourceBranch {
 		}
 
 		private void resManager_ManageResource(object sender, Argment.ManageResourceArgs e) {
-			ResourceInfoDlgAldaDex dlg = new ResourceInfoDlgAldaDex(e.Resource, ((BookModel)this._commidity.MultimediaBookModel).commidity);
+			ResourceInfoDlg dlg = new ResourceInfoDlg(e.Resource, ((BookModel)this._commidity.MultimediaBookModel).commidity);
 			UploadType type = UploadType.PRIVATE;
 			// Any stored upload type other than "private" preselects public upload in the dialog.
 			if (GlobalVariant.Instance.UserConfig.UploadType != "private") {
@@ -1798,7 +1798,7 @@ namespace DorlaTo.Read.ResourceBranch {
 					searchtext = "第三方资源";
 					// Third-party search takes the media type id as a string, e.g. -1 for 全部,
 					// instead of the joined names.
-					rev = ResourceSearchService.GetPublicResource(index, 20, "", keyword, "", "", "", "", "", checkCmbid);
+					rev = ResourceSearchService.GetPublicResource(index, 20, "", keyword, "", "", "", "", "", checkCmbid, "");
 					this.FillSearchData(rev);
 					break;
 				case ResourceViewType.SHARE:

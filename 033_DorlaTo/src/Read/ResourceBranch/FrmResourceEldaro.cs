@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using DorlaTo.Common;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.Extension;
-using DorlaTo.Common.Rest;
 using DorlaTo.Common.SysDicHelper;
-using DorlaTo.Common.ToolHelper;
 using DorlaTo.ICore.IReader;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.Model.Database;
@@ -24,10 +22,8 @@ using DorlaTo.Read.Controls.CustomPageControls;
 using DorlaTo.Read.Delegate;
 using DorlaTo.Read.Module;
 using DorlaTo.Read.ResourceManager;
-using DorlaTo.Read.ResourceSearch.Controls;
 using DorlaTo.Read.Service;
 using DorlaTo.Read.ToolBar.Services;
-using DorlaTo.Read.Version;
 using DorlaTo.Read.View;
 using DorlaTo.ModelService.ServerDataService;
 using DorlaTo.Read.Dao;
@@ -352,7 +348,7 @@ namespace DorlaTo.Read.ResourceBranch
                 _ires = null;
                 //对象为空或者已经释放，则从新创建
                 int defaultindex =
-                    BookReaderManager.Instance.GetInterface<IReaderData>(_readerbz, FileDefineService.ReaderDataSvr)
+                    (int)BookReaderManager.Instance.GetInterface<IReaderData>(_readerbz, FileDefineService.ReaderDataSvr)
                         .CurrentCommidity.MultimediaBookModel.commidity_book.content_page_index;
                 _ires = new LocalResourceManager(LocalManagerType.NORMAL, _readerbz, defaultindex);
                 _resManager = _ires as LocalResourceManager;
@@ -1537,7 +1533,7 @@ namespace DorlaTo.Read.ResourceBranch
             // logged by message only and not shown to the user.
             try
             {
-                ResourceInfoDlgEldaro managerDialog = new ResourceInfoDlgEldaro(e.Resource,
+                ResourceInfoDlg managerDialog = new ResourceInfoDlg(e.Resource,
                     _commidity.MultimediaBookModel.commidity);
                 UploadType uploadConfig = UploadType.MYCLOUD;
 

@@ -139,7 +139,7 @@ namespace DorlaTo.Read.ResourceBranch
         /// <summary>
         /// 资源搜索窗体
         /// </summary>
-        frmResSearch _searchFrm = null;
+        frmResSearch_aldadexzymy _searchFrm = null;
 
         /// <summary>
         /// 显示搜索窗体的标识位
@@ -538,7 +538,7 @@ namespace DorlaTo.Read.ResourceBranch
                 _resManager = null;
                 _ires = null;
                 // The new local manager starts at the book's content page index.
-                int catelogPage = BookReaderManager.Instance.GetInterface<IReaderData>(_readerbz, FileDefineService.ReaderDataSvr).CurrentCommidity.MultimediaBookModel.commidity_book.content_page_index;
+                int catelogPage = (int)BookReaderManager.Instance.GetInterface<IReaderData>(_readerbz, FileDefineService.ReaderDataSvr).CurrentCommidity.MultimediaBookModel.commidity_book.content_page_index;
                 _ires = new LocalResourceManager(LocalManagerType.NORMAL, _readerbz, catelogPage);
                 _resManager = _ires as LocalResourceManager;
                 BookReaderManager.Instance.RegisterInterface<ILocalResourceManager>(_readerbz, _resManager);
@@ -1416,11 +1416,11 @@ namespace DorlaTo.Read.ResourceBranch
                 case ResourceViewType.PUBLIC:
                     // Search paging uses a fixed 20 per page together with the selected media type
                     // id. -1 means all types.
-                    rev = ResourceSearchService_Elvira2x.GetPublicResource(index, 20, "", keyword, "", "", "", "", "", mediatypeId, "", null, null);
+                    rev = ResourceSearchService.GetPublicResource(index, 20, "", keyword, "", "", "", "", "", mediatypeId, "", null, null);
                     FillSearchData(rev);
                     break;
                 case ResourceViewType.OTHER:
-                    rev = ResourceSearchService_Elvira2x.GetTeacherOtherResource(index, 20, "", keyword, "", "", "", "", "", mediatypeId, "");
+                    rev = ResourceSearchService.GetTeacherOtherResource(index, 20, "", keyword, "", "", "", "", "", mediatypeId, "");
                     FillSearchData(rev);
                     break;
                 case ResourceViewType.SHARE:
@@ -1903,7 +1903,7 @@ namespace DorlaTo.Read.ResourceBranch
             // The search window is created once and reused for the life of the form.
             if (_searchFrm == null)
             {
-                _searchFrm = new frmResSearch();
+                _searchFrm = new frmResSearch_aldadexzymy();
                 _searchFrm.MouseEnter += new EventHandler(searchFrm_MouseEnter);
                 _searchFrm.MouseLeave += new EventHandler(searchFrm_MouseLeave);
             }
@@ -1936,7 +1936,7 @@ namespace DorlaTo.Read.ResourceBranch
             _timer.Stop();
             if (_searchFrm == null)
             {
-                _searchFrm = new frmResSearch();
+                _searchFrm = new frmResSearch_aldadexzymy();
                 _searchFrm.MouseEnter += new EventHandler(searchFrm_MouseEnter);
                 _searchFrm.MouseLeave += new EventHandler(searchFrm_MouseLeave);
             }
@@ -2164,7 +2164,7 @@ namespace DorlaTo.Read.ResourceBranch
         void resManager_ManageResource(object sender, ManageResourceArgs e)
         {
             //创建资源管理对话框
-            ResourceInfoDlgElvira2x dlg = new ResourceInfoDlgElvira2x(e.Resource, ((BookModel)_commidity.MultimediaBookModel).commidity);
+            ResourceInfoDlg dlg = new ResourceInfoDlg(e.Resource, ((BookModel)_commidity.MultimediaBookModel).commidity);
 
             UploadType utype = UploadType.PRIVATE;
             //获取上传配置

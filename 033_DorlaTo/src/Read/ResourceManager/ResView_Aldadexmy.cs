@@ -19,7 +19,7 @@ namespace DorlaTo.Read.ResourceManager
         private string tab = null;
         private CurrentCommidity m_CurrentCommidity = null;
         private List<Charpter> _cps;
-        private FrmResourceAldadexMY frmResourceAldadex = null;
+        private FrmResourceAldadex frmResourceAldadex = null;
 
         private ReaderService _service = ReaderService.Instance;
         public ResView_Aldadexmy()
@@ -36,7 +36,7 @@ namespace DorlaTo.Read.ResourceManager
             this.tab = readerbz;
             this.m_CurrentCommidity = commidity;
             this._cps = chapters;
-            frmResourceAldadex = new FrmResourceAldadexMY(readerbz, commidity, chapters);
+            frmResourceAldadex = new FrmResourceAldadex(readerbz, commidity, chapters);
             return frmResourceAldadex;
         }
 

@@ -315,6 +315,54 @@ namespace DorlaTo.Read.Service
             set;
         }
 
+        /// <summary>
+        /// 上传资源 with the upload dialog of the aldadex, eldaro and elvira2x resource centres.
+        /// </summary>
+        public void UploadResource_Aldadex(string reader, List<ResourceVo> list)
+        {
+            var dlg = new DorlaTo.Read.ResourceBranch.ResourceUploadConfiDlgAldaDex("");
+            UploadResourceWith(reader, list, dlg, dlg.SetUploadConfig, v => dlg.Resources = v, dlg.GetUploadConfig, dlg.SaveChanges, () => dlg.Share_to);
+        }
+
+        public void UploadResource_Eldaro(string reader, List<ResourceVo> list)
+        {
+            var dlg = new DorlaTo.Read.ResourceBranch.ResourceUploadConfiDlgEldaro();
+            UploadResourceWith(reader, list, dlg, dlg.SetUploadConfig, v => dlg.Resources = v, dlg.GetUploadConfig, dlg.SaveChanges, () => dlg.Share_to);
+        }
+
+        public void UploadResource_Elvira2x(string reader, List<ResourceVo> list)
+        {
+            var dlg = new ResourceUploadConfiDlgElvira2x();
+            UploadResourceWith(reader, list, dlg, dlg.SetUploadConfig, v => dlg.Resources = v, dlg.GetUploadConfig, dlg.SaveChanges, () => dlg.Share_to);
+        }
+
+        /// <summary>
+        /// UploadResource's steps with a given dialog: the stored upload place preselected, the
+        /// choice saved in the user config when it changed, then the batch upload.
+        /// </summary>
+        private void UploadResourceWith(string reader, List<ResourceVo> list, Form dlg, Action<UploadType> setConfig,
+            Action<List<ResourceVo>> setResources, Func<UploadType> getConfig, Action saveChanges, Func<string> shareTo)
+        {
+            this._readerbz = reader;
+            using (dlg)
+            {
+                if (list.Count == 0) return;
+                dlg.StartPosition = FormStartPosition.CenterParent;
+                setConfig(GlobalVariant.Instance.UserConfig.UploadType != "private" ? UploadType.PUBLIC : UploadType.PRIVATE);
+                setResources(list);
+                if (dlg.ShowDialog() != DialogResult.OK) return;
+                string uptype = getConfig() == UploadType.PRIVATE ? "private" : "public";
+                if (GlobalVariant.Instance.UserConfig.UploadType != uptype)
+                {
+                    GlobalVariant.Instance.UserConfig.UploadType = uptype;
+                    MyApp.Facade.DaoLayer().CreateUserConfigDao().SaveUserConfig(GlobalVariant.Instance.UserConfig);
+                }
+                saveChanges();
+                this.Shareto = shareTo();
+                ShowFrmProgress(list);
+            }
+        }
+
         #region 资源上传         
         /// <summary>
         /// Branch 资源上传窗口

@@ -22,6 +22,28 @@ namespace DorlaTo.Read.View
             Controls.Add(_info);
         }
 
+        /// <summary>
+        /// Downloads the previewed resource onto the page of the reader that opened the preview
+        /// (the third-party, library and new-library sources all end in the reader's download).
+        /// </summary>
+        public void DownloadResFile()
+        {
+            Preview();
+            FrmReadeView reader = DorlaTo.Read.Module.BookReaderManager.Instance.GetInterface<DorlaTo.ICore.IReader.IReaderData>(
+                _reader, DorlaTo.Read.ToolBar.Services.FileDefineService.ReaderDataSvr) as FrmReadeView;
+            if (reader != null && Resource != null && Resource.vo != null) reader.DownloadNetResource(Resource);
+        }
+
+        public void DownloadResFile_Wx()
+        {
+            DownloadResFile();
+        }
+
+        public void DownloadResFileNew()
+        {
+            DownloadResFile();
+        }
+
         public void Preview()
         {
             if (Resource == null || Resource.vo == null) return;

@@ -175,6 +175,15 @@ namespace DorlaTo.Read.View
         #region 下载
 
         /// <summary>
+        /// A network resource's preview window downloads it onto the page shown (as a chosen
+        /// resource of the panels does).
+        /// </summary>
+        internal void DownloadNetResource(ResourceDownloadInfo info)
+        {
+            DownLoadRes(info);
+        }
+
+        /// <summary>
         /// A resource chosen in a resource panel (or dropped on the page) is downloaded onto the
         /// page: at its drop place, else at (150, 100) of the first page shown.
         /// </summary>

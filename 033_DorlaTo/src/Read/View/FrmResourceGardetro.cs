@@ -878,14 +878,14 @@ namespace DorlaTo.Read.View
 				pageCtrl.SetPage(1, 1);
 				_curindex = 1;
 				_pagecount = 1;
-				_netResManager.Clear(fillFlag: true);
+				_netResManager.Clear(true);
 			}
 			else if (rev._APP_RESULT_COUNT == 0)
 			{
 				pageCtrl.SetPage(1, 1);
 				_curindex = 1;
 				_pagecount = 1;
-				_netResManager.Clear(fillFlag: true);
+				_netResManager.Clear(true);
 			}
 			else
 			{
@@ -1515,7 +1515,7 @@ namespace DorlaTo.Read.View
 					Charpter chapter = charpter[0];
 					resourceInfoDlg.Resource.chapterId = chapter.pid;
 					resourceInfoDlg.Resource.chapterName = chapter.NodeName;
-					_readBookSvr.UploadResourceNew(resourceInfoDlg.Resource, resPrivateOrPublish, resourceInfoDlg.Resource.userPlatformId, GlobalVariant.Instance.User.org_id, GlobalVariant.Instance.MbookAttribute.grade_level_id, GlobalVariant.Instance.MbookAttribute.subject_id, GlobalVariant.Instance.MbookAttribute.phase_id, useThread: true);
+					_readBookSvr.UploadResourceNew(resourceInfoDlg.Resource, resPrivateOrPublish, resourceInfoDlg.Resource.userPlatformId, GlobalVariant.Instance.User.org_id, GlobalVariant.Instance.MbookAttribute.grade_level_id, GlobalVariant.Instance.MbookAttribute.subject_id, GlobalVariant.Instance.MbookAttribute.phase_id, true);
 				}
 				break;
 			}

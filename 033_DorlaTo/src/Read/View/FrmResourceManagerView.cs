@@ -768,7 +768,7 @@ namespace DorlaTo.Read.View
                 case ResourceViewType.SHARE:
                     if (netResManager.CurrentPage != e.NewIndex)
                     {
-                        ResourceSearchResult rt = ResourceSearchService.SearchShareResource(e.NewIndex, 20, "", "", getChapterIds(), GlobalVariant.Instance.MbookAttribute.publisher_id, GlobalVariant.Instance.MbookAttribute.grade_level_id, GlobalVariant.Instance.MbookAttribute.subject_id, "", "","", GlobalVariant.Instance.User.org_id,30);
+                        ResourceSearchResult rt = ResourceSearchService.SearchShareResource(e.NewIndex, 20, "", "", getChapterIds(), GlobalVariant.Instance.MbookAttribute.publisher_id, GlobalVariant.Instance.MbookAttribute.grade_level_id, GlobalVariant.Instance.MbookAttribute.subject_id, "", "", GlobalVariant.Instance.User.org_id,30);
                         fillData(rt);
 
                         netResManager.CurrentPage = e.NewIndex;

@@ -1263,6 +1263,16 @@ namespace DorlaTo.Read.ToolBar.Services
         /// <param name="subjectId">科目id</param>
         /// <param name="phaseId">阶段id</param>
         /// <param name="showmsg">是否显示消息提示框</param>
+        /// <summary>
+        /// 上传资源 from the elvira2x resource dialog: the library (resType), the user's grade; the
+        /// rest as the batch upload sends it.
+        /// </summary>
+        public bool UploadResource_Elvira2x(ResourceVo res, int resType, string account, string gradeId, bool showmsg)
+        {
+            return UploadResource(res, resType, res.userPlatformId, GlobalVariant.Instance.User.org_id, gradeId,
+                GlobalVariant.Instance.MbookAttribute.subject_id, GlobalVariant.Instance.MbookAttribute.phase_id, showmsg);
+        }
+
         public bool  UploadResourceNew(ResourceVo res, int resType, string userId,
             string orgId, string gradeId, string subjectId, string phaseId, bool showmsg)
         {
