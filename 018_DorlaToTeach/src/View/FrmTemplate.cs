@@ -222,7 +222,7 @@ namespace DorlaTo.Teach.View
                     }
                 }
             }
-            else if (actionType == NodeActionType.DblClick)// 选择该小模板
+            else if (actionType == NodeActionType.Selected)// 选择该小模板
             {
                 ApplyTemplate(pageThumb.PageNumber);
             }

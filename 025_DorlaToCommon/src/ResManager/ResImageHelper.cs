@@ -210,7 +210,7 @@ namespace DorlaTo.Common.ResManager
                 if (!_datas.ContainsKey(format))
                 {
                     // Each Bitmap keeps its file open for as long as it lives.
-                    _datas.Add(format, new Bitmap(item));
+                    _datas.Add(format, new Bitmap(item.Replace('\\', Path.DirectorySeparatorChar)));
                 }
                 modle = new ResourceType();
                 modle.Format = format;

@@ -236,7 +236,7 @@ namespace DorlaTo.Tests.CommonCon
             Settle();
 
             var page = Context.ActivieNode.PageImpl.PageList[0];
-            // (the page loads its objects front first)
+            // (compared as sets: the page loads its objects front first)
             Assert.Equal(types, Types(page.Objects));
             var loaded = Controls();
             Assert.Equal(types, Types(loaded.Select(c => c.Model)));

@@ -427,7 +427,10 @@ namespace DorlaTo.Tests.Teach
             Invoke(StandardCommands.EditorPage.New);
             Invoke(StandardCommands.EditorPage.Template);
             var strip = Application.OpenForms.OfType<FrmTemplate>().Single();
-            strip.ApplyTemplate(1);
+            // a click on the template's thumbnail applies it
+            var thumb = FindAll<DorlaTo.Common.Controls.UcPageThumb>(strip).First(t => t.PageNumber == 1);
+            typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(thumb, new object[] { new MouseEventArgs(MouseButtons.Left, 1, thumb.Width / 2, thumb.Height / 2, 0) });
             var pages = _designer.ViewModel.DesginerManager.GetAllFrmPages().ToList();
             Assert.All(pages, p => Assert.Equal(Color.Yellow.ToArgb(), p.Model.BackColor.ToArgb()));
             strip.Close();

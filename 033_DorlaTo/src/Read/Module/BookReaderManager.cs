@@ -64,6 +64,24 @@ namespace DorlaTo.Read.Module
             }
         }
 
+        /// <summary>
+        /// The object registered under the name in every tab.
+        /// </summary>
+        public List<T> GetInterfaces<T>(string name) where T : class
+        {
+            List<T> list = new List<T>();
+            lock (_tabs)
+            {
+                foreach (Dictionary<string, object> items in _tabs.Values)
+                {
+                    object obj;
+                    if (items.TryGetValue(name, out obj) && obj is T)
+                        list.Add((T)obj);
+                }
+            }
+            return list;
+        }
+
         public void UnRegisterInterface(string tab)
         {
             if (tab == null)

@@ -1,7 +1,6 @@
 using System;
 using DorlaTo.ICore.IReader;
 using DorlaTo.Resource.NetResource;
-using DorlaTo.Resource.NetWork;
 using System.Windows.Forms;
 using DorlaTo.Common.Global;
 

@@ -242,7 +242,7 @@ namespace DorlaTo.Read.View
                 // This is the user's resource folder. vmmodel.path is appended to it as a relative
                 // path.
                 string currentDirectory = string.Format(@"{0}\user\{1}\resource\", _currentDirectory, _uid);
-                string strPath = currentDirectory + vmmodel.path;
+                string strPath = (currentDirectory + vmmodel.path).Replace('\\', Path.DirectorySeparatorChar);
 
                 #region 释放上一次资源
                 // Release whatever the previous call showed. This must run before _oldType is
