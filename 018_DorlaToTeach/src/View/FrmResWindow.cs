@@ -16,6 +16,7 @@ namespace DorlaTo.Teach.View
         public FrmResWindow(TeachViewModel viewModel) : base(viewModel)
         {
             Text = "资源中心";
+            HideOnClose = true;
             Control panel = CreateChildControlInstance();
             panel.Dock = DockStyle.Fill;
             Controls.Add(panel);

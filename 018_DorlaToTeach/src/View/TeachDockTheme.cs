@@ -11,8 +11,9 @@ namespace DorlaTo.Teach.View
     /// The designer's docking look: the docking library's plain parts (its built-in default
     /// theme's panes, strips, captions and indicators) with the skin (colours, gradients, fonts)
     /// that FrmZenmeVex builds. The library's plain auto-hide strip draws no tabs and measures 0,
-    /// so the auto-hidden tool windows get a strip of their own here, and the plain panes get one
-    /// change: a tool window that is shown (activated) while auto-hidden slides in.
+    /// and its plain auto-hide window leaves its pane 1x1, so the auto-hidden tool windows get a
+    /// strip and a window of their own here; and a tool window that is shown (activated) while
+    /// auto-hidden slides in.
     /// </summary>
     public class TeachDockTheme : ThemeBase
     {
@@ -21,8 +22,8 @@ namespace DorlaTo.Teach.View
             Type defaultType = typeof(DockPanel).Assembly.GetType("WeifenLuo.WinFormsUI.Docking.DefaultTheme");
             ThemeBase plain = (ThemeBase)Activator.CreateInstance(defaultType, true);
             DockPanelExtender from = plain.Extender;
-            Extender.AutoHideStripFactory = new StripFactory();
-            Extender.AutoHideWindowFactory = new StripFactory();
+            Extender.AutoHideStripFactory = new AutoHideFactory();
+            Extender.AutoHideWindowFactory = new AutoHideFactory();
             Extender.DockIndicatorFactory = from.DockIndicatorFactory;
             Extender.DockOutlineFactory = from.DockOutlineFactory;
             Extender.DockPaneCaptionFactory = from.DockPaneCaptionFactory;
@@ -39,8 +40,8 @@ namespace DorlaTo.Teach.View
             PaintingService = plain.PaintingService;
             Skin = skin ?? plain.Skin;
         }
-    
-        private class StripFactory : DockPanelExtender.IAutoHideStripFactory, DockPanelExtender.IAutoHideWindowFactory
+
+        private class AutoHideFactory : DockPanelExtender.IAutoHideStripFactory, DockPanelExtender.IAutoHideWindowFactory
         {
             public AutoHideStripBase CreateAutoHideStrip(DockPanel panel) { return new Strip(panel); }
             public DockPanel.AutoHideWindowControl CreateAutoHideWindow(DockPanel panel) { return new SlideWindow(panel); }
@@ -140,7 +141,6 @@ namespace DorlaTo.Teach.View
         /// </summary>
         private class SlidingPane : DockPane
         {
-            static void Dump(Control c, string ind, System.Text.StringBuilder sb) { sb.AppendLine(ind + c.GetType().Name + " " + c.Name + " vis=" + c.Visible + " b=" + c.Bounds + " text=" + c.Text); foreach (Control k in c.Controls) Dump(k, ind + "  ", sb); }
             public SlidingPane(IDockContent content, DockState visibleState, bool show) : base(content, visibleState, show) { }
 
             public override IDockContent ActiveContent
@@ -152,9 +152,8 @@ namespace DorlaTo.Teach.View
                     if (value != null && DockHelper.IsDockStateAutoHide(DockState) && DockPanel.IsHandleCreated)
                         DockPanel.BeginInvoke(new Action(() =>
                         {
-                            if (value.DockHandler.Pane == this && ActiveContent == value && !value.DockHandler.IsHidden && DockHelper.IsDockStateAutoHide(value.DockHandler.DockState))
+                            if (!IsDisposed && value.DockHandler.Pane == this && ActiveContent == value && !value.DockHandler.IsHidden && DockHelper.IsDockStateAutoHide(value.DockHandler.DockState))
                                 DockPanel.ActiveAutoHideContent = value;
-                            Timer dbg = new Timer { Interval = 3000 }; dbg.Tick += (o, e) => { dbg.Stop(); var sb = new System.Text.StringBuilder(); Dump(DockPanel, "", sb); System.IO.File.WriteAllText("/tmp/run_dock/tree.txt", sb.ToString()); }; dbg.Start();
                         }));
                 }
             }

@@ -39,7 +39,7 @@ namespace DorlaTo.Bookshelf.View
                     uclist.GetMemoryBookData();
                     // The process main window owns the popup. While it exists, the popup follows
                     // that window at an offset of 75 and 115 from its top-left corner.
-                    mainView = Control.FromHandle(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle) as Form;
+                    mainView = Control.FromHandle(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle) as Form ?? DorlaTo.Platform.Core.Service.FacadeExtension.UILayer(DorlaTo.Platform.Core.App.MyApp.Facade).MainUI as Form;
                     EventHandler onLocationChanged = (o, e) =>
                         {
                             if (f1 == null || !f1.IsHandleCreated)

@@ -235,6 +235,34 @@ namespace DorlaTo.Tests.Read
         }
 
         [Fact]
+        public void HerPictureOnThePageOpensInTheResourceViewerAndClosesBackToTheBook()
+        {
+            TeachMatlModel book = ShelfBook(5);
+            CommityService.Instance.OpenCommity(book);
+            commidity mbook = CommityService.Instance.CurrentCommidity.MultimediaBookModel.commidity;
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "user", GlobalVariant.Instance.User.id, "resource", "mbook_" + mbook.platform_id, "resource");
+            Directory.CreateDirectory(dir);
+            using (var bmp = new Bitmap(30, 20)) bmp.Save(Path.Combine(dir, "pic1.png"));
+            new DorlaTo.DataAccess.RawSql.DalResource().InsertResourceData(new DorlaTo.Model.ResModel.Vo.ResourceVo { id = "pic1", title = "my picture", resType = "png", resFormat = "resource", formatName = "resource", filename = "pic1.png", indexId = 1, commidityId = mbook.id, commidityPlatformId = mbook.platform_id, userPlatformId = GlobalVariant.Instance.User.id });
+            BookCtrl pages;
+            using (var view = OpenReader(book, out pages))
+            {
+                // right-click on it, 打开
+                Rectangle r = pages.PageRectangle(1);
+                var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                typeof(Control).GetMethod("OnMouseClick", flags).Invoke(pages, new object[] { new MouseEventArgs(MouseButtons.Right, 1, r.X + 4, r.Y + 4, 0) });
+                var menu = (ContextMenuStrip)typeof(FrmReadeView).GetField("contextreader", flags).GetValue(view);
+                typeof(ToolStrip).GetMethod("OnItemClicked", flags).Invoke(menu, new object[] { new ToolStripItemClickedEventArgs(menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "打开")) });
+
+                Form viewer = Application.OpenForms.OfType<FrmResourceView1>().Single();
+                Assert.True(viewer.Visible);
+                Assert.Contains(All(viewer).OfType<PictureBox>(), p => p.Visible && p.Image != null && p.Image.Size == new Size(30, 20));
+                typeof(Control).GetMethod("OnClick", flags).Invoke(All(viewer).Single(c => c.Name == "leftCloseBtn"), new object[] { EventArgs.Empty });
+                Assert.False(viewer.Visible);
+            }
+        }
+
+        [Fact]
         public void APhysicsBooksSubjectButtonOpensTheExperimentRoomWithItsExperiments()
         {
             var network = MyApp.NetworkContext;

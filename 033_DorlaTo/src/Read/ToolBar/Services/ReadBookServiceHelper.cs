@@ -1126,6 +1126,7 @@ namespace DorlaTo.Read.ToolBar.Services
                         audioPlayer.InitialData(prefix+vmmodel.path, vmmodel.title);
                         audioPlayer.lblTitle.Visible = true;
                         audioPlayer.StartPosition = FormStartPosition.CenterParent;
+                        audioPlayer.ShowDialog();
                         break;
                     case EnumResType.video:
                         FrmVidoMediaPlayer player = new FrmVidoMediaPlayer();
