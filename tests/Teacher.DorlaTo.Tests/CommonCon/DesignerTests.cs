@@ -30,41 +30,6 @@ namespace DorlaTo.Tests.CommonCon
     [Collection("DorlaTo database"), Trait("Category", "OwnProcess")]
     public class DesignerTests : IDisposable
     {
-        class MainView : DorlaTo.ICore.UI.IMainUI
-        {
-            public void SetNetWorkState(int isCon) { }
-            public void PerformClick(string moduleName) { }
-            public event Func<Form, Form, bool> HostChanging { add { } remove { } }
-            public void RefreshHome() { }
-            public void ShowModuleButton(string modulename) { }
-            public void FuLLForm(FrmViewBase frm, bool isMdi) { }
-            public void StartProgress(System.ComponentModel.DoWorkEventHandler hander) { }
-            public void SetProgressValue(int interval) { }
-            public StatusStrip StatusBar { get { return null; } }
-            public void CloseModuleView(FrmViewBase frm) { }
-            public void SetCouldLocation(bool flag) { }
-            public void ShowAlertDialog(int res) { }
-            public string ActiveHostName { get { return "moduleTeach"; } }
-            public System.Collections.Generic.List<string> GetOpenHostList() { return new System.Collections.Generic.List<string>(); }
-        }
-
-        class ShellApp : IApp
-        {
-            readonly FrmViewBase _shell = new FrmViewBase();
-            public void Start() { }
-            public void Exit() { }
-            public IView Shell { get { return _shell; } }
-            public string Name { get { return "designer tests"; } }
-            public event Action Disposed { add { } remove { } }
-            public event MethodCallback ShellLoadingEvent { add { } remove { } }
-            public event MethodCallback ShellLoadedEvent { add { } remove { } }
-            public event MethodCallback AppStartEvent { add { } remove { } }
-            public event MethodCallback AppExitEvent { add { } remove { } }
-            public event MethodCallback AppLoadCompleteEvent { add { } remove { } }
-            public void LoadCompleted() { }
-            public void Dispose() { _shell.Dispose(); }
-        }
-
         readonly IApp _app = MyApp.Instance;
         readonly string _dir = Path.Combine(Path.GetTempPath(), "dorlato_ccd_" + Guid.NewGuid().ToString("N"));
         FrmZenmeVex _designer;
@@ -85,14 +50,14 @@ namespace DorlaTo.Tests.CommonCon
             SqliteDBHelper.DataBaseFile = Path.Combine(_dir, SqliteDBHelper.DataBaseName);
             GlobalVariant.Instance.UserConfig = new AppUserConfig();
             GlobalVariant.Instance.User = new app_user { id = "c" + Guid.NewGuid().ToString("N").Substring(0, 8), account = "teacher" };
-            typeof(MyApp).GetProperty("Instance").SetValue(null, new ShellApp());
+            typeof(MyApp).GetProperty("Instance").SetValue(null, new DorlaTo.Tests.Teach.DesignerShellApp());
             typeof(MyApp).GetProperty("CommandService").SetValue(null, new DorlaTo.Platform.Core.Command.CommandService());
             new DorlaTo.DataAccess.LibLoader();
             new DorlaTo.ModelService.LibLoader();
             new DorlaTo.CommonCon.LibLoader();
             new DorlaTo.Core.LibLoader();
             new DorlaTo.Teach.LibLoader();
-            var main = new MainView();
+            var main = new DorlaTo.Tests.Teach.DesignerMainView();
             MyApp.ServiceLocator.GetInstance<IUnityContainer>().RegisterInstance<IMainViewService>(main);
             MyApp.Facade.UILayer().RegisterUIInerface<DorlaTo.ICore.UI.IMainUI>(main);
             // a Flash player is registered (the stand-in plays the movies)

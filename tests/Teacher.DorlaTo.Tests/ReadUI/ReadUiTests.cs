@@ -181,13 +181,16 @@ namespace DorlaTo.Tests.ReadUI
             popup.Show();
 
             string shown = null;
+            bool loaded = false;
             var close = new Timer { Interval = 100 };
             close.Tick += (o, e) =>
             {
                 FrmRecBook dialog = Application.OpenForms.OfType<FrmRecBook>().FirstOrDefault(f => f.Modal);
                 FrmReadeView reader = dialog == null ? null : All(dialog).OfType<FrmReadeView>().FirstOrDefault();
-                // the reader's own loading dialog closes first
-                if (reader == null || Application.OpenForms.OfType<Form>().Count(f => f.Modal) > 1) return;
+                // once the book is loaded: the reader's loading dialog has come and gone
+                Form loading = reader == null ? null : (Form)typeof(FrmReadeView).GetField("openBookDlg", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(reader);
+                if (loading != null && loading.Visible) loaded = true;
+                if (!loaded || loading.Visible) return;
                 close.Stop();
                 shown = reader.CurrentCommidity.TeachMatlModel.commidity.id;
                 dialog.Close();
