@@ -167,6 +167,10 @@ namespace SharpFormEditorDemo
         {
             var binding = new Binding(MemberName(controlProperty.Body), model, MemberName(modelProperty.Body), formattingEnabled, updateMode);
             DataBindings.Add(binding);
+            // Mono's simple binding doesn't follow the model's change notice: the value is read again on it.
+            var notify = model as System.ComponentModel.INotifyPropertyChanged;
+            if (notify != null)
+                notify.PropertyChanged += (s, e) => { if (!IsDisposed && e.PropertyName == binding.BindingMemberInfo.BindingField) binding.ReadValue(); };
             return binding;
         }
 

@@ -396,6 +396,7 @@ namespace DorlaTo.Tests.Teach
                 .Invoke(thumb, new object[] { new MouseEventArgs(MouseButtons.Left, 1, thumb.Width / 2, thumb.Height / 2, 0) });
             var pages = _designer.ViewModel.DesginerManager.GetAllFrmPages().ToList();
             Assert.All(pages, p => Assert.Equal(Color.Yellow.ToArgb(), p.Model.BackColor.ToArgb()));
+            Assert.All(pages, p => Assert.Equal(Color.Yellow.ToArgb(), p.TeachPage.BackColor.ToArgb()));
             strip.Close();
 
             ProjectModel project = Context.ActivieProject;
