@@ -50,14 +50,14 @@ namespace DorlaTo.Tests.CommonCon
             SqliteDBHelper.DataBaseFile = Path.Combine(_dir, SqliteDBHelper.DataBaseName);
             GlobalVariant.Instance.UserConfig = new AppUserConfig();
             GlobalVariant.Instance.User = new app_user { id = "c" + Guid.NewGuid().ToString("N").Substring(0, 8), account = "teacher" };
-            typeof(MyApp).GetProperty("Instance").SetValue(null, new DorlaTo.Tests.Teach.DesignerShellApp());
+            typeof(MyApp).GetProperty("Instance").SetValue(null, new TestShellApp());
             typeof(MyApp).GetProperty("CommandService").SetValue(null, new DorlaTo.Platform.Core.Command.CommandService());
             new DorlaTo.DataAccess.LibLoader();
             new DorlaTo.ModelService.LibLoader();
             new DorlaTo.CommonCon.LibLoader();
             new DorlaTo.Core.LibLoader();
             new DorlaTo.Teach.LibLoader();
-            var main = new DorlaTo.Tests.Teach.DesignerMainView();
+            var main = (TestMainView)MyApp.Instance.Shell;
             MyApp.ServiceLocator.GetInstance<IUnityContainer>().RegisterInstance<IMainViewService>(main);
             MyApp.Facade.UILayer().RegisterUIInerface<DorlaTo.ICore.UI.IMainUI>(main);
             // a Flash player is registered (the stand-in plays the movies)

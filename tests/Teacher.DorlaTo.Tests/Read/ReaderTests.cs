@@ -27,39 +27,6 @@ namespace DorlaTo.Tests.Read
     [Collection("DorlaTo database"), Trait("Category", "OwnProcess")]
     public class ReaderTests : IDisposable
     {
-        /// <summary>The main window as the reader sees it (the tests start no main window).</summary>
-        class MainView : FrmViewBase, IMainViewService
-        {
-            public void SetNetWorkState(int isCon) { }
-            public void PerformClick(string moduleName) { }
-            public event Func<Form, Form, bool> HostChanging { add { } remove { } }
-            public void RefreshHome() { }
-            public void ShowModuleButton(string modulename) { }
-            public void FuLLForm(FrmViewBase frm, bool isMdi) { }
-            public void StartProgress(System.ComponentModel.DoWorkEventHandler hander) { }
-            public void SetProgressValue(int interval) { }
-            public new StatusStrip StatusBar { get { return null; } }
-            public void CloseModuleView(FrmViewBase frm) { }
-            public void SetCouldLocation(bool flag) { }
-        }
-
-        class ShellApp : IApp
-        {
-            readonly MainView _shell = new MainView();
-            public void Start() { }
-            public void Exit() { }
-            public IView Shell { get { return _shell; } }
-            public string Name { get { return "reader tests"; } }
-            public event Action Disposed { add { } remove { } }
-            public event MethodCallback ShellLoadingEvent { add { } remove { } }
-            public event MethodCallback ShellLoadedEvent { add { } remove { } }
-            public event MethodCallback AppStartEvent { add { } remove { } }
-            public event MethodCallback AppExitEvent { add { } remove { } }
-            public event MethodCallback AppLoadCompleteEvent { add { } remove { } }
-            public void LoadCompleted() { }
-            public void Dispose() { _shell.Dispose(); }
-        }
-
         readonly IApp _app = MyApp.Instance;
         readonly string _dir = Path.Combine(Path.GetTempPath(), "dorlato_reader_" + Guid.NewGuid().ToString("N"));
         readonly app_user _user = GlobalVariant.Instance.User;
@@ -73,7 +40,7 @@ namespace DorlaTo.Tests.Read
             // no Flash players in the tests (another test's login may have named one)
             GlobalVariant.Instance.PlayerName = null;
             if (Environment.GetEnvironmentVariable("TEMP") == null) Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath());
-            typeof(MyApp).GetProperty("Instance").SetValue(null, new ShellApp());
+            typeof(MyApp).GetProperty("Instance").SetValue(null, new TestShellApp());
             new DorlaTo.Platform.LibLoader();
             new DorlaTo.DataAccess.LibLoader();
             new DorlaTo.ModelService.LibLoader();

@@ -30,42 +30,6 @@ namespace DorlaTo.Tests.ReadUI
     [Collection("DorlaTo database"), Trait("Category", "OwnProcess")]
     public class ReadUiTests : IDisposable
     {
-        /// <summary>The main window as the reader and the designer see it (the tests start no main window).</summary>
-        class MainView : FrmViewBase, DorlaTo.ICore.UI.IMainUI
-        {
-            public void SetNetWorkState(int isCon) { }
-            public void PerformClick(string moduleName) { }
-            public event Func<Form, Form, bool> HostChanging { add { } remove { } }
-            public void RefreshHome() { }
-            public void ShowModuleButton(string modulename) { }
-            public void FuLLForm(FrmViewBase frm, bool isMdi) { }
-            public void StartProgress(System.ComponentModel.DoWorkEventHandler hander) { }
-            public void SetProgressValue(int interval) { }
-            public new StatusStrip StatusBar { get { return null; } }
-            public void CloseModuleView(FrmViewBase frm) { }
-            public void SetCouldLocation(bool flag) { }
-            public void ShowAlertDialog(int res) { }
-            public string ActiveHostName { get { return "moduleTeach"; } }
-            public System.Collections.Generic.List<string> GetOpenHostList() { return new System.Collections.Generic.List<string>(); }
-        }
-
-        class ShellApp : IApp
-        {
-            readonly MainView _shell = new MainView();
-            public void Start() { }
-            public void Exit() { }
-            public IView Shell { get { return _shell; } }
-            public string Name { get { return "reader ui tests"; } }
-            public event Action Disposed { add { } remove { } }
-            public event MethodCallback ShellLoadingEvent { add { } remove { } }
-            public event MethodCallback ShellLoadedEvent { add { } remove { } }
-            public event MethodCallback AppStartEvent { add { } remove { } }
-            public event MethodCallback AppExitEvent { add { } remove { } }
-            public event MethodCallback AppLoadCompleteEvent { add { } remove { } }
-            public void LoadCompleted() { }
-            public void Dispose() { _shell.Dispose(); }
-        }
-
         readonly IApp _app = MyApp.Instance;
         readonly string _dir = Path.Combine(Path.GetTempPath(), "dorlato_readui_" + Guid.NewGuid().ToString("N"));
         readonly string _player = GlobalVariant.Instance.PlayerName;
@@ -80,7 +44,7 @@ namespace DorlaTo.Tests.ReadUI
             GlobalVariant.Instance.User = new app_user { id = "u" + Guid.NewGuid().ToString("N").Substring(0, 8), account = "teacher" };
             GlobalVariant.Instance.PlayerName = null;
             if (Environment.GetEnvironmentVariable("TEMP") == null) Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath());
-            typeof(MyApp).GetProperty("Instance").SetValue(null, new ShellApp());
+            typeof(MyApp).GetProperty("Instance").SetValue(null, new TestShellApp());
             typeof(MyApp).GetProperty("CommandService").SetValue(null, new DorlaTo.Platform.Core.Command.CommandService());
             new DorlaTo.Platform.LibLoader();
             new DorlaTo.DataAccess.LibLoader();
@@ -90,7 +54,7 @@ namespace DorlaTo.Tests.ReadUI
             new DorlaTo.Core.LibLoader();
             new DorlaTo.Teach.LibLoader();
             new DorlaTo.Read.LibLoader();
-            var main = (MainView)MyApp.Instance.Shell;
+            var main = (TestMainView)MyApp.Instance.Shell;
             MyApp.ServiceLocator.GetInstance<IUnityContainer>().RegisterInstance<IMainViewService>(main);
             MyApp.Facade.UILayer().RegisterUIInerface<DorlaTo.ICore.UI.IMainUI>(main);
             CommityService.DiposeInstance();

@@ -43,7 +43,7 @@ namespace DorlaTo.Tests.Teach
             SqliteDBHelper.DataBaseFile = Path.Combine(_dir, SqliteDBHelper.DataBaseName);
             GlobalVariant.Instance.UserConfig = new AppUserConfig();
             GlobalVariant.Instance.User = new app_user { id = "t" + Guid.NewGuid().ToString("N").Substring(0, 8), account = "teacher" };
-            typeof(MyApp).GetProperty("Instance").SetValue(null, new DesignerShellApp());
+            typeof(MyApp).GetProperty("Instance").SetValue(null, new TestShellApp());
             // the app sets the command service when it starts (AppBase); a new one a test, so that
             // an earlier test's designer no longer takes the commands
             typeof(MyApp).GetProperty("CommandService").SetValue(null, new DorlaTo.Platform.Core.Command.CommandService());
@@ -52,7 +52,7 @@ namespace DorlaTo.Tests.Teach
             new DorlaTo.CommonCon.LibLoader();
             new DorlaTo.Core.LibLoader();
             new DorlaTo.Teach.LibLoader();
-            var main = new DesignerMainView();
+            var main = (TestMainView)MyApp.Instance.Shell;
             MyApp.ServiceLocator.GetInstance<IUnityContainer>().RegisterInstance<IMainViewService>(main);
             MyApp.Facade.UILayer().RegisterUIInerface<DorlaTo.ICore.UI.IMainUI>(main);
             // a dialog that comes up is answered with its accept button (OK when it has none)

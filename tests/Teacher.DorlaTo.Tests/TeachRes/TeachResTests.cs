@@ -58,7 +58,7 @@ namespace DorlaTo.Tests.TeachRes
             SqliteDBHelper.DataBaseFile = Path.Combine(_dir, SqliteDBHelper.DataBaseName);
             GlobalVariant.Instance.UserConfig = new AppUserConfig();
             GlobalVariant.Instance.User = new app_user { id = "t" + Guid.NewGuid().ToString("N").Substring(0, 8), account = "teacher", org_id = "o1" };
-            typeof(MyApp).GetProperty("Instance").SetValue(null, new DorlaTo.Tests.Teach.DesignerShellApp());
+            typeof(MyApp).GetProperty("Instance").SetValue(null, new TestShellApp());
             typeof(MyApp).GetProperty("CommandService").SetValue(null, new DorlaTo.Platform.Core.Command.CommandService());
             typeof(MyApp).GetProperty("NetworkContext").SetValue(null, new AppNetwork());
             MyApp.NetworkContext.SetNetworkState(1);
@@ -69,7 +69,7 @@ namespace DorlaTo.Tests.TeachRes
             new DorlaTo.CommonCon.LibLoader();
             new DorlaTo.Core.LibLoader();
             new DorlaTo.Teach.LibLoader();
-            var main = new DorlaTo.Tests.Teach.DesignerMainView();
+            var main = (TestMainView)MyApp.Instance.Shell;
             MyApp.ServiceLocator.GetInstance<IUnityContainer>().RegisterInstance<IMainViewService>(main);
             MyApp.Facade.UILayer().RegisterUIInerface<DorlaTo.ICore.UI.IMainUI>(main);
             _answer.Tick += (o, e) =>

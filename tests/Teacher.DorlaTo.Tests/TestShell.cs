@@ -3,10 +3,10 @@ using System.Windows.Forms;
 using DorlaTo.Platform.Core.MVVM;
 using DorlaTo.Platform.ICore;
 
-namespace DorlaTo.Tests.Teach
+namespace DorlaTo.Tests
 {
-    /// <summary>The main window's service as the designer sees it (the tests start no main window).</summary>
-    class DesignerMainView : DorlaTo.ICore.UI.IMainUI
+    /// <summary>The main window as the designer and the reader see it (the tests start no main window).</summary>
+    class TestMainView : FrmViewBase, DorlaTo.ICore.UI.IMainUI
     {
         public void SetNetWorkState(int isCon) { }
         public void PerformClick(string moduleName) { }
@@ -16,7 +16,7 @@ namespace DorlaTo.Tests.Teach
         public void FuLLForm(FrmViewBase frm, bool isMdi) { }
         public void StartProgress(System.ComponentModel.DoWorkEventHandler hander) { }
         public void SetProgressValue(int interval) { }
-        public StatusStrip StatusBar { get { return null; } }
+        public new StatusStrip StatusBar { get { return null; } }
         public void CloseModuleView(FrmViewBase frm) { }
         public void SetCouldLocation(bool flag) { }
         public void ShowAlertDialog(int res) { }
@@ -24,14 +24,14 @@ namespace DorlaTo.Tests.Teach
         public System.Collections.Generic.List<string> GetOpenHostList() { return new System.Collections.Generic.List<string>(); }
     }
 
-    /// <summary>The app with a main window of its own (the designer hands notices to it).</summary>
-    class DesignerShellApp : IApp
+    /// <summary>The app with that main window as its shell (the designer hands notices to it).</summary>
+    class TestShellApp : IApp
     {
-        readonly FrmViewBase _shell = new FrmViewBase();
+        readonly TestMainView _shell = new TestMainView();
         public void Start() { }
         public void Exit() { }
         public IView Shell { get { return _shell; } }
-        public string Name { get { return "designer tests"; } }
+        public string Name { get { return "DorlaTo tests"; } }
         public event Action Disposed { add { } remove { } }
         public event MethodCallback ShellLoadingEvent { add { } remove { } }
         public event MethodCallback ShellLoadedEvent { add { } remove { } }
