@@ -806,7 +806,7 @@ namespace DorlaTo.ModelService.ServerDataService
         /// <returns></returns>
         public static ResourceSearchResult SearchShareResource(int pageIndex, int pageCount, string keyword,
             string knowledgeId, string chapterId, string publicsherId, string gradeId, string subjectId, string typeContentId, string mediaType,
-            string orgId, int resType = 30)
+            string orgId, int resType = 30, string resFrom = null)
         {
             // resType defaults to 30, the same code GetPrivateResource uses. orgId is added to
             // limit the shared search. The page is chosen through _APP_P_NO and _APP_P_ROW_SIZE,
@@ -821,6 +821,7 @@ namespace DorlaTo.ModelService.ServerDataService
             request = WebRequest.Create("res_SearchShare", "appRequest", RestSharp.Method.POST);
 
             request.AddWebParam("res_type", resType.ToString());
+            request.AddWebParam("res_from", resFrom);
             request.AddWebParam("orgId", orgId);
             request.AddWebParam("_APP_P_NO", pageIndex.ToString());
             request.AddWebParam("_APP_P_ROW_SIZE", pageCount.ToString());
@@ -847,30 +848,8 @@ namespace DorlaTo.ModelService.ServerDataService
             string knowledgeId, string chapterId, string publicsherId, string gradeId, string subjectId, string typeContentId, string mediaType,
             string orgId, string resFrom, int resType = ResourceSearchScope.School)
         {
-            if (MyApp.NetworkContext.CurrentNetworkState != NetworkStatFlag.Connected)
-                return null;
-
-            var client = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<WebClient>();
-            WebRequest request = WebRequest.Create("res_SearchShare", "appRequest", RestSharp.Method.POST);
-
-            request.AddWebParam("res_type", resType.ToString());
-            request.AddWebParam("res_from", resFrom);
-            request.AddWebParam("orgId", orgId);
-            request.AddWebParam("_APP_P_NO", pageIndex.ToString());
-            request.AddWebParam("_APP_P_ROW_SIZE", pageCount.ToString());
-            request.AddWebParam("s_keyword", keyword);
-            request.AddWebParam("knowledge_id", knowledgeId);
-            request.AddWebParam("chapter_id", chapterId);
-            request.AddWebParam("publicsher_id", publicsherId);
-            request.AddWebParam("grade_level_id", gradeId);
-            request.AddWebParam("subject_id", subjectId);
-            request.AddWebParam("type_content_id", typeContentId);
-            request.AddWebParam("mediatype", mediaType);
-
-            var result = client.Execute<ResourceSearchResult>(request);
-            if (result.AccessSccuessed)
-                return result.Entity;
-            return null;
+            return SearchShareResource(pageIndex, pageCount, keyword, knowledgeId, chapterId, publicsherId, gradeId, subjectId,
+                typeContentId, mediaType, orgId, resType, resFrom);
         }
 
         /// <summary>
