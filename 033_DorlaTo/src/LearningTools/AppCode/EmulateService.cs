@@ -96,5 +96,134 @@ namespace DorlaTo.LearningTools.AppCode
 
     }
 
+    // FaceModelManager is built from 011's FaceModelManager.cs (the learning tools' assembly, which the
+    // designer reaches too); this repeat of it stays out of the build.
+#if false
+    /// <summary>
+    /// Keeps the fixed list of tool screens for each subject and one current index, _num, that is
+    /// shared by all subjects.
+    /// </summary>
+    public class FaceModelManager
+    {
+        private Dictionary<EnumLearning, List<FaceModel>> _cache = new Dictionary<EnumLearning, List<FaceModel>>();
+        private int _num;
+        private LearningFace _CurFace;
+        public LearningFace CurFace
+        {
+            get { return _CurFace; }
+        }
+        public  FaceModelManager()
+        {
+            _cache = new Dictionary<EnumLearning, List<FaceModel>>();
+            var PhysicalList = new List<FaceModel>
+                {
+                    new FaceModel() {Display = "物理仿真实验室", Face = LearningFace.PhysicalEmulate},
+                    new FaceModel() {Display = "物理实物图", Face = LearningFace.PhysicalModel},
+                    new FaceModel() {Display = "物理作图", Face = LearningFace.PhysicalDraw}
+                };
+            _cache.Add(EnumLearning.Physical, PhysicalList);
+            var ChineseList = new List<FaceModel>
+                {
+                    new FaceModel() {Display = "语文", Face = LearningFace.ChineseFace},
+                };
+            _cache.Add(EnumLearning.Chinese, ChineseList);
+            var MathList = new List<FaceModel>
+                {
+                    new FaceModel() {Display = "数学作图", Face = LearningFace.MathFaceSharp},
+                    new FaceModel() {Display = "数学常用公式", Face = LearningFace.MathFaceFormula},
+                    new FaceModel() {Display = "数学符号", Face = LearningFace.MathFaceSymbol},
+                    new FaceModel() {Display = "数学基本公式", Face = LearningFace.MathBasicFormula},
+                    new FaceModel() {Display = "图形实例", Face = LearningFace.MathSharpModel}
+                };
+            _cache.Add(EnumLearning.Math, MathList);
+            var ChemicalList = new List<FaceModel>
+                {
+                    new FaceModel() {Display = "化学仿真实验室", Face = LearningFace.ChemicalEmulate},
+                    new FaceModel() {Display = "化学实物图", Face = LearningFace.ChemicalStructure},
+                    new FaceModel() {Display = "化学作图", Face = LearningFace.ChemicalDraw}
+                };
+            _cache.Add(EnumLearning.Chemical, ChemicalList);
+            var HistoryList = new List<FaceModel>()
+            {
+                new FaceModel(){Display = "中国历史", Face = LearningFace.ChineseHistory},
+                new FaceModel(){Display = "世界历史", Face = LearningFace.WorldHistory},
+            };
+            _cache.Add(EnumLearning.History,HistoryList);
+               
+        }
+
+        /// <summary>
+        /// The subject argument is not used. The index only goes down, and it stays at 0.
+        /// </summary>
+        public int Pre(EnumLearning learning)
+        {
+            _num--;
+            if (_num == -1) _num = 0;
+            return _num;
+        }
+
+        public int Next(EnumLearning learning)
+        {
+            _num++;
+            // Stops at the last screen of the given subject, so Count-1 is the upper bound.
+            if (_num == _cache[learning].Count) _num--;
+            return _num;
+        }
+
+        /// <summary>
+        /// The first entry of each list is the default screen for the subject.
+        /// </summary>
+        public LearningFace GetDefault(EnumLearning learning)
+        {
+            return _cache[learning][0].Face;
+        }
+        /// <summary>
+        /// 获取学科下的所有仿真实验室环境（重置）
+        /// </summary>
+        /// <param name="learning"></param>
+        /// <returns></returns>
+        public List<FaceModel> GetAll(EnumLearning learning)
+        {
+            // Resets to the first screen so that CurFace matches a freshly shown list.
+            _num = 0;
+            var list = _cache[learning];
+            _CurFace = _cache[learning][_num].Face;
+            return list;
+        }
+        /// <summary>
+        /// 获取学科下的所有仿真实验室环境
+        /// </summary>
+        /// <param name="learning">学科</param>
+        /// <param name="num">第几个实验室</param>
+        /// <returns></returns>
+        public List<FaceModel> GetAll(EnumLearning learning, int num)
+        {
+            // _num is assigned before the lookup. An out-of-range num throws
+            // ArgumentOutOfRangeException but leaves _num changed and CurFace at its old value.
+            _num = num;
+            var list = _cache[learning];
+            _CurFace = _cache[learning][_num].Face;
+            return list;
+        }
+        public void ClrCache()
+        {
+            _cache.Clear();
+            // After this call, every other member that reads _cache throws NullReferenceException.
+            _cache = null;
+        }
+        /// <summary>
+        /// 设置实验室的序号
+        /// </summary>
+        /// <param name="learning"></param>
+        /// <param name="facenum"></param>
+        public void SetFaceNum(EnumLearning learning, int facenum)
+        {
+            _num = facenum;
+            var list = _cache[learning];
+            _CurFace = _cache[learning][facenum].Face;
+        }
+    }
+#endif
+
 
 }

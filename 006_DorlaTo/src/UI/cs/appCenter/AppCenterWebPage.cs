@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using log4net;
 using Newtonsoft.Json;
+using SharpCompress.Archives;
 using DorlaTo.Common;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.CharHelper;
@@ -692,15 +693,21 @@ namespace DorlaTo.UI.cs.appCenter
             {
                 if (!isRetry)
                 {
-                    var archive = Ionic.Zip.ZipFile.Read(fileName, new Ionic.Zip.ReadOptions { Encoding = Encoding.Default });
-                    archive.ExtractAll(GlobalVariant.Instance.AppSetupPath, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
+                    var archive = SharpCompress.Archives.ArchiveFactory.Open(fileName,
+                        new SharpCompress.Readers.ReaderOptions { ArchiveEncoding = new SharpCompress.Common.ArchiveEncoding { Default = Encoding.Default } });
+                    archive.WriteToDirectory(GlobalVariant.Instance.AppSetupPath,
+                        new SharpCompress.Common.ExtractionOptions()
+                        {
+                            ExtractFullPath = true,
+                            Overwrite = true
+                        });
                     archive.Dispose();
                 }
                 else
                 {
-                    using (Ionic.Zip.ZipFile sevenZipExtractor = Ionic.Zip.ZipFile.Read(fileName))
+                    using (SevenZip.SevenZipExtractor sevenZipExtractor = new SevenZip.SevenZipExtractor(fileName))
                     {
-                        sevenZipExtractor.ExtractAll(GlobalVariant.Instance.AppSetupPath, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
+                        sevenZipExtractor.ExtractArchive(GlobalVariant.Instance.AppSetupPath);
                     }
                 }
             }
