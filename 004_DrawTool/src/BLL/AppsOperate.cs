@@ -205,7 +205,7 @@ namespace DrawTool.BLL
             else
             {
                 string args = string.Format(" microclass://teachtools.example?uid={0}",AllDefine.UserId);
-                _process = Process.Start(Application.StartupPath + "\\BlackBoardTool\\bin\\Teacher.DorlaTo.BlackBord.exe", args);
+                _process = Process.Start(System.IO.Path.Combine(Application.StartupPath, "BlackBoardTool", "bin", "Teacher.DorlaTo.BlackBord.exe"), args);
             }
         }
 
