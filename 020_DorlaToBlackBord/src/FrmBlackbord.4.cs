@@ -576,12 +576,13 @@ namespace DorlaTo.BlackBord
         }
 
         /// <summary>
-        /// Any pen selection cancels eraser mode. It stops the eraser refresh timer and gives the
-        /// panel a fresh Shape0 with a new 32-character ID without hyphens.
+        /// Any pen selection cancels eraser mode. It takes the eraser window away, stops the eraser
+        /// refresh timer and gives the panel a fresh Shape0 with a new 32-character ID without hyphens.
         /// </summary>
         private void SetPenStatu()
         {
             _isSelectBancha = false;
+            _currentpnl.UNInstallHook();
             if (_typepen == 0)
             {
                 btnpenNew.Selected = false;

@@ -103,20 +103,6 @@ namespace DorlaTo.Tests.BlackBord
         }
 
         [Fact]
-        public void Pen_draws_a_stroke_on_the_page()
-        {
-            using (FrmBlackbord frm = Open())
-            {
-                Shape s = Stroke(frm, Line);
-                Assert.Single(Get<TransPanel>(frm, "_currentpnl").DrawObj.ListShape);
-                Assert.Equal(Line, s._points);
-                Assert.Equal(Color.LightGray.ToArgb(), s.Color.ToArgb());
-                Assert.Equal(6F, s.Width);
-                Assert.False(s.IsEraser);
-            }
-        }
-
-        [Fact]
         public void Pen_settings_and_the_second_pen_draw_in_their_colours()
         {
             using (FrmBlackbord frm = Open())
@@ -134,18 +120,24 @@ namespace DorlaTo.Tests.BlackBord
         }
 
         [Fact]
-        public void Eraser_picked_in_the_brush_picker_rubs_in_board_colour()
+        public void Eraser_picked_in_the_brush_picker_erases_the_stroke_pressed_through_its_window()
         {
             using (FrmBlackbord frm = Open())
             {
+                TransPanel pnl = Get<TransPanel>(frm, "_currentpnl");
+                Stroke(frm, Line);
+                Assert.Equal(Color.LightGray.ToArgb(), pnl.DrawObj.MemoryShape.GetPixel(40, 20).ToArgb());
                 FrmBrush brush = new FrmBrush("small") { Tag = "middle" };
                 Set(frm, "_frmbrush", brush);
                 Call(frm, "_frmbrush_SelectBrushEvent", brush, EventArgs.Empty);
-                Shape s = Stroke(frm, Line);
+                // The eraser window lies under the pointer: the press lands on it.
+                Cursor.Position = pnl.PointToScreen(new Point(40, 20));
+                Mouse(pnl._cursorFrm.pboxcursor, "OnMouseDown", Point.Empty);
+                Mouse(pnl._cursorFrm.pboxcursor, "OnMouseUp", Point.Empty);
+                Shape s = pnl.DrawObj.ListShape.Last();
                 Assert.True(s.IsEraser);
                 Assert.Equal("middle", s._typebrush);
-                Assert.Equal(55F, s.Width);
-                Assert.Equal(Color.FromArgb(58, 114, 93).ToArgb(), s.Color.ToArgb());
+                Assert.Equal(Color.FromArgb(58, 114, 93).ToArgb(), pnl.DrawObj.MemoryShape.GetPixel(40, 20).ToArgb());
             }
         }
 

@@ -62,7 +62,8 @@ namespace CheckUpdate.Service
                             if (update.select == DialogResult.OK)
                             {
                                 Update(update.result);
-                                isRestart = true;
+                                // A failed download leaves no update program to start.
+                                isRestart = File.Exists(GlobalVariant.Instance.UpdateAppPath);
                             }
                         }
                         else
@@ -71,7 +72,7 @@ namespace CheckUpdate.Service
                             {
                                 this.CloseProductProcess();
                                 Update(update.result);
-                                isRestart = true;
+                                isRestart = File.Exists(GlobalVariant.Instance.UpdateAppPath);
                             }
                         }
                     }
@@ -298,7 +299,12 @@ namespace CheckUpdate.Service
                 fileInfo = new FileInfo(GlobalVariant.Instance.UpdateAppPath); 
                 Directory.Delete(fileInfo.DirectoryName, true);
                 MessageBox.Show("更新程序下载出错，请稍后再试", "提示", MessageBoxButtons.OK);
-                Application.Exit();
+                CloseDownDlg();
+                return;
+            }
+            // After an error the download reports "not" as well: the package is gone, nothing to unpack.
+            if (info == "not") {
+                return;
             }
             var zip = new ZipFile(GlobalVariant.Instance.UpdateAppPath);
 
@@ -306,6 +312,13 @@ namespace CheckUpdate.Service
             zip.ExtractAll(fileInfo.DirectoryName);
 
             GlobalVariant.Instance.UpdateAppPath = Path.Combine(fileInfo.DirectoryName, "update.exe");//更新模块
+            CloseDownDlg();
+        }
+
+        /// <summary>
+        /// Closes the download window on its own thread.
+        /// </summary>
+        void CloseDownDlg() {
             if (this._downdlg.GetValidlHandle() && this._downdlg.InvokeRequired)
             {
                 this._downdlg.Invoke(new MethodInvoker(() => {
