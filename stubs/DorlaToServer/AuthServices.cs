@@ -1,6 +1,6 @@
 // Stand-in: plain sign-in of the DorlaTo stand-in server. It checks the account and password it holds (the
-// accounts file, plus accounts the client synchronises or activates) and answers each account's real expiry
-// date; the client's own expiry check (ServerAuth.CanLogin, FrmAccountDeadline) decides on it.
+// accounts file, as the client activates them) and answers each account's real expiry date; the client's own
+// expiry check (ServerAuth.CanLogin, FrmAccountDeadline) decides on it.
 using System;
 using System.IO;
 using System.Linq;
@@ -157,11 +157,11 @@ namespace DorlaToServer
                     store.Update("users", r => (string)r["id"] == c.Str("user_id"), new JObject { ["school_org_id"] = c.Str("school_org_id") });
                     return new JObject { ["centerUserKey"] = u["id"] };
                 }
-                return Sync(store, accounts, c);
+                return Sync(accounts, c);
             });
-            server.Register("userSync", c => Sync(store, accounts, c));
-            // 5: the account was created, 3: it was there already.
-            server.Register("checkAndSyncAccount", c => accounts.Find(c.Str("account")) != null ? new JObject { ["result"] = 3 } : Sync(store, accounts, c));
+            server.Register("userSync", c => Sync(accounts, c));
+            // 3: the account is there; else not synchronised (0).
+            server.Register("checkAndSyncAccount", c => new JObject { ["result"] = accounts.Find(c.Str("account")) != null ? 3 : 0 });
             server.Register("orgSync", c =>
             {
                 store.Upsert("organizations", new JObject { ["org_id"] = c.Str("org_id") }, "org_id");
@@ -170,21 +170,11 @@ namespace DorlaToServer
         }
 
         /// <summary>
-        /// Adds an account synchronised from another platform (it signs in with the password the client sends
-        /// for such accounts, "00000"; it runs for a year from its first synchronisation).
+        /// An account of another platform: 5 (synchronised) for an account the server holds; it adds none, so any other is 0.
         /// </summary>
-        private static JObject Sync(Store store, Accounts accounts, Call c)
+        private static JObject Sync(Accounts accounts, Call c)
         {
-            if (string.IsNullOrEmpty(c.Str("account"))) throw new ServiceError("account missing");
-            if (accounts.Find(c.Str("account")) == null)
-                store.Add("users", new JObject
-                {
-                    ["account"] = c.Str("account"), ["password"] = "00000", ["name"] = c.Str("name"), ["user_type"] = c.Int("userType", 27),
-                    ["account_type"] = 0, ["account_status"] = 1, ["role"] = c.Str("role"), ["city"] = c.Str("city"),
-                    ["county"] = c.Str("county"), ["school"] = c.Str("school"), ["guid"] = c.Str("guid"), ["platform_user_id"] = c.Str("userid"),
-                    ["deadline_end_date"] = DateTime.Now.AddYears(1).ToString("yyyy-MM-dd HH:mm:ss"),
-                });
-            return new JObject { ["result"] = 5 };
+            return new JObject { ["result"] = accounts.Find(c.Str("account")) != null ? 5 : 0 };
         }
     }
 }

@@ -116,18 +116,25 @@ namespace DorlaToServer
         private static void RegisterRest(StandInServer server, Store store)
         {
             // Upload places: a new file id on this server for each upload.
-            // A homework attachment's place. The client takes it only with the ftp account fields present, and puts
-            // the file to http://{httpURL}.{ftpHost}/{its relativeURL + name} (its cloud-storage form): these two
-            // parts make that this server's files/ path.
-            server.Register("att_Upload", c =>
+            // A homework attachment's and a class share's place. The client takes it only with the ftp account fields
+            // present, and puts the file to http://{httpURL}.{ftpHost}/{its relativeURL + name} (its cloud-storage
+            // form): these two parts make that this server's files/ path.
+            Func<JObject> cloud = () =>
             {
                 var d = Device(server, Store.NewId());
                 d["ftpUser"] = ""; d["ftpPWD"] = "";
                 d["httpURL"] = "127.0.0"; d["ftpHost"] = "1:" + server.Settings.Port;
+                return d;
+            };
+            server.Register("att_Upload", c => new JObject { ["result"] = new JArray(cloud()) });
+            server.Register("att_Down", c => new JObject { ["result"] = new JArray(Device(server, c.Str("attID"))) });
+            // The share dialog adds the file id and extension to relativeURL itself.
+            server.Register("res_Upload", c =>
+            {
+                var d = cloud();
+                d["relativeURL"] = "/files/";
                 return new JObject { ["result"] = new JArray(d) };
             });
-            server.Register("att_Down", c => new JObject { ["result"] = new JArray(Device(server, c.Str("attID"))) });
-            server.Register("res_Upload", c => new JObject { ["result"] = new JArray(Device(server, Store.NewId())) });
             foreach (string id in new[] { "res_getUpInfo", "res_getUpInfo2", "res_getUpInfo3", "resupld_getCommodityList", "res_SynchronizationUploadInfo" })
                 server.Register(id, c => Ok(new JObject { ["_APP_RESULT_LIST"] = new JArray(Device(server, Store.NewId())) }));
             // Synchronised resources of a user's chapter.
@@ -518,7 +525,7 @@ namespace DorlaToServer
                     ["result"] = new JArray(store.Find("class_shares", s => ids.Contains((string)s["shareId"])).Select(s =>
                     {
                         var d = Device(server, (string)s["fileId"]);
-                        d["shareId"] = s["shareId"]; d["title"] = s["title"];
+                        d["shareId"] = s["shareId"]; d["title"] = s["title"]; d["relativeURL"] = s["relativeUrl"] ?? d["relativeURL"];
                         return d;
                     }))
                 };
@@ -602,10 +609,7 @@ namespace DorlaToServer
                 var h = store.Get("homework", "homeworkId", c.Str("homeworkId"));
                 if (h == null) throw new ServiceError("homework not found");
                 string classId = c.Str("classId") ?? ((h["targetClassIds"] as JValue)?.ToString() ?? "").Split(';')[0];
-                var info = hw.Info(h);
-                foreach (var p in hw.Members(h, classId).Properties()) info[p.Name] = p.Value;
-                info["homeWorkSta"] = hw.Status(h, classId);
-                return new JObject { ["result"] = info };
+                return new JObject { ["result"] = hw.WithFigures(hw.Info(h), h, classId) };
             });
             server.Register("hw_Do", c =>
             {

@@ -139,6 +139,7 @@ namespace DorlaToServer
             var done = Completions(hw, classId);
             int ontime = done.Count(x => OnTime(hw, x));
             var ranks = done.Select(x => (string)x["rank"] ?? "").ToList();
+            var rates = done.Select(x => { double r; return double.TryParse(((string)x["correctRate"] ?? "").TrimEnd('%'), out r) ? r : -1; }).Where(r => r >= 0).ToList();
             return new JObject
             {
                 ["homeworkId"] = hw["homeworkId"], ["title"] = hw["title"], ["subject"] = hw["subject"], ["subjectId"] = hw["subjectId"], ["ownerId"] = hw["ownerId"],
@@ -147,7 +148,7 @@ namespace DorlaToServer
                 ["unfinishedNumber"] = Math.Max(students.Count - done.Count, 0), ["needMarkNumber"] = done.Count(x => (string)x["markStatus"] != "1"),
                 ["completeRate"] = students.Count == 0 ? "0%" : (done.Count * 100 / students.Count) + "%",
                 ["aCount"] = ranks.Count(r => r == "A"), ["bCount"] = ranks.Count(r => r == "B"), ["cCount"] = ranks.Count(r => r == "C"), ["dCount"] = ranks.Count(r => r == "D"),
-                ["classCorrectRate"] = 0,
+                ["classCorrectRate"] = rates.Count == 0 ? 0 : (int)Math.Round(rates.Average()),
             };
         }
 
@@ -159,19 +160,25 @@ namespace DorlaToServer
             var hw = _store.Get("homework", "homeworkId", (string)d["homeworkId"]) ?? new JObject { ["homeworkId"] = d["homeworkId"] };
             var result = Info(hw);
             result["homeWorkDistribute"] = d;
-            result["homeWorkSta"] = Status(hw, (string)d["classId"]);
-            foreach (var p in Members(hw, (string)d["classId"]).Properties()) result[p.Name] = p.Value;
+            return WithFigures(result, hw, (string)d["classId"]);
+        }
+
+        /// <summary>The answer with the class's figures and who handed in.</summary>
+        public JObject WithFigures(JObject result, JObject hw, string classId)
+        {
+            result["homeWorkSta"] = Status(hw, classId);
+            foreach (var p in Members(hw, classId).Properties()) result[p.Name] = p.Value;
             return result;
         }
 
-        /// <summary>A handed-in homework with the homework it answers.</summary>
+        /// <summary>A handed-in homework with the homework it answers and the figures of its class.</summary>
         public JObject Completion(JObject done)
         {
             if (done == null) throw new ServiceError("completion not found");
             var hw = _store.Get("homework", "homeworkId", (string)done["homeworkId"]) ?? new JObject { ["homeworkId"] = done["homeworkId"] };
             var result = Info(hw);
             result["homeWorkComplete"] = done;
-            return result;
+            return WithFigures(result, hw, (string)done["classId"]);
         }
     }
 }

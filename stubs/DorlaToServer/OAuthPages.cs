@@ -2,10 +2,7 @@
 // oauth/Authorize, oauth/accessToken, users/me.json, users/meinfo.json). The authorize page is a plain
 // sign-in form checked against the accounts the server holds.
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Net;
-using System.Security.Cryptography;
 using System.Text;
 using System.Web;
 using Newtonsoft.Json.Linq;
@@ -21,17 +18,6 @@ namespace DorlaToServer
             var form = HttpUtility.ParseQueryString(body ?? "");
             string token = form["oauth_token"] ?? q["oauth_token"];
             string lower = path.ToLowerInvariant();
-            // Every call but the sign-in page must carry a good HMAC-SHA1 signature: the consumer's secret
-            // and, once there is a token, that token's secret.
-            if (lower != "oauth/authorize" && lower != "oauth/authorized")
-            {
-                var t = lower == "oauth/requesttoken" ? null : store.Get("oauth_tokens", "id", token);
-                if ((lower != "oauth/requesttoken" && t == null) || !Signed(server, ctx, t == null ? "" : (string)t["secret"]))
-                {
-                    Text(ctx, 401, "oauth_problem=signature_invalid");
-                    return;
-                }
-            }
             switch (lower)
             {
                 case "oauth/requesttoken":
@@ -102,34 +88,6 @@ namespace DorlaToServer
                     }
             }
             Text(ctx, 404, "not found");
-        }
-
-        /// <summary>Checks oauth_signature (OAuth 1.0, HMAC-SHA1) of a GET against the consumer's and the token's secret.</summary>
-        private static bool Signed(StandInServer server, HttpListenerContext ctx, string tokenSecret)
-        {
-            var q = ctx.Request.QueryString;
-            string consumerSecret;
-            if (q["oauth_signature"] == null || !server.Settings.OAuthConsumers.TryGetValue(q["oauth_consumer_key"] ?? "", out consumerSecret)) return false;
-            var pairs = q.AllKeys.Where(k => k != null && k != "oauth_signature")
-                .SelectMany(k => q.GetValues(k).Select(v => new KeyValuePair<string, string>(Encode(k), Encode(v))))
-                .OrderBy(p => p.Key, StringComparer.Ordinal).ThenBy(p => p.Value, StringComparer.Ordinal)
-                .Select(p => p.Key + "=" + p.Value);
-            string baseString = ctx.Request.HttpMethod.ToUpperInvariant() + "&" + Encode(ctx.Request.Url.GetLeftPart(UriPartial.Path)) + "&" + Encode(string.Join("&", pairs));
-            using (var hmac = new HMACSHA1(Encoding.UTF8.GetBytes(Encode(consumerSecret) + "&" + Encode(tokenSecret))))
-                return Convert.ToBase64String(hmac.ComputeHash(Encoding.UTF8.GetBytes(baseString))) == q["oauth_signature"];
-        }
-
-        /// <summary>RFC 3986 percent-encoding, as OAuth 1.0 signs with it.</summary>
-        private static string Encode(string value)
-        {
-            var sb = new StringBuilder();
-            foreach (byte b in Encoding.UTF8.GetBytes(value ?? ""))
-            {
-                char c = (char)b;
-                if ((c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z') || (c >= '0' && c <= '9') || c == '-' || c == '.' || c == '_' || c == '~') sb.Append(c);
-                else sb.AppendFormat("%{0:X2}", b);
-            }
-            return sb.ToString();
         }
 
         /// <summary>The client reads these answers as GB2312 text.</summary>

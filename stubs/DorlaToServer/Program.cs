@@ -1,7 +1,6 @@
 // Stand-in: the vendor's web services can't be had; this small server of our own answers the calls the
 // client makes, on 127.0.0.1, with the port from server/server.config. It holds what it is sent in server/data/.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 
@@ -43,8 +42,6 @@ namespace DorlaToServer
         public int Port = 18080;
         public string AccountsFile;
         public string DataDir;
-        /// <summary>The OAuth consumers the server knows: key -> secret ("oauth_consumer = key secret").</summary>
-        public Dictionary<string, string> OAuthConsumers = new Dictionary<string, string>();
 
         public static ServerSettings Load(string file)
         {
@@ -62,11 +59,6 @@ namespace DorlaToServer
                 if (key == "port") s.Port = int.Parse(value);
                 else if (key == "accounts") s.AccountsFile = Path.Combine(dir, value);
                 else if (key == "data") s.DataDir = Path.Combine(dir, value);
-                else if (key == "oauth_consumer")
-                {
-                    string[] pair = value.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                    if (pair.Length == 2) s.OAuthConsumers[pair[0]] = pair[1];
-                }
             }
             return s;
         }

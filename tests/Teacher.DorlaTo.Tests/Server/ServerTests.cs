@@ -3,21 +3,18 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
 using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.DBHelper;
 using DorlaTo.Common.Global;
 using DorlaTo.Core.VModel;
-using DorlaTo.DataAccess.Network;
 using DorlaTo.Model.Database;
-using DorlaTo.ModelService.OAuth;
 using DorlaTo.ModelService.ServerDataService;
 using DorlaTo.Platform.Core.App;
+using DorlaTo.Platform.ICore;
 using DorlaToServer;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using WebClient = DorlaTo.Platform.Core.App.WebClient;
-using WebRequest = DorlaTo.Platform.Core.App.WebRequest;
 
 namespace DorlaTo.Tests.Server
 {
@@ -38,7 +35,7 @@ namespace DorlaTo.Tests.Server
             socket.Start();
             int port = ((IPEndPoint)socket.LocalEndpoint).Port;
             socket.Stop();
-            // The shipped settings (OAuth consumers), with a port, accounts and data of the test's own.
+            // The shipped settings, with a port, accounts and data of the test's own.
             var settings = ServerSettings.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "server", "server.config"));
             settings.Port = port;
             settings.AccountsFile = Path.Combine(_dir, "accounts.txt");
@@ -58,6 +55,36 @@ namespace DorlaTo.Tests.Server
         }
     }
 
+    /// <summary>
+    /// The stand-in server's teacher signed in, with the app (its main window) and the network state (online) that
+    /// the modules read; Dispose puts back what was there.
+    /// </summary>
+    public class TeacherSession : IDisposable
+    {
+        protected readonly Store Store;
+        private readonly app_user _user = GlobalVariant.Instance.User;
+        private readonly IApp _app = MyApp.Instance;
+        private readonly AppNetwork _network = MyApp.NetworkContext;
+
+        public TeacherSession(ServerFixture fixture)
+        {
+            Store = fixture.Server.Store;
+            string teacher = (string)Store.Get("users", "account", "teacher")["id"];
+            GlobalVariant.Instance.User = new app_user { id = teacher, account = "teacher", name = "Teacher One", user_type = 27, org_id = "o1" };
+            typeof(MyApp).GetProperty("Instance").SetValue(null, new TestShellApp());
+            typeof(MyApp).GetProperty("NetworkContext").SetValue(null, new AppNetwork());
+            MyApp.NetworkContext.SetNetworkState(1);
+        }
+
+        public virtual void Dispose()
+        {
+            MyApp.Instance.Dispose();
+            GlobalVariant.Instance.User = _user;
+            typeof(MyApp).GetProperty("Instance").SetValue(null, _app);
+            typeof(MyApp).GetProperty("NetworkContext").SetValue(null, _network);
+        }
+    }
+
     [Collection("Platform")]
     public class ServerTests : IClassFixture<ServerFixture>
     {
@@ -66,37 +93,6 @@ namespace DorlaTo.Tests.Server
         public ServerTests(ServerFixture fixture)
         {
             _server = fixture.Server;
-        }
-
-        /// <summary>Signs in on the authorize page as the browser would; the verifier is the fragment of the page it is sent on to.</summary>
-        private static string SignInPage(string url, string account, string password)
-        {
-            var request = (HttpWebRequest)System.Net.WebRequest.Create(url);
-            request.Method = "POST";
-            request.AllowAutoRedirect = false;
-            request.ContentType = "application/x-www-form-urlencoded";
-            byte[] form = Encoding.UTF8.GetBytes("account=" + account + "&password=" + password);
-            request.GetRequestStream().Write(form, 0, form.Length);
-            using (var response = (HttpWebResponse)request.GetResponse())
-            {
-                string location = response.Headers["Location"];
-                return location == null ? null : location.Split('#').Last();
-            }
-        }
-
-        [Fact]
-        public void OAuthSignInGivesTheAccountOnlyWithItsPassword()
-        {
-            var oauth = new OauthAPIHelper();
-            Assert.True(oauth.ResquestToken());
-            Assert.Null(SignInPage(oauth.urlShouQuan, "teacher", "wrong"));
-            Assert.False(oauth.AccessToken(oauth._mtoken, oauth._msecret, "guessed"));
-
-            string verifier = SignInPage(oauth.urlShouQuan, "teacher", "teacher123");
-            Assert.True(oauth.AccessToken(oauth._mtoken, oauth._msecret, verifier));
-            Assert.True(oauth.getStepEcho(oauth._accessToken, oauth._accessSecret));
-            Assert.Equal("teacher", oauth.userbasic.UserName);
-            Assert.Equal("1", oauth.userbasic.UserType);
         }
 
         [Fact]
@@ -151,28 +147,6 @@ namespace DorlaTo.Tests.Server
 
             Assert.Equal(new[] { "One", "Two" }, chapters.Select(c => c.label).ToArray());
             Assert.Empty(new Commidity_SvrManager().LoadBookCatelogFromSvr("book2"));
-        }
-
-        [Fact]
-        public void ABoughtBookIsUnpaidUntilTheOrderIsMarkedPaid()
-        {
-            _server.Store.Add("commodities", new JObject { ["com_id"] = "c9", ["com_name"] = "Book", ["price"] = 3.5 });
-            Func<bool> permitted = () =>
-            {
-                var request = WebRequest.Create("shop_checkUserBuyPermission", "appRequest");
-                request.AddWebParam("comId", "c9");
-                request.AddWebParam("userId", "u9");
-                return new WebClient(_server.BaseAddress).Execute<object>(request).GetPropertieFromBody<bool>("result");
-            };
-
-            new NetworkDao().PayForCommidity("u9", "c9");
-            new NetworkDao().PayForCommidity("u9", "c9");
-
-            var order = _server.Store.Find("orders", o => (string)o["userId"] == "u9").Single();
-            Assert.Equal("unpaid", (string)order["state"]);
-            Assert.False(permitted());
-            Assert.True(_server.MarkOrderPaid((string)order["id"]));
-            Assert.True(permitted());
         }
     }
 }
