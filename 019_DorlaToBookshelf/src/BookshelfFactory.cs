@@ -44,12 +44,40 @@ namespace DorlaTo.Bookshelf
             _host = null;
         }
 
+        private IHost _weikeHost;
+        public IHost CreateWeiKeTangHost()
+        {
+            if (_weikeHost == null)
+            {
+                _weikeHost = new MicroClassroomTeacher.WeiKeTangModuel();
+            }
+            return _weikeHost;
+        }
+        public void RemoveWeiKeTangHost()
+        {
+            _weikeHost = null;
+        }
+
+        private IHost _sxMoveHost;
+        public IHost CreateSXMoveHost()
+        {
+            if (_sxMoveHost == null)
+            {
+                _sxMoveHost = new SXMove.SXMoveModuel();
+            }
+            return _sxMoveHost;
+        }
+        public void RemoveSXMoveHost()
+        {
+            _sxMoveHost = null;
+        }
+
         public void Dispose()
         {
             // Dispose clears only the bookshelf host and the player instance; the other cached
             // hosts are left as they are.
             RemoveBookshelfHost();
-            FrmMbookPlayer.DisposeInstance();
+            FrmSXMovePlayer.DisposeInstance();
 
         }
     }

@@ -182,7 +182,7 @@ namespace DorlaTo.ModelService.ResAction
                 {
                     //截取   commityId
                     resVo.path =
-                        targetFileName.Replace(Path.Combine(bookModel.UserDir, "resource\\"),
+                        targetFileName.Replace(Path.Combine(bookModel.UserDir, "resource") + Path.DirectorySeparatorChar,
                                                "");
                 }
                 else

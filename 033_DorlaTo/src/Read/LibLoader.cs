@@ -23,6 +23,7 @@ namespace DorlaTo.Read
             bulder.AddBuilder<IObjectFactory>(() => _factory, "ReadFactory");
 			bulder.AddBuilder<IHost>(() => _factory.CreateReaderHost(), "moduleReader");
 			bulder.AddBuilder<IHost>(() => _factory.CreateWeiKeTangHost(), "moduleWeiKeTang");
+			bulder.AddBuilder<IHost>(() => _factory.CreateSXMoveHost(), "moduleSXMove");
         }
 
 		private void CreateFactory()

@@ -7,6 +7,7 @@ using DorlaTo.Platform.ICore;
 using DorlaTo.ICore;
 using DorlaTo.BookPack;
 using DorlaTo.Read.Module;
+using DorlaTo.Bookshelf.SXMove;
 
 namespace DorlaTo.Read
 {
@@ -57,6 +58,7 @@ namespace DorlaTo.Read
         {
             if (_sxMoveHost == null)
             {
+                _sxMoveHost = new SXMoveModuel();
             }
             return _sxMoveHost;
         }

@@ -117,6 +117,15 @@ namespace DorlaTo.Tests.Read
             return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
         }
 
+        /// <summary>A file dropped in the middle of the current page.</summary>
+        static void Drop(BookCtrl pages, string file)
+        {
+            Rectangle r = pages.PageRectangle(pages.GetCurrentPageIndex());
+            Point at = pages.PointToScreen(new Point(r.Left + r.Width / 2, r.Top + r.Height / 2));
+            var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy);
+            typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(pages, new object[] { drop });
+        }
+
         static void Click(Control bar, string text)
         {
             All(bar).OfType<Button>().First(b => b.Text == text).PerformClick();
@@ -186,10 +195,7 @@ namespace DorlaTo.Tests.Read
             using (var view = OpenReader(book, out pages))
             {
                 int page = pages.GetCurrentPageIndex();
-                Rectangle r = pages.PageRectangle(page);
-                Point at = pages.PointToScreen(new Point(r.Left + r.Width / 2, r.Top + r.Height / 2));
-                var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy);
-                typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(pages, new object[] { drop });
+                Drop(pages, file);
 
                 // copied into the book's resources, on the page, in the database and in her list
                 var added = Wait(() => pages.GetPageResources(page).FirstOrDefault(v => v.title == "lesson.txt"));
@@ -198,6 +204,44 @@ namespace DorlaTo.Tests.Read
                 var mine = DorlaTo.Read.Module.BookReaderManager.Instance.GetInterface<DorlaTo.Read.ResourceManager.ILocalResourceManager>(
                     view.GetHashCode().ToString(), DorlaTo.Read.ToolBar.Services.FileDefineService.ReaderResSvr);
                 Assert.Contains(((DorlaTo.Read.ResourceManager.LocalResourceManager)mine).Resources, v => v.id == added.id);
+            }
+        }
+
+        [Fact]
+        public void ASoundDroppedOnThePagePlaysItsLengthOnDoubleClick()
+        {
+            TeachMatlModel book = ShelfBook(5);
+            // one second of 8 kHz, 8-bit mono PCM
+            string wav = Path.Combine(_dir, "bell.wav");
+            using (var w = new BinaryWriter(File.Create(wav)))
+            {
+                w.Write("RIFF".ToCharArray()); w.Write(36 + 8000); w.Write("WAVEfmt ".ToCharArray()); w.Write(16); w.Write((short)1); w.Write((short)1);
+                w.Write(8000); w.Write(8000); w.Write((short)1); w.Write((short)8); w.Write("data".ToCharArray()); w.Write(8000); w.Write(new byte[8000]);
+            }
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            BookCtrl pages;
+            using (var view = OpenReader(book, out pages))
+            {
+                int page = pages.GetCurrentPageIndex();
+                Drop(pages, wav);
+                var added = Wait(() => pages.GetPageResources(page).FirstOrDefault(v => v.title == "bell.wav"));
+
+                // the player opens modal: read its length and close it
+                string[] shown = null;
+                var close = new Timer { Interval = 100 };
+                close.Tick += (o, e) =>
+                {
+                    Form player = Application.OpenForms.OfType<WeifenLuo.WinFormsUI.AudioVideoCtl.FrmVlcAudioPlayer>().FirstOrDefault();
+                    if (player == null) return;
+                    close.Stop();
+                    shown = All(player).OfType<Label>().Select(l => l.Text).ToArray();
+                    player.Close();
+                };
+                close.Start();
+                Rectangle icon = (Rectangle)typeof(BookCtrl).GetMethod("ResourceRectangle", flags).Invoke(pages, new object[] { added });
+                typeof(Control).GetMethod("OnMouseDoubleClick", flags).Invoke(pages, new object[] { new MouseEventArgs(MouseButtons.Left, 2, icon.X + 2, icon.Y + 2, 0) });
+                close.Dispose();
+                Assert.Contains("00:00:01", shown);
             }
         }
 

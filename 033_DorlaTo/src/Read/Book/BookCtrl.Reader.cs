@@ -1,3 +1,5 @@
+// Stand-in: the rest of the page player's stand-in (see BookCtrl.cs), the book's Flash player being a
+// renderer that is not here.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

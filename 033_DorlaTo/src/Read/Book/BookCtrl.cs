@@ -1,3 +1,5 @@
+// Stand-in: the book's own Flash page player (FlexBookCtrl.swf, a renderer) is not here; this control
+// shows the decrypted page pictures in its place.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -22,9 +24,8 @@ namespace DorlaTo.Read.Book
     /// lines with the pen's colour, thickness and alpha; in the eraser state a click removes the
     /// stroke under it and a dragged area every stroke it touches. The page's resources show as
     /// icons at their place on the page (x, y in the book's units).
-    /// Stand-in part: the book's own Flash page player (FlexBookCtrl.swf) is not here; the pages
-    /// are drawn as plain pictures, and this control stands for the players: they count as loaded
-    /// (GlobalVariant.Player1Loaded/Player2Loaded, which the reader waits for) once it is on screen.
+    /// It stands for the players: they count as loaded (GlobalVariant.Player1Loaded/Player2Loaded,
+    /// which the reader waits for) once it is on screen.
     /// </summary>
     public partial class BookCtrl : UserControl, IBook
     {
@@ -199,7 +200,8 @@ namespace DorlaTo.Read.Book
 
         /// <summary>
         /// Where page sits in the control (the pages of the spread side by side, kept in the
-        /// book's proportions).
+        /// book's proportions, centred on the control as the reader places it): inside the part
+        /// that the reader shows.
         /// </summary>
         public Rectangle PageRectangle(int page)
         {
@@ -207,12 +209,42 @@ namespace DorlaTo.Read.Book
             int n = Math.Max(1, shown.Length);
             float bookW = _singlePage ? _bookSize.Width / 2f : _bookSize.Width;
             if (!_singlePage && n == 1) bookW /= 2;
-            int height = Height - ToolbarHeight;
-            float scale = _fitWidth ? Width / Math.Max(1f, bookW) : Math.Min(Width / Math.Max(1f, bookW), height / Math.Max(1f, (float)_bookSize.Height));
+            Rectangle area = ShownArea();
+            int width = 2 * Math.Max(0, Math.Min(Width / 2 - area.Left, area.Right - Width / 2));
+            float scale = _fitWidth ? width / Math.Max(1f, bookW) : Math.Min(width / Math.Max(1f, bookW), area.Height / Math.Max(1f, (float)_bookSize.Height));
             int pw = (int)(_bookSize.Width / 2f * scale), ph = (int)(_bookSize.Height * scale);
-            int left = (Width - pw * n) / 2, top = ToolbarHeight + Math.Max(0, (height - ph) / 2);
+            int left = (Width - pw * n) / 2, top = area.Top + Math.Max(0, (area.Height - ph) / 2);
             int i = Array.IndexOf(shown, page);
             return new Rectangle(left + Math.Max(0, i) * pw, top, pw, ph);
+        }
+
+        /// <summary>
+        /// The part of the control that the reader shows: below the tool strip, inside the reader,
+        /// and beside each of the reader's bars in front of it (the largest part the bar leaves).
+        /// </summary>
+        private Rectangle ShownArea()
+        {
+            Rectangle area = new Rectangle(0, ToolbarHeight, Width, Height - ToolbarHeight);
+            if (Parent == null) return area;
+            area.Intersect(new Rectangle(-Left, -Top, Parent.ClientSize.Width, Parent.ClientSize.Height));
+            foreach (Control bar in Parent.Controls.Cast<Control>().TakeWhile(c => c != this).Where(c => c.Visible))
+            {
+                Rectangle o = new Rectangle(bar.Left - Left, bar.Top - Top, bar.Width, bar.Height);
+                if (!o.IntersectsWith(area)) continue;
+                area = new[] { Rectangle.FromLTRB(area.Left, area.Top, o.Left, area.Bottom), Rectangle.FromLTRB(o.Right, area.Top, area.Right, area.Bottom),
+                    Rectangle.FromLTRB(area.Left, area.Top, area.Right, o.Top), Rectangle.FromLTRB(area.Left, o.Bottom, area.Right, area.Bottom) }
+                    .OrderByDescending(r => Math.Max(0, r.Width) * Math.Max(0, r.Height)).First();
+            }
+            return area;
+        }
+
+        /// <summary>
+        /// Where the reader moves the control, the part it shows changes.
+        /// </summary>
+        protected override void OnLocationChanged(EventArgs e)
+        {
+            base.OnLocationChanged(e);
+            Invalidate();
         }
 
         #endregion

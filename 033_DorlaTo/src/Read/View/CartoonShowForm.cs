@@ -1,23 +1,40 @@
-// Stand-in: the window that plays a cartoon or game page in a browser (a browser renderer): a plain
-// window that shows the page address and its query, so the play command runs without the browser.
+using System;
 using System.Drawing;
 using System.Windows.Forms;
+using DorlaTo.Platform.Core.App;
+using DorlaTo.Platform.Core.Browser;
+using DorlaTo.Platform.ICore;
 
 namespace DorlaTo.Read.View
 {
+    /// <summary>
+    /// The window that plays a cartoon or game: its page (url, with the query) in the embedded
+    /// browser.
+    /// </summary>
     public class CartoonShowForm : Form
     {
-        public string Url { get; private set; }
-        public string Query { get; private set; }
+        private readonly string _url;
+        private readonly string _query;
+        private IBrowser _browser;
 
         public CartoonShowForm(string title, string url, string query)
         {
+            Name = "CartoonShowForm";
             Text = title;
-            Url = url;
-            Query = query;
+            _url = url;
+            _query = query;
             Size = new Size(1024, 700);
             StartPosition = FormStartPosition.CenterParent;
-            Controls.Add(new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Text = url + "\n" + query });
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            _browser = MyApp.BrowserManager.BrowserFactory.CreateBrowser(Name);
+            _browser.View.Dock = DockStyle.Fill;
+            Controls.Add(_browser.View);
+            _browser.Init();
+            _browser.Navigate(new BrowserUri { Scheme = BrowserUriScheme.http, AbsolutePath = _url, Query = _query });
         }
     }
 }

@@ -629,13 +629,13 @@ namespace DorlaTo.Read.View
 
         private void OpenBlackBord()
         {
-            System.Diagnostics.Process.Start(AppDomain.CurrentDomain.BaseDirectory + @"bin\" + DorlaTo.Common.Global.GlobalVariant.Instance.ProductProject.Resource.BlackBordEXEName,
+            System.Diagnostics.Process.Start(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bin", DorlaTo.Common.Global.GlobalVariant.Instance.ProductProject.Resource.BlackBordEXEName),
                 DorlaTo.Common.Global.GlobalVariant.Instance.User.id);
         }
 
         private void OpenBlackBord_zhenjiang()
         {
-            System.Diagnostics.Process.Start(AppDomain.CurrentDomain.BaseDirectory + @"bin\" + DorlaTo.Common.Global.GlobalVariant.Instance.ProductProject.Resource.BlackBordEXEName,
+            System.Diagnostics.Process.Start(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bin", DorlaTo.Common.Global.GlobalVariant.Instance.ProductProject.Resource.BlackBordEXEName),
                 DorlaTo.Common.Global.GlobalVariant.Instance.User.id + " -n d:\\DBB\\");
         }
         #endregion

@@ -484,7 +484,7 @@ namespace DorlaTo.Read.View
 					{
 						try
 						{
-							string appPath = AppDomain.CurrentDomain.BaseDirectory + @"bin\" + GlobalVariant.Instance.ProductProject.Resource.BlackBordEXEName;
+							string appPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bin", GlobalVariant.Instance.ProductProject.Resource.BlackBordEXEName);
 							// Arguments are the user id, "-p", the quoted full file path and the
 							// quoted title with embedded quotes escaped, so a title such as a "b"
 							// reaches the blackboard program as a single argument. A null title
