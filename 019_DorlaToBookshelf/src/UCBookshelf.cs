@@ -248,6 +248,7 @@ namespace DorlaTo.Bookshelf
             // search.
             this.UCSearch.cbxSort.SelectedIndex = 0;
             this.UCSearch.Dock = DockStyle.Fill;
+            this.pnlCommand.Controls.Add(this.UCSearch);
             // Marks the thumbnail button as selected, to match the thumbnail view shown at start.
             this.UCSearch.pbxListThumb.Selected = true;
 

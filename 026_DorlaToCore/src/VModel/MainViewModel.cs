@@ -172,14 +172,12 @@ namespace DorlaTo.Core.VModel
                     OpenWindow(name, view, PopFormList, param, () => view.Show(ShowMainForm == null ? null : (Form)MyApp.Instance.Shell));
                     break;
                 case HostPlace.Full:
+                    // A window of its own over the main window, which the module closes or hides
+                    // (the reader's 返回书架, the designer's close) while the main window keeps its page.
                     OpenWindow(name, view, FullFormList, param, () =>
                     {
-                        view.TopLevel = false;
-                        view.FormBorderStyle = FormBorderStyle.None;
-                        view.Dock = DockStyle.Fill;
-                        if (ShowCurFullForm != null) ShowCurFullForm(view);
+                        view.WindowState = FormWindowState.Maximized;
                         view.Show();
-                        view.BringToFront();
                     });
                     break;
             }

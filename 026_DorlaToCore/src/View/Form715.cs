@@ -1392,6 +1392,8 @@ namespace DorlaTo.Core.View
                     pnlContent.Location = new Point(1, pnlTitle.Height + pnlTool.Height);
                     break;
             }
+            // The content area ends inside the window wherever the tool strip puts its top.
+            pnlContent.Height = Height - pnlContent.Top - 2;
         }
 
         public void RefreshHome()

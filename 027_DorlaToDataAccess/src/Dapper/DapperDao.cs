@@ -392,6 +392,8 @@ DROP table app_user;";
 
                         //删除本地sqlite用户数据
                         conn.Execute(DELETESQL);
+                        // The users now live only in memory: users.bin keeps them, should the run end unclean.
+                        SaveStartDataToBin();
 
                     }
                     catch (Exception ex)

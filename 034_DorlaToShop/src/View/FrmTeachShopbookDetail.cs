@@ -10,6 +10,10 @@ using System.Threading;
 using DorlaTo.Common.Controls;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.Controls.CustomMessageBox;
+using DorlaTo.Platform.Core.App;
+using DorlaTo.Platform.ICore;
+using DorlaTo.Platform.Util;
+using Unity;
 
 namespace DorlaTo.Shop.View
 {
@@ -98,9 +102,13 @@ namespace DorlaTo.Shop.View
             _loading.ShowDialog();
         }
 
+        /// <summary>
+        /// The breadcrumb leads back to the shop's index, as the shop opened this page: by name.
+        /// </summary>
         void _dorlaToDetailPanel_NavToIndexEvent(object sender, EventArgs e)
         {
             Close();
+            MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IMainViewService>().PerformClick(StudentStringDefinition.MODULESHOP);
         }
          
         /// <summary>

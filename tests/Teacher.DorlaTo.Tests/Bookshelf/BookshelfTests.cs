@@ -122,6 +122,29 @@ namespace DorlaTo.Tests.Bookshelf
         }
 
         [Fact]
+        public void TheShelfsOwnBarSearchesByKeywordAndSwitchesToTheList()
+        {
+            using (var form = new Form())
+            {
+                var shelf = new UCBookshelf();
+                form.Controls.Add(shelf);
+                form.Show();
+                shelf.InitialData(new List<BookModel> { Book("b1", "数学", "数学", "2026-01-01 08:00:00"), Book("b2", "语文", "语文", "2026-01-02 08:00:00"), Book("b3", "数学练习", "数学", "2026-01-03 08:00:00") }, 1);
+
+                // What a user reaches on the shelf: the keyword box and the search button of its bar.
+                shelf.Controls.Find("tbxSearchKey", true).Single().Text = "数学";
+                ((Button)shelf.Controls.Find("pbxSearch", true).Single()).PerformClick();
+                var tiles = shelf.Controls.Find("flpBooks", true).Single().Controls.OfType<UcShowBook>();
+                Assert.Equal(new[] { "b3", "b1" }, tiles.Where(t => t.Visible).Select(t => t.Book.commidity.id).ToArray());
+
+                ((Button)shelf.Controls.Find("pbxList", true).Single()).PerformClick();
+                var rows = shelf.Controls.Find("flpBookDetail", true).Single();
+                Assert.True(rows.Visible);
+                Assert.Equal(new[] { "b3", "b1" }, rows.Controls.OfType<DorlaToDetailInList>().Where(r => r.Visible).Select(r => r.Book.commidity.id).ToArray());
+            }
+        }
+
+        [Fact]
         public void ShelfShowsEachBookOnceAndSearchKeepsOnlyMatches()
         {
             using (var form = new Form())

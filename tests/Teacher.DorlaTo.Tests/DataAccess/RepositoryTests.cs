@@ -154,7 +154,7 @@ namespace DorlaTo.Tests.DataAccess
         }
 
         [Fact]
-        public void StartDataMovesOutOfTheDatabaseOnceAndIsSavedToBin()
+        public void StartDataMovesOutOfTheDatabaseOnceAndIsKeptInBinEvenIfTheRunIsKilled()
         {
             var helper = SqliteDBHelper.GetInstance;
             helper.ExecuteNonQuery("insert into app_user(id,account,auto_login) values('u1','tom',1);"
@@ -169,6 +169,10 @@ namespace DorlaTo.Tests.DataAccess
                 Assert.Equal("tom", start.GetUsersByCriteria(u => u.id == "u1").Single().account);
                 Assert.Equal("tom", start.GetDefaultSystemConfig().LastLoginUserAccount);
                 Assert.Equal(0L, Convert.ToInt64(helper.ExecuteScalar("select count(*) from sqlite_master where name='app_user'")));
+                // A run killed now saves nothing more: the next start still finds the users.
+                var afterKill = new StartDapper();
+                afterKill.FetchStartData();
+                Assert.Equal("tom", afterKill.GetUsersByCriteria(u => u.id == "u1").Single().account);
 
                 start.SaveSystemConfig(start.GetDefaultSystemConfig());
                 var again = new StartDapper();
