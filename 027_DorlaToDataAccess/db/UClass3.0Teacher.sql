@@ -159,7 +159,9 @@ CREATE TABLE IF NOT EXISTS [commidity_book] (
   [replaces] TEXT,
   [version_of] TEXT,
   [leaner] TEXT,
-  [uri] TEXT
+  [uri] TEXT,
+  -- a book row has the id of its commidity
+  [commidity_id] TEXT GENERATED ALWAYS AS ([id]) VIRTUAL
 );
 CREATE TABLE IF NOT EXISTS [commidity_res_treasure] (
   [id] TEXT PRIMARY KEY,

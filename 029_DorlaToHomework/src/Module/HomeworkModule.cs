@@ -112,12 +112,12 @@ namespace DorlaTo.Homework.Module
 
         void _hwView_Disposed(object sender, EventArgs e)
         {
-            // Disposing the homework list closes every tracked form with it.
-            _frmbases.ForEach(f=>f.Close());
+            // Disposing the homework list closes every tracked form with it (a copy: each closed form leaves the list).
+            _frmbases.ToList().ForEach(f=>f.Close());
         }
         void imainview_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            _frmbases.ForEach(f => f.Close());
+            _frmbases.ToList().ForEach(f => f.Close());
             imainview = null;
         }
 				

@@ -257,10 +257,10 @@ namespace DorlaTo.Homework.NewHomeWork
             // 
             // FrmAlert
             // 
-            this.AcceptButton = this.pcancle;
+            this.AcceptButton = this.pok;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.pok;
+            this.CancelButton = this.pcancle;
             this.ClientSize = new System.Drawing.Size(372, 235);
             this.Controls.Add(this.pok);
             this.Controls.Add(this.pcancle);

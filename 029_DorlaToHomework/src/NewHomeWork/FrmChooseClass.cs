@@ -67,6 +67,7 @@ namespace DorlaTo.Homework.NewHomeWork
             // Setting index 0 needs at least one selectable class; an empty list makes this
             // assignment throw.
             cmbClass.SelectedIndex = 0;
+            getSelectClass = selectable[0];
             cmbClass.SelectedIndexChanged += (o, e) =>
             {
                 // The combo's data source is built from selectable in the same order, so the combo

@@ -110,12 +110,12 @@ namespace DorlaTo.Homework.NewHomeWork
             try
             {
                 var classes = (ViewModel.GetAllClass() ?? new List<Range>()).Where(s => s.scount > 0).ToList();
-                cmbClass.DataSource = classes;
-                cmbClass.DisplayMember = "className";
+                cmbClass.DataSource = classes.Select(s => new { id = s.classId, name = s.className }).ToList();
+                cmbClass.DisplayMember = "name";
                 cmbClass.SelectedIndex = -1;
                 cmbClass.SelectedIndexChanged += (o, e) =>
                 {
-                    var cls = cmbClass.SelectedItem as Range;
+                    var cls = cmbClass.SelectedIndex < 0 ? null : classes[cmbClass.SelectedIndex];
                     ViewModel.classIds = cls == null ? null : cls.classId;
                     ViewModel.classes = cls == null ? null : cls.className;
                 };

@@ -616,7 +616,8 @@ namespace DorlaTo.Homework.NewHomeWork
                 SubjectName = hw.subject;
                 SubjectID = hw.subjectId;
                 HomeName = hw.title;
-                HwDate = DateTime.Now;
+                // The deadline the homework was saved with.
+                HwDate = DateTime.Parse(MyApp.Facade.DaoLayer().CreateHomeworkDao().GetModelsByCriteria(s => s.homework_id == hw.homework_id).First().dead_line);
                 HwID = hw.homework_id;
 
                 #endregion

@@ -128,6 +128,17 @@ namespace DorlaTo.Tests.Controls
         }
 
         [Fact]
+        public void MessageBoxReturnsTheAnswerOfTheClickedButton()
+        {
+            var box = new MessageBoxDlg();
+            box.InitialData("保存修改吗？", "提示", MessageBoxButtons.YesNoCancel, MessageBoxDlgIcon.Question);
+            box.Show();
+            box.Controls.Find("pnlButtons", true)[0].Controls.OfType<Button>().Single(b => b.Text == "否").PerformClick();
+            Assert.Equal(DialogResult.No, box.DialogResult);
+            Assert.True(box.IsDisposed);
+        }
+
+        [Fact]
         public void SelectModeButtonStaysSelectedUntilCleared()
         {
             using (var sticky = new ButtonEx { Mode = true })

@@ -59,14 +59,14 @@ namespace DorlaTo.Tests.Homework
             new DorlaTo.ModelService.LibLoader();
             new DorlaTo.TransferTool.LibLoader();
             new DorlaTo.Homework.LibLoader();
-            // The dialogs the jobs open are answered OK; what a message box says is kept.
+            // The dialogs the jobs open are answered with their accept button (the publish prompt's 确认), else OK; what a message box says is kept.
             _answer.Tick += (o, e) =>
             {
                 foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList())
                 {
                     if (f is MessageBoxDlg)
                         _messages.Add(string.Join("|", f.Controls.OfType<Label>().Select(l => l.Text)));
-                    f.DialogResult = DialogResult.OK;
+                    if (f.AcceptButton != null) f.AcceptButton.PerformClick(); else f.DialogResult = DialogResult.OK;
                 }
             };
             _answer.Start();
@@ -150,6 +150,7 @@ namespace DorlaTo.Tests.Homework
         public void AHomeworkWithTopicsIsPublishedToTheChosenClass()
         {
             var form = Publishing(true, true);
+            Assert.Equal("初一(1)班", Find<ComboBox>(form, "cmbClass").Text);
             Find<Button>(form, "btnPublish").PerformClick();
             Pump(() => _messages.Count > 0);
             Assert.Contains("作业发布成功!", _messages.Single());
@@ -158,6 +159,30 @@ namespace DorlaTo.Tests.Homework
             var hw = _store.Find("homework", h => (string)h["title"] == "第一单元练习").Single();
             Assert.Equal(new[] { "c1", "1", "1" }, new[] { (string)hw["targetClassIds"], (string)hw["topicCount"], (string)hw["sState"] });
             Assert.Single(_store.Find("hw_distributions", d => (string)d["homeworkId"] == (string)hw["homeworkId"] && (string)d["classId"] == "c1"));
+        }
+
+        [Fact]
+        public void ASavedHomeworkIsPublishedToTheClassShownWithItsDeadline()
+        {
+            DateTime deadline = DateTime.Today.AddDays(5);
+            using (var form = Publishing(false, true))
+            {
+                Find<TextBox>(form, "txtName").Text = "第二单元练习";
+                Find<DateTimePicker>(form, "dtpDate").Value = deadline;
+                Find<Button>(form, "btnSave").PerformClick();
+                Pump(() => _messages.Count > 0);
+            }
+            DorlaTo.Model.ServerModel.HomeWorkPublished saved = null;
+            new DorlaTo.ModelService.HomevorkSvrManager1().GetLocalHomeWork(1, 10, GlobalVariant.Instance.User.id, r => saved = r.result.dataList.Single());
+            // the list page sends the saved homework to publish (view flag 1)
+            using (var list = (FrmHomeWorkList)MyApp.ServiceLocator.GetInstance<IHost>("moduleHomework").View)
+            {
+                list.Show();
+                list.RecieveCefMsg(new JObject { ["action"] = "viewHomeWork", ["arguments"] = new JArray(1, JObject.FromObject(saved).ToString()) }.ToString());
+                Pump(() => _store.Find("homework", h => (string)h["title"] == "第二单元练习").Any());
+            }
+            var hw = _store.Find("homework", h => (string)h["title"] == "第二单元练习").Single();
+            Assert.Equal(new[] { "c1", deadline.ToString("yyyy-MM-dd 23:59:59") }, new[] { (string)hw["targetClassIds"], (string)hw["deadLine"] });
         }
 
         [Fact]

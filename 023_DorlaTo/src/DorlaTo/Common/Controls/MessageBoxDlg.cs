@@ -141,10 +141,11 @@ namespace DorlaTo.Common.Controls
             for (int i = _buttons.Length - 1; i >= 0; i--)
             {
                 Button b = _buttons[i];
+                // Visible reads false until the box is shown, so the count decides.
                 b.Visible = i < results.Length;
-                if (!b.Visible) continue;
+                if (i >= results.Length) continue;
                 b.Text = texts[i];
-                b.Tag = results[i];
+                b.DialogResult = results[i];
                 x -= b.Width;
                 b.Location = new Point(x, (pnlButtons.Height - b.Height) / 2);
                 x -= 10;
@@ -186,7 +187,7 @@ namespace DorlaTo.Common.Controls
 
         private void Button_Click(object sender, EventArgs e)
         {
-            this.DialogResult = (DialogResult)((Button)sender).Tag;
+            this.DialogResult = ((Button)sender).DialogResult;
             this.Close();
         }
 

@@ -95,13 +95,13 @@ namespace DorlaTo.Common.Controls.CustomButton
         {
             if (Mode)
                 Selected = true;
-            base.OnClick(e);
-            // As a dialog button it closes the modal form with its result.
+            // As a dialog button it closes the modal form with its result; the Click handlers, raised after, may change it.
             if (DialogResult != DialogResult.None)
             {
                 Form f = FindForm();
                 if (f != null) f.DialogResult = DialogResult;
             }
+            base.OnClick(e);
         }
 
         #region IButtonControl
