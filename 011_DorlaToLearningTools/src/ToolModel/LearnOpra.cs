@@ -2,7 +2,8 @@ namespace DorlaTo.LearningTools.ToolModel
 {
     /// <summary>
     /// What a tool item does when used: the catalogue's group "type" (picture, interactive,
-    /// chinesetool, else a web site). The Chinese names are the ones the item tiles test.
+    /// chinesetool, else a web site). The other names are the same values, as the item tiles
+    /// test them.
     /// </summary>
     public enum LearnOpra
     {
@@ -10,11 +11,11 @@ namespace DorlaTo.LearningTools.ToolModel
         PitureSnap,
         Interactive,
         ChineseTool,
-        Image,
-        Subject,
-        Chinese,
-        图片 = Image,
-        数学符号 = Subject,
-        汉字部件 = Chinese
+        Image = PitureSnap,
+        Subject = Interactive,
+        Chinese = ChineseTool,
+        图片 = PitureSnap,
+        数学符号 = Interactive,
+        汉字部件 = ChineseTool
     }
 }

@@ -39,10 +39,10 @@ namespace DorlaTo.Teach.Control1
                 b.Size = new Size(72, 30);
             }
             btnNewPage.Location = new Point(10, 15);
-            customPage1.Location = new Point(100, 13);
-            customPage1.Size = new Size(250, 35);
-            btnScale.Location = new Point(370, 15);
-            btnPreview.Location = new Point(460, 15);
+            // the pager keeps its own size, so that its right arrow stays on it
+            customPage1.Location = new Point(90, 8);
+            btnScale.Location = new Point(396, 15);
+            btnPreview.Location = new Point(478, 15);
             Controls.AddRange(new Control[] { btnNewPage, customPage1, btnScale, btnPreview });
 
             PageController = new PagerController();

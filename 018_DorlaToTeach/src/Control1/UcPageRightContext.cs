@@ -15,10 +15,10 @@ namespace DorlaTo.Teach.Control1
     {
         private const int EntryHeight = 30;
         private TeachViewModel _viewModel;
-        private readonly Panel fllPaste;
-        private readonly Panel fllNewPage;
-        private readonly Panel fllClosePage;
-        private readonly Panel fllTemplate;
+        private readonly Label fllPaste;
+        private readonly Label fllNewPage;
+        private readonly Label fllClosePage;
+        private readonly Label fllTemplate;
 
         public UcPageRightContext(TeachViewModel viewModel)
         {
@@ -38,10 +38,13 @@ namespace DorlaTo.Teach.Control1
             Disposed += UcPageRightContext_Disposed;
         }
 
-        private Panel AddEntry(string name, string text)
+        /// <summary>
+        /// An entry is one label, so its click is the entry's own (the menu's window hooks the
+        /// entries only, not what lies on them).
+        /// </summary>
+        private Label AddEntry(string name, string text)
         {
-            Panel entry = new Panel { Name = name, Height = EntryHeight, Dock = DockStyle.Top, Cursor = Cursors.Hand };
-            entry.Controls.Add(new Label { Text = text, Dock = DockStyle.Fill, ForeColor = Color.White, TextAlign = ContentAlignment.MiddleLeft, Padding = new Padding(20, 0, 0, 0) });
+            Label entry = new Label { Name = name, Text = text, Height = EntryHeight, Dock = DockStyle.Top, Cursor = Cursors.Hand, ForeColor = Color.White, TextAlign = ContentAlignment.MiddleLeft, Padding = new Padding(20, 0, 0, 0) };
             Controls.Add(entry);
             entry.BringToFront();
             return entry;
@@ -71,7 +74,7 @@ namespace DorlaTo.Teach.Control1
                 MyApp.CommandService.GlobalInvoke(StandardCommands.EditorPage.New, null);
             else if (c == fllClosePage)
                 MyApp.CommandService.GlobalInvoke(StandardCommands.EditorPage.Closed,
-                    new PageChangedEventArgs(_viewModel.CurrentPageNum, 0));
+                    new PageChangedEventArgs(_viewModel.DesginerManager.GetCurrentFrmPage().Model.PageNumber, 0));
             else if (c == fllTemplate)
                 MyApp.CommandService.GlobalInvoke(StandardCommands.EditorPage.Template, null);
         }

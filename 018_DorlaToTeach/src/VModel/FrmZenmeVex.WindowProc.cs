@@ -2194,8 +2194,9 @@ namespace DorlaTo.Teach.VModel
 
         private ITeachControl AddPictureFromClipboard(PageModel page, params object[] paramters)
         {
+            // Mono gives no data object for an empty clipboard: nothing was copied.
             var data = System.Windows.Forms.Clipboard.GetDataObject();
-            if (!data.GetDataPresent(typeof(Bitmap)))
+            if (data == null || !data.GetDataPresent(typeof(Bitmap)))
             {
                 return null;
             }
@@ -2340,10 +2341,15 @@ namespace DorlaTo.Teach.VModel
         public bool LoadObject(PageModel page)
         {
             _logger.DebugFormat("备课打开操作> 装载对象");
-            foreach (var obj in page.Objects)
+            // Objects come in saved order, the top one first; each is placed in front of those
+            // before it, so they are placed from the bottom one up.
+            foreach (var obj in page.Objects.AsEnumerable().Reverse())
             {
                 AddObject(obj.ObjTypeID, obj, page, null);
             }
+            // a loaded object is in its place already, not one that the next click places
+            FrmPage frmPage = DesginerManager.GetFrmPageByModel(page);
+            if (frmPage != null) frmPage.ControlAdding = null;
             return true;
         }
 

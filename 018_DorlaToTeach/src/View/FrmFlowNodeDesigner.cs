@@ -264,18 +264,22 @@ namespace DorlaTo.Teach.View
 
         /// <summary>
         /// The event args carry this pager's PageTotal, as last set by ChangePage, not the
-        /// pageTotal argument.
+        /// pageTotal argument. The thumbnails' Add, Remove and Selected and the pager arrows'
+        /// Selected mean the same as this form's NewNode, CloseNode and ChangeNode.
         /// </summary>
         void FlowController_PageChanging(int pageNumber, int pageTotal, NodeActionType action)
         {
             switch (action)
             {
+                case NodeActionType.Add:
                 case NodeActionType.NewNode: //创建新结点
                     MyApp.CommandService.GlobalInvoke(StandardCommands.EditorPage.New, new PageChangedEventArgs(pageNumber, this.PageTotal));
                     break;
+                case NodeActionType.Remove:
                 case NodeActionType.CloseNode://结点关闭
                     MyApp.CommandService.GlobalInvoke(StandardCommands.EditorPage.Closed, new PageChangedEventArgs(pageNumber, this.PageTotal));
                     break;
+                case NodeActionType.Selected:
                 case NodeActionType.ChangeNode://结点切换
                     MyApp.CommandService.GlobalInvoke(StandardCommands.EditorPage.Selected, new PageChangedEventArgs(pageNumber, this.PageTotal));
                     break;

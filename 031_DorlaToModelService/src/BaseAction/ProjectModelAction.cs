@@ -38,15 +38,22 @@ namespace DorlaTo.ModelService.BaseAction
 
         public override void DeleteFromDB(BookModel model)
         {
-            // The delete is a no-op when no project row exists for the id.
+            // The delete is a no-op when no project row exists for the id. The project's nodes,
+            // pages and objects go with it (found from its stored row: a listed project's model
+            // doesn't load it), so that a project imported again under its id holds only the
+            // package's.
             teach_project teach_project = FindCommidityEx(model.commidity.id) as teach_project;
             if (teach_project != null)
+            {
+                DeletProjectRes(new ProjectModel { commidity = model.commidity, Teach_project = teach_project });
                 MyApp.Facade.DaoLayer().CreateTeachProjectDao().DeleteProject(teach_project.id);
+            }
         }
 
         private void DeletProjectRes(ProjectModel model)
         {
             ModelService.TeachAction.DaoAction.FlowNodeDao nodeDao = new TeachAction.DaoAction.FlowNodeDao();
+            nodeDao.Factory = new TeachAction.DaoAction.TeachActionFactory { DbData = Open(model.commidity.id) };
             ModelService.TeachAction.DaoAction.FillDao fillDao = new TeachAction.DaoAction.FillDao();
             ModelService.TeachAction.DaoAction.PageDao pageDao = new TeachAction.DaoAction.PageDao();
             ModelService.TeachAction.DaoAction.ObjectBaseDao objectBaseDao = new TeachAction.DaoAction.ObjectBaseDao();

@@ -140,7 +140,8 @@ namespace DorlaTo.Tests.CommonCon
         public void TableIsSavedToItsFileAndLoadedBack()
         {
             string id = TeachControlMetas.TEACHCONTROL_TYPE_Table.TypeID;
-            var model = (TableObject)_factory.ModelInstanceNew(id, Resource("t1", "tab"), _page, 2, 3);
+            // the size as the designer gives it: columns, then rows
+            var model = (TableObject)_factory.ModelInstanceNew(id, Resource("t1", "tab"), _page, 3, 2);
             var table = Place(id, model);
             Grid(table).Rows[1].Cells[2].Value = "乙";
             table.SaveData();
@@ -159,7 +160,7 @@ namespace DorlaTo.Tests.CommonCon
         public void TableKeepsItsLastRowAndColumnAndInsertsBesideTheCurrentCell()
         {
             string id = TeachControlMetas.TEACHCONTROL_TYPE_Table.TypeID;
-            var table = (UcTable)Place(id, _factory.ModelInstanceNew(id, Resource("t2", "tab"), _page, 1, 2));
+            var table = (UcTable)Place(id, _factory.ModelInstanceNew(id, Resource("t2", "tab"), _page, 2, 1));
             var grid = Grid(table);
             grid.CurrentCell = grid.Rows[0].Cells[0];
             table.DeleteTable("drow");

@@ -119,9 +119,28 @@ namespace DorlaTo.Tests.Teach
             Assert.Equal(2, Context.ActivieNode.PageTotal);
             Assert.Same(Context.ActivieNode.PageImpl.PageList[1], Context.AcitivePage);
 
-            // a table goes onto the page through the designer (CommonCon's table element, size from its grid)
+            // a table goes onto the page through the designer (CommonCon's table element): the mouse
+            // marks 2 rows by 3 columns on the size grid (its cells are 20 wide with a margin of 1)
+            // and a click on a cell takes it
+            _answer.Stop();
+            var pick = new Timer { Interval = 100 };
+            pick.Tick += (o, e) =>
+            {
+                var grid = Application.OpenForms.OfType<DorlaTo.CommonCon.TableEx.FrmTableDefineGrid>().FirstOrDefault(f => f.Modal);
+                if (grid == null) return;
+                pick.Stop();
+                var cells = Find<DorlaTo.CommonCon.TableEx.UcTabGrid>(grid).Controls[0];
+                typeof(Control).GetMethod("OnMouseMove", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(cells, new object[] { new MouseEventArgs(MouseButtons.None, 0, 63, 41, 0) });
+                Click(cells.Controls[0]);
+            };
+            pick.Start();
             Invoke(StandardCommands.EditorObject.Table);
-            TeachObjectBase placed = Context.AcitivePage.Objects.Single();
+            pick.Dispose();
+            _answer.Start();
+            var table = (DorlaTo.Model.TeachModel.Object.TableObject)Context.AcitivePage.Objects.Single();
+            Assert.Equal(new[] { 2, 3 }, new[] { table.TabRow, table.TabCol });
+            TeachObjectBase placed = table;
             var control = (ITeachControl)_designer.ViewModel.DesginerManager.GetCurrentFrmPage().TeachPage.Controls.OfType<ITeachControl>().Single(c => c.Model == placed);
             control.View.Location = new Point(60, 30);
             float x = control.Model.ScaleX, y = control.Model.ScaleY;
@@ -145,6 +164,14 @@ namespace DorlaTo.Tests.Teach
             Assert.Single(objects);
             Assert.Equal(x, objects[0].ScaleX, 3);
             Assert.Equal(y, objects[0].ScaleY, 3);
+            // the stored table is read on a worker
+            var saved = (DorlaTo.Model.TeachModel.Object.TableObject)objects[0];
+            for (int i = 0; i < 200 && saved.TableModel == null; i++)
+            {
+                System.Threading.Thread.Sleep(25);
+                Application.DoEvents();
+            }
+            Assert.Equal(new[] { 2, 3 }, new[] { saved.TableModel.Basic.row, saved.TableModel.Basic.col });
         }
 
         static T Find<T>(Control root) where T : Control
@@ -198,16 +225,64 @@ namespace DorlaTo.Tests.Teach
         }
 
         [Fact]
-        public void ClosingAPageRenumbersThePagesAfterIt()
+        public void APageClosedFromItsRightClickMenuGoesAndThePagesAfterItAreRenumbered()
         {
             _designer = (FrmZenmeVex)Open("moduleTeach", "");
             Invoke(StandardCommands.EditorPage.New);
             Invoke(StandardCommands.EditorPage.New);
             var pages = Context.ActivieNode.PageImpl.PageList.ToList();
-            Invoke(StandardCommands.EditorPage.Closed, new DorlaTo.Common.ICore.PageChangedEventArgs(1, 3));
+            // the pager's left arrow turns from page 3 to page 2
+            var pager = Find<DorlaTo.Common.Controls.UcPager>(_designer);
+            Click(pager.btnLeft);
+            Assert.Same(pages[1], Context.AcitivePage);
+
+            // a right-click on the page's empty space (FrmPage's WM_CONTEXTMENU) opens its menu: 删除页面
+            Invoke(StandardCommands.EditorPage.RightContext, new DorlaTo.Teach.VModel.CommandParamters());
+            var menu = Application.OpenForms.OfType<DorlaTo.Teach.Control1.FrmContextBase>().Single();
+            Click(FindAll<Label>(menu).Single(l => l.Text == "删除页面"));
+            Assert.True(menu.IsDisposed);
             Assert.Equal(2, Context.ActivieNode.PageTotal);
-            Assert.Equal(new[] { pages[1], pages[2] }, Context.ActivieNode.PageImpl.PageList.ToArray());
+            Assert.Equal(new[] { pages[0], pages[2] }, Context.ActivieNode.PageImpl.PageList.ToArray());
             Assert.Equal(new[] { 1, 2 }, Context.ActivieNode.PageImpl.PageList.Select(p => p.PageNumber).ToArray());
+            Assert.Equal(2, pager.PageTotal);
+        }
+
+        [Fact]
+        public void AStrokeOrderItemOfTheChineseSubjectToolIsPlacedWhereThePageIsClicked()
+        {
+            // the subject tools' catalogue (not in the first commit): a Chinese group of one item
+            string catalogue = DorlaTo.LearningTools.AppCode.CommonFileDefine.NLearnFile.Replace('\\', '/');
+            Directory.CreateDirectory(Path.GetDirectoryName(catalogue));
+            File.WriteAllText(catalogue, "<Learning><FileType name=\"语文学科工具\"><Group display=\"汉字部件\" height=\"300\" width=\"300\" type=\"chinesetool\""
+                + " margin=\"5,5,5,5\" thumbSize=\"60,60\" showtitle=\"true\" path=\"语文\"><Files><File display=\"力\" filename=\"力.png\" height=\"0\""
+                + " width=\"0\" index=\"1\" tag=\"力\" thumb=\"力.png\" /></Files></Group></FileType></Learning>");
+            try
+            {
+                _designer = (FrmZenmeVex)Open("moduleTeach", "");
+                // 学科工具 opens the subject tools; the 语文 tab shows the Chinese group's items
+                Invoke(StandardCommands.EditorPage.Subject);
+                // it slides in as under the mouse
+                var window = (WeifenLuo.WinFormsUI.Docking.DockContent)_designer.ViewModel.WindowManager.GetWindow(DorlaTo.Teach.Model.TeachWindowType.learningtools);
+                window.DockPanel.ActiveAutoHideContent = window;
+                var tools = Find<DorlaTo.LearningTools.UC.UcTool>(window);
+                Click(FindAll<Button>(tools).Single(b => b.Text == "语文"));
+                var item = FindAll<DorlaTo.LearningTools.Custom.UcImageItem>(tools).Single(i => i.Text == "力");
+                Click(FindAll<PictureBox>(item).Single());
+
+                // the item arms the insert; a click on the page places the stroke order element there
+                FrmPage form = _designer.ViewModel.DesginerManager.GetCurrentFrmPage();
+                Assert.True(form.UIOverLay.IsAddedState);
+                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(form.UIOverLay, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 40, 30, 0) });
+                TeachObjectBase placed = Context.AcitivePage.Objects.Single();
+                Assert.Equal(TeachControlMetas.TEACHCONTROL_TYPE_Strock.TypeID, placed.ObjTypeID);
+                var view = form.TeachPage.Controls.OfType<ITeachControl>().Single(c => c.Model == placed).View;
+                Assert.Equal(new Point(40, 30), view.Location);
+            }
+            finally
+            {
+                File.Delete(catalogue);
+            }
         }
 
         [Fact]
@@ -293,6 +368,12 @@ namespace DorlaTo.Tests.Teach
             export.ExportProject(project, file);
             RunWorker(export);
             Assert.True(File.Exists(file));
+            // changed and saved after the export: the import brings back what the package holds
+            Invoke(StandardCommands.EditorPage.New);
+            Invoke(StandardCommands.EditorProject.Save);
+            // as at the next start, the list's courseware comes from the database
+            DorlaTo.ModelService.CommidityQueueImp.CommidityQueue.Instance.Init1();
+            list = DorlaTo.ModelService.Service.CommityService.Instance.ProjectModelList;
 
             // the list's import button takes it back in
             ProjectModel imported = null;
@@ -308,6 +389,8 @@ namespace DorlaTo.Tests.Teach
             Assert.Equal("Lesson Alpha", Context.ActivieProject.Name);
             Assert.Equal(2, Context.ActivieNode.PageTotal);
             Assert.Single(Context.ActivieNode.PageImpl.PageList[1].Objects);
+            // and the database keeps no page of the replaced courseware
+            Assert.Equal(2, MyApp.Facade.DaoLayer().CreateTeachPageDao().GetPagesByCriteria(p => true).Count());
         }
 
         static void Click(Control c)

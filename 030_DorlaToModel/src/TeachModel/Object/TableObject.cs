@@ -5,8 +5,9 @@ using DorlaTo.Model.ResModel;
 namespace DorlaTo.Model.TeachModel.Object
 {
     /// <summary>
-    /// 表格对象: a new table gets TabRow x TabCol cells (the first two creation parameters, 3 x 3
-    /// without them); a saved one is read into TableModel from its resource file.
+    /// 表格对象: a new table gets TabRow x TabCol cells (the creation parameters are the columns,
+    /// then the rows; 3 x 3 without them); a saved one is read into TableModel from its resource
+    /// file.
     /// </summary>
     public class TableObject : TeachObjectBase
     {
@@ -15,8 +16,8 @@ namespace DorlaTo.Model.TeachModel.Object
             : base(teachControlMeta, res, page)
         {
             this.param = param;
-            TabRow = param != null && param.Count > 1 ? Convert.ToInt32(param[0]) : 3;
-            TabCol = param != null && param.Count > 1 ? Convert.ToInt32(param[1]) : 3;
+            TabRow = param != null && param.Count > 1 ? Convert.ToInt32(param[1]) : 3;
+            TabCol = param != null && param.Count > 1 ? Convert.ToInt32(param[0]) : 3;
         }
 
         public override TeachObjectBase Clone(string newResourceId, string newFillResourceId)

@@ -3,15 +3,17 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DorlaTo.LearningTools.AppCode;
+using DorlaTo.LearningTools.Base;
 using DorlaTo.LearningTools.Custom;
 
 namespace DorlaTo.LearningTools.UC
 {
     /// <summary>
     /// The subject tools panel of the courseware designer (FrmLearningToolsWindows): the tools of
-    /// a subject (FaceModelManager) as tabs along the top, the chosen tool below. UcTool(true)
-    /// shows the simulation experiments instead. A tool whose face is not among the learning
-    /// tools built here (the experiments' own lists belong to the reader) shows its name only.
+    /// every subject, or of one (FaceModelManager), as tabs along the top, the chosen tool below,
+    /// reading the catalogue of its own face. UcTool(true) shows the simulation experiments
+    /// instead. A tool whose face is not among the learning tools built here (the experiments'
+    /// own lists belong to the reader) shows its name only.
     /// </summary>
     public class UcTool : UserControl
     {
@@ -20,9 +22,9 @@ namespace DorlaTo.LearningTools.UC
         private readonly Panel pnlFace = new Panel();
 
         /// <summary>
-        /// The default subject tools (mathematics).
+        /// The default subject tools: those of every subject but the simulation experiments.
         /// </summary>
-        public UcTool() : this(EnumLearning.Math)
+        public UcTool() : this(false)
         {
         }
 
@@ -52,7 +54,14 @@ namespace DorlaTo.LearningTools.UC
             }
             else
             {
-                AddTabs(EnumLearning.Math);
+                foreach (EnumLearning subject in Enum.GetValues(typeof(EnumLearning)))
+                {
+                    foreach (FaceModel face in _faces.GetAll(subject))
+                    {
+                        if (face.Face != LearningFace.PhysicalEmulate && face.Face != LearningFace.ChemicalEmulate)
+                            AddTab(face);
+                    }
+                }
             }
             SelectFirst();
         }
@@ -68,6 +77,7 @@ namespace DorlaTo.LearningTools.UC
         {
             pnlTabs.Dock = DockStyle.Top;
             pnlTabs.Height = 34;
+            pnlTabs.AutoSize = true;
             pnlTabs.BackColor = Color.FromArgb(69, 69, 69);
             pnlFace.Dock = DockStyle.Fill;
             pnlFace.BackColor = Color.White;
@@ -102,7 +112,7 @@ namespace DorlaTo.LearningTools.UC
         /// <summary>
         /// The tool control of a face.
         /// </summary>
-        private static Control CreateFace(LearningFace face)
+        private static UcToolbase CreateFace(LearningFace face)
         {
             switch (face)
             {
@@ -113,7 +123,9 @@ namespace DorlaTo.LearningTools.UC
                 case LearningFace.MathBasicFormula:
                 case LearningFace.MathSharpModel: return new UcMathFace();
                 case LearningFace.PhysicalDraw: return new UcPhysicalDraw();
-                case LearningFace.PhysicalModel: return new UcPhysicalModel();
+                case LearningFace.PhysicalModel:
+                case LearningFace.ChineseHistory:
+                case LearningFace.WorldHistory: return new UcPhysicalModel();
                 case LearningFace.ChemicalDraw: return new UcChemicalDraw();
                 case LearningFace.ChemicalStructure: return new UcChemicalStructure();
                 default: return null;
@@ -127,7 +139,10 @@ namespace DorlaTo.LearningTools.UC
                 old.Dispose();
             }
             pnlFace.Controls.Clear();
-            Control c = CreateFace(face) ?? new Label { Text = name, TextAlign = ContentAlignment.MiddleCenter };
+            UcToolbase tool = CreateFace(face);
+            if (tool != null)
+                tool.FaceModel = face;
+            Control c = (Control)tool ?? new Label { Text = name, TextAlign = ContentAlignment.MiddleCenter };
             c.Dock = DockStyle.Fill;
             pnlFace.Controls.Add(c);
         }
