@@ -172,12 +172,14 @@ namespace DorlaTo.Core.VModel
                     OpenWindow(name, view, PopFormList, param, () => view.Show(ShowMainForm == null ? null : (Form)MyApp.Instance.Shell));
                     break;
                 case HostPlace.Full:
-                    // A window of its own over the main window, which the module closes or hides
+                    // A window of its own over the whole screen, as the main window's, which the module closes or hides
                     // (the reader's 返回书架, the designer's close) while the main window keeps its page.
                     OpenWindow(name, view, FullFormList, param, () =>
                     {
+                        view.StartPosition = FormStartPosition.Manual;
+                        view.Bounds = Screen.FromControl((Form)MyApp.Instance.Shell).WorkingArea;
                         view.WindowState = FormWindowState.Maximized;
-                        view.Show();
+                        view.Show((Form)MyApp.Instance.Shell);
                     });
                     break;
             }
