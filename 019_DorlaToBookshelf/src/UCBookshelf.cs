@@ -286,6 +286,9 @@ namespace DorlaTo.Bookshelf
             if (UCSearch.pbxList == sender)
             {
                 ucThumbnailBooks.Visible = false;
+                // Joined again: Mono keeps the window of a view made while hidden out of its panel.
+                ucListBooks.Parent = null;
+                ucListBooks.Parent = pnlDetail;
                 ucListBooks.Visible = true;
             }
             else
