@@ -132,6 +132,8 @@ namespace DorlaTo.CommonCon.TableEx
                 // Any cell click confirms the choice, and the chosen size is whatever
                 // EventGirdChanged last reported.
                 uc.Click += new EventHandler(pnl_Click);
+                // A cell takes the pointer's moves over it: they are the panel's, at the cell's place.
+                uc.MouseMove += (s, e) => fpnl_MouseMove(fpnl, new MouseEventArgs(e.Button, e.Clicks, e.X + ((Control)s).Left, e.Y + ((Control)s).Top, e.Delta));
                 this.fpnl.Controls.Add(uc);
 
                 icolindex = (i + 1) % irownum;
