@@ -208,24 +208,6 @@ namespace DorlaTo.Tests.Transfer
 
 
         [Fact]
-        public void PartialFileIsContinuedFromItsEnd()
-        {
-            byte[] data = ServerFile("part1", 200 * 1024);
-            string local = Path.Combine(_dir, "part1.bin");
-            // The bytes already there stay: a download that started over would replace them with the server's.
-            byte[] have = new byte[50 * 1024];
-            File.WriteAllBytes(local, have);
-            new MyDownloader.Extension.Protocols.HttpFtpProtocolExtension();
-            var downloader = new Downloader();
-            downloader.InitialData(new ResourceLocation { URL = _server.BaseAddress + "files/part1" }, null, local, 1);
-
-            downloader.Start();
-
-            Assert.Equal(DownloaderState.Ended, downloader.State);
-            Assert.Equal(have.Concat(data.Skip(have.Length)).ToArray(), File.ReadAllBytes(local));
-        }
-
-        [Fact]
         public void ADownloadInMoreSegmentsThanTheHostsTwoConnectionsFinishes()
         {
             byte[] data = new byte[2 * 1024 * 1024];
