@@ -90,24 +90,11 @@ namespace DorlaTo.Tests.Core
         [Fact]
         public void ReturningToTheShelfFromTheReaderLeavesTheMainWindowOnTheShelf()
         {
-            // a textbook of two pages on the user's shelf, its pages already decrypted
-            string uid = GlobalVariant.Instance.User.id;
-            var book = new TeachMatlModel();
-            book.commidity = new commidity { id = commidity.MakeId(uid, "tb1"), platform_id = "tb1", com_name = "数学", com_type = 1, user_platform_id = uid, data_status = 0 };
-            book.commidity_book = new commidity_book { id = book.commidity.id, platform_id = "tb1", title = "数学", pagecount = 3, pagesize = "400x300", content_page_index = 1 };
-            foreach (string dir in new[] { book.GetBookPageDir(), new DirectoryService().GetCommidityPageTempPath(book), book.ThumbsDir })
-            {
-                Directory.CreateDirectory(dir.Replace('\\', '/'));
-                for (int i = 1; i <= 2; i++)
-                    using (var bmp = new Bitmap(40, 30)) bmp.Save(Path.Combine(dir.Replace('\\', '/'), "p" + i + ".png"));
-            }
-            File.WriteAllText(book.UserCurrentChapter, "<xml><node label=\"第一章\" name=\"c1\" pid=\"c1\" level=\"1\" startIndex=\"1\" endIndex=\"2\" /></xml>");
-            new DorlaTo.ModelService.BaseAction.TeachmatlAction().AddDB(book);
-            CommityService.DiposeInstance();
+            TeachMatlModel book = TestShelf.ShelfBook(2);
 
             // the shelf, and a book of it opened as the shelf opens it: OpenCommity, then the reader by name
             _main.PerformClick("moduleShelf");
-            CommityService.Instance.OpenCommity(CommityService.Instance.TeachMatlModelList.Single(b => b.commidity.id == book.commidity.id));
+            CommityService.Instance.OpenCommity(book);
             _main.PerformClick("moduleReader");
             var reader = (FrmReadeView)MyApp.ServiceLocator.GetInstance<IHost>("moduleReader").View;
             BookCtrl pages = reader.Controls.OfType<BookCtrl>().Single();

@@ -62,31 +62,6 @@ namespace DorlaTo.Tests.Read
         }
 
         /// <summary>A textbook of n pages on the user's shelf, its pages already decrypted.</summary>
-        static TeachMatlModel ShelfBook(int n, string subjectId = null)
-        {
-            string uid = GlobalVariant.Instance.User.id;
-            var book = new TeachMatlModel();
-            book.commidity = new commidity { platform_id = "tb1", com_name = "数学", com_type = 1, user_platform_id = uid, publisher = "人教", subject = "数学", subject_id = subjectId, data_status = 0 };
-            book.commidity.id = commidity.MakeId(uid, "tb1");
-            book.commidity_book = new commidity_book { id = book.commidity.id, platform_id = "tb1", title = "数学", pagecount = n + 1, pagesize = "400x300", content_page_index = 1 };
-            string pages = book.GetBookPageDir().Replace('\\', '/');
-            string decrypted = new DirectoryService().GetCommidityPageTempPath(book).Replace('\\', '/');
-            string thumbs = book.ThumbsDir.Replace('\\', '/');
-            Directory.CreateDirectory(pages);
-            Directory.CreateDirectory(thumbs);
-            for (int i = 1; i <= n; i++)
-                using (var bmp = new Bitmap(40, 30))
-                {
-                    bmp.Save(Path.Combine(pages, "p" + i + ".png"));
-                    bmp.Save(Path.Combine(decrypted, "p" + i + ".png"));
-                    bmp.Save(Path.Combine(thumbs, "p" + i + ".png"));
-                }
-            File.WriteAllText(book.UserCurrentChapter, "<xml><node label=\"第一章\" name=\"c1\" pid=\"c1\" level=\"1\" startIndex=\"1\" endIndex=\"" + n + "\" /></xml>");
-            new DorlaTo.ModelService.BaseAction.TeachmatlAction().AddDB(book);
-            CommityService.DiposeInstance();
-            return CommityService.Instance.TeachMatlModelList.Single(b => b.commidity.id == book.commidity.id);
-        }
-
         static T Wait<T>(Func<T> get) where T : class
         {
             for (int i = 0; i < 200 && get() == null; i++)
@@ -135,7 +110,7 @@ namespace DorlaTo.Tests.Read
         [Fact]
         public void ABookFromTheShelfOpensInTheReaderAndItsPagesTurn()
         {
-            TeachMatlModel book = ShelfBook(5);
+            TeachMatlModel book = TestShelf.ShelfBook(5);
             // the bookshelf: CommityService.OpenCommity, then PerformClick("moduleReader")
             Assert.Equal("moduleReader", MyApp.ServiceLocator.GetInstance<IHost>("moduleReader").Name);
             BookCtrl pages;
@@ -158,7 +133,7 @@ namespace DorlaTo.Tests.Read
         [Fact]
         public void TeachingBarsPenAndEraserAndThePagesOwnResources()
         {
-            TeachMatlModel book = ShelfBook(5);
+            TeachMatlModel book = TestShelf.ShelfBook(5);
             string mbookId = null;
             BookCtrl pages;
             CommityService.Instance.OpenCommity(book);
@@ -188,7 +163,7 @@ namespace DorlaTo.Tests.Read
         [Fact]
         public void AFileDroppedOnThePageBecomesAResourceOfHerOwn()
         {
-            TeachMatlModel book = ShelfBook(5);
+            TeachMatlModel book = TestShelf.ShelfBook(5);
             string file = Path.Combine(_dir, "lesson.txt");
             File.WriteAllText(file, "my lesson");
             BookCtrl pages;
@@ -210,7 +185,7 @@ namespace DorlaTo.Tests.Read
         [Fact]
         public void ASoundDroppedOnThePagePlaysItsLengthOnDoubleClick()
         {
-            TeachMatlModel book = ShelfBook(5);
+            TeachMatlModel book = TestShelf.ShelfBook(5);
             // one second of 8 kHz, 8-bit mono PCM
             string wav = Path.Combine(_dir, "bell.wav");
             using (var w = new BinaryWriter(File.Create(wav)))
@@ -248,7 +223,7 @@ namespace DorlaTo.Tests.Read
         [Fact]
         public void HerPictureOnThePageOpensInTheResourceViewerAndClosesBackToTheBook()
         {
-            TeachMatlModel book = ShelfBook(5);
+            TeachMatlModel book = TestShelf.ShelfBook(5);
             CommityService.Instance.OpenCommity(book);
             commidity mbook = CommityService.Instance.CurrentCommidity.MultimediaBookModel.commidity;
             string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "user", GlobalVariant.Instance.User.id, "resource", "mbook_" + mbook.platform_id, "resource");
@@ -283,7 +258,7 @@ namespace DorlaTo.Tests.Read
                 MyApp.NetworkContext.SetNetworkState(1);
                 server.Server.Store.Add("experiments", Newtonsoft.Json.Linq.JObject.Parse("{comId:'tb1',name:'凸透镜成像',filename:'lens.unity3d',keywords:'透镜',resource_id:'e1'}"));
                 server.Server.Store.Add("experiments", Newtonsoft.Json.Linq.JObject.Parse("{comId:'tb2',name:'测量速度',filename:'speed.unity3d',keywords:'速度',resource_id:'e2'}"));
-                TeachMatlModel book = ShelfBook(5, "106");
+                TeachMatlModel book = TestShelf.ShelfBook(5, "106");
                 BookCtrl pages;
                 try
                 {

@@ -122,20 +122,7 @@ namespace DorlaTo.Tests.ReadUI
         [Fact]
         public void ABookPickedFromTheShelfListOpensInTheReferencedBookDialog()
         {
-            string uid = GlobalVariant.Instance.User.id;
-            var book = new TeachMatlModel();
-            book.commidity = new commidity { platform_id = "tb1", com_name = "数学", com_type = 1, user_platform_id = uid, publisher = "人教", data_status = 0 };
-            book.commidity.id = commidity.MakeId(uid, "tb1");
-            book.commidity_book = new commidity_book { id = book.commidity.id, platform_id = "tb1", title = "数学", pagecount = 3, pagesize = "400x300", content_page_index = 1 };
-            foreach (string dir in new[] { book.GetBookPageDir(), new DirectoryService().GetCommidityPageTempPath(book), book.ThumbsDir })
-            {
-                Directory.CreateDirectory(dir.Replace('\\', '/'));
-                for (int i = 1; i <= 2; i++)
-                    using (var bmp = new Bitmap(40, 30)) bmp.Save(Path.Combine(dir.Replace('\\', '/'), "p" + i + ".png"));
-            }
-            File.WriteAllText(book.UserCurrentChapter, "<xml><node label=\"第一章\" name=\"c1\" pid=\"c1\" level=\"1\" startIndex=\"1\" endIndex=\"2\" /></xml>");
-            new DorlaTo.ModelService.BaseAction.TeachmatlAction().AddDB(book);
-            CommityService.DiposeInstance();
+            TeachMatlModel book = TestShelf.ShelfBook(2);
 
             // the popup list as BookshelfUIManager.ShowBookModel makes it
             var popup = new Form();
