@@ -177,7 +177,7 @@ namespace DorlaTo.Core.VModel
                     OpenWindow(name, view, FullFormList, param, () =>
                     {
                         view.StartPosition = FormStartPosition.Manual;
-                        view.Bounds = Screen.FromControl((Form)MyApp.Instance.Shell).WorkingArea;
+                        view.Bounds = ScreenBound();
                         view.WindowState = FormWindowState.Maximized;
                         view.Show((Form)MyApp.Instance.Shell);
                     });
