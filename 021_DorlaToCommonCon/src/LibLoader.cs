@@ -14,7 +14,9 @@ namespace DorlaTo.CommonCon
         public LibLoader()
         {
             var builder = MyApp.ServiceLocator.GetInstance<IObjectBuilder>();
-            builder.AddBuilder<ICommonCon>(() => _factory ?? (_factory = new CommonConFactory()), "CommonConFactory");
+            // A designer's close clears the list (TeachControlTypeFactory.UnLoadAllTeachControlTypeMetaData),
+            // so the next designer gets the types anew.
+            builder.AddBuilder<ICommonCon>(() => _factory != null && _factory.ControlTypes.Count > 0 ? _factory : (_factory = new CommonConFactory()), "CommonConFactory");
         }
     }
 }

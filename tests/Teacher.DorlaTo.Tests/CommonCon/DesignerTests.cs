@@ -194,8 +194,10 @@ namespace DorlaTo.Tests.CommonCon
             Context.ActivieProject.Name = "元素";
             MyApp.CommandService.GlobalInvoke(StandardCommands.EditorProject.Save, null);
             string id = Context.ActivieProject.Teach_project.id;
+            // closed as its close does (the control types are unloaded), then opened again
             _designer.ProjectClosed = true;
-            _designer.Dispose();
+            _designer.Close();
+            Settle();
             MyApp.Facade.BusLayer().TeachBus.TeachContext = new DorlaTo.Teach.Models.TeachContext();
             _designer = Open(id);
             Settle();
