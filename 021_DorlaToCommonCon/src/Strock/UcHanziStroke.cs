@@ -110,7 +110,7 @@ namespace DorlaTo.CommonCon.Strock
             if (obj != null && obj.ChineseEntity != null)
                 ShowEntity(obj.ChineseEntity);
             else
-                HanziText = DefaultHanzi;
+                HanziText = obj != null && !string.IsNullOrEmpty(obj.Hanzi) ? obj.Hanzi : DefaultHanzi;
         }
 
         public override void SaveData()

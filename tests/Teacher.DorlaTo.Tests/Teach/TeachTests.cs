@@ -250,39 +250,29 @@ namespace DorlaTo.Tests.Teach
         [Fact]
         public void AStrokeOrderItemOfTheChineseSubjectToolIsPlacedWhereThePageIsClicked()
         {
-            // the subject tools' catalogue (not in the first commit): a Chinese group of one item
-            string catalogue = DorlaTo.LearningTools.AppCode.CommonFileDefine.NLearnFile.Replace('\\', '/');
-            Directory.CreateDirectory(Path.GetDirectoryName(catalogue));
-            File.WriteAllText(catalogue, "<Learning><FileType name=\"语文学科工具\"><Group display=\"汉字部件\" height=\"300\" width=\"300\" type=\"chinesetool\""
-                + " margin=\"5,5,5,5\" thumbSize=\"60,60\" showtitle=\"true\" path=\"语文\"><Files><File display=\"力\" filename=\"力.png\" height=\"0\""
-                + " width=\"0\" index=\"1\" tag=\"力\" thumb=\"力.png\" /></Files></Group></FileType></Learning>");
-            try
-            {
-                _designer = (FrmZenmeVex)Open("moduleTeach", "");
-                // 学科工具 opens the subject tools; the 语文 tab shows the Chinese group's items
-                Invoke(StandardCommands.EditorPage.Subject);
-                // it slides in as under the mouse
-                var window = (WeifenLuo.WinFormsUI.Docking.DockContent)_designer.ViewModel.WindowManager.GetWindow(DorlaTo.Teach.Model.TeachWindowType.learningtools);
-                window.DockPanel.ActiveAutoHideContent = window;
-                var tools = Find<DorlaTo.LearningTools.UC.UcTool>(window);
-                Click(FindAll<Button>(tools).Single(b => b.Text == "语文"));
-                var item = FindAll<DorlaTo.LearningTools.Custom.UcImageItem>(tools).Single(i => i.Text == "力");
-                Click(FindAll<PictureBox>(item).Single());
+            // the subject tools' catalogue as shipped (config/Learning/NewLearningSetting.xml)
+            _designer = (FrmZenmeVex)Open("moduleTeach", "");
+            // 学科工具 opens the subject tools; the 语文 tab shows the Chinese group's items
+            Invoke(StandardCommands.EditorPage.Subject);
+            // it slides in as under the mouse
+            var window = (WeifenLuo.WinFormsUI.Docking.DockContent)_designer.ViewModel.WindowManager.GetWindow(DorlaTo.Teach.Model.TeachWindowType.learningtools);
+            window.DockPanel.ActiveAutoHideContent = window;
+            var tools = Find<DorlaTo.LearningTools.UC.UcTool>(window);
+            Click(FindAll<Button>(tools).Single(b => b.Text == "语文"));
+            var item = FindAll<DorlaTo.LearningTools.Custom.UcImageItem>(tools).Single(i => i.Text == "力");
+            Click(FindAll<PictureBox>(item).Single());
 
-                // the item arms the insert; a click on the page places the stroke order element there
-                FrmPage form = _designer.ViewModel.DesginerManager.GetCurrentFrmPage();
-                Assert.True(form.UIOverLay.IsAddedState);
-                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(form.UIOverLay, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 40, 30, 0) });
-                TeachObjectBase placed = Context.AcitivePage.Objects.Single();
-                Assert.Equal(TeachControlMetas.TEACHCONTROL_TYPE_Strock.TypeID, placed.ObjTypeID);
-                var view = form.TeachPage.Controls.OfType<ITeachControl>().Single(c => c.Model == placed).View;
-                Assert.Equal(new Point(40, 30), view.Location);
-            }
-            finally
-            {
-                File.Delete(catalogue);
-            }
+            // the item arms the insert; a click on the page places the stroke order element there
+            FrmPage form = _designer.ViewModel.DesginerManager.GetCurrentFrmPage();
+            Assert.True(form.UIOverLay.IsAddedState);
+            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(form.UIOverLay, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 40, 30, 0) });
+            TeachObjectBase placed = Context.AcitivePage.Objects.Single();
+            Assert.Equal(TeachControlMetas.TEACHCONTROL_TYPE_Strock.TypeID, placed.ObjTypeID);
+            var view = form.TeachPage.Controls.OfType<ITeachControl>().Single(c => c.Model == placed).View;
+            Assert.Equal(new Point(40, 30), view.Location);
+            // it shows the item's character
+            Assert.Equal("力", ((DorlaTo.CommonCon.Strock.UcHanziStroke)view).HanziText);
         }
 
         [Fact]

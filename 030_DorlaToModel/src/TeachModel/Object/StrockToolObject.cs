@@ -25,6 +25,18 @@ namespace DorlaTo.Model.TeachModel.Object
         }
 
         /// <summary>
+        /// The character the insert command gave (first of its parameter array), or null.
+        /// </summary>
+        public string Hanzi
+        {
+            get
+            {
+                object[] args = param != null && param.Count > 0 ? param[0] as object[] : null;
+                return args != null && args.Length > 0 ? args[0] as string : null;
+            }
+        }
+
+        /// <summary>
         /// 汉字信息
         /// </summary>
         public HanziEntity ChineseEntity { get; set; }
