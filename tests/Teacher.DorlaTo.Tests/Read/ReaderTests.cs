@@ -127,6 +127,13 @@ namespace DorlaTo.Tests.Read
                 var third = All(strip).OfType<DorlaTo.Read.Controls.CustomThumbItem.ThumbItem>().Single(t => t.Index == 3);
                 typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(third, new object[] { EventArgs.Empty });
                 Assert.Equal(4, pages.GetCurrentPageIndex());
+
+                // 目录 shows the chapters again after its window's close box
+                FrmChapter contents = Application.OpenForms.OfType<FrmChapter>().Single();
+                contents.Close();
+                Assert.False(contents.Visible);
+                pages.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().First(t => t.Text == "目录").PerformClick();
+                Assert.True(contents.Visible && !contents.IsDisposed);
             }
         }
 

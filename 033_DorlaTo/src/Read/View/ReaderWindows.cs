@@ -125,6 +125,8 @@ namespace DorlaTo.Read.View
             _marks.DisplayMember = "label";
             _chapters.NodeMouseClick += (s, e) => Turn(((Charpter)e.Node.Tag).startIndex);
             _marks.Click += (s, e) => { book_mark m = _marks.SelectedItem as book_mark; if (m != null) Turn((int)m.page_index); };
+            // The reader builds this window once and shows it again at 目录: its close box hides it.
+            FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; Hide(); } };
         }
 
         private void Turn(int index)
