@@ -55,6 +55,10 @@ namespace DorlaTo.Tests.Core
             new DorlaTo.Core.LibLoader();
             new DorlaTo.Teach.LibLoader();
             new DorlaToApp();
+            // the login boot builds its view on a worker (BegionLoginView); libgdiplus under Mono
+            // crashes when the main window measures text at the same time, so that view comes first
+            var login = MyApp.ServiceLocator.GetInstance<IBootHandler>("loginBoot");
+            Pump(() => typeof(LoginBoot).GetField("_frmLogin", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(login) != null);
             CommityService.DiposeInstance();
             _main = (Form715)MyApp.Instance.Shell;
             _main.Show();
