@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -10,7 +9,6 @@ using DorlaTo.Core;
 using DorlaTo.Core.View;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.Model.Database;
-using DorlaTo.ModelService.CommidityCrypt;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.ICore;

@@ -7,7 +7,6 @@ using DorlaTo.Common.DBHelper;
 using DorlaTo.Common.Global;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.Model.Database;
-using DorlaTo.ModelService.CommidityCrypt;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.MVVM;
@@ -61,7 +60,6 @@ namespace DorlaTo.Tests.Read
             try { Directory.Delete(_dir, true); } catch (IOException) { }
         }
 
-        /// <summary>A textbook of n pages on the user's shelf, its pages already decrypted.</summary>
         static T Wait<T>(Func<T> get) where T : class
         {
             for (int i = 0; i < 200 && get() == null; i++)

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,7 +8,6 @@ using DorlaTo.Common.DBHelper;
 using DorlaTo.Common.Global;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.Model.Database;
-using DorlaTo.ModelService.CommidityCrypt;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.MVVM;
