@@ -66,8 +66,12 @@ namespace DrawTool.BLL
                 {
                     // Takes the eight characters after "Duration: ", e.g. "Duration: 00:01:15.04"
                     // gives "00:01:15".
-                    str = str.Substring(str.IndexOf("Duration: ") + "Duration: ".Length, "00:00:00".Length);
-                    return str;
+                    int durationIndex = str.IndexOf("Duration: ");
+                    if (durationIndex >= 0 && str.Length >= durationIndex + "Duration: ".Length + "00:00:00".Length)
+                    {
+                        str = str.Substring(durationIndex + "Duration: ".Length, "00:00:00".Length);
+                        return str;
+                    }
                 }
             }
             _logger.Info("获取视频长度完毕！");
