@@ -44,12 +44,13 @@ namespace DrawTool.BLL
         public System.Windows.Media.Imaging.BitmapSource ToBitmapSource(System.Drawing.Bitmap bmp)
         {
             System.Windows.Media.Imaging.BitmapSource ret;
+            IntPtr hBitmap = IntPtr.Zero;
 
             try
             {
-                // GetHbitmap creates a GDI bitmap handle that is not released here, so each call
-                // leaves one handle open.
-                ret = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(bmp.GetHbitmap(),
+                // GetHbitmap creates a GDI bitmap handle that is released in the finally block.
+                hBitmap = bmp.GetHbitmap();
+                ret = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap,
                                IntPtr.Zero,
                                System.Windows.Int32Rect.Empty,
                                System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
@@ -57,6 +58,13 @@ namespace DrawTool.BLL
             catch
             {
                 ret = null;
+            }
+            finally
+            {
+                if (hBitmap != IntPtr.Zero)
+                {
+                    DeleteObject(hBitmap);
+                }
             }
             return ret;
         }
@@ -120,11 +128,15 @@ namespace DrawTool.BLL
         {
             // Null input gives a null image rather than an exception.
             if (byteArrayIn == null) return null;
-            // GDI+ expects the stream to stay open for the image's lifetime; the image returned
-            // here outlives the disposed stream.
+            // GDI+ expects the stream to stay open for the image's lifetime, so the returned image
+            // is a copy that does not depend on the disposed stream.
             using (MemoryStream ms = new MemoryStream(byteArrayIn))
             {
-                System.Drawing.Image returnImage = System.Drawing.Image.FromStream(ms);
+                System.Drawing.Image returnImage;
+                using (System.Drawing.Image streamImage = System.Drawing.Image.FromStream(ms))
+                {
+                    returnImage = new System.Drawing.Bitmap(streamImage);
+                }
                 ms.Flush();
                 return returnImage;
             }
@@ -207,6 +219,8 @@ namespace DrawTool.BLL
 
         [DllImport("gdi32.dll")]
         static public extern IntPtr CreateDC(string driver, string device, IntPtr res1, IntPtr res);
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
         [DllImport("gdi32.dll")]
         static public extern bool BitBlt(IntPtr hObject, int nXDest, int nYDest, int nWidth, int nHeight, IntPtr hObjSource, int nXSrc, int nYSrc, TernaryRasterOperations dwRop);
 
