@@ -141,7 +141,7 @@ namespace DrawTool.BLL
             }
             catch (Exception)
             {
-
+                throw;
             }
             finally
             {
