@@ -62,8 +62,7 @@ namespace DrawTool.BLL
 
             //在win7及win10环境 基于Rate 转化
             System.Drawing.Size screenSize = new GlobalInfos().getReviseScreenSize();
-            // The bitmap is enlarged by Rate while only screenSize is copied, so the rest of the
-            // bitmap stays empty.
+            // The bitmap is enlarged by Rate and the same enlarged region is copied from the screen.
             int width = (int)(screenSize.Width * Rate);
             int height = (int)(screenSize.Height * Rate);
             Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format32bppArgb);
@@ -71,7 +70,7 @@ namespace DrawTool.BLL
             bitmap.SetResolution(Pixels, Pixels);
             using (Graphics graphics = Graphics.FromImage(bitmap))
             {
-                graphics.CopyFromScreen(0, 0, 0, 0, screenSize, CopyPixelOperation.SourceCopy);
+                graphics.CopyFromScreen(0, 0, 0, 0, new System.Drawing.Size(width, height), CopyPixelOperation.SourceCopy);
             }
             return bitmap;
         }
