@@ -44,6 +44,8 @@ namespace DrawTool.BaseClass
         }
 
 
+        private static System.Drawing.Size _reviseScreenSize;
+
         public static System.Drawing.Size ReviseScreenSize {
 
             get
@@ -60,8 +62,8 @@ namespace DrawTool.BaseClass
             }
             set
             {
-                // The setter calls itself, so any assignment loops until the stack overflows.
-                ReviseScreenSize = value;
+                // The value is kept in a field; the getter always reads the current screen size.
+                _reviseScreenSize = value;
             }
         }
         public System.Drawing.Size getReviseScreenSize()
