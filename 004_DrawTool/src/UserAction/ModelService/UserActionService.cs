@@ -336,9 +336,9 @@ namespace DrawTool.UserAction.ModelService
                     }
                     catch
                     {
-                        // Returns on transfer errors; the finally below still closes the local
-                        // file.
-                        return;
+                        // Passes transfer errors to the caller; the finally below still closes
+                        // the local file.
+                        throw;
                     }
                 }
                 finally
@@ -348,6 +348,7 @@ namespace DrawTool.UserAction.ModelService
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
