@@ -58,6 +58,7 @@ namespace ExquisiteSketchpad
         private List<ModuleModel> _models = new List<ModuleModel>();//当前版本全部知识点
         private ModuleModel _allModel = new ModuleModel();//全部
         private ModuleModel _module = new ModuleModel();//模块
+        private ModuleModel _recommendPageModel;//推荐样例当前显示的列表
         private string tipInfo = String.Empty;
         private static ILog _logger = LogManager.GetLogger("MainFrom");
 
@@ -284,11 +285,11 @@ namespace ExquisiteSketchpad
                 _currentNum = Convert.ToInt32(number.ThumbnailText);
                 if (_currentOperationType == OperationType.Recommend)
                 {
-                    CreateRecommendPage();
+                    CreateRecommendPage(_recommendPageModel);
                 }
                 else
                 {
-                    CreateMyPage();
+                    CreateMyPage(_module);
                 }
             }
             catch (Exception ex)
@@ -309,11 +310,11 @@ namespace ExquisiteSketchpad
                 _currentNum += 1;
                 if (_currentOperationType == OperationType.Recommend)
                 {
-                    CreateRecommendPage();
+                    CreateRecommendPage(_recommendPageModel);
                 }
                 else
                 {
-                    CreateMyPage();
+                    CreateMyPage(_module);
                 }
             }
             catch (Exception ex)
@@ -334,11 +335,11 @@ namespace ExquisiteSketchpad
                 _currentNum -= 1;
                 if (_currentOperationType == OperationType.Recommend)
                 {
-                    CreateRecommendPage();
+                    CreateRecommendPage(_recommendPageModel);
                 }
                 else
                 {
-                    CreateMyPage();
+                    CreateMyPage(_module);
                 }
             }
             catch (Exception ex)
@@ -382,6 +383,7 @@ namespace ExquisiteSketchpad
                 {
                     module.FileModels = _module.FileModels;
                 }
+                _recommendPageModel = module;
                 flpFiles.Controls.Clear();
                 pagePnl.Controls.Clear();
 
@@ -600,6 +602,7 @@ namespace ExquisiteSketchpad
                     module.FileModels = _module.FileModels.Where(vo => vo.Name.Contains(txtQuery.Text.Trim())).ToList();
                 else
                     module.FileModels = _module.FileModels;
+                _currentNum = 1;
                 if (module.FileModels.Count > 0)
                 {
                     CreateRecommendPage(module);
@@ -609,7 +612,6 @@ namespace ExquisiteSketchpad
                     tipInfo = "没有搜索到内容，请尝试其他关键词试试";
                     ShowRecTipInfo(tipInfo);
                 }
-                _currentNum = 1;
             }
             catch (Exception ex)
             {
@@ -933,6 +935,7 @@ namespace ExquisiteSketchpad
                     }
                 }
             }
+            _currentNum = 1;
             if (module.FileModels.Count > 0)
             {
                 CreateMyPage(module);

@@ -107,6 +107,18 @@ namespace DorlaTo.Tests.Small
                 form.Controls.Find("txtQuery", true)[0].Text = "圆";
                 ((Button)form.Controls.Find("queryBtn", true)[0]).PerformClick();
                 Assert.Equal(new[] { "圆" }, tiles.OfType<ExperimentItemUc>().Select(t => t.ThumbnailText));
+
+                // The next arrow pages through the search result, not through the whole topic.
+                form.Controls.Find("txtQuery", true)[0].Text = "图";
+                ((Button)form.Controls.Find("queryBtn", true)[0]).PerformClick();
+                var seen = tiles.OfType<ExperimentItemUc>().Select(t => t.ThumbnailText).ToList();
+                var pager = form.Controls.Find("pagePnl", true)[0].Controls;
+                for (PageControlUc next; (next = pager.OfType<PageControlUc>().Last()).Enabled; )
+                {
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(next, new object[] { EventArgs.Empty });
+                    seen.AddRange(tiles.OfType<ExperimentItemUc>().Select(t => t.ThumbnailText));
+                }
+                Assert.Equal(Enumerable.Range(1, 11).Select(i => "图" + i), seen);
                 form.Close();
             }
             File.Delete(file);
