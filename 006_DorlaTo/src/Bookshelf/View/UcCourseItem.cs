@@ -80,11 +80,11 @@ namespace DorlaTo.Bookshelf.View
                     if (!string.IsNullOrEmpty(this.Title))
                     {
                         SizeF t = e.Graphics.MeasureString(this.Title, labtitle.Font);
-                        Rectangle r = e.ClipRectangle;
+                        Rectangle r = this.ClientRectangle;
                         // The title is inset 5 px from the left, and 10 px of width are reserved
                         // in total.
                         r.X = 5;
-                        r.Y = (e.ClipRectangle.Height - (int)t.Height) / 2;
+                        r.Y = (this.ClientRectangle.Height - (int)t.Height) / 2;
 
                         int hd = (int)t.Width;
                         if (hd > r.Width - 10)
