@@ -351,6 +351,7 @@ namespace DorlaTo.Personal.View
 
         void bgworder_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null || e.Cancelled) return;
             showanswer(e.Result.ToString());
         }
 
@@ -358,7 +359,7 @@ namespace DorlaTo.Personal.View
         {
             StringBuilder sb1 = new StringBuilder();
             sb1.Append("<li>");
-            sb1.AppendFormat("<p>{0}</p>", bestanswer.content);
+            sb1.AppendFormat("<p>{0}</p>", html);
             sb1.AppendFormat(" <p class=\"f12\">回答者：{0}（{1}）  {2}</p>", bestanswer.sCreatorName, new ClassSpaceSvrManager().GetUserType(long.Parse(bestanswer.sCreatorType)), bestanswer.sCreateTime.ToString("yyyy-MM-dd HH:mm"));
             sb1.Append("<p class=\"clear\"></p>");
             sb1.Append("</li>");
