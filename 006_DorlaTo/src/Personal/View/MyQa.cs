@@ -76,7 +76,7 @@ namespace DorlaTo.Personal.View
 
         void pnlback_Paint(object sender, PaintEventArgs e)
         {
-            Rectangle rect = e.ClipRectangle;
+            Rectangle rect = pnlback.ClientRectangle;
             // DrawRectangle covers Width+1 by Height+1 pixels, so shrinking by one keeps the right
             // and bottom edges inside the panel.
             rect.Height -= 1;
