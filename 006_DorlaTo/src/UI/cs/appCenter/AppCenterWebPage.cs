@@ -367,6 +367,7 @@ namespace DorlaTo.UI.cs.appCenter
 
         private ResourceFileTaskComHandler ComHandler(AppModel model, bool isUpdate)
         {
+            var sameApp = GetSameApps(model.AppId, model.AppdownUrl) ?? new List<AppModel>();
             return resinf =>
             {
                 if (resinf.FileTransferInf.FileTransferState != FileTransferState.Success)
@@ -554,7 +555,13 @@ namespace DorlaTo.UI.cs.appCenter
                                 img.Dispose();
                             }
 
-                            appModel.app_id = string.Format("9{0}", _service.GetLocalApps().Count().ToString());
+                            var localApps = _service.GetLocalApps().ToList();
+                            var idNum = localApps.Count();
+                            while (localApps.Any(a => a.app_id == string.Format("9{0}", idNum.ToString())))
+                            {
+                                idNum++;
+                            }
+                            appModel.app_id = string.Format("9{0}", idNum.ToString());
 
                             File.Copy(logoImgPath, logoImgPath.Replace("app_log.png", "app_log_AK" + appModel.app_id + ".png"),true);
                             File.Delete(logoImgPath);
