@@ -113,8 +113,8 @@ namespace DorlaTo.UI.cs.bookself
                         if (transfer != null && fileTransferInf.FileTransferInf.FileTransferState != FileTransferState.Completed)
                         {
                             // GetDownloadingBookModel subscribes these same handlers again for
-                            // each task it reads, so a transfer can end up with more than one
-                            // subscription and raise duplicate events.
+                            // each task it reads, removing any earlier subscription first so a
+                            // transfer keeps a single one.
                             transfer.TransferProgress += Transfer_TransferProgress;
                             transfer.TransferComplete += Transfer_TransferComplete;
                         }
@@ -336,7 +336,10 @@ namespace DorlaTo.UI.cs.bookself
             string bookId = transfer.Tag.ToString();
             // Searches _books, so it finds entries only after one of the GetAll methods has filled
             // the list; before that every lookup returns null and the event is dropped.
-            return _books.Find(b => b.Id == bookId);
+            lock (_objLocked)
+            {
+                return _books.Find(b => b.Id == bookId);
+            }
         }
 
         private void _commityService_DeletedCommityHandler(object sender, CommityEventArgs e)
@@ -633,6 +636,8 @@ namespace DorlaTo.UI.cs.bookself
                 FileInfo srcInfo = new FileInfo(filename);
 
                 FileInfo desInfo = new FileInfo(dirPath + "\\" + srcInfo.Name);
+                if (desInfo.Exists)
+                {
                 FileSecurity fileSecurity = desInfo.GetAccessControl();
 
                 string strUserName = Environment.UserDomainName.ToString() + "\\" + Environment.UserName.ToString();
@@ -647,6 +652,7 @@ namespace DorlaTo.UI.cs.bookself
                 if (System.IO.File.Exists(dirPath + "\\" + srcInfo.Name))
                 {
                     desInfo.Delete();
+                }
                 }
 
                 File.Copy(srcInfo.FullName, dirPath + "\\" + srcInfo.Name, true);
@@ -871,6 +877,8 @@ namespace DorlaTo.UI.cs.bookself
                 book.commidity.download_time = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
                 if (transfer != null && fileTransferInf.FileTransferInf.FileTransferState != FileTransferState.Completed)
                 {
+                    transfer.TransferProgress -= Transfer_TransferProgress;
+                    transfer.TransferComplete -= Transfer_TransferComplete;
                     transfer.TransferProgress += Transfer_TransferProgress;
                     transfer.TransferComplete += Transfer_TransferComplete;
                 }
