@@ -316,6 +316,7 @@ namespace DorlaTo.UI.cs.bookself
             {
                 try
                 {
+                    IsBegionDown = false;
                     if (FileService.UnZipFiles(e.param.filename, ImprotToolPath))
                     {
                         using (FrmMessageBoxForImport dlg = new FrmMessageBoxForImport("工具下载完成,立即启动，导入PDF书籍.", "注意:工具只支持Win7 32位,及WinXP系统", false))
