@@ -38,7 +38,7 @@ namespace DorlaTo.UI.cs.common
         {
             this.pbxClose.Image = ImageResource.massageDlg_close_up;
             Font fSYH14 = new Font("宋体", 20, FontStyle.Bold, GraphicsUnit.Pixel);
-            Color cff6600 = ColorTranslator.FromHtml("#ffffff");
+            Color cff6600 = ColorTranslator.FromHtml("#ff6600");
             Color cwite = Color.White;
 
             _btnOK = new ButtonEx();
