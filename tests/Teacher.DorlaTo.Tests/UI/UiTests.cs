@@ -150,9 +150,12 @@ namespace DorlaTo.Tests.UI
             if (made) File.WriteAllText(template, "<html></html>");
             try
             {
+                bool styled = false;
                 using (var frm = new FrmBrowserFull())
                 {
+                    frm.SetStlye(f => styled = true);
                     frm.Show();
+                    Assert.True(styled);
                     frm.GoToPage("应用中心");
                     var page = (AppCenterWebPage)frm.Page;
                     for (int i = 0; i < 50 && page.AppList == null; i++)

@@ -50,6 +50,7 @@ namespace DorlaTo.UI.cs.common
             // view is added to it.
             InitializeBrowser();
             InitializeWebPage();
+            AddEvent();
             FormClosing += FrmBrowserFull_FormClosing;
         }
 
