@@ -72,9 +72,9 @@ namespace DorlaTo.PersonalCenter
 					if (0 != idx) {
 						param += "&";
 					}
-					// Keys and values are joined without URL encoding, e.g.
+					// Values are URL-encoded before joining, e.g.
 					// "uid=5&displayName=Li&sex=m&role=student".
-					param += item.Key + '=' + item.Value;
+					param += item.Key + '=' + Uri.EscapeDataString(item.Value ?? "");
     				++idx;
     			}
     			return param;
