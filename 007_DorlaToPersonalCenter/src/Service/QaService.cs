@@ -95,13 +95,13 @@ namespace DorlaTo.PersonalCenter.Service
 		    //分隔班级ID,增加,最后一个去掉
 		    string clstr = "";
 		    // Builds "a,b,c," with a trailing comma, which Substring then strips; an empty class
-		    // array leaves clstr empty and Substring(0, -1) throws.
+		    // array leaves clstr empty and it is sent as is.
 		    cls.ToList().ForEach(s=>{
 		                         	clstr += string.Format("{0},",s.class_id);
 		                         });
 		    request = WebRequest.Create("clqa_addQuestion","appRequest", Method.POST);
 		    request.AddWebParam("userId", userid);
-		    request.AddWebParam("classId", clstr.Substring(0, clstr.Length - 1));
+		    request.AddWebParam("classId", clstr.Length > 0 ? clstr.Substring(0, clstr.Length - 1) : clstr);
 		    request.AddWebParam("title", context);		    
 		    
 		    WebResponse<DorlaTo.Model.ServerModel.BestAnswer> response = webClient.Execute<DorlaTo.Model.ServerModel.BestAnswer>(request);
