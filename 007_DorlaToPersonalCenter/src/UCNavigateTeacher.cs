@@ -145,7 +145,7 @@ namespace DorlaTo.PersonalCenter
                 // The join and create pages are always allowed. Any other page first needs at
                 // least one joined class. When the cached list is empty, the server is asked once
                 // more before giving up.
-                if (JoinClassresult.result.Count == 0 && !hasClassList)
+                if ((JoinClassresult == null || JoinClassresult.result.Count == 0) && !hasClassList)
                 {
                     ClassSpaceSvrManager manager = new ClassSpaceSvrManager();
                     JoinClassNameAndNumResult classlist = manager.GetJoinClassNameAndNumResult(GlobalVariant.Instance.User.id);
@@ -516,7 +516,7 @@ namespace DorlaTo.PersonalCenter
         /// <param name="e"></param>
         private void btnPublish_Click(Object sender, System.EventArgs e)
         {
-            if (JoinClassresult.result.Count > 0)
+            if (JoinClassresult != null && JoinClassresult.result.Count > 0)
             {
                 this.UCClassRoom.HideNoJionClass();
             }
@@ -875,7 +875,7 @@ namespace DorlaTo.PersonalCenter
 
             // The dropdown opens only when there are at least two classes to switch between.
             // "暂无班级" is the text shown when there is none.
-            if (lblclasscombox.Text.Trim() != "暂无班级" && JoinClassresult.result.Count > 1)
+            if (lblclasscombox.Text.Trim() != "暂无班级" && JoinClassresult != null && JoinClassresult.result.Count > 1)
             {
                 string tagCurrent = "";
                 // sender is either lblclasscombox (a Label) or pboxclasscombox (a PictureBox). The
