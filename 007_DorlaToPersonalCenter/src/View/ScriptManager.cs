@@ -330,7 +330,15 @@ namespace DorlaTo.PersonalCenter.View
                 }
                 // The selected class is appended so the reloaded page shows the class chosen in
                 // the navigation control.
-                wbNavigate.Navigate(url + "&classNum=" + UCNavigateTeacher.SelectClassNum);
+                if (String.IsNullOrEmpty(param["classNum"]))
+                {
+                    url = url + "&classNum=" + UCNavigateTeacher.SelectClassNum;
+                }
+                else
+                {
+                    url = url.Replace(String.Format("classNum={0}", param["classNum"]), String.Format("classNum={0}", UCNavigateTeacher.SelectClassNum));
+                }
+                wbNavigate.Navigate(url);
             }
         }
 
@@ -371,7 +379,15 @@ namespace DorlaTo.PersonalCenter.View
                 {
                     url = wbNavigate.Url.AbsoluteUri;
                 }
-                wbNavigate.Navigate(url + "&classNum=" + UCNavigateTeacher.SelectClassNum);
+                if (String.IsNullOrEmpty(param["classNum"]))
+                {
+                    url = url + "&classNum=" + UCNavigateTeacher.SelectClassNum;
+                }
+                else
+                {
+                    url = url.Replace(String.Format("classNum={0}", param["classNum"]), String.Format("classNum={0}", UCNavigateTeacher.SelectClassNum));
+                }
+                wbNavigate.Navigate(url);
             }
         }
         /// <summary>
