@@ -37,6 +37,7 @@ namespace DorlaTo.Schedule
         private UCDayCourse ucDayCourse1;
         private UCWeatherTC ucWeathertc;
         private UcHomeToolBar ucHomeToolBar1;
+        private DateTime selectedCourseDate = DateTime.Now;
 
         public UCScheduleHome()
         {
@@ -164,16 +165,17 @@ namespace DorlaTo.Schedule
             {
                 if (frmCurricula.IsDelRes)
                 {
-                    // Deletion uses today's date, while the reload below uses the date selected in
-                    // ucWeather2.
+                    // Deletion uses today's date, while the reload below uses the date last selected
+                    // in a date strip.
                     ScheduleCourse.ScheduleCourseService.GetInstance.DeleteDayCoursesBy(DateTime.Now.Date, GlobalVariant.Instance.User.id);
                 }
-                ucDayCourse1.GetDayCourse(ucWeather2.SelectedCourseDate.Date);
+                ucDayCourse1.GetDayCourse(selectedCourseDate.Date);
             }
         }
 
         void ucWeather2_EventActionDateChanged(DateTime obj)
         {
+            selectedCourseDate = obj;
             ucDayCourse1.GetDayCourse(obj);
         }
 
