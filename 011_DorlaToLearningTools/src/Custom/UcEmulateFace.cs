@@ -39,7 +39,25 @@ namespace DorlaTo.LearningTools.Custom
         {
             List<EmulateModel> models = _emulateservice.GetDataBy(title);
             UcEmulateItem item = null;
+            List<Control> oldControls = this.Controls.OfType<Control>().Where(c => c is UcEmulateItem || c is UcEmulateQuery).ToList();
             this.Controls.Clear();
+            foreach (var old in oldControls)
+            {
+                if (old == query1)
+                {
+                    // The old search box may still be raising its event, so it is disposed afterwards.
+                    UcEmulateQuery oldQuery = query1;
+                    oldQuery.EventQuery -= new Action<string>(query1_EventQuery);
+                    if (IsHandleCreated)
+                        BeginInvoke(new Action(oldQuery.Dispose));
+                    else
+                        oldQuery.Dispose();
+                }
+                else
+                {
+                    old.Dispose();
+                }
+            }
             // Top-docked controls added later sit higher, so reversing keeps the models in their
             // original order from top to bottom, and the search box added last sits above them
             // all.
