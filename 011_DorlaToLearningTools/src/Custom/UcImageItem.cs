@@ -503,7 +503,7 @@ namespace DorlaTo.LearningTools.Custom
             Graphics g = e.Graphics;
             g.PageUnit = GraphicsUnit.Pixel;
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-            // Select, and any other state with no case, paints nothing on the panel.
+            // Any state with no case paints nothing on the panel.
             switch (_eopr)
             {
                 case EnumOpr.Normal:
@@ -531,6 +531,13 @@ namespace DorlaTo.LearningTools.Custom
                     {
                         g.DrawRectangle(new Pen(new SolidBrush(System.Drawing.ColorTranslator.FromHtml("#ffcc00")), 2), rectc.Location.X, rectc.Location.Y, rectc.Width - 1, rectc.Height - 1);
                     }
+                    break;
+                case EnumOpr.Select:
+                    if (_model == false && _SelectImage != null)
+                    {
+                        g.DrawImage(_SelectImage, rectc.Location.X, rectc.Location.Y, rectc.Width, rectc.Height);
+                    }
+                    g.DrawRectangle(new Pen(new SolidBrush(System.Drawing.ColorTranslator.FromHtml("#ffcc00")), 2), rectc.Location.X, rectc.Location.Y, rectc.Width - 1, rectc.Height - 1);
                     break;
             }
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
