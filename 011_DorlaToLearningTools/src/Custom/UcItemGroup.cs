@@ -50,6 +50,7 @@ namespace DorlaTo.LearningTools.Custom
         /// </summary>
         private List<int> _filterIndexs = new List<int>();
         private Size m_oldSize = new Size(1, 1);
+        private Control _hookedParent;
         public UcItemGroup()
         {
             InitializeComponent();
@@ -277,6 +278,7 @@ namespace DorlaTo.LearningTools.Custom
         {
             // Hooked on Load because Parent is set by then.
             this.Parent.SizeChanged += new EventHandler(Parent_Resize);
+            _hookedParent = this.Parent;
         }
         /// <summary>
         /// Fits the height to the rows needed for all items at the current flow width, plus the
@@ -294,11 +296,12 @@ namespace DorlaTo.LearningTools.Custom
         }
         void UcItemGroup_Disposed(object sender, EventArgs e)
         {
-            if (this.Parent != null)
+            if (_hookedParent != null)
             {
                 // A new delegate for the same method and instance compares equal, so this removes
                 // the handler added on Load.
-                this.Parent.SizeChanged -= new EventHandler(Parent_Resize);
+                _hookedParent.SizeChanged -= new EventHandler(Parent_Resize);
+                _hookedParent = null;
             }
         }
         private void pfolder_Click(object sender, EventArgs e)
