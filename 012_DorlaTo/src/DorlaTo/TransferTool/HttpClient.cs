@@ -77,6 +77,7 @@ namespace DorlaTo.TransferTool
         {
             _logger.Info("开始下载文件：" + localfilename);
             bool bret = false;
+            System.Net.WebResponse myResponse = null;
             try
             {
                 if (FStream != null)
@@ -113,7 +114,7 @@ namespace DorlaTo.TransferTool
                 // was built or the response was awaited.
                 TestAborted();
                 //返回response对象
-                System.Net.WebResponse myResponse = myRequest.GetResponse();
+                myResponse = myRequest.GetResponse();
                 TestAborted();
                 //获取下载文件的大小
                 size = BytesTotalNeedTransferred = myResponse.ContentLength + start;
@@ -185,6 +186,10 @@ namespace DorlaTo.TransferTool
             }
             catch (Exception ex)
             {
+                if (myResponse != null)
+                {
+                    myResponse.Close();
+                }
                 FStream.Close();
                 bret = false;
                 _logger.ErrorFormat("下载文件失败：" + ex.Message);
@@ -356,7 +361,7 @@ namespace DorlaTo.TransferTool
 
                 byte[] fileContent = new byte[bufferSize];
                 long uploadTotalBytes = 0;
-                int iLetcurrbyte = (int)_bytesTransferred;
+                int iLetcurrbyte = 0;
                 System.DateTime starttcp = DateTime.Now;
 
                 int size = r.Read(fileContent, 0, bufferSize);
@@ -376,10 +381,8 @@ namespace DorlaTo.TransferTool
                 {
                     //上传文件内容
                     uploadTotalBytes += size;
-                    // Chunks whose running total does not pass _bytesTransferred are read but not
-                    // sent, so a resumed upload skips what was sent before. Skipping works in
-                    // whole 4096-byte chunks: with 5000 already sent, the first chunk (total 4096)
-                    // is skipped and the second (total 8192) is sent in full.
+                    // iLetcurrbyte stays 0 because the request carries no offset, so every chunk
+                    // is sent and the body matches ContentLength.
                     if (uploadTotalBytes > iLetcurrbyte)
                     {
                         postStream.Write(fileContent, 0, size);
@@ -797,13 +800,13 @@ namespace DorlaTo.TransferTool
 
                     span = DateTime.Now.Subtract(MBeginTime);
 
-                    MRecvFlow = (int)(span.TotalSeconds < 1 ? wr.ContentLength - count : wr.ContentLength - count / span.TotalSeconds);
+                    MRecvFlow = (int)(span.TotalSeconds < 1 ? fs.Position : fs.Position / span.TotalSeconds);
                     //回传进度到外面item
                     try
                     {
                         if (TransferProgress != null)
                         {
-                            TransferProgress(this, new TransferProgressEventArgs(wr.ContentLength - count, MRecvFlow, span, BytesTotalNeedTransferred));
+                            TransferProgress(this, new TransferProgressEventArgs(fs.Position, MRecvFlow, span, BytesTotalNeedTransferred));
                         }
                     }
                     catch (Exception e)
@@ -815,7 +818,7 @@ namespace DorlaTo.TransferTool
                     {
                         if (proHandler != null)
                         {
-                            proHandler(wr.ContentLength - count, MRecvFlow, BytesTotalNeedTransferred);
+                            proHandler(fs.Position, MRecvFlow, BytesTotalNeedTransferred);
                         }
                     }
                     catch (Exception e)
@@ -878,13 +881,13 @@ namespace DorlaTo.TransferTool
 
                     span = DateTime.Now.Subtract(MBeginTime);
 
-                    MRecvFlow = (int)(span.TotalSeconds < 1 ? wr.ContentLength - count : wr.ContentLength - count / span.TotalSeconds);
+                    MRecvFlow = (int)(span.TotalSeconds < 1 ? fs.Position : fs.Position / span.TotalSeconds);
                     //回传进度到外面item
                     try
                     {
                         if (TransferProgress != null)
                         {
-                            TransferProgress(this, new TransferProgressEventArgs(wr.ContentLength - count, MRecvFlow, span, BytesTotalNeedTransferred));
+                            TransferProgress(this, new TransferProgressEventArgs(fs.Position, MRecvFlow, span, BytesTotalNeedTransferred));
                         }
                     }
                     catch (Exception e)
@@ -896,7 +899,7 @@ namespace DorlaTo.TransferTool
                     {
                         if (proHandler != null)
                         {
-                            proHandler(wr.ContentLength - count, MRecvFlow, BytesTotalNeedTransferred);
+                            proHandler(fs.Position, MRecvFlow, BytesTotalNeedTransferred);
                         }
                     }
                     catch (Exception e)
