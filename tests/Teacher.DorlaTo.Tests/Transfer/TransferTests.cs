@@ -153,6 +153,8 @@ namespace DorlaTo.Tests.Transfer
                 Assert.True(Pump(() => done && Rows<UcFileTransferCompletedItem>(form).Any(r => r.FileTransferInf == task.FileTransferInf)));
                 Assert.Null(row());
                 Assert.Equal(data, File.ReadAllBytes(target));
+                // The finished download is kept in the history that the next start lists.
+                Assert.Contains(new downloadrecorderDBHelper().GetAlldownloadrecorder(TransferTyp.HttpDownload), r => r.tempfilename == task.FileTransferInf.LocalFileName);
             }
         }
 

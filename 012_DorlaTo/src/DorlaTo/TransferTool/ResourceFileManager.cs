@@ -234,6 +234,7 @@ namespace DorlaTo.TransferTool
                             File.Copy(myFileTransferInf.LocalFileName, myResourceFileTaskInf.LocalFullFileName);
                             File.Delete(myFileTransferInf.LocalFileName);
                             downloadrecorder.downloadrecorderStatus = DorlaTo.Model.Database.downloadrecorderStatus.Completed;
+                            downloadrecorder.TransferTyp = DorlaTo.Model.Database.TransferTyp.HttpDownload;
                         }
                         else if (myResourceFileTaskInf.FileTransferInf.FileTransferDirection == FileTransferDirection.Upload)
                         {
