@@ -798,8 +798,8 @@ namespace DorlaTo.TransferTool
                     int mseg = SettingsDefault.MaxSegments;
                     ftp.InitialData(res, null, ftpinf.LocalFileName, mseg);
                     ftp.Start();
-                    // EndedWithError falls to default, which skips the 30-second sleep and retries
-                    // at once.
+                    // EndedWithError falls to default, which leaves the switch so the 30-second
+                    // sleep runs before the next attempt.
                     switch (ftp.State)
                     {
                         case DownloaderState.Pausing:
@@ -825,11 +825,11 @@ namespace DorlaTo.TransferTool
 
                             }
                             return;
-                        // "continue" skips the sleep at the bottom, so a download that keeps
-                        // failing without throwing is retried with no pause.
+                        // "break" leaves the switch, so a download that keeps failing without
+                        // throwing waits at the bottom before it is retried.
                         default:
                             CheckLocaFile(ftpinf);
-                            continue;
+                            break;
                     }
                 }
                 catch (Exception ex)
@@ -852,7 +852,7 @@ namespace DorlaTo.TransferTool
                 {
                     return;//如果是用户暂停，直接退出方法
                 }
-                // The 30-second wait only follows an exception that was not a user pause.
+                // The 30-second wait follows any failed attempt that was not a user pause.
                 Thread.Sleep(30*1000);//如果失败，三十秒后再尝试
             }
         }
@@ -881,12 +881,15 @@ namespace DorlaTo.TransferTool
                 ftpinf.FileTransferState = FileTransferState.Connected;
                 ftpinf.TransferStartTime = DateTime.Now;
                 // UploadResource returns a string cast from the branch result. Branches declared
-                // void return null, so resultToService becomes null here, which overwrites the
-                // value that selbevex and melbelia had written to ftpinf.
+                // void return null, so resultToService is only replaced by a non-null result,
+                // which keeps the value that selbevex and melbelia had written to ftpinf.
                 string result = UploadResource(ftpinf, ftp, FtpServerInf);
                 ftpinf.TransferEndTime = DateTime.Now;
                 ftpinf.FileTransferState = FileTransferState.Successful;
-                ftpinf.resultToService = result;
+                if (result != null)
+                {
+                    ftpinf.resultToService = result;
+                }
                 CompeleteUploadTask(ftpinf);
                 _logger.Debug("上传文件成功！");
                 try
