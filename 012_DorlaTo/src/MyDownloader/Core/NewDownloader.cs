@@ -163,6 +163,7 @@ namespace MyDownloader.Core
         {
             // ServerInf must hold a List<object>; an entry that is not an FtpServerInf throws, is
             // caught, and the loop moves to the next server.
+            bool started = false;
             foreach (var tmp in (List<object>)ftpinf.ServerInf)
             {
                 try
@@ -202,6 +203,7 @@ namespace MyDownloader.Core
                             this._speedTimer.Elapsed += new ElapsedEventHandler(_speedTimer_Elapsed);
                         }
                         // Only the first server that starts without throwing is used.
+                        started = true;
                         break;
                     }
                     else
@@ -212,6 +214,14 @@ namespace MyDownloader.Core
                 }
                 catch (Exception)
                 {
+                }
+            }
+            if (!started)
+            {
+                this.State = DownloaderState.EndedWithError;
+                if (this.TransferComplete != null)
+                {
+                    this.TransferComplete(this, new TransferCompleteEventArgs(0, 0, new TimeSpan(0)));
                 }
             }
         }
