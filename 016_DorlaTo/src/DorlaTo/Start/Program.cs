@@ -293,7 +293,7 @@ namespace DorlaTo.Start {
                 }
             }
             if ( isNeedReg )
-                Registor("bin\\Flash32.ocx");
+                Registor(MapPath("bin", "Flash32.ocx"));
         }
 
         static bool Registor( string filename ) {
