@@ -306,7 +306,7 @@ namespace DorlaTo.Teach.Control1
             Common.Controls.CustomButton.ImageButton pb = sender as Common.Controls.CustomButton.ImageButton;
             if (pb == null)
                 return;
-            this.Ttip.Hide(this);
+            this.Ttip.Hide(pb);
             pb.Cursor = Cursors.Default;
         }
         void pbselect_MouseEnter(object sender, EventArgs e)
