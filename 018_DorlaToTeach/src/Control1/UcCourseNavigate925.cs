@@ -332,7 +332,7 @@ namespace DorlaTo.Teach.Control1
             ImageButton pb = sender as ImageButton;
             if (pb == null) return;
 
-            Ttip.Hide(this);
+            Ttip.Hide(pb);
             pb.Cursor = Cursors.Default;
         }
 
