@@ -137,13 +137,13 @@ namespace DorlaTo.Teach.Control1
             }
 
             //设置控件状态
-            this.localResBtn.Text = _resHelper.GetStringValue("localRes", "书签资源");
-            this.cloudResBtn.Text = _resHelper.GetStringValue("YunRse", "我的云盘");
-            this.favoriteResBtn.Text = _resHelper.GetStringValue("myFavoriteRse", "我的收藏");
-            this.teachingGroupBtn.Text = _resHelper.GetStringValue("teachingGroupRse", "教研组共享");
-            this.shareBtn.Text = _resHelper.GetStringValue("privateRes", "共建共享资源");
-            this.otherResBtn.Text = _resHelper.GetStringValue("otherRes", "云资源");
-            this.RegionalResBtn.Text = _resHelper.GetStringValue("RegionalRes", "区域资源");
+            this.localResBtn.Text = ResHelper.GetStringValue("localRes", "书签资源");
+            this.cloudResBtn.Text = ResHelper.GetStringValue("YunRse", "我的云盘");
+            this.favoriteResBtn.Text = ResHelper.GetStringValue("myFavoriteRse", "我的收藏");
+            this.teachingGroupBtn.Text = ResHelper.GetStringValue("teachingGroupRse", "教研组共享");
+            this.shareBtn.Text = ResHelper.GetStringValue("privateRes", "共建共享资源");
+            this.otherResBtn.Text = ResHelper.GetStringValue("otherRes", "云资源");
+            this.RegionalResBtn.Text = ResHelper.GetStringValue("RegionalRes", "区域资源");
 
             PrivateBtnMethod();
 
@@ -773,13 +773,14 @@ namespace DorlaTo.Teach.Control1
                 List<TeachMatlModel> books = CommityService.Instance.TeachMatlModelList;
 
                 // RefreshPanel runs only when the notice was showing, so the tabs, manager and
-                // pager are built at most once; it also adds the books, which the loop below then
-                // adds a second time.
+                // pager are built at most once; it also adds the books, so the loop below is then
+                // skipped.
                 if (books != null && books.Count > 0 && error.Visible)
                 {
                     error.Visible = false;
 
                     RefreshPanel(books);
+                    return;
                 }
 
                 // This loop runs even when books is null, unlike the check above.
