@@ -361,10 +361,10 @@ namespace DorlaTo.ModelService.ResAction
             ires = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
 
             // These conditions mirror the ones used to build the source above. The DortaVik branch
-            // with library 4 uses HTTP with the GUID-suffixed URL.
+            // with library 4 or 2 uses HTTP with the GUID-suffixed URL.
             if (DorlaTo.Common.Global.GlobalVariant.Instance.ProductProject.BranchType ==
                    DorlaTo.Common.XmlHelper.BranchType.DortaVik
-                && vrestype == 4)
+                && (vrestype == 4 || vrestype == 2))
             {
                 resfileTask = ires.StarthttpTask(GoUrl, filename, this.vo.vo.title,
                     DownloadComplete, e);
