@@ -162,14 +162,19 @@ namespace DorlaTo.Teach.Model
         private void Close(Form frm)
         {
             // The form is closed and its event bindings are removed on the form's own UI thread,
-            // through BeginInvoke. This happens only when the handle is valid and the caller is on
-            // another thread.
+            // through BeginInvoke when the caller is on another thread, or directly when it is
+            // already on that thread. This happens only when the handle is valid.
             if (frm.GetValidlHandle() && frm.InvokeRequired)
             {
                 frm.BeginInvoke(new Action(() => {
                     frm.Close();
                     EventBinder.RemoveEventBinder(frm);
                 }));
+            }
+            else if (frm.GetValidlHandle())
+            {
+                frm.Close();
+                EventBinder.RemoveEventBinder(frm);
             }
         }
 
@@ -261,7 +266,8 @@ namespace DorlaTo.Teach.Model
 
             // The pointer point must be in screen coordinates, matching the rectangle converted
             // here.
-            return _learningToolsWindow.RectangleToScreen(_learningToolsWindow.Bounds).Contains(mouseScreenPoint);
+            Rectangle screenBounds = _learningToolsWindow.Parent != null ? _learningToolsWindow.Parent.RectangleToScreen(_learningToolsWindow.Bounds) : _learningToolsWindow.Bounds;
+            return screenBounds.Contains(mouseScreenPoint);
         }
 
         /// <summary>
