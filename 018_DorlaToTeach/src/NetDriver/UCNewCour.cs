@@ -287,10 +287,14 @@ namespace DorlaTo.Teach.NetDriver
                         break;
 
                     case "TempManagement": //模板管理
-                        // Unlike the other actions, this form is created without Invoke, on
-                        // whichever thread delivered the message.
-                        FrmTeachTemple ft = new FrmTeachTemple();
-                        ft.Show();
+                        // Like the other actions, this form is created through Invoke, on the
+                        // control's UI thread.
+                        MethodInvoker tmg = () =>
+                        {
+                            FrmTeachTemple ft = new FrmTeachTemple();
+                            ft.Show();
+                        };
+                        this.Invoke(tmg);
                         break;
 
                     case "NewCourseware":
