@@ -228,8 +228,8 @@ namespace DorlaTo.Teach.NetDriver
         }
         /// <summary>
         /// When there is a single candidate, the result is always "ctitle(1)". Otherwise it takes
-        /// the first "ctitle(n)" in book_in_time order, with later download_time winning ties, and
-        /// returns n+1. For example, if "Plan(2)" comes first, the result is "Plan(3)".
+        /// the largest n among the "ctitle(n)" names and returns n+1. For example, if "Plan(2)" is
+        /// the largest, the result is "Plan(3)".
         /// </summary>
         protected string getNewTitle(List<CoursewareModel> datas,string ctitle)
         {
@@ -252,15 +252,19 @@ namespace DorlaTo.Teach.NetDriver
                     string rule = string.Format("^{0}\\(([\\d]*)\\)$", Regex.Escape(ctitle));
 
                     Regex regex = new Regex(rule);
+                    int max = -1;
 
                     foreach (CoursewareModel model in list)
                     {
                         Match match = regex.Match(model.commidity.com_name);
                         if (match.Success)
                         {
-                            newName = string.Format("{0}({1})", ctitle, Convert.ToInt32(match.Groups[1].Value) + 1);
-                            break;
+                            max = Math.Max(max, Convert.ToInt32(match.Groups[1].Value));
                         }
+                    }
+                    if (max >= 0)
+                    {
+                        newName = string.Format("{0}({1})", ctitle, max + 1);
                     }
                 }
                 else
@@ -339,10 +343,10 @@ namespace DorlaTo.Teach.NetDriver
         public void FillData()
         {
             ListRse = NetworkdriveService.NetworkdriveListFile();
-            // The server order is reversed before display.
-            ListRse._APP_RESULT_LIST2 = ListRse._APP_RESULT_LIST2.Reverse().ToArray();
-            if (ListRse != null)
+            if (ListRse != null && ListRse._APP_RESULT_LIST2 != null)
             {
+                // The server order is reversed before display.
+                ListRse._APP_RESULT_LIST2 = ListRse._APP_RESULT_LIST2.Reverse().ToArray();
                 foreach (var item in ListRse._APP_RESULT_LIST2)
                 {
                     // Every ".0" in the text is removed, so "12:30:45.0" becomes "12:30:45".
