@@ -12,6 +12,8 @@ namespace DorlaTo.Teach.Paint
             // neededDrawp set is drawn.
             if (_points.Count < neededDrawpcount)
             {
+                if (Points.Count() < 2)
+                    return;
                 var pen = new Pen(Color, Width);
                 g.DrawLines(pen, Points.ToArray());
                 memGrap.DrawLines(pen, Points.ToArray());
