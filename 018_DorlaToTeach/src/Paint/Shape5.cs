@@ -11,6 +11,11 @@ namespace DorlaTo.Teach.Paint
         {
             if (_points.Count < neededDrawpcount)
             {
+                if (_points.Count < 2)
+                {
+                    return;
+                }
+
                 // The colour is fixed and ignores Color. The Width stroke is an outline, and a
                 // 3-pixel pass on top forms the core.
                 Pen pen = new Pen(System.Drawing.Color.Black, Width);
