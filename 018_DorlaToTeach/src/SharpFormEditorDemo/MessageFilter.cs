@@ -196,9 +196,10 @@ namespace SharpFormEditorDemo
                     case WM_RBUTTONUP:
                         {
                             // The release is delivered synchronously before the preview refreshes.
-                            // For controls inside CurrentPreviewPage, returning true drops the
-                            // queued copy.
+                            // Returning true drops the queued copy, and controls inside
+                            // CurrentPreviewPage also refresh the preview.
                             SendMessage(control.Handle, (uint)m.Msg, m.WParam, m.LParam);
+                            result = true;
                             if (IsChildControl(control, CurrentPreviewPage))
                             {
                                 TeachPreview.Refresh();
@@ -515,7 +516,7 @@ namespace SharpFormEditorDemo
         {
             if (control == null || CurrentFrmPage == null) return false;
             Point p = new Point(m.LParam.ToInt32());
-            Point p1 = control.PointToScreen(p);
+            Point p1 = m.Msg == WinDefines.WM_MOUSEWHEEL ? p : control.PointToScreen(p);
             return TeachHome.ViewModel.DesginerManager.MouseInDesginer(p1);
         }
 
