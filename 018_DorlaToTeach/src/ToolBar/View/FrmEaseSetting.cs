@@ -428,7 +428,10 @@ namespace DorlaTo.Teach.ToolBar.View
             g.DrawImage(rubbermid, new Rectangle(pbtncolor2.Location, rubbermid.Size), new Rectangle(new Point(0, 0), rubbermid.Size), GraphicsUnit.Pixel);
             g.DrawImage(rubberbig, new Rectangle(pbtncolor3.Location, rubberbig.Size), new Rectangle(new Point(0, 0), rubberbig.Size), GraphicsUnit.Pixel);
             //绘制选中画笔
-            g.DrawImage(bgselected, new Rectangle(_selectedcolor.Location, bgselected.Size), new Rectangle(new Point(0, 0), bgselected.Size), GraphicsUnit.Pixel);
+            if (_selectedcolor != null)
+            {
+                g.DrawImage(bgselected, new Rectangle(_selectedcolor.Location, bgselected.Size), new Rectangle(new Point(0, 0), bgselected.Size), GraphicsUnit.Pixel);
+            }
             g.Dispose();
 
             //释放
