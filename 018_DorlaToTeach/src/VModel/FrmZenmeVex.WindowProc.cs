@@ -297,7 +297,10 @@ namespace DorlaTo.Teach.VModel
                             if (this.ProjectIsOpened)
                             {
                                 _logger.DebugFormat("打开工程操作> 关闭上一工程");
-                                this.CloseProject();
+                                if (!this.CloseProject())
+                                {
+                                    return;
+                                }
                             }
                             _logger.DebugFormat("打开工程操作> 打开工程");
                             this.OpenPoject(book.commidity.id);
@@ -341,7 +344,10 @@ namespace DorlaTo.Teach.VModel
                 if (ProjectIsOpened)
                 {
                     _logger.DebugFormat("打开工程操作> 关闭上一工程");
-                    CloseProject();
+                    if (!CloseProject())
+                    {
+                        return;
+                    }
                 }
                 _logger.DebugFormat("打开工程操作> 打开工程");
                 this.OpenPoject(prjId);
@@ -1415,7 +1421,10 @@ namespace DorlaTo.Teach.VModel
             {
                 MyApp.CommandService.GlobalInvoke(StandardCommands.JhztObjCmd.EditCmd, control);
             }
-            objBase.Load(control.Model);
+            if (control != null)
+            {
+                objBase.Load(control.Model);
+            }
 
             e.CommandContext.CommandReturnValue = control;
         }
