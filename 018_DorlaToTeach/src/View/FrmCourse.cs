@@ -331,7 +331,10 @@ namespace DorlaTo.Teach.View
                 foreach(var c in pnlContent.Controls){
                     con = c as ControlContainer;
                     if (con.PageNumber == pn)
+                    {
                         con.BringToFront();
+                        break;
+                    }
                 }
             }
             return con;
