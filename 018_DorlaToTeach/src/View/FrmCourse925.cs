@@ -30,6 +30,10 @@ namespace DorlaTo.Teach.View
         /// </summary>
         private Control _lastControl;
         /// <summary>
+        /// 当前显示页面的页码
+        /// </summary>
+        private int _shownPageNumber;
+        /// <summary>
         /// The order matters: control type metadata, the message filter and the mouse hook must be
         /// in place before the navigation is loaded with this form as its page view.
         /// </summary>
@@ -153,13 +157,14 @@ namespace DorlaTo.Teach.View
             bool b = _paintPanel != null && _paintPanel.Visible;
             if (_paintPanel != null)
             {
-                // Called while PageNumber still holds the old page, so the paint layer receives
-                // both the page being left and the page being entered.
-                _paintPanel.ChangingPageRefresh(PageNumber, pageNumber);
+                // Called with the page last shown, so the paint layer receives both the page being
+                // left and the page being entered.
+                _paintPanel.ChangingPageRefresh(_shownPageNumber, pageNumber);
             }
 
             PageTotal = pageTotal;
             PageNumber = pageNumber;
+            _shownPageNumber = pageNumber;
 
             SetButtonEnable();
             // Page numbers are 1-based and view indexes are 0-based; for example, page 3 loads
@@ -718,10 +723,8 @@ namespace DorlaTo.Teach.View
             {
                 ViewModel.SetPageViewModel(index);
 
-                // A page view is created only when fewer views exist than the requested index.
-                // This assumes pages are first opened in order; for example, going from page 1
-                // straight to page 5 adds a single view, not four.
-                if (pnlContent.Controls.Count <= index)
+                // A page view is created only when no view exists yet for the requested page.
+                if (FindControlByPageNumber(PageNumber) == null)
                 {
                     var control = ViewModel.CreatePageView();
                     pnlContent.Controls.Add(control);
