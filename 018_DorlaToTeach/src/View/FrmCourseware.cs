@@ -214,7 +214,7 @@ namespace DorlaTo.Teach.View
 
         ~FrmCourseware()
         {
-            base.Dispose(true);  
+            base.Dispose(false);  
         }
         #endregion
 
@@ -486,7 +486,7 @@ namespace DorlaTo.Teach.View
                         {
 
                             byte[] imageBytes = blackboard.GetImageBytes();
-                            if (imageBytes == null) return;
+                            if (imageBytes == null) { blackboard = null; return; }
                             dynamic json = new DynamicJsonObject();
                             json.type = "insertObject";
                             json.url = "data:image/jpeg;base64," + System.Convert.ToBase64String(imageBytes);
