@@ -126,9 +126,9 @@ namespace DorlaTo.Teach.View
             {
                 Directory.CreateDirectory(path);
                 // The user's template folder is new, so it is seeded from the shared folder. That
-                // folder's path is the same one with every occurrence of the user id replaced by
+                // folder's path is the same one with the user id folder of TemplateDir replaced by
                 // "0".
-                string fpath = path.Replace(GlobalVariant.Instance.User.id, "0");
+                string fpath = Path.Combine(string.Join("\\", GlobalVariant.Instance.TemplateDir.Split('\\').Select(s => s == GlobalVariant.Instance.User.id ? "0" : s)), dtype.ToString()) + "\\";
                 string[] _fileArr = Directory.GetFiles(fpath);
                 foreach (string item in _fileArr)
                 {
