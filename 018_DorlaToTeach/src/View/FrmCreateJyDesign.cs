@@ -22,6 +22,14 @@ namespace DorlaTo.Teach.View
         {
             InitializeComponent();
             addEvent();
+            Disposed += (o, e) =>
+            {
+                if (web_view != null)
+                {
+                    web_view.Dispose();
+                    web_view = null;
+                }
+            };
         }
         public FrmCreateJyDesign(int type, string bookId, string chapterId)
             : this()
@@ -38,6 +46,7 @@ namespace DorlaTo.Teach.View
                 web_view = null;
             }
             removeEvent();
+            base.Dispose();
         }
         private string _selectFile;
         private string BookID;
