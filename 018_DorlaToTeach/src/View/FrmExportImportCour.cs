@@ -112,8 +112,8 @@ namespace DorlaTo.Teach.View
             else
             {
                 // Without a callback the imported model cannot be handed over, so import is
-                // reported as failed.
-                if (this.OpenCourseModel == null)
+                // reported as failed, as is an error during the import.
+                if (errored || this.OpenCourseModel == null)
                 {
                     this.SetImg(DorlaTo.Common.Res.ImageResource.massageBigDlg_Msg_Error);
                     this.lblMsg.Text = "导入过程中出现错误!";
@@ -135,7 +135,14 @@ namespace DorlaTo.Teach.View
         {
             try
             {
-                ImportCourseware();
+                if (this.IsExport)
+                {
+                    ExportCourseware();
+                }
+                else
+                {
+                    ImportCourseware();
+                }
             }
             catch (Exception ex)
             {
