@@ -132,7 +132,7 @@ namespace DorlaTo.Teach.View
             }
             // An import with no callback set does nothing in ImportProject and ends here in the
             // error state.
-            if (OpenedProjectModel == null)
+            if (OpenedProjectModel == null || errored)
             {
                 OpenedProjectModel = null;
                 SetPbxMsgImage(ImageResource.massageBigDlg_Msg_Error);
