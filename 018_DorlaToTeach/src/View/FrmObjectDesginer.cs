@@ -255,6 +255,11 @@ namespace DorlaTo.Teach.View
 
         private void DisposedReference()
         {
+            if (_curTeachControl != null && _curTeachControl.View != null)
+            {
+                _curTeachControl.View.LocationChanged -= new EventHandler(c_LocationChanged);
+                _curTeachControl.View.Resize -= new EventHandler(_curControl_Resize);
+            }
             _curTeachControl = null;
             TeachControlDelegate.ContextActionInvoke = null;
             TeachControlDelegate.WindowActionInvoke = null;
