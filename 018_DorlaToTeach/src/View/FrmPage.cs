@@ -326,7 +326,7 @@ namespace DorlaTo.Teach.View
                     // LParam holds screen x in the low word and y in the high word. The Int16
                     // casts keep negative values on monitors left of or above the primary.
                     // Example: 0x00C80064 gives (100, 200).
-                    int x = (Int16)(int)m.LParam;
+                    int x = (Int16)(long)m.LParam;
                     int y = (Int16)((int)(long)m.LParam >> 16);             
                     Point pnt = TeachPage.PointToClient(new Point(x, y));
                     // Only direct children of the page are found here. Empty space invokes the
