@@ -70,12 +70,12 @@ namespace DorlaTo.Teach.View
 		{ }
 
 		/// <summary>
-		/// The finalizer runs on the finalizer thread and calls Dispose(true), which touches
-		/// managed controls after they may already be collected.
+		/// The finalizer runs on the finalizer thread and calls Dispose(false), so managed
+		/// controls, which may already be collected, are not touched.
 		/// </summary>
 		~FrmPlayer()
 		{
-			Dispose(true);
+			Dispose(false);
 		}
         private DorlaTo.Model.CommidityModel.BookModel book;
 
