@@ -73,16 +73,20 @@ namespace DorlaTo.Teach.View
 
         private void BindData()
         {
+            if (Bw != null)
+            {
+                Bw.CancelAsync();
+                Bw = null;
+            }
             flowPnl.Controls.Clear();
             // Copying from the shared folder happens only when the type folder is missing. A user
             // who has deleted every template keeps an empty folder and gets no fresh copies.
             if (!Directory.Exists(_currentPath))
             {
                 Directory.CreateDirectory(_currentPath);
-                // The shared templates live in a folder whose path has the user id replaced by
-                // "0". This assumes the id string appears in the template path only where the user
-                // folder name sits, because Replace changes every occurrence.
-                var path = _currentPath.Replace(GlobalVariant.Instance.User.id, "0");
+                // The shared templates live in the same folder under the user id folder "0" of
+                // TemplateDir.
+                var path = Path.Combine(string.Join("\\", GlobalVariant.Instance.TemplateDir.Split('\\').Select(s => s == GlobalVariant.Instance.User.id ? "0" : s)), SelectType.ToString()) + "\\";
                 foreach (string file in Directory.GetFiles(path))
                 {
                     FileHelper.CopyFile(file, _currentPath + Path.GetFileName(file));
@@ -105,7 +109,7 @@ namespace DorlaTo.Teach.View
                 Bw.DoWork += Bw_DoWork;
                 Bw.ProgressChanged += Bw_ProgressChanged;
                 Bw.RunWorkerCompleted += Bw_RunWorkerCompleted; ;
-                Bw.RunWorkerAsync();
+                Bw.RunWorkerAsync(fileList.Count);
             }
         }
 
@@ -118,6 +122,7 @@ namespace DorlaTo.Teach.View
 
         void Bw_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
+            if (sender != Bw) return;
             MethodInvoker action = null;
             // The user state holds the index into fileList. If fileList has been replaced by a
             // later rebind, that index can point past its end, and the empty catch swallows the
@@ -134,11 +139,14 @@ namespace DorlaTo.Teach.View
 
         void Bw_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            for (int i = 0; i < fileList.Count; i++)
+            var worker = (System.ComponentModel.BackgroundWorker)sender;
+            int count = (int)e.Argument;
+            for (int i = 0; i < count; i++)
             {
+                if (worker.CancellationPending) { e.Cancel = true; return; }
                 // The worker does no file work itself; each report hands one index back to the UI
                 // thread, where the tile gets built.
-                Bw.ReportProgress(i, i);
+                worker.ReportProgress(i, i);
             }
         }
 
@@ -310,10 +318,12 @@ namespace DorlaTo.Teach.View
                 {
                     _logger.Error(ex.Message);
                 }
+                BindData();
                 // Success is judged by whether the file exists in "default" afterwards, not by the
                 // move throwing, because errors above are only logged.
                 if (File.Exists(defaultPath + Path.GetFileName(selectFile)))
                 {
+                    selectFile = null;
                     showMsg("设置成功!");
                     return;
                 }
