@@ -78,6 +78,23 @@ namespace DorlaTo.Teach.View
         private void CreateThumbPages()
         {
             // Clearing also removes the delete button; it is created again after the thumbs.
+            for (int i = pnlLeft.Controls.Count - 1; i >= 0; i--)
+            {
+                UcPageThumb oldPage = pnlLeft.Controls[i] as UcPageThumb;
+                if (oldPage == null)
+                {
+                    continue;
+                }
+                Font oldFont = oldPage.Font;
+                oldPage.Dispose();
+                oldFont.Dispose();
+            }
+            if (_closePanel != null)
+            {
+                _closePanel.Dispose();
+            }
+            _selectedPageThumb = null;
+            _lastPage = null;
             pnlLeft.Controls.Clear();
             int margin = 8;
             int thumbWidth = 80;
@@ -228,7 +245,7 @@ namespace DorlaTo.Teach.View
             }
             // Refreshes the view around the affected page, so after a delete the thumbs show the
             // shortened list.
-            UpdateThumbsList(pageNumber, ViewModel.DataSource.Count);
+            UpdateThumbsList(Math.Max(pageNumber, 1), ViewModel.DataSource.Count);
         }
 
         /// <summary>
@@ -268,7 +285,7 @@ namespace DorlaTo.Teach.View
         public void UpdateThumbsList(int pageNumber, int pageTotal)
         {
             //判断是不是在区间内
-            if (!InRange(pageNumber))
+            if (!InRange(pageNumber) && _showPageCount > 0)
             {
                 // Page numbers are 1-based. With 10 per view, page 20 opens a view at 11 and page
                 // 23 opens one at 21, so every view begins at a multiple of the count plus one.
@@ -434,9 +451,8 @@ namespace DorlaTo.Teach.View
             }
             catch (Exception ex)
             {
-                // The log line indexes the list again, so if the original failure was the index
-                // itself, this line throws out of the catch block.
-                _logger.ErrorFormat("图片没有找到：{0}－{1}", templatesModel[pageIndex - 1].GetPageModels()[0].BackgroundImagePath, ex.Message);
+                // The log line records the page index only, so it does not touch the list again.
+                _logger.ErrorFormat("图片没有找到：{0}－{1}", pageIndex, ex.Message);
             }
         }
 
