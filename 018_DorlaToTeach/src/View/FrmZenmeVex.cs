@@ -313,11 +313,9 @@ namespace DorlaTo.Teach.View
 
         public void CloseHandler()
         {
-            // Closing is split in two: CloseAsync is queued through MultisTask, while the bus,
-            // message filter, UI registration and control cache are released right away on this
-            // thread. Because of that split, CloseAsync must not depend on anything these next
-            // lines tear down.
-            MultisTask.TaskHandler(2, CloseAsync);
+            // CloseAsync runs first on this thread. After it, the bus, message filter, UI
+            // registration and control cache are released on this thread too.
+            this.CloseAsync();
 
             FacadeExtension.BusLayer(MyApp.Facade).UnRegisterBusInterface<ITeachBus>(FacadeExtension.BusLayer(MyApp.Facade).TeachBus);
             this.RemoveMessageFilter();
@@ -463,12 +461,11 @@ namespace DorlaTo.Teach.View
             if (MultisTask.CanUseTask(Convert.ToInt32(ConfigAppSettingsHelper.GetInstance().GetStringValue("cpuNum", "2"))))
             {
                 this._logger.Debug("当前系统用多cpu环境");
-                // With several CPUs, the heavy initialisation is queued first and ModelPreInit
-                // runs at the same time on this thread. On a single CPU, ModelPreInit always runs
-                // before ModelInitAsync. Any step inside ModelInitAsync that needs something set
-                // by ModelPreInit can therefore only rely on that in the single-CPU branch.
-                MultisTask.TaskHandler(2, ModelInitAsync);
+                // With several CPUs, ModelPreInit runs first on this thread and the heavy
+                // initialisation is queued afterwards. In both branches ModelPreInit finishes
+                // before ModelInitAsync starts.
                 this.ModelPreInit();
+                MultisTask.TaskHandler(2, ModelInitAsync);
             }
             else
             {
@@ -990,9 +987,10 @@ namespace DorlaTo.Teach.View
                             // loaded.
                             if (!isBackGroudImage)
                             {
-                                // For a file not yet cached, the first caller receives the same
-                                // instance that is stored in the cache. Later callers get clones.
+                                // For a file not yet cached, the loaded image is stored in the
+                                // cache and the first caller gets a clone, like later callers.
                                 _cacheImgaes.Add(fileName, image);
+                                image = image.Clone() as Image;
                             }
                         }
 
