@@ -170,11 +170,10 @@ namespace DorlaTo.Teach.View
                     continue;
                 chapterTree.AddBook(charpters.ToArray(), book.commidity);
             }
-            // This reads _resHelper directly rather than through ResHelper, so it depends on
-            // ResHelper_Init having run in the constructor.
-            publicResBtn.Text = _resHelper.GetStringValue("Presourse", "公共资源");
-            otherResBtn.Text = _resHelper.GetStringValue("otherRes", "第三方资源");
-            myResBtn.Text = _resHelper.GetStringValue("myres", "我的资源");
+            // This reads through ResHelper, so a helper cleared by another instance is recreated.
+            publicResBtn.Text = ResHelper.GetStringValue("Presourse", "公共资源");
+            otherResBtn.Text = ResHelper.GetStringValue("otherRes", "第三方资源");
+            myResBtn.Text = ResHelper.GetStringValue("myres", "我的资源");
             this.PrivateBtnMethod();
             //初始化图片
             InitialImage();
@@ -214,7 +213,7 @@ namespace DorlaTo.Teach.View
 
         private void PrivateBtn()
         {
-            privateResBtn.Text = _resHelper.GetStringValue("privateRes", "共建共享资源");
+            privateResBtn.Text = ResHelper.GetStringValue("privateRes", "共建共享资源");
         }
 
         private void PrivateBtn_selbevex()
@@ -594,14 +593,14 @@ namespace DorlaTo.Teach.View
                 List<TeachMatlModel> books = CommityService.Instance.TeachMatlModelList;
 
                 // When the view had been showing the error panel, the full panel is built for the
-                // first time. RefreshPanel also fills the tree, and the loop below then adds the
-                // same books again.
+                // first time. RefreshPanel also fills the tree, so the loop below is skipped.
                 if (books != null && books.Count > 0)
                 {
                     if (this.error.Visible)
                     {
                         error.Visible = false;
                         this.RefreshPanel(books);
+                        return;
                     }
 
                 }
