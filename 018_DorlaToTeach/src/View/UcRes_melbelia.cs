@@ -640,6 +640,10 @@ namespace DorlaTo.Teach.View
                         continue;
                     }
                     List<Charpter> charpters = CatelogHelper.GetInstance().LoadBookCatelog(chapterpath);
+                    if (charpters == null || charpters.Count == 0)
+                    {
+                        continue;
+                    }
                     chapterTree.AddBook(charpters.ToArray(), book.commidity);
                 }
             });
