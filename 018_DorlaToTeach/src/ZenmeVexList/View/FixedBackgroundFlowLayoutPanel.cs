@@ -142,7 +142,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                 // For example, client height 493 and image height 120 give y = 373, whatever the
                 // scroll position.
                 RectangleF localDestRect = new RectangleF(0, this.ClientSize.Height - myBgImage.Height, myBgImage.Width, myBgImage.Height);
-                RectangleF localSourceRect = new RectangleF(0, this.ClientSize.Height - myBgImage.Height, myBgImage.Width, myBgImage.Height);
+                RectangleF localSourceRect = new RectangleF(0, 0, myBgImage.Width, myBgImage.Height);
                 GraphicsUnit localGraphicsUnit = GraphicsUnit.Pixel;
                 e.Graphics.DrawImage(myBgImage, localDestRect, localSourceRect, localGraphicsUnit);
             }
