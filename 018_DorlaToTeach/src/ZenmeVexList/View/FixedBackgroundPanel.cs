@@ -95,7 +95,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                 // Anchors the image to the bottom-left of the client area at natural size. Client
                 // height 400 and image height 100 give y = 300.
                 RectangleF localDestRect = new RectangleF(0, this.ClientSize.Height - myBgImage.Height, myBgImage.Width, myBgImage.Height);
-                RectangleF localSourceRect = new RectangleF(0, this.ClientSize.Height - myBgImage.Height, myBgImage.Width, myBgImage.Height);
+                RectangleF localSourceRect = new RectangleF(0, 0, myBgImage.Width, myBgImage.Height);
                 GraphicsUnit localGraphicsUnit = GraphicsUnit.Pixel;
                 e.Graphics.DrawImage(myBgImage, localDestRect, localSourceRect, localGraphicsUnit);
             }
