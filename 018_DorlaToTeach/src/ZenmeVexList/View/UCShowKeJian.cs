@@ -57,6 +57,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
 
             InitializeComponent();
             InitialImage();
+            InitialBitmap();
             Disposed += new EventHandler(UCShowKeJian_Disposed);
 
             GraphicsPath gp = new GraphicsPath();
@@ -387,12 +388,12 @@ namespace DorlaTo.Teach.ZenmeVexList.View
 
         private void pbxShowcms_MouseEnter(object sender, EventArgs e)
         {
-            pbxShowcms.SetImage(t => t.BackgroundImage, bookShowcmsHover);
+            pbxShowcms.BackgroundImage = bookShowcmsHover;
         }
 
         private void pbxShowcms_MouseLeave(object sender, EventArgs e)
         {
-            pbxShowcms.SetImage(t => t.BackgroundImage, bookShowcms);
+            pbxShowcms.BackgroundImage = bookShowcms;
         }
 
         private void pbxShowcms_Click(object sender, EventArgs e)
@@ -404,12 +405,12 @@ namespace DorlaTo.Teach.ZenmeVexList.View
 
         private void pbxDelet_MouseEnter(object sender, EventArgs e)
         {
-            pbxDelet.SetImage(t => t.BackgroundImage, deletHover);
+            pbxDelet.BackgroundImage = deletHover;
         }
 
         private void pbxDelet_MouseLeave(object sender, EventArgs e)
         {
-            pbxDelet.SetImage(t => t.BackgroundImage, delet);
+            pbxDelet.BackgroundImage = delet;
         }
 
         /// <summary>
@@ -753,9 +754,9 @@ namespace DorlaTo.Teach.ZenmeVexList.View
             {
                 if (IsMatch(txtKeJianTitle.Text))
                 {
+                    this.Book.commidity.com_name = txtKeJianTitle.Text.Trim();
                     CommityService.Instance.UpdateCommity(Book);
 
-                    this.Book.commidity.com_name = txtKeJianTitle.Text.Trim();
                     lblTitle.Text = txtKeJianTitle.Text.Trim();
                     toolTippbx.SetToolTip(pbxBookimag, Book.commidity.com_name);
                 }
