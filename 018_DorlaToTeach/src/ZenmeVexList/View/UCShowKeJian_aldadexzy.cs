@@ -50,6 +50,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
         {
             InitializeComponent();
             InitialImage();
+            InitialBitmap();
             this.Disposed += UCShowKeJian_Disposed;
             GraphicsPath pth = new GraphicsPath();
             // Clips the 17×17 delete box to a circle. The ellipse starts 1 px in and is 15×15,
@@ -355,12 +356,12 @@ namespace DorlaTo.Teach.ZenmeVexList.View
 
         private void pbxShowcms_MouseEnter(object sender, System.EventArgs e)
         {
-            this.pbxShowcms.SetImage(t => t.BackgroundImage, bookShowcmsHover);
+            this.pbxShowcms.BackgroundImage = bookShowcmsHover;
         }
 
         private void pbxShowcms_MouseLeave(object sender, System.EventArgs e)
         {
-            this.pbxShowcms.SetImage(t => t.BackgroundImage, bookShowcms);
+            this.pbxShowcms.BackgroundImage = bookShowcms;
         }
 
         private void pbxShowcms_Click(object sender, System.EventArgs e)
@@ -372,12 +373,12 @@ namespace DorlaTo.Teach.ZenmeVexList.View
 
         private void pbxDelet_MouseEnter(object sender, System.EventArgs e)
         {
-            this.pbxDelet.SetImage(t => t.BackgroundImage, deletHover);
+            this.pbxDelet.BackgroundImage = deletHover;
         }
 
         private void pbxDelet_MouseLeave(object sender, System.EventArgs e)
         {
-            this.pbxDelet.SetImage(t => t.BackgroundImage, delet);
+            this.pbxDelet.BackgroundImage = delet;
         }
 
         public void pbxBookimag_DoubleClick(object sender, System.EventArgs e)
@@ -676,10 +677,10 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                 // label back, so the old title stays on screen.
                 if (IsMatch(txtKeJianTitle.Text))
                 {
-                    // If UpdateCommity throws, the empty catch swallows it, and the model, label
-                    // and tooltip keep the old title.
-                    CommityService.Instance.UpdateCommity(this.Book);
+                    // If UpdateCommity throws, the empty catch swallows it, and the label and
+                    // tooltip keep the old title.
                     this.Book.commidity.com_name = txtKeJianTitle.Text.Trim();
+                    CommityService.Instance.UpdateCommity(this.Book);
                     lblTitle.Text = txtKeJianTitle.Text.Trim();
                     this.toolTippbx.SetToolTip(this.pbxBookimag, this.Book.commidity.com_name);
                 }
