@@ -363,6 +363,10 @@ namespace DorlaTo.Teach.ZenmeVexList.View
 
                 //计算异步
 
+                if (Bw != null && Bw.IsBusy)
+                {
+                    Bw.CancelAsync();
+                }
                 Bw = new System.ComponentModel.BackgroundWorker();
                 Bw.WorkerSupportsCancellation = true;
                 Bw.WorkerReportsProgress = true;
@@ -407,6 +411,12 @@ namespace DorlaTo.Teach.ZenmeVexList.View
         /// </summary>
         private void Bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A worker replaced by a later page, or one ending after this control is disposed,
+            // leaves the state alone.
+            if (sender != Bw || this.IsDisposed)
+            {
+                return;
+            }
             asynRN = 0;
             asynPN = 0;
             asynj = 0;
@@ -433,6 +443,10 @@ namespace DorlaTo.Teach.ZenmeVexList.View
             // UserState carries the index into asynBookList that Bw_DoWork sent. The range check
             // skips any index that is not in the list.
             int i = (int)e.UserState;
+            if (sender != Bw || this.IsDisposed)
+            {
+                return;
+            }
             // A failure while building one tile is logged at Info and only that tile is skipped.
             // Bw_DoWork keeps reporting the rest.
             try
@@ -468,12 +482,20 @@ namespace DorlaTo.Teach.ZenmeVexList.View
             // The worker only walks list indices and never touches controls. Each index goes out
             // as both the progress value and UserState, and Bw_ProgressChanged builds the tile.
             // For page 2 of 80 items with rn 36, the loop runs i = 36 to 71.
-            for (int i = (asyncurrentPageNum - 1) * asynRN; i < asynPN; i++)
+            var worker = (System.ComponentModel.BackgroundWorker)sender;
+            int start = (asyncurrentPageNum - 1) * asynRN;
+            int end = asynPN;
+            for (int i = start; i < end; i++)
             {
+                if (worker.CancellationPending)
+                {
+                    e.Cancel = true;
+                    return;
+                }
                 // The 50 ms pause spaces out the reports so the UI thread can paint and take input
                 // between tiles. A full page of 36 takes about 1.8 seconds.
                 Thread.Sleep(50);
-                Bw.ReportProgress(i, i);
+                worker.ReportProgress(i, i);
             }
         }
 
@@ -798,7 +820,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
             // Jumps to the first page of the next group. Moving from group 1 to group 2 makes the
             // page 7.
             currentPageNum = (currentgroup - 1) * grouprn + 1;
-            InitialData(_bookList, 1000, false);
+            InitialData(asynBookList, 1000, false);
         }
 
         private void btnPageNumPrevious_Click(object sender, EventArgs e)
@@ -807,7 +829,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
             currentPageNum = (currentgroup - 1) * grouprn + 1;
             // InitialData hides the detail panel at its end, so it is not hidden here as in the
             // other handlers.
-            InitialData(_bookList, 1000, false);
+            InitialData(asynBookList, 1000, false);
         }
 
         void btnprevious_Click(object sender, EventArgs e)
@@ -824,7 +846,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                 pageTotal = pageTotal + 1;
             }
             currentgroup = pageTotal;
-            InitialData(_bookList, 1000, false);
+            InitialData(asynBookList, 1000, false);
         }
 
         void btnnext_Click(object sender, EventArgs e)
@@ -839,7 +861,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                 pageTotal = pageTotal + 1;
             }
             currentgroup = pageTotal;
-            InitialData(_bookList, 1000, false);
+            InitialData(asynBookList, 1000, false);
         }
 
 
@@ -849,7 +871,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
             // sender is the page button itself. Its text is " n", so Trim is needed before
             // Convert.ToInt32.
             currentPageNum = Convert.ToInt32(((DorlaTo.Common.Controls.CustomButton.ButtonEx)sender).Text.Trim());
-            InitialData(_bookList, 1000, false);
+            InitialData(asynBookList, 1000, false);
         }
         #endregion
 
@@ -903,7 +925,8 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                 SetSelectKeJianState();//删除课件的时候先隐藏详情，以免因为操作影响的详情无法隐藏
 
                 // The list is reloaded from CommityService, newest book_in_time first. Every
-                // book_in_time must parse or this throws. The current page number is kept.
+                // book_in_time must parse or this throws. The current page number is kept unless
+                // it is now past the last page.
                 TeachMatlModelList = CommityService.Instance.ProjectModelList.OrderByDescending(item => DateTime.Parse(item.commidity.book_in_time)).ToList();
                 bookList = new List<BookModel>();
                 foreach (ProjectModel item in TeachMatlModelList)
@@ -911,6 +934,12 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                     bookList.Add(item);
                 }
                 _bookList = bookList;
+                int pageTotal = (_bookList.Count + rn - 1) / rn;
+                if (currentPageNum > pageTotal)
+                {
+                    currentPageNum = Math.Max(pageTotal, 1);
+                    currentgroup = (currentPageNum + grouprn - 1) / grouprn;
+                }
 
                 InitialData(_bookList, 1000, false);
             }
@@ -1426,6 +1455,10 @@ namespace DorlaTo.Teach.ZenmeVexList.View
         {
             // RemoveEvent and the image releases must run before DisposedReference nulls the
             // fields they read.
+            if (Bw != null)
+            {
+                Bw.CancelAsync();
+            }
             RemoveEvent();
             ResHelper_Dispose();
             DisposeImage();
@@ -1487,6 +1520,10 @@ namespace DorlaTo.Teach.ZenmeVexList.View
         /// </summary>
         private void DisposeButtonImage()
         {
+            if (btnnext == null || btnprevious == null)
+            {
+                return;
+            }
             btnnext.SetImage(t => t.NormalImage, null);
             btnnext.SetImage(t => t.HoverImage, null);
             btnnext.SetImage(t => t.DownImage, null);
