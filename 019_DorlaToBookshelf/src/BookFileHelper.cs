@@ -55,7 +55,10 @@ namespace DorlaTo.Bookshelf
             {
                 using (FileStream fsread = new FileStream(filefullname, FileMode.Open, FileAccess.Read))
                 {
-                    bmp = new Bitmap(fsread);
+                    using (Bitmap tmp = new Bitmap(fsread))
+                    {
+                        bmp = new Bitmap(tmp);
+                    }
                 }
             }
             catch
