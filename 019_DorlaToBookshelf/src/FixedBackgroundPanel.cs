@@ -87,7 +87,7 @@ namespace DorlaTo.Bookshelf
             {
                 RectangleF srcRect = new RectangleF(
                  0,
-                 this.ClientSize.Height - myBgImage.Height,
+                 0,
                  myBgImage.Width,
                  myBgImage.Height);
                 RectangleF destRect = new RectangleF(
