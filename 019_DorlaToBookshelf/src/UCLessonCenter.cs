@@ -172,6 +172,7 @@ namespace DorlaTo.Bookshelf
             // Goes through the lazy property, so it still works after IDisposable.Dispose has
             // cleared the cached field.
             _IBookTaskManager.BookTaskStarted -= new EventHandler<BookTaskEventArgs>(_iBookTaskManager_BookTaskStarted);
+            this.RemoveEvent();
         }
 
         //初始化
@@ -757,7 +758,7 @@ namespace DorlaTo.Bookshelf
         #region 资源释放
         /// <summary>
         /// This is an explicit IDisposable implementation, so calls made through the interface run
-        /// this method instead of Component.Dispose, and it makes no call to base disposal.
+        /// this method instead of Component.Dispose, and it ends by calling the base disposal.
         /// </summary>
         void IDisposable.Dispose()
         {
@@ -775,6 +776,7 @@ namespace DorlaTo.Bookshelf
             ShowDownloadSusseceHandler = null;
             this.ServercommidityVersion = null;
             _iBookTaskManager = null;
+            this.Dispose();
         }
         /// <summary>
         /// Setting d to null clears only the parameter. The caller's fields keep their references,
