@@ -91,7 +91,7 @@ namespace DorlaTo.Bookshelf
             // Sets the mode read by AddData and DeletBook. Until this first call it is -100, which
             // matches no mode.
             COMMIDITY_TYPE = _COMMIDITY_TYPE;
-            foreach (Control item in flpBookDetail.Controls)
+            foreach (Control item in flpBookDetail.Controls.Cast<Control>().ToList())
             {
                 item.Dispose();
             }
