@@ -60,7 +60,7 @@ namespace DorlaTo.Bookshelf
             // the control's height of 39 and an image 60 pixels high, y = 39 - 60 = -21, and 21
             // rows are drawn above the visible area.
             RectangleF destRect = new RectangleF(0, ClientSize.Height - myBgImage.Height, myBgImage.Width, myBgImage.Height);
-            RectangleF sourceRect = new RectangleF(0, ClientSize.Height - myBgImage.Height, myBgImage.Width, myBgImage.Height);
+            RectangleF sourceRect = new RectangleF(0, 0, myBgImage.Width, myBgImage.Height);
             GraphicsUnit unit = GraphicsUnit.Pixel;
             e.Graphics.DrawImage(myBgImage, destRect, sourceRect, unit);
             
