@@ -99,7 +99,7 @@ namespace DorlaTo.Bookshelf
                             ftpServerInf.FtpPassword = upd.result[0].ftpPWD;
                             ftpServerInf.FtpHost = upd.result[0].ftpHost;
                             ftpServerInf.FtpHostPort = int.Parse(upd.result[0].ftpPort);
-                            ftpServerInf.Key = upd.result[0].relativeURL.TrimStart('/');
+                            ftpServerInf.Key = (upd.result[0].relativeURL ?? "").TrimStart('/');
                             ftpServerInf.Bucket = upd.result[0].httpURL;
                             ftpServerInf.TransTp = upd.result[0].deviceType;
 
@@ -118,7 +118,7 @@ namespace DorlaTo.Bookshelf
                             // A fresh Guid names the server object, so two local files with the
                             // same name never collide. Only the local extension is kept. Example:
                             // ftpRelativeURL "" and relativeURL "/hw/" give "/hw/<guid>.pdf".
-                            string objectName = string.Format("/{0}/{1}{2}", ftpRelativeURL + relativeURL, Guid.NewGuid().ToString(), fi.Extension);
+                            string objectName = string.Format("/{0}/{1}{2}", string.Join("/", new[] { ftpRelativeURL, relativeURL }.Where(s => s != "").ToArray()), Guid.NewGuid().ToString(), fi.Extension);
                             // The upload starts here, before the row is shown. The returned task
                             // is what the delete link later cancels.
                             var fileTransferInf = IResourceFileManager.StartftpUpload(ftpServerInf, objectName, strFileName, fi.Name);
