@@ -154,7 +154,23 @@ namespace DorlaTo.BlackBord.Draw
         {
             // Rebuilds every item from _dicbordPanelList. CurrentY must restart at 20 to keep the
             // 94-pixel layout.
+            Control[] oldctrls = new Control[this.pnlcontent.Controls.Count];
+            this.pnlcontent.Controls.CopyTo(oldctrls, 0);
             this.pnlcontent.Controls.Clear();
+            foreach (Control oldctrl in oldctrls)
+            {
+                UCThumItem olditem = oldctrl as UCThumItem;
+                if (olditem != null)
+                {
+                    Image oldimg = olditem.pnlThum.BackgroundImage;
+                    olditem.pnlThum.SetImage(t => t.BackgroundImage, null);
+                    if (oldimg != null)
+                    {
+                        oldimg.Dispose();
+                    }
+                }
+                oldctrl.Dispose();
+            }
             CurrentY = 20;
             _currentindex = index;
             showcount = (this.Height - 20) / 94;
