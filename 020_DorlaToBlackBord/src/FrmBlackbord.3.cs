@@ -537,7 +537,7 @@ namespace DorlaTo.BlackBord
                     if (!this._currenModel.IsSave)
                     {
                         // An unsaved board needs a name first. If that dialog is cancelled nothing
-                        // is saved, but the method still returns true.
+                        // is saved and the method returns false.
                         MessageBoxForBb dialog = new MessageBoxForBb(3, "新建板书一");
                         dialog.TopMost = true;
                         if (dialog.ShowDialog() == DialogResult.OK)
@@ -551,6 +551,10 @@ namespace DorlaTo.BlackBord
                             {
                                 this.AddTempPageToList();
                             }
+                        }
+                        else
+                        {
+                            return false;
                         }
                     }
                     else
