@@ -78,8 +78,8 @@ namespace DorlaTo.BlackBord
 
         /// <summary>
         /// This variant of ReDrawPublic runs on the BackgroundWorker thread. It uses Invoke for the
-        /// window capture and for the button state, because those touch controls owned by the UI
-        /// thread.
+        /// redraw, the window capture, the shape list and the button state, because those touch
+        /// controls owned by the UI thread.
         /// </summary>
         private void ReDrawPublicEx(TransPanel pnl)
         {
@@ -96,9 +96,12 @@ namespace DorlaTo.BlackBord
                 }
                 listtemp.Add(shnew);
             }
-            ClearNoSaveContent(pnl);
-            DisposeForMeyer();
-            pnl.DrawLocalData(listtemp);
+            this.Invoke(new MethodInvoker(delegate()
+            {
+                ClearNoSaveContent(pnl);
+                DisposeForMeyer();
+                pnl.DrawLocalData(listtemp);
+            }));
             try
             {
                 this.Invoke(new MethodInvoker(delegate()
@@ -111,19 +114,22 @@ namespace DorlaTo.BlackBord
             {
                 _logger.Info(e.Message + ":" + e.StackTrace);
             }
-            pnl.DrawObj.ListShape.Clear();
-            foreach (Shape sh in listtemp)
+            this.Invoke(new MethodInvoker(delegate()
             {
-                Shape shnew = sh.Clone();
-                shnew.FrmHeight = sh.FrmHeight;
-                shnew.FrmWidth = sh.FrmWidth;
-                shnew._typebrush = sh._typebrush;
-                foreach (Point po in sh._points)
+                pnl.DrawObj.ListShape.Clear();
+                foreach (Shape sh in listtemp)
                 {
-                    shnew._points.Add(po);
+                    Shape shnew = sh.Clone();
+                    shnew.FrmHeight = sh.FrmHeight;
+                    shnew.FrmWidth = sh.FrmWidth;
+                    shnew._typebrush = sh._typebrush;
+                    foreach (Point po in sh._points)
+                    {
+                        shnew._points.Add(po);
+                    }
+                    pnl.DrawObj.ListShape.Add(shnew);
                 }
-                pnl.DrawObj.ListShape.Add(shnew);
-            }
+            }));
             listtemp.Clear();
             listtemp = null;
             // The size buttons were disabled in btnsize_Click and are turned back on only here,
