@@ -409,7 +409,7 @@ namespace DorlaTo.BlackBord
                     _temppanle = pnl;
                 }
                 _dicbordPageList.Add(item, pnl);
-                _temppanle.DrawLocalData(_temppanle.DrawObj.ListShape);
+                pnl.DrawLocalData(pnl.DrawObj.ListShape);
             }
         }
         private void ClearPnlContentConrol()
@@ -677,7 +677,7 @@ namespace DorlaTo.BlackBord
                         // from.
                         foreach (var item in _currenModel.Dicpagelist.Keys)
                         {
-                            _currenModel.DicpagelistOld.Add(item, _currenModel.Dicpagelist[item]);
+                            _currenModel.DicpagelistOld.Add(item, _currenModel.Dicpagelist[item].ToList());
                         }
                     }
                     else
@@ -1251,6 +1251,7 @@ namespace DorlaTo.BlackBord
             // NewPage(false) asks for a name and saves. The flip runs only if the user confirmed.
             if (NewPage(false))
             {
+                _currentPageIndex = 0;
                 SetPageBord(_mainpnl.Height);
                 isNext = true;
                 _MyTimerBlackbord.Enabled = true;
@@ -1572,6 +1573,7 @@ namespace DorlaTo.BlackBord
         }
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             //in case the form load is maximized
             this.Region = null;
             // The region is rebuilt on every resize, so the corner cut always matches the current
