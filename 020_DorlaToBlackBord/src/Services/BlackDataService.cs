@@ -783,8 +783,9 @@ namespace DorlaTo.BlackBord.Services
                 {
                     // NewFilepath is joined by plain concatenation, so it must end with a
                     // backslash. D:\out\ plus Math_a1.dbb gives D:\out\Math_a1.dbb.
-                    System.IO.File.Copy(ZipedFile, NewFilepath + Path.GetFileName(ZipedFile), true);
-                    NewFileName = NewFilepath + Path.GetFileName(ZipedFile);
+                    string newDir = (NewFilepath == null && NewFileName != null) ? Path.GetDirectoryName(NewFileName) + "\\" : NewFilepath;
+                    System.IO.File.Copy(ZipedFile, newDir + Path.GetFileName(ZipedFile), true);
+                    NewFileName = newDir + Path.GetFileName(ZipedFile);
                 }
                 zipfile.Dispose();
                 zipfile = null;
@@ -1019,7 +1020,8 @@ namespace DorlaTo.BlackBord.Services
                 filezip.Add(Path1 + model.ID + "_DataBlackBord.xml");
                 // The package is named name_ID.dbb, so Math and a1 give Math_a1.dbb. The board
                 // name is used as it stands inside a file name.
-                ZipFileDB(filezip, CachePath + model.name + "_" + model.ID + ".dbb");
+                if (!ZipFileDB(filezip, CachePath + model.name + "_" + model.ID + ".dbb"))
+                    return false;
                 // Staged files are removed after packing, and a failed delete is only logged.
                 foreach (string filep in filezip)
                 {
@@ -1131,8 +1133,7 @@ namespace DorlaTo.BlackBord.Services
                     // same name_ID.dbb name.
                     xmlDocumentBlackBord.Save(ReadFilepath);                        //保存新更新的数据
                     filezip.Add(ReadFilepath);
-                    ZipFileDB(filezip, CachePath + model.name + "_" + model.ID + ".dbb");
-                    issave = true;
+                    issave = ZipFileDB(filezip, CachePath + model.name + "_" + model.ID + ".dbb");
                 }
 
             }

@@ -280,6 +280,40 @@ namespace DorlaTo.Tests.BlackBord
         }
 
         [Fact]
+        public void Save_that_cannot_pack_the_board_reports_the_failure()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bbtest" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            BlackDataService.NewFilepath = dir;
+            string staged = null;
+            try
+            {
+                using (FrmBlackbord frm = Open())
+                {
+                    Stroke(frm, Line);
+                    Call(frm, "ShapeStatue");
+                    BlackBordModel model = Get<BlackBordModel>(frm, "_currenModel");
+                    // The package is named after the board, and no folder "1" lies where it is packed.
+                    model.name = "1/2";
+                    staged = Get<string>(BlackDataService.Instance, "dicpath1") + model.ID;
+                    Assert.False((bool)Call(frm, "BSave"));
+                    Assert.False(model.IsSave);
+                }
+            }
+            finally
+            {
+                BlackDataService.NewFilepath = null;
+                BlackDataService.NewFileName = null;
+                if (staged != null)
+                {
+                    File.Delete(staged + "_DataBlackBord.xml");
+                    File.Delete(staged + "&0.data");
+                }
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void Strokes_draw_a_segment_per_point_and_erasers_a_disc_of_their_size()
         {
             using (Bitmap screen = new Bitmap(200, 200))
