@@ -32,6 +32,10 @@ namespace DorlaTo.BlackBord.Services
          public static extern IntPtr GetWindowDC(IntPtr hwnd);
         [DllImport("user32.dll")]
         static extern int GetWindowRect(IntPtr hwnd, out Rectangle lpRect);
+        [DllImport("user32.dll")]
+        private static extern int ReleaseDC(IntPtr hwnd, IntPtr hdc);
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         #endregion
 
@@ -64,8 +68,9 @@ namespace DorlaTo.BlackBord.Services
             // KiCopy always yields a new 32bpp ARGB bitmap, which PTransparentAdjustEx needs for
             // its fixed 4-byte pixel step. If the copy fails, the result is null.
             Bitmap bmp_temp = PTransparentAdjustEx(KiCopy(bmp) as Bitmap);
-            DeleteDC(hscrdc);                                           //删除用过的对象
+            ReleaseDC(hWnd, hscrdc);                                    //删除用过的对象
             DeleteDC(hmemdc);                                           //删除用过的对象
+            DeleteObject(hbitmap);                                      //删除用过的对象
             return bmp_temp;
         }
 
@@ -278,8 +283,9 @@ namespace DorlaTo.BlackBord.Services
                 return null;
             }
             using (MemoryStream memory = new MemoryStream(byteArrayIn))
+            using (Image source = Image.FromStream(memory))
             {
-                Image returnImage = Image.FromStream(memory);
+                Image returnImage = new Bitmap(source);
                 memory.Flush();
                 return returnImage;
             }
