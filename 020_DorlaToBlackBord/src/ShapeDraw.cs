@@ -526,7 +526,7 @@ namespace DorlaTo.BlackBord
                         {
                             if (shape.Width == 55L)
                             {
-                                for (int ii = 1; ii < listpoint.Count; ii++)
+                                for (int ii = 1; ii <= listpoint.Count; ii++)
                                 {
                                     switch (shape._typebrush)
                                     {
@@ -547,7 +547,7 @@ namespace DorlaTo.BlackBord
                         {
                             if (shape.Width == 55L)
                             {
-                                for (int ii = 1; ii < listpoint.Count; ii++)
+                                for (int ii = 1; ii <= listpoint.Count; ii++)
                                 {
                                     switch (shape._typebrush)
                                     {
