@@ -73,7 +73,7 @@ namespace DorlaTo.BlackBord.views
             //GraphicsPath是GDI+中一个非常重要的类，它用于绘制区域或路径，可以将当前窗体的Region设置为一个GraphicsPath所形成的形状.
             GraphicsPath FormPath = new GraphicsPath();
             //用于设置边角圆滑度的区域
-            Rectangle rect = new Rectangle(0, 0, Width - 73, Height);
+            Rectangle rect = new Rectangle(0, 0, Width, Height);
             //对rect内的矩形边角圆滑处理
             FormPath = GetRoundedRectPath(rect, 66);
             //通过GraphicsPath绘制的图形重新定义窗体区域,只显示我们所需要的效果
