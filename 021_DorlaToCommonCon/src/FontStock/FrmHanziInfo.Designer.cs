@@ -119,7 +119,7 @@ namespace FontStock
             this.lblianxu.NormalForeColor = System.Drawing.Color.FromArgb(51, 51, 51);
             this.lblianxu.Selected = false;
             this.lblianxu.SelectedColor = System.Drawing.Color.FromArgb(134, 189, 235);
-            this.lblianxu.SelectedForeColor = System.Drawing.Color.FromArgb(134, 189, 235);
+            this.lblianxu.SelectedForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
             this.lblianxu.Size = new System.Drawing.Size(104, 38);
             this.lblianxu.TabIndex = 10;
             this.lblianxu.Text = "连续";
