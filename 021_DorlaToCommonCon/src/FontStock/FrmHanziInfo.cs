@@ -256,7 +256,8 @@ namespace FontStock
                                            setSelected(btnstrokes);
                                            setTooltipState(btnstrokes);
                                            // Needs _hanziModel to be loaded by StructData.
-                                           SetMemo(string.Format("笔画数:{0}", _hanziModel.strokecount));
+                                           if (_hanziModel != null)
+                                               SetMemo(string.Format("笔画数:{0}", _hanziModel.strokecount));
                                            // lbMemo is AutoSize, so its width changes with the
                                            // text and it must be re-centred after every SetMemo.
                                            setMemoLocation();
@@ -305,14 +306,16 @@ namespace FontStock
                                         setSelected(btnRadical);
                                         setTooltipState(btnRadical);
                                         // Needs _hanziModel, as the strokes button does.
-                                        SetMemo(string.Format("部首:{0}", _hanziModel.radicals));
+                                        if (_hanziModel != null)
+                                            SetMemo(string.Format("部首:{0}", _hanziModel.radicals));
                                         setMemoLocation();
                                     };
             btnStructure.Click += (o, e) =>
                                       {
                                           setSelected(btnStructure);
                                           setTooltipState(btnStructure);
-                                          SetMemo(string.Format("{0}", _hanziModel.structure));
+                                          if (_hanziModel != null)
+                                              SetMemo(string.Format("{0}", _hanziModel.structure));
                                           setMemoLocation();
                                       };
         }
