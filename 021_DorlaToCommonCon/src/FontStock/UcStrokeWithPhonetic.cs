@@ -345,6 +345,7 @@ namespace FontStock
 
                 float tmpOffset_x = bounds.X;
                 float tmpOffset_y =bounds.Y;
+                System.Drawing.Drawing2D.GraphicsPath glyphPath = new System.Drawing.Drawing2D.GraphicsPath(_hanZiGraphicsPath.FillMode);
                 for (int i = 0; i < sum; i++)
                 {
                     gpi.NextSubpath(subpath, out isClosed);
@@ -352,9 +353,10 @@ namespace FontStock
                     // the spare room.
                     subpath = move(tmpOffset_x * -1, tmpOffset_y * -1, subpath);
                     subpath = move(xOffset, yOffset, subpath);
-                    g.FillPath(tmppen3.Brush, subpath);
+                    glyphPath.AddPath(subpath, false);
                     
                 }
+                g.FillPath(tmppen3.Brush, glyphPath);
 
             }
 
@@ -407,7 +409,7 @@ namespace FontStock
                 // The band is fixed once at (0, 0, Width, 174) in design units. Later resizes only
                 // change the scale.
                 if (m_FontRect.IsEmpty) {
-                    m_FontRect = new Rectangle(0, 0, this.Width, _pyinHeight);
+                    m_FontRect = new Rectangle(0, 0, poldSize.Width, _pyinHeight);
                 }
 
                 // A null or empty pinyin leaves the cache empty, so only the guide lines are
@@ -488,8 +490,8 @@ namespace FontStock
                 {
                     // At the design size this is 512 - 174 - 70 = 268 high and 269 wide. It is
                     // computed once; resizes scale it.
-                    height = this.ClientSize.Height - _pyinHeight - _bottomHeight;
-                    width = this.ClientRectangle.Width-1;
+                    height = poldSize.Height - _pyinHeight - _bottomHeight;
+                    width = poldSize.Width-1;
                     m_HanziRect = new Rectangle(0, 0, width, height);
                 }
                 
