@@ -176,16 +176,15 @@ namespace DorlaTo.CommonCon.ImageEx
         private void LoadLeaningPicture()
         {
             Image src;
+            Bitmap bit;
             //加载图片
             using (MemoryStream ms = new MemoryStream((this.ControlType.TeachBus.CreateObjectModelAction("simulation") as MovieObjectAction).DecryptMovie(Model.ResourceFileName)))
             {
                 ms.Seek(0, SeekOrigin.Begin);
                 src = Image.FromStream(ms);
+                bit = new Bitmap(src);
+                src.Dispose();
             }
-
-
-            Bitmap bit = new Bitmap(src);
-            src.Dispose();
             imageHandler.CurrentBitmap = bit;
             imageHandler.BitmapPath = Model.ResourceFileName;
 
@@ -198,7 +197,6 @@ namespace DorlaTo.CommonCon.ImageEx
             {
                 imgModel.ScaleHeight = this.Size.Height * 1.0f / this.Parent.Size.Height * 1.0f;
                 imgModel.ScaleWidth = this.Size.Width * 1.0f / this.Parent.Size.Width * 1.0f;
-                imgModel.NewPrj = false;
             }
             imgModel.IsTransparent = true;
             SetLeaningImage(imgModel);
@@ -215,6 +213,7 @@ namespace DorlaTo.CommonCon.ImageEx
             if (model.NewPrj)
             {
                 this.Size = model.DefaultObjSize;
+                model.NewPrj = false;
             }
             this.pbimage.SetImage(t => t.Image, imageHandler.CurrentBitmap);
             this.Invalidate();
@@ -662,18 +661,11 @@ namespace DorlaTo.CommonCon.ImageEx
                 }
                 else
                 {
-                    if (_imgsetting.Contrast != setting.Contrast)
-                        newImage = imageHandler.SetContrast(newImage, setting.Contrast);
-                    if (_imgsetting.Brightness != setting.Brightness)
-                        newImage = imageHandler.SetBrightness(newImage, (int)setting.Brightness);
-                    if (_imgsetting.RedComponent != setting.RedComponent
-                        || _imgsetting.BlueComponent != setting.BlueComponent
-                        || _imgsetting.GreenComponent != setting.GreenComponent)
-                        newImage = imageHandler.SetGamma(newImage, setting.RedComponent, setting.GreenComponent, setting.BlueComponent);
+                    newImage = imageHandler.SetContrast(newImage, setting.Contrast);
+                    newImage = imageHandler.SetBrightness(newImage, (int)setting.Brightness);
+                    newImage = imageHandler.SetGamma(newImage, setting.RedComponent, setting.GreenComponent, setting.BlueComponent);
                 }
 
-                // The setting object is stored as given, so if the caller changes that same
-                // instance later, the next comparison sees no difference.
                 this._imgsetting = setting;
                 pbimage.Image = newImage;
                 this.Invalidate(true);
