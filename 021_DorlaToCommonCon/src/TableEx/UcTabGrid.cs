@@ -66,6 +66,7 @@ namespace DorlaTo.CommonCon.TableEx
                 // A cell counts only when it lies wholly inside the box from the panel origin to
                 // the cursor plus 5 px, so cells above and left of the pointer light up. A 20 px
                 // cell at X = 23 counts once the pointer X reaches 38.
+                _tabex = null;
                 var select_ractalgle = new Rectangle(0, 0, e.X + 5, e.Y + 5);
                 foreach (UcTabEx uc in this.fpnl.Controls)
                 {
@@ -95,9 +96,12 @@ namespace DorlaTo.CommonCon.TableEx
                     }
                     uc.Invalidate();
                 }
-                if (EventGirdChanged != null && _tabex != null)
+                if (EventGirdChanged != null)
                 {
-                    EventGirdChanged(_tabex.RowIndex, _tabex.ColIndex);
+                    if (_tabex != null)
+                        EventGirdChanged(_tabex.RowIndex, _tabex.ColIndex);
+                    else
+                        EventGirdChanged(0, 0);
                 }
             }
             catch
