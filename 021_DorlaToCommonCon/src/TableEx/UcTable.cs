@@ -744,6 +744,10 @@ namespace DorlaTo.CommonCon.TableEx
             }
             foreach (DataGridViewRow item in data)
             {
+                if (dgvtable.RowCount == 1)
+                {
+                    break;
+                }
                 dgvtable.Rows.Remove(item);
             }
             AdjustDataGridHeight();
@@ -766,6 +770,10 @@ namespace DorlaTo.CommonCon.TableEx
             }
             foreach (DataGridViewColumn item in data)
             {
+                if (dgvtable.ColumnCount == 1)
+                {
+                    break;
+                }
                 dgvtable.Columns.Remove(item);
             }
             Model.ProjectModelValue.SendChangeMessage(this.Model.PageModel.NodeModelValue, this.Model.PageModel, this.Model, "");

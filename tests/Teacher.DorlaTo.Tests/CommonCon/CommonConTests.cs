@@ -175,6 +175,12 @@ namespace DorlaTo.Tests.CommonCon
                 table.DeleteTable("dcol");
             }
             Assert.Equal(1, grid.ColumnCount);
+            // every row selected: the last one still stays
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            table.InsertTable("dirow");
+            grid.SelectAll();
+            table.DeleteTable("drow");
+            Assert.Equal(1, grid.RowCount);
         }
 
         [Fact]
