@@ -33,6 +33,7 @@ namespace DorlaTo.CommonCon.TableEx
             tsb.DisplayStyle=ToolStripItemDisplayStyle.Image;
             tsb.Image = ImageResource.teach_tablecmd_form_1;
             tsb.Click += new EventHandler(tsb_Click);
+            this._viewTextCmd.Items.Add(tsb);
 
             ToolStripDropDownButton tsdd = new ToolStripDropDownButton();            
             tsdd.Image =ImageResource.teach_tablecmd_form_2;
