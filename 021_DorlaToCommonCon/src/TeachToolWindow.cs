@@ -31,7 +31,7 @@ namespace DorlaTo.CommonCon
                 // window still points at it. Hide does not detach this handler.
                 control.View.Disposed += (a, b) =>
                 {
-                    _currentTeachControl = null;
+                    if (ReferenceEquals(_currentTeachControl, control)) _currentTeachControl = null;
                 };
             }
             // Observers are notified after the current control has been recorded, so they can read
@@ -48,10 +48,11 @@ namespace DorlaTo.CommonCon
         public void Close()
         {
             if (!this.GetValidlHandle()) return;
-            // Nothing happens if GetValidlHandle reports false. Otherwise the dispose is only
+            // Nothing happens if GetValidlHandle reports false. Otherwise the dispose is
             // queued with BeginInvoke when called off the UI thread, and a call made on the UI
-            // thread disposes nothing.
+            // thread disposes directly.
             if (this.InvokeRequired) this.BeginInvoke((Action)this.Dispose);
+            else this.Dispose();
         }
 
         public T CurrentTeachControl<T>()
