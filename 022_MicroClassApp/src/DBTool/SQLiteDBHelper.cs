@@ -218,7 +218,7 @@ namespace MicroClassApp.DBTool
         /// </summary> 
         /// <param name="sql">Sql语句</param> 
         /// <param name="parameters">参数集</param> 
-        /// <returns>查询结果表(DataTable)</returns> 
+        /// <returns>查询结果第一行第一列的值，无结果时为null</returns> 
         public object ExecuteScalar(string sql, SQLiteParameter[] parameters)
         {
             using (SQLiteConnection connection = new SQLiteConnection(this.connectionString))
@@ -232,7 +232,7 @@ namespace MicroClassApp.DBTool
                     SQLiteDataAdapter adapter = new SQLiteDataAdapter(command);
                     DataTable dataTable = new DataTable();
                     adapter.Fill(dataTable);
-                    return dataTable;
+                    return dataTable.Rows.Count > 0 && dataTable.Columns.Count > 0 ? dataTable.Rows[0][0] : null;
                 }
             }
         }
