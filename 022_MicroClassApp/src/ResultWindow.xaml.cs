@@ -23,7 +23,7 @@ namespace MicroClassApp
             imgBrush.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/Images/result_bg.png"));
             imgBrush.Stretch = Stretch.Fill;
             this.Background = imgBrush;
-            // The timer is never stopped; closing on the first tick is what ends it, so the
+            // The timer is stopped and the window closed on the first tick, so the
             // interval is the whole display time.
             DispatcherTimer dispatcherTimer = new DispatcherTimer();
             dispatcherTimer.Tick += new EventHandler(dispatcherTimer_Tick);
@@ -34,6 +34,7 @@ namespace MicroClassApp
 
         private void dispatcherTimer_Tick(object sender, EventArgs e)
         {
+            ((DispatcherTimer)sender).Stop();
             Close(); 
         }
     }
