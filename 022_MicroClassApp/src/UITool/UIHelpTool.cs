@@ -195,8 +195,9 @@ namespace MicroClassApp.UITool
             }
             catch (Exception)
             {
+                return false;
             }
-            return false;
+            return true;
         }
         #endregion
         #region "导出视频"
