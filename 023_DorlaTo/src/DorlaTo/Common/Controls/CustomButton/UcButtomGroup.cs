@@ -39,6 +39,7 @@ namespace DorlaTo.Common.Controls.CustomButton
             foreach (ButtonPEx ex in _Items)
             {
                 ex.Visible = true;
+                ex.Click -= ex_Click;
                 ex.Click += ex_Click;
 
                 this.flowLayoutPanel1.Controls.Add(ex);
