@@ -277,6 +277,7 @@ namespace DorlaTo.Common.Controls.CustomCombox
             item.Dispose();
             ItemsPanel.Controls.Remove(item);
             Items.Remove(item);
+            if (item == _selectItem) _selectItem = null;
             AdjustContainer();
         }
 
