@@ -102,7 +102,7 @@ namespace DorlaTo.Common.Controls.CustomList
 			}
 			else
 			{
-				if (lastPageLayoutPanel.IsEmpty)
+				if (lastPageLayoutPanel.IsEmpty && _pnlFlows.Count > 1)
 				{
 					this.Controls.Remove(lastPageLayoutPanel);
 
@@ -356,11 +356,19 @@ namespace DorlaTo.Common.Controls.CustomList
 				IsDraging = true;
 				UcFlowLayoutPanel flowLayoutPanel = _pnlFlows[this.curPageIndex];
 
+				int dragPageIndex = this.curPageIndex;
 				flowLayoutPanel.DragIndex = flowLayoutPanel.Items.IndexOf(ucListItem);
 				flowLayoutPanel.RemoveItem(ucListItem);
 				PrevItem(curPageIndex);
 				// DoDragDrop runs a modal loop and returns only when the drag ends.
 				ucListItem.DoDragDrop(ucListItem, DragDropEffects.Move);
+				if (IsDraging)
+				{
+					// No page took the drop, so the tile goes back where it was picked up.
+					NextItem(ucListItem, dragPageIndex, flowLayoutPanel.DragIndex, false);
+					IsDraging = false;
+					flowLayoutPanel.DragIndex = 0;
+				}
 			}
 		}
 
