@@ -170,7 +170,7 @@ namespace DorlaTo.Common.Controls.CustomList
 
             byte* pix = (byte*)bn.Scan0.ToPointer();
 
-            int oWidthBytes = bn.Stride - cols * 3;
+            int oWidthBytes = bn.Stride - cols * 4;
 
             int R = *(pix + 0);
             int G = *(pix + 1);
@@ -196,7 +196,7 @@ namespace DorlaTo.Common.Controls.CustomList
                         region.AddRectangle(new Rectangle(left, row, col - left + 1, 1));
                         left = -1;
                     }
-                    pix += 3;
+                    pix += 4;
                 }
                 pix += oWidthBytes;
             }
@@ -292,6 +292,7 @@ namespace DorlaTo.Common.Controls.CustomList
             pctImage.BackgroundImage = null;
             pctImage.MouseEnter += pctImage_MouseEnter;
             pctImage.MouseLeave += pctImage_MouseLeave;
+            pctImage.Click -= pctImage_Click;
             pctImage.Click += pctImage_Click;
 
         }
