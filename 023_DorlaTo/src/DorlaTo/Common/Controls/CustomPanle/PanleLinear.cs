@@ -228,6 +228,7 @@ namespace DorlaTo.Common.Controls.CustomPanle
         //resize 事件
         protected override void OnResize(EventArgs eventargs)
         {
+            base.OnResize(eventargs);
             // Repaints synchronously on each size change.
             base.Refresh();
         }
