@@ -320,6 +320,7 @@ namespace DorlaTo.Common.Controls
         protected override void OnSizeChanged(EventArgs e)
         {
             AdjustPos();
+            base.OnSizeChanged(e);
         }
         #endregion
 
