@@ -260,6 +260,26 @@ namespace DorlaTo.Common.Controls
         {
             // Every rebuild starts with PageNumber -1 on all thumbs, so UpdateThumbsList must
             // follow to fill them.
+            for (int i = pnlThumbs.Controls.Count - 1; i >= 0; i--)
+            {
+                var oldControl = pnlThumbs.Controls[i];
+                var oldThumb = oldControl as UcPageThumb;
+                Font oldFont = null;
+                if (oldThumb != null)
+                {
+                    if (oldThumb.BackgroundImage != null)
+                    {
+                        oldThumb.BackgroundImage.Dispose();
+                        oldThumb.BackgroundImage = null;
+                    }
+                    oldFont = oldThumb.Font;
+                }
+                oldControl.Dispose();
+                if (oldFont != null)
+                    oldFont.Dispose();
+            }
+            _lastPage = null;
+            _selectedPageThumb = null;
             pnlThumbs.Controls.Clear();
 
             int interval = 5;
@@ -606,7 +626,7 @@ namespace DorlaTo.Common.Controls
                     case WM_MOUSEWHEEL:
                         // A positive wheel delta moves the scroll bar toward page 1. The wheel is
                         // handled only when AutoHide is on.
-                        ScrollSmallWheel(m.WParam.ToInt32() > 0);
+                        ScrollSmallWheel(unchecked((short)((m.WParam.ToInt64() >> 16) & 0xFFFF)) > 0);
 
                         break;
                 }
@@ -634,7 +654,7 @@ namespace DorlaTo.Common.Controls
 
         private void ScrollLargeWheel()
         {
-            if (scrollBarEx1.Value > scrollBarEx1.Maximum)
+            if (scrollBarEx1.Value + scrollBarEx1.LargeChange > scrollBarEx1.Maximum)
                 scrollBarEx1.Value = scrollBarEx1.Minimum;
             else
                 scrollBarEx1.Value += scrollBarEx1.LargeChange;
@@ -653,7 +673,7 @@ namespace DorlaTo.Common.Controls
 
             UcPageThumb target = (UcPageThumb)sender;
 
-            if (target.IsAddStated)
+            if (target.IsAddStated || target.PageNumber < 0)
                 return;
 
             int source = (int)e.Data.GetData(typeof(System.Int32));
