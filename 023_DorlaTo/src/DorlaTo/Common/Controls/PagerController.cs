@@ -48,6 +48,8 @@ namespace DorlaTo.Common.Controls
         public void ChangePage(object sender, int pageNumber, int PageTotals)
         {
             _logger.DebugFormat(string.Format("打开第{0}页：总共{1}页",pageNumber,PageTotals));
+            this._lastNumber = pageNumber;
+            this._lastTotal = PageTotals;
             // One failing view stops the loop, so views after it miss this page change; the error
             // is only logged.
             try
@@ -70,8 +72,8 @@ namespace DorlaTo.Common.Controls
         {
             foreach (var item in this._lstPageViews)
             {
-                // Replays the last pair stored by IsSamePageChangedEvent; ChangePage does not
-                // store it, so before any stored pair this sends page 0 of 0.
+                // Replays the last pair stored by ChangePage; before any stored pair this sends
+                // page 0 of 0.
                 item.ChangePage(_lastNumber, _lastTotal);
             }
         }
