@@ -176,7 +176,7 @@ namespace DorlaTo.Common.Controls
             {
 
 
-                CalacRectangle(e.ClipRectangle);
+                CalacRectangle(this.ClientRectangle);
 
 
                 DrawBorder(e.Graphics);
@@ -202,7 +202,7 @@ namespace DorlaTo.Common.Controls
 
         private void CalacRectangle(Rectangle clipRect)
         {
-            // Layout follows the clip rectangle, not the client area. For a full 108 × 85 repaint
+            // Layout follows the client area, not the clip rectangle. For a full 108 × 85 repaint
             // with BorderWidth 3 and CircleSize 30 × 30, the rectangles are: border (1, 1, 105,
             // 82), content (3, 3, 102, 79), circle at (39, 27).
             _borderRect = new Rectangle(clipRect.Location, clipRect.Size);
