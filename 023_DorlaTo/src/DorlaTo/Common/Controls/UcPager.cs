@@ -122,7 +122,7 @@ namespace DorlaTo.Common.Controls
 
         private void pnlleft_MouseLeave(object sender, EventArgs e)
         {
-            Ttip.Hide(this);
+            Ttip.Hide(sender as Control);
         }
 
         private void pnlleft_MouseEnter(object sender, EventArgs e)
