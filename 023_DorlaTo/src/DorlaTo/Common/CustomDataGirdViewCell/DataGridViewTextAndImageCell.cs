@@ -146,7 +146,7 @@ namespace DorlaTo.Common.CustomDataGirdViewCell
                 graphics.SetClip(cellBounds);
                 // The image is placed 1 pixel in from the left and centred vertically. For
                 // example, a cell 30 high with a 16-high image gives Y = top + 7.
-                graphics.DrawImageUnscaled(this.Image, cellBounds.Location.X + 1, cellBounds.Location.Y + (cellBounds.Height - this.imageSize.Height) / 2, 5, 5);
+                graphics.DrawImageUnscaled(this.Image, cellBounds.Location.X + 1, cellBounds.Location.Y + (cellBounds.Height - this.Image.Height) / 2, 5, 5);
                 graphics.PageUnit = GraphicsUnit.Pixel;
                 graphics.EndContainer(container);
             }
