@@ -104,10 +104,7 @@ namespace DorlaTo.CommonCon.TmpOffice
                 }
             }
 
-            // tmpfiletype still holds the previous file's extension here, because
-            // CheckTypeByCompoent only sets it further down. This snapshot must be taken before
-            // Navigate so Inital can tell which processes are new.
-            this.pro = GetCurrentApp();
+            this.pro = new List<Process>();
             // A missing file is ignored without any notice to the caller.
             if (!File.Exists(fileName))
             {
@@ -119,6 +116,10 @@ namespace DorlaTo.CommonCon.TmpOffice
 
                 if (!CheckTypeByCompoent(fileName))
                     return;
+
+                // tmpfiletype now holds this file's extension. This snapshot must be taken before
+                // Navigate so Inital can tell which processes are new.
+                this.pro = GetCurrentApp();
 
                 try
                 {
@@ -376,10 +377,16 @@ namespace DorlaTo.CommonCon.TmpOffice
             }
             catch
             {
-                // Any exception thrown here is not caught, so it reaches RegistorFileOpenMode and
-                // the constructor.
-                RegistryKey sk2 = r.CreateSubKey(keypath);
-                sk2.SetValue(key, value, valuekind);               
+                // Any exception thrown here is ignored, so the control is still created without
+                // rights to change the key.
+                try
+                {
+                    RegistryKey sk2 = r.CreateSubKey(keypath);
+                    sk2.SetValue(key, value, valuekind);
+                }
+                catch
+                {
+                }
 
             }
 
