@@ -174,6 +174,7 @@ namespace WeifenLuo.WinFormsUI.AudioVideoCtl
             try
             {
                 isFirstRun = true;
+                CurrentTimePlay = 0;
                 // FileInfo throws on a null, empty or malformed path. Any exception in this block
                 // hands the file to an outside process instead of playing it.
                 FileInfo fi = new FileInfo(filename);
@@ -212,6 +213,7 @@ namespace WeifenLuo.WinFormsUI.AudioVideoCtl
             try
             {
                 isFirstRun = true;
+                CurrentTimePlay = 0;
                 FileInfo fi = new FileInfo(filename);
                 is_playinig_ = true;
                 this.Text = fi.Name;
@@ -248,6 +250,7 @@ namespace WeifenLuo.WinFormsUI.AudioVideoCtl
             try
             {
                 isFirstRun = true;
+                CurrentTimePlay = 0;
                 FileInfo fi = new FileInfo(filename);
                 is_playinig_ = true;
                 this.Text = "";
