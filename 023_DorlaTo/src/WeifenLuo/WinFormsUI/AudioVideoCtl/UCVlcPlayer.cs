@@ -113,6 +113,7 @@ namespace WeifenLuo.WinFormsUI.AudioVideoCtl
         }
         public void Open(string fileName)
         {
+            Close();
             // The plugin folder passed to VlcPlayer is bin\plugins under the application base
             // directory.
             string plugins = AppDomain.CurrentDomain.BaseDirectory + @"\bin\plugins\";
@@ -138,6 +139,7 @@ namespace WeifenLuo.WinFormsUI.AudioVideoCtl
         /// <param name="fileName"></param>
         public void OpenNet(string fileName)
         {
+            Close();
             string plugins = AppDomain.CurrentDomain.BaseDirectory + @"\bin\plugins\";
             vlc_player_ = new VlcPlayer(plugins);
 
