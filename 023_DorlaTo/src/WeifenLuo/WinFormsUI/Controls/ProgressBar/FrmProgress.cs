@@ -95,6 +95,7 @@ namespace WeifenLuo.WinFormsUI.Controls.ProgressBar
             {
                 if (BgWorker.IsBusy)
                 {
+                    this.m_bUserCanceled = true;
                     BgWorker.CancelAsync();
                 }
             }
@@ -147,6 +148,7 @@ namespace WeifenLuo.WinFormsUI.Controls.ProgressBar
             {
                 if (BgWorker.IsBusy)
                 {
+                    this.m_bUserCanceled = true;
                     BgWorker.CancelAsync();
                 }
             }
