@@ -61,7 +61,7 @@ namespace DorlaTo.BookPack.Dao
                                new NodeParam("PlatformID",combook.platform_id),
                                new NodeParam("Isbn",combook.isbn),
                                new NodeParam("PublisherBookDescription",combook.publisher_book_description),
-                               new NodeParam("PrintedTime",(float)combook.printed_time),
+                               new NodeParam("PrintedTime",combook.printed_time.ToString()),
                                new NodeParam("Printedinfo",combook.printedinfo),
                                new NodeParam("PrintedinfoId",combook.printedinfo_id),
                                new NodeParam("MainCreator",combook.main_creator),

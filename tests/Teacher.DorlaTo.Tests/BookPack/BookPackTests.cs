@@ -53,7 +53,7 @@ namespace DorlaTo.Tests.BookPack
             MultimediaBookModel book = new MultimediaBookModel();
             book.commidity.SettleCommidity_ServerRelId(userId, "book1", "");
             book.commidity.com_name = "Small book";
-            book.CommidityEx = new commidity_book { pagecount = 2, title = "Small book" };
+            book.CommidityEx = new commidity_book { pagecount = 2, title = "Small book", printed_time = 1234567890123 };
             string dir = book.GetResurceCommidityIDDir();
             Directory.CreateDirectory(Path.Combine(dir, "pages"));
             File.WriteAllText(Path.Combine(dir, "pages", "1.png"), "page one");
@@ -61,7 +61,7 @@ namespace DorlaTo.Tests.BookPack
             File.WriteAllText(Path.Combine(dir, "chapter.xml"), "<chapters/>");
 
             res = new resource { id = "res1", commidity_id = book.commidity.id, commidity_platform_id = "book1", title = "Worksheet",
-                res_format = "resource", format_name = "resource", res_type = "txt", user_platform_id = userId };
+                res_format = "resource", format_name = "resource", res_type = "txt", user_platform_id = userId, size = 123456789 };
             ResourceBase model = ResourceModelFactory.CreateResourceModel(res, "mbook");
             model.SetFileNameFromIdAndFormat();
             model.SetPath();
@@ -90,6 +90,8 @@ namespace DorlaTo.Tests.BookPack
             Assert.Equal("book1", imported.commidity.platform_id);
             Assert.Equal("Small book", imported.commidity.com_name);
             Assert.Equal(2, ((commidity_book)imported.CommidityEx).pagecount);
+            // long numbers are written whole, not rounded through float
+            Assert.Equal(1234567890123, ((commidity_book)imported.CommidityEx).printed_time);
             string pages = Path.Combine(imported.GetResurceCommidityIDDir(), "pages");
             Assert.Equal("page one", File.ReadAllText(Path.Combine(pages, "1.png")));
             Assert.Equal("page two", File.ReadAllText(Path.Combine(pages, "2.png")));
@@ -97,6 +99,7 @@ namespace DorlaTo.Tests.BookPack
 
             ResourceBase importedRes = Assert.Single(import.GetResources());
             Assert.Equal("Worksheet", importedRes.res.title);
+            Assert.Equal(123456789, importedRes.res.size);
             Assert.Equal(imported.commidity.id, importedRes.res.commidity_id);
             Assert.Equal("worksheet text", File.ReadAllText(importedRes.GetFullFileName()));
         }
