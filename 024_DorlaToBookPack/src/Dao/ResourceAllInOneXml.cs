@@ -52,7 +52,7 @@ namespace DorlaTo.BookPack.Dao
         //创建封一个xmlnode
         private XmlNode CreateOneNode(XmlDocument xmlDoc, resource res)
         {
-            // The long fields are cast to float? for NodeParam; a float keeps about seven
+            // The other long fields are cast to float? for NodeParam; a float keeps about seven
             // significant digits, so a value above 16777216 may be written rounded.
             NodeParam[] paramList =  {
                                   new NodeParam("id", res.id),
@@ -66,7 +66,7 @@ namespace DorlaTo.BookPack.Dao
                                   new NodeParam("filename",res.filename),
                                   new NodeParam("format_name",res.format_name),
                                   new NodeParam("res_format",res.res_format),
-                                  new NodeParam("size", (float?)res.size),
+                                  new NodeParam("size", res.size.ToString()),
                                   new NodeParam("x", res.x),
                                   new NodeParam("y", res.y),
                                   new NodeParam("width", res.width),
