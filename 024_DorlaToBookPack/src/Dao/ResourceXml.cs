@@ -80,7 +80,7 @@ namespace DorlaTo.BookPack.Dao
                                   new NodeParam("filename",res.filename),
                                   new NodeParam("format_name",res.format_name),
                                   new NodeParam("res_format",res.res_format),
-                                  new NodeParam("size", (float?)res.size),
+                                  new NodeParam("size", res.size.ToString()),
                                   new NodeParam("x", res.x),
                                   new NodeParam("y", res.y),
                                   new NodeParam("width", res.width),
