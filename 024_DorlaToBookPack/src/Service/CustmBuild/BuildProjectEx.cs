@@ -21,11 +21,11 @@ namespace DorlaTo.BookPack.Service.CustmBuild
     {
 		public void BuildCommidityEx(BookModel bookModel, String fileName)
         {
-			// Throws when bookModel is not a ProjectModel. OpenOrCreate does not truncate, so an
-			// existing longer file keeps trailing bytes.
+			// Throws when bookModel is not a ProjectModel. Create truncates an existing file, so no
+			// old trailing bytes remain.
 			teach_project project = ((ProjectModel)bookModel).Teach_project;
 			XmlSerializer ser = new XmlSerializer(typeof(teach_project));
-			FileStream fs = new FileStream(fileName, FileMode.OpenOrCreate);
+			FileStream fs = new FileStream(fileName, FileMode.Create);
 			ser.Serialize(fs, project);
 			fs.Close();
         }
