@@ -98,7 +98,8 @@ namespace DorlaTo.BookPack.Service.CustmRead
 
         private void ExtractV2_1(object extractProgress) 
         {
-            Ionic.Zip.ZipFile zipFile = new Ionic.Zip.ZipFile(TempUnpackFileName);
+            using (Ionic.Zip.ZipFile zipFile = new Ionic.Zip.ZipFile(TempUnpackFileName))
+            {
             string root = Path.GetFullPath(TempUnpackRootDir);
             string rootPrefix = root.EndsWith(Path.DirectorySeparatorChar.ToString()) ? root : root + Path.DirectorySeparatorChar;
             foreach (Ionic.Zip.ZipEntry entry in zipFile)
@@ -111,6 +112,7 @@ namespace DorlaTo.BookPack.Service.CustmRead
                 }
             }
             zipFile.ExtractAll(TempUnpackRootDir);
+            }
         }
 
         private void Clear() 
