@@ -65,9 +65,8 @@ namespace DorlaTo.Common.CharHelper
                             string key = reader.GetAttribute("key");
                             string value = reader.GetAttribute("value");
                             // A repeated key, including a form key already set in appSettings,
-                            // throws here. The error is logged and loading stops, so entries read
-                            // before it stay.
-                            _dict.Add(key, value);
+                            // replaces the value read before it.
+                            _dict[key] = value;
                         }
                     }
                     else
