@@ -578,7 +578,7 @@ namespace DorlaTo.Common.Crypto
             }
             else
             {
-                int start = r.Next((int)length);
+                int start = r.Next(int.MaxValue - 2 * split_length);
                 int count = (start + split_length) < length ? split_length : (int)(length - start - 1);
                 return System.Tuple.Create<int, int>(start, count);
             }
