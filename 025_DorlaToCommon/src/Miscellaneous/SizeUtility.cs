@@ -35,7 +35,7 @@ namespace DorlaTo.Common.Miscellaneous
             if (input > max)
             {
                 _logger.ErrorFormat("{0} size error > : {1}", caller == null ? "caller" : caller, input);
-                input = min;
+                input = max;
             }
             return input;
         }
