@@ -71,6 +71,7 @@ namespace DorlaTo.Common.Res
                 // resolution.
                 Rectangle r = new Rectangle(0, 0, image.Width, image.Height);
                 graph.DrawImage(image, r, r, GraphicsUnit.Pixel);
+                graph.Dispose();
 
                 // The source image is disposed only on the success path. After this line the
                 // returned bitmap is the only object tied to the picture.
