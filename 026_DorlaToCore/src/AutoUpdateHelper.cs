@@ -45,6 +45,7 @@ namespace DorlaTo.Core
                 }
                 foreach (var subfi in di.GetDirectories())
                 {
+                    Directory.CreateDirectory(string.Format("{0}\\{1}\\{2}", AppDomain.CurrentDomain.BaseDirectory, dlldir, subfi.Name));
                     foreach (var fi in subfi.GetFiles())
                     {
                         File.Copy(fi.FullName, string.Format("{0}\\{1}\\{2}", AppDomain.CurrentDomain.BaseDirectory, dlldir, fi.FullName.Substring(fi.FullName.IndexOf(storedll) + storedll.Length + 1)), true);
@@ -108,6 +109,7 @@ namespace DorlaTo.Core
             catch (Exception ex)
             {
                 Trace.WriteLine("系统更新:  运行更新程序出现错误:" + ex.Message);
+                return;
             }
 
             //杀掉对应的子进程，
