@@ -50,6 +50,7 @@ namespace DorlaTo.Core {
         FlashLoader _flashLoader;
         private ILog _logger = LogManager.GetLogger("moduleAppStart");
         private static object _objLocked = new object();
+        private ManualResetEvent _startDataReady = new ManualResetEvent(false);
 
         /// <summary>
         /// The steps run in a fixed order. A pending database update is applied before any data
@@ -109,17 +110,20 @@ namespace DorlaTo.Core {
         }
 
         /// <summary>
-        /// Builds everything the login needs under _objLocked. ExceSteps_AuthorizedHander blocks on
-        /// the same lock until the view model and form exist.
+        /// Builds everything the login needs under _objLocked, then sets _startDataReady.
+        /// ExceSteps_AuthorizedHander waits for that signal until the view model and form exist.
         /// </summary>
         private void InitialStartData() {
             lock (_objLocked) {
-
-                CreateStartDapperDao();
-                SetDefalutSystemConfig();
-                CreateLoginViewModel();
-                CreateLoginView();
-                MyApp.NetworkContext.SetCurrentAdapter();
+                try {
+                    CreateStartDapperDao();
+                    SetDefalutSystemConfig();
+                    CreateLoginViewModel();
+                    CreateLoginView();
+                    MyApp.NetworkContext.SetCurrentAdapter();
+                } finally {
+                    _startDataReady.Set();
+                }
             }
         }
 
@@ -291,8 +295,9 @@ namespace DorlaTo.Core {
             Form frmlogin = null;
             bool pass = false;
             try {
-                // Takes the same lock as InitialStartData, so automatic sign-in waits until the
-                // background task has created _vm and _frmLogin.
+                // Waits until InitialStartData has finished, then takes the same lock, so automatic
+                // sign-in runs after the background task has created _vm and _frmLogin.
+                _startDataReady.WaitOne();
                 lock (_objLocked) {
                     app_user user = GlobalVariant.Instance.User;
                     pass = AutoLogin(user);
