@@ -62,7 +62,18 @@ namespace DorlaTo.Core.Models
         public DorlaTo.Model.Database.app_user GetLastLoginUser()
         {
             string loginName = GlobalVariant.Instance.SystemConfig.LastLoginUserAccount;
-            return this.GetLoginUserByAccount(loginName);
+            if (string.IsNullOrEmpty(loginName)) return null;
+            foreach (var user in this._viewModel.StartDapperDao.GetUsersIteartor())
+            {
+                if ((this.StringCompare(user.cellphone, loginName) && user.cellphone_valid == 1)
+                    || (this.StringCompare(user.mail, loginName) && user.mail_valid == 1)
+                    || (this.StringCompare(user.account, loginName) && user.account_status == 1)
+                    || (this.StringCompare(user.org_account, loginName) && user.account_status == 1))
+                {
+                    return user;
+                }
+            }
+            return null;
         }
 
         /// <summary>
@@ -126,7 +137,7 @@ namespace DorlaTo.Core.Models
             this._logger.DebugFormat("开启本地验证:{0}", account);
             //// 5 验证账号存在性和状态
             if (!this.CriteriaValidate(this.GetAccountStateCriteria(account, 0), 1, "用户删除")) return false;
-            // Status 2 is frozen, and this check likewise counts every local user, not only the
+            // Status 2 is frozen, and this check likewise counts only local users matching the
             // typed account.
             if (!this.CriteriaValidate(this.GetAccountStateCriteria(account, 2), 1, "用户冻结")) return false;
 
@@ -206,6 +217,7 @@ namespace DorlaTo.Core.Models
         {
             Expression<Func<app_user, bool>> accountCriteria = PredicateBuilder.True<app_user>();
             accountCriteria = accountCriteria.And(p => p.account_status == pass);
+            accountCriteria = accountCriteria.And(p => this.StringCompare(p.account, account) || this.StringCompare(p.cellphone, account) || this.StringCompare(p.mail, account) || this.StringCompare(p.org_account, account));
             return accountCriteria;
         }
 

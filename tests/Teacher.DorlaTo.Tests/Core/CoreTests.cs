@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using DorlaTo.Common.DBHelper;
+using DorlaTo.Common.Extension;
 using DorlaTo.Common.Global;
 using DorlaTo.Core.VModel;
 using DorlaTo.Model.Database;
@@ -79,6 +80,31 @@ namespace DorlaTo.Tests.Core
             // A full account (type 0) of the teacher product still logs in after its end.
             Assert.True(vm.Authentication("lapsed", "pw123", false, false), vm.ErrorMessage);
             Assert.Equal(2, vm.LoginUser.DeadStatus);
+        }
+
+        [Fact]
+        public void OfflineTheTypedAndTheLastAccountAreTheUsersOfThatAccount()
+        {
+            string name = "loc" + Guid.NewGuid().ToString("N");
+            var vm = new LoginViewModel();
+            // Listed first: a user whose account starts with the name, and a deleted user.
+            var users = new[] { new app_user { id = name + "x", account = name + "x", account_status = 1 }, new app_user { id = name + "d", account = name + "d" },
+                new app_user { id = name, account = name, account_status = 1, password = LoginViewModel.EncropyPassword("pw123"), last_login_date = DateTime.Now.ToDatabaseText() } };
+            foreach (app_user u in users) vm.Repository.AddUser(u);
+            try
+            {
+                GlobalVariant.Instance.SystemConfig.LastLoginUserAccount = name;
+                Assert.Equal(name, vm.LastLogingUser.account);
+
+                // The sign-in without the server (LoginViewModel takes it when the server is out of reach).
+                object local = typeof(LoginViewModel).GetField("_localAuth", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(vm);
+                Assert.True((bool)local.GetType().GetMethod("Authentication").Invoke(local, new object[] { name, "pw123", false, false }), vm.ErrorMessage);
+                Assert.Equal(name, vm.LoginUser.account);
+            }
+            finally
+            {
+                foreach (app_user u in users) vm.Repository.DeleteUser(u);
+            }
         }
     }
 }
