@@ -264,11 +264,12 @@ namespace DorlaTo.Core.Models
                 }
 
                 this._logger.Debug("服务器登录验证通过");
+                return true;
             }
 
-            // A server error code also ends up here with true. The failure is reported only
-            // through the ErrorMessage that SetWebResposeError set.
-            return true;
+            // A server error code ends up here with false. The ErrorMessage that
+            // SetWebResposeError set describes the failure.
+            return false;
         }
         #endregion
 
