@@ -47,8 +47,8 @@ namespace DorlaTo.Core.VModel
             {
                 case 0:
                     // Type 0 places the notice in the bottom-right corner of the primary screen,
-                    // flush with the screen edges. Other types keep the default location.
-                    frm.Location = new Point(Screen.PrimaryScreen.Bounds.Width - frm.Width, Screen.PrimaryScreen.Bounds.Height - frm.Height);
+                    // flush with the edges of its working area. Other types keep the default location.
+                    frm.Location = new Point(Screen.PrimaryScreen.WorkingArea.Right - frm.Width, Screen.PrimaryScreen.WorkingArea.Bottom - frm.Height);
                     break;
             }
             frm.BringToFront();
