@@ -1495,7 +1495,7 @@ namespace DorlaTo.Core.View
 
         private void tlsShowSetup_Click(object sender, EventArgs e)
         {
-            Process.GetCurrentProcess().Kill();
+            MyApp.CommandService.GlobalInvoke(StandardCommands.AppSet.SheZhi, null);
         }
 
         private void tlsClose_Click(object sender, EventArgs e)
