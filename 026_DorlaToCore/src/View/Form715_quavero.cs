@@ -15,6 +15,7 @@ namespace DorlaTo.Core.View
     {
         public Form715_quavero()
         {
+            InitializeComponent();
         }
 
         protected override void OnCommandRegister()
