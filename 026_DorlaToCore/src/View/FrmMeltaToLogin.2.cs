@@ -59,10 +59,11 @@ namespace DorlaTo.Core.View
         }
         /// <summary>
         /// This keeps the close button and splitter pinned to the right edge. base.OnSizeChanged is
-        /// not called, so the SizeChanged event is never raised.
+        /// called first, so the SizeChanged event is still raised.
         /// </summary>
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             pbxClose.Location = new System.Drawing.Point(this.Width - 13 - pbxClose.Width, 12);
             pspliter.Location = new System.Drawing.Point(this.Width - 12 - pbxClose.Width - pspliter.Width, pspliter.Location.Y);
         }
