@@ -294,9 +294,13 @@ namespace DorlaTo.Core.View
         {
            
            // Every navigation passes through here. Only a query of exactly "?code=" followed by
-           // the value is handled correctly. Any other query is passed on whole as if it were a
-           // code, and a URL with no query is ignored.
+           // the value is handled correctly. Any other query is ignored, and so is a URL with no
+           // query.
            var code = e.Url.Query;
+           if (!code.StartsWith("?code=", StringComparison.Ordinal))
+           {
+               return;
+           }
 
             code = code.Replace("?code=","");
             //认证
