@@ -101,9 +101,10 @@ namespace DorlaTo.DataAccess.AdoDotNet
             catch (Exception ex)
             {
                 _logger.Error(ex.Message);
-                // Only the message is logged and the exception is swallowed, so callers get no
-                // failure signal when a save does not complete.
+                // Only the message is logged here; the exception is rethrown after rollback so
+                // callers see that the save did not complete.
                 tran.Rollback();
+                throw;
             }
             finally
             {

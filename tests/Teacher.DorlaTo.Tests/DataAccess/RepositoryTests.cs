@@ -135,6 +135,14 @@ namespace DorlaTo.Tests.DataAccess
         }
 
         [Fact]
+        public void AProjectSaveThatCannotCompleteFailsInsteadOfPassingAsSaved()
+        {
+            // No flow node: the save rolls back, and its caller must learn of it.
+            var data = new DorlaTo.Model.DbDatasSerializer { commidity = new commidity { id = "c1" }, teach_project = new teach_project { id = "c1" } };
+            Assert.ThrowsAny<Exception>(() => new DbDatasSerializerRepository().SaveProject(data));
+        }
+
+        [Fact]
         public void FillListIsReplacedAndAppCenterVersionFollowsItsText()
         {
             var fills = new FillAdoRepository();
