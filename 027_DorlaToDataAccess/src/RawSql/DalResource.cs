@@ -353,8 +353,8 @@ namespace DorlaTo.DataAccess.RawSql
 
             foreach (var term in terms)
             {
-                reslist = reslist.Where(part => part.chapter_id.Contains(term));
-                reslist2.AddRange(reslist.ToArray());
+                var matched = reslist.Where(part => part.chapter_id.Contains(term));
+                reslist2.AddRange(matched.ToArray());
             }
             reslist2.Sort((s, b) =>
             {
