@@ -147,8 +147,8 @@ namespace DorlaTo.Define
             // 内存信息
             GlobalEnvironment.MEMORY_INFO MemInfo = new MEMORY_INFO();
             GlobalMemoryStatus(ref MemInfo);
-            // dwMemoryLoad is a percentage from 0 to 100. The other fields are uint byte counts,
-            // so amounts above 4 GB cannot be represented.
+            // dwMemoryLoad is a percentage from 0 to 100. The other fields are pointer-sized byte
+            // counts, so in a 32-bit process amounts above 4 GB cannot be represented.
             sb.AppendFormat(@" 已经使用内存大小{0:N}%; ", MemInfo.dwMemoryLoad);
             sb.AppendFormat(@" 可用交换文件大小有{0:N}字节; ", MemInfo.dwAvailPageFile);
             sb.AppendFormat(@" 可使用的物理内存有{0:N}字节; ", MemInfo.dwAvailPhys);
@@ -430,9 +430,9 @@ namespace DorlaTo.Define
         {
             public uint dwOemId;
             public uint dwPageSize;
-            public uint lpMinimumApplicationAddress;
-            public uint lpMaximumApplicationAddress;
-            public uint dwActiveProcessorMask;
+            public IntPtr lpMinimumApplicationAddress;
+            public IntPtr lpMaximumApplicationAddress;
+            public UIntPtr dwActiveProcessorMask;
             public uint dwNumberOfProcessors;
             public uint dwProcessorType;
             public uint dwAllocationGranularity;
@@ -448,12 +448,12 @@ namespace DorlaTo.Define
         {
             public uint dwLength;
             public uint dwMemoryLoad;
-            public uint dwTotalPhys;
-            public uint dwAvailPhys;
-            public uint dwTotalPageFile;
-            public uint dwAvailPageFile;
-            public uint dwTotalVirtual;
-            public uint dwAvailVirtual;
+            public UIntPtr dwTotalPhys;
+            public UIntPtr dwAvailPhys;
+            public UIntPtr dwTotalPageFile;
+            public UIntPtr dwAvailPageFile;
+            public UIntPtr dwTotalVirtual;
+            public UIntPtr dwAvailVirtual;
         }
 
         public struct SYSTEMTIME_INFO
