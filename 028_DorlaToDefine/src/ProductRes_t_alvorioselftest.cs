@@ -9,6 +9,6 @@ namespace DorlaTo.Define
         public override string appKey { get { return "YOUR_APP_KEY"; } }
         public override string platformKey { get { return "YOUR_PLATFORM_KEY"; } }
         public override string ProductType { get { return "TEACHER"; } }
-        public override string BranchType { get { return "alvorioteachtest"; } }
+        public override string BranchType { get { return "alvorioselftest"; } }
     }
 }
