@@ -64,10 +64,12 @@ namespace DorlaTo.Homework.NewHomeWork
             cmbClass.DataSource = res.ToList();
             cmbClass.DisplayMember = "name";
             cmbClass.ValueMember = "id";
-            // Setting index 0 needs at least one selectable class; an empty list makes this
-            // assignment throw.
-            cmbClass.SelectedIndex = 0;
-            getSelectClass = selectable[0];
+            // Setting index 0 needs at least one selectable class, so it is skipped for an empty list.
+            if (selectable.Count > 0)
+            {
+                cmbClass.SelectedIndex = 0;
+                getSelectClass = selectable[0];
+            }
             cmbClass.SelectedIndexChanged += (o, e) =>
             {
                 // The combo's data source is built from selectable in the same order, so the combo

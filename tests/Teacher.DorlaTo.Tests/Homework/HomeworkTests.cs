@@ -205,6 +205,14 @@ namespace DorlaTo.Tests.Homework
         }
 
         [Fact]
+        public void TheClassChoiceOpensForATeacherWithoutAClass()
+        {
+            GlobalVariant.Instance.User = new app_user { id = "no_class_teacher", account = "teacher2", user_type = 27, org_id = "o1" };
+            using (var dialog = new FrmChooseClass())
+                Assert.Null(dialog.getSelectClass);
+        }
+
+        [Fact]
         public void PublishingWithoutAClassWarnsAndSendsNothing()
         {
             using (var form = Publishing(false, true))
