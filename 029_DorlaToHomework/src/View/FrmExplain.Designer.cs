@@ -163,9 +163,15 @@ namespace DorlaTo.Homework.View
         private void tmr_Elapsed(object Pro)
         {
             var pr = (Process)Pro;
-            if (pr != null && (int)pr.MainWindowHandle > 0)
+            try
             {
-                SetPro(pr);
+                if (pr != null && !pr.HasExited && (int)pr.MainWindowHandle > 0)
+                {
+                    SetPro(pr);
+                }
+            }
+            catch (InvalidOperationException)
+            {
             }
         }
         /// <summary>
