@@ -329,7 +329,7 @@ namespace DorlaTo.Model.CommidityModel
                         // on the next get. Any load error is swallowed and also yields null.
                         using (System.IO.FileStream F = new System.IO.FileStream(this.ConverFullFileName, FileMode.Open, FileAccess.Read))
                         {
-                            _converBmp = new Bitmap(F);
+                            using (Bitmap tmp = new Bitmap(F)) _converBmp = new Bitmap(tmp);
                         }
                     }
                     catch { }
