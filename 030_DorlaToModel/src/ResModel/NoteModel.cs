@@ -66,9 +66,8 @@ namespace DorlaTo.Model.ResModel
             string srcFile = this.GetFullPathName();
             string desFile = tpRes.GetFullPathName();
 
-            // Moves the folder by copy then delete, so the source note folder is gone after a
-            // clone.
-            FileHelper.MovePath_copy_delete(srcFile, desFile);
+            // Copies the folder, so the source note folder stays in place after a clone.
+            FileHelper.CopyDirectory(srcFile, desFile);
 
             return tpRes;
         }
