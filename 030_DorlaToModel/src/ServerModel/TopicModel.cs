@@ -130,8 +130,13 @@ namespace DorlaTo.Model.ServerModel
                         continue;
                     }
                     // Every occurrence of the matched path in the whole HTML is prefixed, not just
-                    // this tag, so a path repeated in several tags (or in text) is prefixed once
-                    // per match and gains the prefix more than once.
+                    // this tag, so a path repeated in several tags (or in text) is handled only
+                    // for its first match.
+                    if (imgss.Contains(img))
+                    {
+                        continue;
+                    }
+                    imgss.Add(img);
                     html = html.Replace(img, string.Format("{0}{1}", app, img).Replace("\\", "/"));
                 }
             }
