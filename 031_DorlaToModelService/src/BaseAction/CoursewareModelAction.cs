@@ -113,10 +113,12 @@ namespace DorlaTo.ModelService.BaseAction
             file = Path.Combine(GlobalVariant.Instance.CoursewareDir, model.commidity.id);
             exportOk = readProgress as Action<string>;
 
-            // A new browser is only created while the state is still None. Otherwise the callback
-            // set above waits on the next "init" reply from the editor that already exists.
+            // A new browser is only created while the state is still None. Otherwise init is posted
+            // again to the editor that already exists, and the callback set above waits on its reply.
             if (mbeState == MBEState.None)
                 InitWeb();
+            else
+                InitMBE();
         }
 
         public override void ImportFile(string fileName, string resFile, object importProgress)
@@ -129,6 +131,8 @@ namespace DorlaTo.ModelService.BaseAction
             // reads them once the page reports "ready".
             if (mbeState == MBEState.None)
                 InitWeb();
+            else
+                InitMBE();
         }
 
         public override void ImportFromPath(PubRVariant rVariant)
