@@ -287,7 +287,7 @@ namespace DorlaTo.ModelService.BaseAction
             // so the current selection always has a TeachMatlModel.
             if (multiModel.Father == null)
             {
-                var getFatherCom = CommidityCrud.Instance.FindCommidity(multiModel.commidity.id);
+                var getFatherCom = CommidityCrud.Instance.FindCommidity(multiModel.commidity.relation_com_id);
                 var getFatherComEx = CommidityCrud.Instance.FindCommidityEx(getFatherCom);
                 multiModel.Father = new TeachMatlModel();
                 multiModel.Father.commidity = getFatherCom;
