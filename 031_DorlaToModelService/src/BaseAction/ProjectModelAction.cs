@@ -202,7 +202,7 @@ namespace DorlaTo.ModelService.BaseAction
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(DbDatasSerializer));
-                FileStream fileStream = new FileStream(path, FileMode.OpenOrCreate);
+                FileStream fileStream = new FileStream(path, FileMode.Create);
                 serializer.Serialize(fileStream, projectSer);
                 fileStream.Close();
             }
@@ -239,6 +239,11 @@ namespace DorlaTo.ModelService.BaseAction
             catch
             {
 
+            }
+
+            if (!result)
+            {
+                throw new Exception("导出文件加密失败！");
             }
         }
         /// <summary>
