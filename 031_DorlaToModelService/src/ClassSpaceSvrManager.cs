@@ -53,12 +53,14 @@ namespace DorlaTo.ModelService
 
 
         /// <summary>
-        /// Null until the first successful UpdateCache.
+        /// Null until the first successful UpdateCache for the current user.
         /// </summary>
         public static JoinClassNameAndNumResult GetJoinClassCached()
         {
             lock (typeof(ClassSpaceSvrManager))
             {
+                if (uid != GlobalVariant.Instance.User.id)
+                    return null;
                 return joinClass;
             }
         }
