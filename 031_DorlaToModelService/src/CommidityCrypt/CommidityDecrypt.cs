@@ -159,9 +159,9 @@ namespace DorlaTo.ModelService.CommidityCrypt
                 Common.FileHelper.FileHelper.DeletePath(tmpenc);
             }
             Platform.Util.TimeStatistic.DumpTimeSpan(start, 9, "解密", null);
-            // The returned path is the scratch folder, which DeletePath has already removed
-            // whenever decryption ran; callers read pages from GetCommidityPageTempPath instead.
-            return tmpenc;
+            // The returned path is the page temp folder from GetCommidityPageTempPath, which the
+            // copy above fills whenever decryption ran.
+            return decVisitDir;
         }
 
         /// <summary>
