@@ -39,7 +39,7 @@ namespace DorlaTo.ModelService.CommidityCrypt
                 comidityTempPathRoot = comidityTempPathRoot.Replace("$(StartupPath)", pdr);
             }
            
-            System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(comidityTempPathRoot);
+            System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(string.IsNullOrEmpty(comidityTempPathRoot) ? "." : comidityTempPathRoot);
          
             // DirectoryInfo turns a relative or empty setting into an absolute path against the
             // current working directory.
@@ -76,7 +76,7 @@ namespace DorlaTo.ModelService.CommidityCrypt
                 comidityTempPathRoot = comidityTempPathRoot.Replace("$(StartupPath)", pdr);
             }
            
-            System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(comidityTempPathRoot);
+            System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(string.IsNullOrEmpty(comidityTempPathRoot) ? "." : comidityTempPathRoot);
          
             comidityTempPathRoot = dir.FullName;
 
