@@ -56,8 +56,9 @@ namespace DorlaTo.ModelService.FlashService
             {
                 int count = _Cache.Count;
                 // Players are handed out in list order, using the count already handed out as the
-                // index. With two players, the third call indexes past the end and throws
-                // ArgumentOutOfRangeException.
+                // index. When every player is already in use, a further one is created first.
+                if (count >= _LoaderList.Count)
+                    CreateFlashPlayer();
                 FlashCtrl player = _LoaderList[count];
                 _Cache.Add(_LoaderList[count], t);
                 return player;
@@ -67,7 +68,11 @@ namespace DorlaTo.ModelService.FlashService
         public void Dispose()
         {
             frm = null;
-            _obj = null;
+            lock (_obj)
+            {
+                if (m_instance == this)
+                    m_instance = null;
+            }
             _LoaderList.Clear();
             _Cache.Clear();
         }
@@ -89,14 +94,22 @@ namespace DorlaTo.ModelService.FlashService
                     _LoaderList.Remove(playerInstance);
                     _Cache.Remove(playerInstance);
                 } 
-                CreateFlashPlayer();
+                if (frm != null)
+                    CreateFlashPlayer();
             };
             
             ParameterizedThreadStart thd = new ParameterizedThreadStart((object a) =>
             {
                 Params p = (Params)a;
                 p.player.Name = p.playername;
-                p.player.LoadMovie(0, AppDomain.CurrentDomain.BaseDirectory + "bin\\" + MOVIE_NAME);
+                try
+                {
+                    p.player.LoadMovie(0, AppDomain.CurrentDomain.BaseDirectory + "bin\\" + MOVIE_NAME);
+                }
+                catch (Exception ex)
+                {
+                    _logger.Error(ex);
+                }
                 // BeginInvoke is used here, so the loader thread does not wait for the removal.
                 if (frm.GetValidlHandle() && frm.InvokeRequired)
                     frm.BeginInvoke((MethodInvoker)delegate 
