@@ -354,11 +354,11 @@ namespace DorlaTo.ModelService
         {
             WebClient webClient = null;
             webClient = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<WebClient>();
-            // Calls hw_QueryHomeWorkById with only distributeId; classid is accepted but never
-            // sent.
-            WebRequest request = WebRequest.Create("hw_QueryHomeWorkById", "appRequest", RestSharp.Method.POST);
+            // Calls hw_QueryHomeWorkDisById with distributeId and classId.
+            WebRequest request = WebRequest.Create("hw_QueryHomeWorkDisById", "appRequest", RestSharp.Method.POST);
             //增加请求的参数
             request.AddWebParam("distributeId", distributeId);
+            request.AddWebParam("classId", classid);
 
             //执行请求
             WebResponse<HomeWorkDistributeResultCollections> responseResult = webClient.Execute<HomeWorkDistributeResultCollections>(request);
