@@ -17,6 +17,11 @@ namespace DorlaTo.Model.CommidityModel
     /// </summary>
     public class UserInfoExStudent
     {
+        public string School { set; get; }
+
+        public string City { set; get; }
+
+        public string County { set; get; }
     }
 
     /// <summary>

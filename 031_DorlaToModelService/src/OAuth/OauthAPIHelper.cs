@@ -427,12 +427,19 @@ namespace DorlaTo.ModelService.OAuth
                 dic.Add("county", usetinfo_te.County);
                 dic.Add("school", usetinfo_te.School);
             }
-            else
+            else if (userbasic.UserType == "2")
             {
                 dic.Add("role", "1");
                 dic.Add("city", usetinfo_AD.City);
                 dic.Add("county", usetinfo_AD.County);
                 dic.Add("school", usetinfo_AD.School);
+            }
+            else
+            {
+                dic.Add("role", "1");
+                dic.Add("city", userinfo_st.City);
+                dic.Add("county", userinfo_st.County);
+                dic.Add("school", userinfo_st.School);
             }
             //访问指定的接口地址
             ResutlAnsyUser returnedCodes = GetWebClientResult<ResutlAnsyUser>("accountSync", dic,
