@@ -111,7 +111,7 @@ namespace DorlaTo.ModelService.ResAction
 
         private void fileDropWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            this.DialogResult = DialogResult.OK;
+            this.DialogResult = e.Error == null ? DialogResult.OK : DialogResult.Abort;
             this.Dispose();
         }
 
