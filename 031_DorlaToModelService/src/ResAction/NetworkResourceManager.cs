@@ -234,8 +234,8 @@ namespace DorlaTo.ModelService.ResAction
         public void RefreshList(IList<ResourceSearchVo> list)
         {
             // The given list is kept by reference, so later Insert and Delete calls change the
-            // caller's list. Any IList that is not a List<ResourceSearchVo> becomes null here.
-            reslist = list as List<ResourceSearchVo>;
+            // caller's list. Any IList that is not a List<ResourceSearchVo> is copied here.
+            reslist = list as List<ResourceSearchVo> ?? list.ToList();
             RefreshGridView();
         }
         #endregion
