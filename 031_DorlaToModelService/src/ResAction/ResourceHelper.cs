@@ -245,15 +245,14 @@ namespace DorlaTo.ModelService.ResAction
             // once so it applies to this download only.
             var resType = MyApp.Facade.UILayer().ReaderUI.INetResSvr.ResType;
             MyApp.Facade.UILayer().ReaderUI.INetResSvr.ResType = "";
-            var type = url.Substring(url.LastIndexOf("."));
+            var type = GetUrlExtension(url);
 
             if (!string.IsNullOrEmpty(resType) && type != resType)
                 type = "." + resType;
 
             if (!string.IsNullOrEmpty(query.Get("url")))
             {
-                // A "url" query argument replaces the address, but the task below is still started
-                // with the original DownLoadUrl.
+                // A "url" query argument replaces the address that the task below is started with.
                 url = query["url"];
             }
 
@@ -293,7 +292,7 @@ namespace DorlaTo.ModelService.ResAction
             {
                 ires1 = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
             }
-            ires1.StarthttpTask(info.vo.DownLoadUrl, filename, title,
+            ires1.StarthttpTask(url, filename, title,
                 (ResourceFileTaskInf param) =>
                 {
                     var p = (ResourceDownloadArgs) param.Param;
@@ -318,7 +317,7 @@ namespace DorlaTo.ModelService.ResAction
             var query = GetQueryString(url);
             // No override from the reader here, so the type always comes from the URL extension.
             var resType = "";
-            var type = url.Substring(url.LastIndexOf("."));
+            var type = GetUrlExtension(url);
 
             if (!string.IsNullOrEmpty(resType) && type != resType)
                 type = "." + resType;
@@ -359,7 +358,7 @@ namespace DorlaTo.ModelService.ResAction
             {
                 ires1 = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
             }
-            ires1.StarthttpTask(info.vo.DownLoadUrl, filename, title,
+            ires1.StarthttpTask(url, filename, title,
                 (ResourceFileTaskInf param) =>
                 {
                     var p = (ResourceDownloadArgs)param.Param;
@@ -367,6 +366,17 @@ namespace DorlaTo.ModelService.ResAction
                     if (DownloadCompleted != null)
                         DownloadCompleted(Tag, new DownloadCompletedArg(p, Tag));
                 }, rda, CancelComplete);
+        }
+
+        private static string GetUrlExtension(string url)
+        {
+            var path = url.Split('?', '#')[0];
+            Uri uri;
+            if (Uri.TryCreate(path, UriKind.Absolute, out uri))
+                path = uri.AbsolutePath;
+            var slash = path.LastIndexOf('/');
+            var dot = path.LastIndexOf('.');
+            return dot > slash ? path.Substring(dot) : "";
         }
 
         private NameValueCollection GetQueryString(string url)
