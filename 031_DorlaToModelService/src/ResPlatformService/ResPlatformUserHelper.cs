@@ -66,6 +66,9 @@ namespace DorlaTo.ModelService.ResPlatformService
                         if (string.IsNullOrEmpty(usr.result.sysUser.center_user_key))
                         {
                             userinfo.accountSync(orgAccount, usr.result.sysUser.School_Org_id);
+                            usr = userinfo.user_getUserInfoByOrgAccount(orgAccount);
+                            GlobalVariant.Instance.Userinfo = usr;
+                            user.account = usr.result.sysUser.center_user_key;
                         }
                         else
                         {
