@@ -55,7 +55,7 @@ namespace DorlaTo.ModelService.Service
 
         public void SetDataSave2ShelfStatus(commidity com, long save2shelfStatus)
         {
-            com.SetDataDeleteStatus(save2shelfStatus);
+            com.SetDataSave2ShelfStatus(save2shelfStatus);
             DaoFactory.CreateCommidityDao(RepositoryType.DB_Core).UpdateCommidity(com);
         }
     }
