@@ -82,9 +82,9 @@ namespace DorlaTo.ModelService.Service
                     IResourceFileManager FTPTaskManager = DorlaTo.Platform.Core.App.MyApp
                         .ServiceLocator.GetInstance<IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
 
-                    // Example: ftpRelativeURL "a/" and relativeURL "/b/" give "a" + "b", so the
-                    // path is "/ab/name.zip"; no separator is added between the two parts.
-                    string resourcePath = string.Format("/{0}/{1}", ftpRelativeURL + relativeURL, Path.GetFileName(filename));
+                    // Example: ftpRelativeURL "a/" and relativeURL "/b/" give "a" and "b", so the
+                    // path is "/a/b/name.zip"; an empty part adds no separator.
+                    string resourcePath = string.Format("/{0}/{1}", string.Join("/", new[] { ftpRelativeURL, relativeURL }.Where(s => s != "").ToArray()), Path.GetFileName(filename));
                     server.Key = resourcePath.Trim('/');
                     var taskInfo = FTPTaskManager.StartftpUpload(server, resourcePath, filename, fi.Name, handler, "上传", null,canclehandler);
                 }
