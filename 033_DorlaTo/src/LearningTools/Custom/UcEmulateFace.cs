@@ -36,8 +36,17 @@ namespace DorlaTo.LearningTools.Custom
             var data = _emulateservice.GetDataBy(title);
             UcEmulateItem emulate = null;
             // Controls.Clear also removes label1 and the previous query box, so a new query box is
-            // built on every search.
+            // built on every search. The removed controls are disposed; the old query box, which
+            // may still be raising its event, afterwards.
+            var oldControls = this.Controls.OfType<Control>().ToList();
             this.Controls.Clear();
+            foreach (var old in oldControls)
+            {
+                if (old == query1 && IsHandleCreated)
+                    BeginInvoke(new Action(old.Dispose));
+                else
+                    old.Dispose();
+            }
             // Docked-Top controls stack with the last added on top. The reversed data therefore
             // shows in service order, with the query box, added last, above them.
             data.Reverse();
