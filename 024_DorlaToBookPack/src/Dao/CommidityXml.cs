@@ -113,7 +113,7 @@ namespace DorlaTo.BookPack.Dao
                                new NodeParam("ShelfType",(float)com.shelf_type),
                                new NodeParam("Filename",com.filename),
                                new NodeParam("Price",com.price),
-                               new NodeParam("Size",(float?)com.size),
+                               new NodeParam("Size",com.size.ToString()),
                                new NodeParam("Format",(float?)com.format),
                                new NodeParam("FormatName",com.format_name), 
                                new NodeParam("BookInTime",com.book_in_time),
