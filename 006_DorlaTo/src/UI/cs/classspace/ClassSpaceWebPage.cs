@@ -649,7 +649,7 @@ namespace DorlaTo.UI.cs.classspace
         }
         /// <summary>
         /// value must hold a comma, e.g. "2,ClassA"; with no comma the index [1] throws. The tab
-        /// number in _curFrameUrl is added, replaced or kept, and the class is appended.
+        /// number in _curFrameUrl is added, replaced or kept, and so is the class.
         /// </summary>
         private void RefreshQa(string value)
         { 
@@ -674,7 +674,15 @@ namespace DorlaTo.UI.cs.classspace
                 url = info.AbsoluteUri;
             }
 
-            GoFrame(url + "&classNum=" + className);
+            if (string.IsNullOrEmpty(query["classNum"]))
+            {
+                url = url + "&classNum=" + className;
+            }
+            else
+            {
+                url = url.Replace(string.Format("classNum={0}", query["classNum"]), string.Format("classNum={0}", className));
+            }
+            GoFrame(url);
         }
 
         private void ResHelper_Init()
