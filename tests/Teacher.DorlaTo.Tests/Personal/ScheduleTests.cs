@@ -73,12 +73,14 @@ namespace DorlaTo.Tests.Personal
             var service = ScheduleCourseService.GetInstance;
             service.GetDayCourses(Monday, _uid);
             service.GetDayCourses(Monday.AddDays(7), _uid);
+            service.GetDayCourses(Monday.AddDays(14), _uid);
 
             SaveTimetable("物理", "");
             service.DeleteDayCoursesBy(Monday.AddDays(7), _uid);
 
             Assert.Equal("数学", Assert.Single(service.GetDayCourses(Monday, _uid)).course_name);
             Assert.Equal("物理", Assert.Single(service.GetDayCourses(Monday.AddDays(7), _uid)).course_name);
+            Assert.Equal("物理", Assert.Single(service.GetDayCourses(Monday.AddDays(14), _uid)).course_name);
             Assert.Empty(service.GetDayCourses(Monday.AddDays(1), _uid));
         }
 
