@@ -60,6 +60,7 @@ namespace DorlaTo.Define.res.resclass
                     rectSource,//画到新图的哪的多大范围
                     GraphicsUnit.Pixel
                 );
+                imgGraph.Dispose();
 
                 im1.Dispose();
 
