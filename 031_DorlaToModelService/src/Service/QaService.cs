@@ -73,8 +73,8 @@ namespace DorlaTo.ModelService.Service
             });
             request = WebRequest.Create("clqa_addQuestion", "appRequest", Method.POST);
             request.AddWebParam("userId", userid);
-            // An empty class array leaves clstr empty, and Substring(0, -1) then throws.
-            request.AddWebParam("classId", clstr.Substring(0, clstr.Length - 1));
+            // An empty class array leaves clstr empty, and it is sent as is.
+            request.AddWebParam("classId", clstr.Length > 0 ? clstr.Substring(0, clstr.Length - 1) : clstr);
             request.AddWebParam("title", context);
             var response = client.Execute<BestAnswer>(request);
 
