@@ -18,6 +18,7 @@ namespace DorlaTo.Core.View
     {
         public Form715_common2x()
         {
+            InitializeComponent();
         }
 
         /// <summary>
