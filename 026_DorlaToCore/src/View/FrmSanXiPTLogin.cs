@@ -433,6 +433,7 @@ namespace DorlaTo.Core.View
 
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             // The close box is kept 13 px from the right edge and 12 px from the top. The splitter
             // sits just to its left.
             this.pbxClose.Location = new Point(this.Width - 13 - this.pbxClose.Width, 12);
