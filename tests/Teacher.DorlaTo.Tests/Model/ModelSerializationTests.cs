@@ -1,9 +1,13 @@
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using DorlaTo.Common.Extension;
 using DorlaTo.Model;
 using DorlaTo.Model.CommidityModel;
 using DorlaTo.Model.Database;
+using DorlaTo.Model.ResModel;
 using DorlaTo.Model.ResModel.Vo;
+using DorlaTo.Model.ServerModel;
 using DorlaTo.Model.TeachModel;
 using Xunit;
 
@@ -96,6 +100,37 @@ namespace DorlaTo.Tests.Model
             Assert.Equal("Maths 1", copy.commidity.com_name);
             Assert.Equal(120, copy.pagecount);
             Assert.Equal("Maths", copy.title);
+        }
+
+        [Fact]
+        public void NoteClone_CopiesTheNoteFolderAndKeepsTheSource()
+        {
+            var note = new NoteModel(new resource { id = "n1", user_platform_id = "u" + System.Guid.NewGuid().ToString("N"), commidity_platform_id = "c1" }, "s");
+            note.SetPath();
+            Directory.CreateDirectory(note.GetFullPathName());
+            File.WriteAllText(Path.Combine(note.GetFullPathName(), "note.xml"), "<note/>");
+            try
+            {
+                ResourceBase copy = note.Clone("n2");
+
+                Assert.True(File.Exists(Path.Combine(note.GetFullPathName(), "note.xml")));
+                Assert.True(File.Exists(Path.Combine(copy.GetFullPathName(), "note.xml")));
+            }
+            finally
+            {
+                Directory.Delete(note.UserDir, true);
+            }
+        }
+
+        [Fact]
+        public void QuestionCard_EditorJsonPrefixesAnImageUsedTwiceOnce()
+        {
+            var card = new TopicModel { data = new List<TopicAndIndex> { new TopicAndIndex {
+                topic = new Topic { id = "t1", topic_stem = "<img src=\"a.png\"/>=<img src=\"a.png\"/>" }, topindexs = new List<TopIndex>() } } };
+
+            dynamic json = card.ModelToJson("http://h/");
+
+            Assert.Equal("<img src=\"http://h/a.png\"/>=<img src=\"http://h/a.png\"/>", (string)json.questions[0].body);
         }
     }
 }
