@@ -447,6 +447,18 @@ namespace DorlaTo.Tests.Teach
             Assert.Equal(id, Context.ActivieProject.commidity.id);
             Assert.Equal("Lesson Alpha", Context.ActivieProject.Name);
             Assert.Equal(2, Context.ActivieNode.PageTotal);
+
+            // another courseware opened over unsaved changes: 取消 in the save prompt keeps this one
+            Invoke(StandardCommands.EditorPage.New);
+            _answer.Stop();
+            var cancel = new Timer { Interval = 100 };
+            cancel.Tick += (o, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.Cancel);
+            cancel.Start();
+            _designer.ViewModel.ProjectOpen_Click(webModel.commidity.id);
+            cancel.Dispose();
+            _answer.Start();
+            Assert.Equal(id, Context.ActivieProject?.commidity.id);
+            Assert.Equal(3, Context.ActivieNode.PageTotal);
         }
 
         [Fact]
@@ -481,6 +493,32 @@ namespace DorlaTo.Tests.Teach
             _designer = (FrmZenmeVex)Open("moduleTeach", project.commidity.id);
             Assert.Equal("yellow", _designer.ViewModel.CurrentTemplate.Name);
             Assert.All(Context.ActivieNode.PageImpl.PageList, p => Assert.Equal(Color.Yellow.ToArgb(), p.BackColor.ToArgb()));
+        }
+
+        [Fact]
+        public void TheSelectedFirstTemplateIsDeletedWithItsCloseIcon()
+        {
+            foreach (string name in new[] { "red", "blue" })
+            {
+                var template = new TemplateModel { Name = name, CustomTemplate = true };
+                template.Initialize();
+                template.Serialize(GlobalVariant.Instance.TemplateDir);
+            }
+            DorlaTo.Teach.VModel.TemplateViewModel.LoadData();
+            _designer = (FrmZenmeVex)Open("moduleTeach", "");
+            Invoke(StandardCommands.EditorPage.Template);
+            var strip = Application.OpenForms.OfType<FrmTemplate>().Single();
+            string kept = strip.ViewModel.DataSource[1].Name;
+            var thumb = FindAll<DorlaTo.Common.Controls.UcPageThumb>(strip).First(t => t.PageNumber == 1);
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            typeof(Control).GetMethod("OnMouseClick", flags).Invoke(thumb, new object[] { new MouseEventArgs(MouseButtons.Left, 1, thumb.Width / 2, thumb.Height / 2, 0) });
+            Assert.True(thumb.IsSelectStated);
+            // the pointer leaves the thumbnail for its close icon, and a click on the icon deletes it
+            typeof(Control).GetMethod("OnMouseLeave", flags).Invoke(thumb, new object[] { EventArgs.Empty });
+            Click((Control)typeof(FrmTemplate).GetField("_closePanel", flags).GetValue(strip));
+            Assert.Equal(new[] { kept }, strip.ViewModel.DataSource.Select(t => t.Name).ToArray());
+            Assert.Equal(new[] { 1 }, FindAll<DorlaTo.Common.Controls.UcPageThumb>(strip).Where(t => t.PageNumber > 0).Select(t => t.PageNumber).ToArray());
+            strip.Close();
         }
     }
 }
