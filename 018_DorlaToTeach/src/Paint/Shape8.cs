@@ -7,6 +7,8 @@ namespace DorlaTo.Teach.Paint
     {
         public override void DrawShape(Graphics g, Graphics memGrap)
         {
+            if (_points.Count < 2)
+                return;
             Pen pen = new Pen(Color, Width);
             pen.DashStyle = DashStyle.DashDot;
             // Dash lengths scale with the pen width. With Width 3, dashes are 12 pixels and gaps

@@ -7,6 +7,8 @@ namespace DorlaTo.Teach.Paint
     {
         public override void DrawShape(Graphics g, Graphics memGrap)
         {
+            if (_points.Count < 2)
+                return;
             // Always black; the Color property is ignored.
             Pen pen = new Pen(System.Drawing.Color.Black, Width);
             pen.DashStyle = DashStyle.DashDot;
