@@ -603,10 +603,14 @@ namespace DorlaTo.Teach.Model
         public void Close()
         {
             // Closing is posted to the object panel's own UI thread when the call comes from
-            // another thread. On the same thread the panel is not closed here.
+            // another thread, and done directly on the same thread.
             if (ObjectDesginer.GetValidlHandle() && ObjectDesginer.InvokeRequired)
             {
                 ObjectDesginer.BeginInvoke(new Action(ObjectDesginer.Close));
+            }
+            else if (ObjectDesginer.GetValidlHandle())
+            {
+                ObjectDesginer.Close();
             }
             // Event bindings of all three panels are removed, even when the close is only queued.
             EventBinder.RemoveEventBinder(FlowNodeDesginer);
