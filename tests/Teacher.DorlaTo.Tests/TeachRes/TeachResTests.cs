@@ -196,6 +196,29 @@ namespace DorlaTo.Tests.TeachRes
         }
 
         [Fact]
+        public void ResourceCentreOpenedBeforeAnyBookListsABookOnceAfterRefresh()
+        {
+            _designer = (FrmZenmeVex)MyApp.ServiceLocator.GetInstance<IHost>("moduleTeach").View;
+            _designer.Show();
+            var ready = typeof(FrmZenmeVex).GetField("os", BindingFlags.Instance | BindingFlags.NonPublic);
+            Pump(() => ready == null || (bool)ready.GetValue(_designer));
+            ((IView)_designer).ShowView("");
+
+            // no book yet: the resource centre shows its notice; a book comes, and 刷新 lists it once
+            _designer.ViewModel.ResCenter_click(_designer, null);
+            var panel = Find<UcRes>(_designer.ViewModel.WindowManager.GetWindow(TeachWindowType.res));
+            var tree = Find<TreeView>(panel);
+            // the window slides in
+            Pump(() => panel.Visible);
+            Assert.Empty(tree.Nodes);
+            TextbookWithAChapterResource("春 朗读");
+            panel.GetType().GetMethod("refreshbookBtn_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { null, EventArgs.Empty });
+            Assert.Equal(new[] { "语文七年级上册" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+            tree.SelectedNode = tree.Nodes[0].Nodes[0];
+            Assert.Equal(new[] { "春 朗读" }, Titles(Find<NetworkResourceManager>(panel)));
+        }
+
+        [Fact]
         public void ResourcesOfABookOpenFromTheNewCoursewarePageForTheChosenChapter()
         {
             TextbookWithAChapterResource("春 课文朗读");
@@ -265,6 +288,31 @@ namespace DorlaTo.Tests.TeachRes
             PagePosts(page, "{action:'DelRes',arguments:'" + file.file_id + "'}");
             Assert.Empty(_server.Store.Find("netdisk_files", f => (string)f["id"] == (string)mine["id"]));
             Assert.Empty(((NetworkdriveListRet)listing.GetValue(page))._APP_RESULT_LIST2);
+            host.Dispose();
+        }
+
+        [Fact]
+        public void ANetworkDriveFileNamedLikeNumberedCoursewaresIsDownloadedUnderTheNextNumber()
+        {
+            string me = GlobalVariant.Instance.User.id;
+            _server.Store.Add("netdisk_files", new JObject { ["title"] = "教案", ["filename"] = me + "_a.txt", ["SCreator"] = me, ["formatName"] = "txt", ["size"] = 6, ["SCreateTime"] = "2024-09-01 08:00:00.0" });
+            var mine = new[] { "教案", "教案(1)", "教案(2)" }.Select((name, i) => new DorlaTo.Model.TeachModel.CoursewareModel
+            {
+                commidity = new commidity { id = "k" + i, com_name = name, com_type = 1000, md5 = "m", book_in_time = "2024-09-0" + (i + 1), modified_time = "2024-09-09" },
+            }).ToList();
+            CommidityQueue.Instance.CoursewareModelList.AddRange(mine);
+            var page = new UcDriver();
+            var host = new Form();
+            host.Controls.Add(page);
+            host.Show();
+            Pump(() => page.GetType().GetField("web_view", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page) != null);
+            PagePosts(page, "ready");
+            NetworkdriveFile file = Assert.Single(((NetworkdriveListRet)page.GetType().GetField("ListRse", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page))._APP_RESULT_LIST2);
+
+            // 下载: the copy takes the number after the highest one
+            PagePosts(page, "{action:'downLoad',arguments:'" + file.file_id + "'}");
+            Assert.Equal("教案(3)", file.title);
+            mine.ForEach(m => CommidityQueue.Instance.CoursewareModelList.Remove(m));
             host.Dispose();
         }
     }
