@@ -232,6 +232,7 @@ int minSize, int maxSize);
 
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             int Width = Screen.PrimaryScreen.Bounds.Width;
             // Without this bound, a borderless maximized form covers the taskbar. Limiting it to
             // the primary working area keeps the taskbar visible.
