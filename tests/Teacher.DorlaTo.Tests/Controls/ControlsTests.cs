@@ -62,6 +62,10 @@ namespace DorlaTo.Tests.Controls
                 controller.ChangePage(this, 3, 3);
                 Assert.Equal(3, bar.PageNumber);
                 Assert.Equal(3, list.PageNumber);
+                // A refresh shows the views the page they are on again.
+                controller.RefreshPage();
+                Assert.Equal(3, bar.PageNumber);
+                Assert.Equal(3, list.PageNumber);
 
                 // An empty list shows page 0 of 0.
                 controller.BindingThumbList(new ThumbList());
@@ -124,6 +128,27 @@ namespace DorlaTo.Tests.Controls
                 Assert.False(paging.NextPage());
                 Assert.True(paging.PrevPage());
                 Assert.Same(panels[0], list.Controls.OfType<UcFlowLayoutPanel>().First());
+
+                // An empty list keeps its one page when edit mode is switched off.
+                list.DataSource = new List<object>();
+                list.IsEdit = false;
+                Assert.Single(list.Controls.OfType<UcFlowLayoutPanel>());
+            }
+        }
+
+        [Fact]
+        public void ButtonGroupRaisesOneItemClickPerClickAfterItsButtonsAreSetAgain()
+        {
+            using (var group = new UcButtomGroup())
+            {
+                var button = new ButtonPEx();
+                group.Items = new[] { button };
+                group.Items = new[] { button };
+                var clicks = 0;
+                group.ItemClick += (s, e) => clicks++;
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                Assert.Equal(1, clicks);
             }
         }
 
