@@ -220,6 +220,7 @@ namespace DorlaTo.Read.Controls
             try
             {
                 isFirstRun = true;
+                CurrentTimePlay = 0;
                 FileInfo file = new FileInfo(filename);
                 is_playinig_ = true;
                 Text = file.Name;
@@ -271,6 +272,7 @@ namespace DorlaTo.Read.Controls
                 _IsWeiKETang = true;
 
                 isFirstRun = true;
+                CurrentTimePlay = 0;
                 FileInfo file = new FileInfo(filename);
                 is_playinig_ = true;
                 Text = "";
