@@ -76,6 +76,7 @@ namespace DorlaTo.Common.Res
                 // explicit rectangles can scale by the file's DPI and give a copy of a different
                 // size.
                 g.DrawImage(img, imgRect, imgRect, GraphicsUnit.Pixel);
+                g.Dispose();
                 // The source is disposed only after DrawImage has finished with it. Moving this
                 // above the draw would copy from a disposed image. After this line nothing holds
                 // the file open.
