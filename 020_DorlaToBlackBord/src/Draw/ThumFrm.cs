@@ -162,12 +162,8 @@ namespace DorlaTo.BlackBord.Draw
                 UCThumItem olditem = oldctrl as UCThumItem;
                 if (olditem != null)
                 {
-                    Image oldimg = olditem.pnlThum.BackgroundImage;
+                    // SetImage disposes the picture it replaces.
                     olditem.pnlThum.SetImage(t => t.BackgroundImage, null);
-                    if (oldimg != null)
-                    {
-                        oldimg.Dispose();
-                    }
                 }
                 oldctrl.Dispose();
             }
