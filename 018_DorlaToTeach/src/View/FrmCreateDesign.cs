@@ -116,6 +116,14 @@ namespace DorlaTo.Teach.View
         #endregion
 
         #region 绑定进度条效果
+        /// <summary>
+        /// The shared templates of a lesson type: TemplateDir with its user id folder as "0".
+        /// </summary>
+        internal static string SharedTemplatePath(int type)
+        {
+            return Path.Combine(string.Join("\\", GlobalVariant.Instance.TemplateDir.Split('\\').Select(s => s == GlobalVariant.Instance.User.id ? "0" : s)), type.ToString()) + "\\";
+        }
+
         private void BindData()
         {
             //0.新授课1.习题课2.复习课3.评价课,对应模板子目录
@@ -128,7 +136,7 @@ namespace DorlaTo.Teach.View
                 // The user's template folder is new, so it is seeded from the shared folder. That
                 // folder's path is the same one with the user id folder of TemplateDir replaced by
                 // "0".
-                string fpath = Path.Combine(string.Join("\\", GlobalVariant.Instance.TemplateDir.Split('\\').Select(s => s == GlobalVariant.Instance.User.id ? "0" : s)), dtype.ToString()) + "\\";
+                string fpath = SharedTemplatePath(dtype);
                 string[] _fileArr = Directory.GetFiles(fpath);
                 foreach (string item in _fileArr)
                 {

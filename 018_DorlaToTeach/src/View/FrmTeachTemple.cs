@@ -86,7 +86,7 @@ namespace DorlaTo.Teach.View
                 Directory.CreateDirectory(_currentPath);
                 // The shared templates live in the same folder under the user id folder "0" of
                 // TemplateDir.
-                var path = Path.Combine(string.Join("\\", GlobalVariant.Instance.TemplateDir.Split('\\').Select(s => s == GlobalVariant.Instance.User.id ? "0" : s)), SelectType.ToString()) + "\\";
+                var path = FrmCreateDesign.SharedTemplatePath(SelectType);
                 foreach (string file in Directory.GetFiles(path))
                 {
                     FileHelper.CopyFile(file, _currentPath + Path.GetFileName(file));
