@@ -328,8 +328,8 @@ namespace DorlaTo.PersonalCenter.View
                 {
                     url = wbNavigate.Url.AbsoluteUri;
                 }
-                // The selected class is appended so the reloaded page shows the class chosen in
-                // the navigation control.
+                // The selected class is added, or replaces the one in the address, so the reloaded
+                // page shows the class chosen in the navigation control.
                 if (String.IsNullOrEmpty(param["classNum"]))
                 {
                     url = url + "&classNum=" + UCNavigateTeacher.SelectClassNum;
