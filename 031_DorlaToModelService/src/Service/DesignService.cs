@@ -63,7 +63,8 @@ namespace DorlaTo.ModelService.Service
             File.Move(sourceFileName, destFileName);
             var fileInfo = new FileInfo(destFileName);
             fileInfo.LastWriteTime = DateTime.Now;
-            File.Move(GetXml(sourceFileName), GetXml(destFileName));
+            if (File.Exists(GetXml(sourceFileName)))
+                File.Move(GetXml(sourceFileName), GetXml(destFileName));
             File.Delete(sourceFileName);
             File.Delete(GetXml(sourceFileName));
             isUpdated = true;
