@@ -140,8 +140,12 @@ namespace DorlaTo.ModelService.Service
             {
                 // Copying to an array lets CancelBookTask run on a stable snapshot, so the loop
                 // does not iterate the live list while it changes.
-                ResourceFileTaskInf[] sry = new ResourceFileTaskInf[_downloadingHomeworks.Count];
-                _downloadingHomeworks.CopyTo(sry);
+                ResourceFileTaskInf[] sry;
+                lock (_downloadingHomeworks)
+                {
+                    sry = new ResourceFileTaskInf[_downloadingHomeworks.Count];
+                    _downloadingHomeworks.CopyTo(sry);
+                }
                 foreach (var obj in sry)
                 {
                     resourceFileManager.CancelBookTask(obj);
