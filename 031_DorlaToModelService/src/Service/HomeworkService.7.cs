@@ -489,8 +489,8 @@ namespace DorlaTo.ModelService.Service
                 {
                     JArray array = verJson.SelectToken("version").Value<JArray>();
 
-                    // If the subject has no entry, strVersion stays null and the split throws.
-                    // That exception is reported as a version format error.
+                    // If the subject has no entry, strVersion stays null and the default version is used.
+                    // A malformed entry is reported as a version format error.
                     string strVersion = null;
                     for (int i = 0; i < array.Count; i++)
                     {
@@ -500,6 +500,8 @@ namespace DorlaTo.ModelService.Service
                             break;
                         }
                     }
+                    if (strVersion == null)
+                        return version;
                     string[] nums = strVersion.Split('.');
                     version.VersionNumber = Convert.ToInt32(nums[0]);
                     version.ClinetId = nums[1];
