@@ -340,6 +340,16 @@ namespace DorlaTo.ModelService.Service
 	        if (uploadingIndexList.Count != 0)
 		        UploadingErrorNote(_errorrsSyncContext, uploadingIndexList, exceptionList, verList);
 
+	        foreach (var downloadedIndex in downloadingIndexList)
+	        {
+		        if (exceptionList.Contains(downloadedIndex))
+			        continue;
+		        var downloadedVer = verList[_subjects[downloadedIndex, 0]];
+		        downloadedVer.SyncNumber = downloadedVer.ServerVer.SyncNumber;
+		        downloadedVer.UpdateNumber = downloadedVer.ServerVer.UpdateNumber;
+	        }
+	        SaveErrorsVersion(_errorrsSyncContext.BuildErrorsVersion, verList);
+
 	        // This runs even when some subjects failed. Those subjects are in exceptionList, and
 	        // their build folders are either missing or deleted.
 	        UpdateErrorNote(_errorrsSyncContext);
@@ -373,6 +383,8 @@ namespace DorlaTo.ModelService.Service
 
 	        foreach (var uploadingIndex in uploadingIndexList)
 	        {
+		        if (exceptionList.Contains(uploadingIndex))
+			        continue;
 		        var subjectId = _subjects[uploadingIndex, 0];
 		        var subjectDisp = _subjects[uploadingIndex, 1];
 		        var subjectName = _subjects[uploadingIndex, 2];
