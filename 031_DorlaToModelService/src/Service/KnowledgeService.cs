@@ -140,12 +140,17 @@ namespace DorlaTo.ModelService.Service
             //第一步，先获取所有知识点
             KnowledgeResult kr = GetKnowledgeList(subjectId, phaseId);
 
-            // Throws if the knowledge lookup failed, because kr is null then.
+            // Returns null if the knowledge lookup failed, because kr is null then.
+            if (kr == null)
+                return null;
             var parentIds = kr.result.Select(d => d.parent_id).Distinct().ToArray();
 
             // FirstOrDefault yields null when every point is some other point's parent, and
-            // reading id then throws.
-            var knowledgeId = kr.result.FirstOrDefault(d => Array.IndexOf(parentIds, d.id) == -1).id;
+            // null is returned then.
+            var leaf = kr.result.FirstOrDefault(d => Array.IndexOf(parentIds, d.id) == -1);
+            if (leaf == null)
+                return null;
+            var knowledgeId = leaf.id;
 
             // The page and size arguments are ignored here; the call always asks for page 1 with 2
             // items and no degree or type filter.
