@@ -57,7 +57,8 @@ namespace DorlaTo.ModelService.Service
                 if (SXUserInfo(dicPost, ref msg))
                 { 
                     //重新来一次
-                    infoModel = new QuareniaService().GetCartoonListInfo(bookid, cidsid, "encode");
+                    dicParams["encoding"] = "encode";
+                    infoModel = GetWebClientResult<ChapterInfoModel>(_getCartoonListUrl, dicParams);
                 }
             }
             if(infoModel != null && infoModel.list != null)
