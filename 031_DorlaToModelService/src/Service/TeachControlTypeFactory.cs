@@ -43,7 +43,7 @@ namespace DorlaTo.ModelService.Service
                 throw new Exception("此控件类型还没有注册");
             //不可用的素材类型
             if (!controlType.CanShow(material))
-                throw new Exception(string.Format("此{0}素材无法用{0}控件展示!"));
+                throw new Exception(string.Format("此{0}素材无法用{1}控件展示!", material, controlID));
             // The params array is copied into a list; a null array is passed on as null rather
             // than as an empty list.
             ITeachControl teachControl = controlType.ControlNewMethod(paramters == null ? null : new List<object>(paramters));
