@@ -77,7 +77,7 @@ namespace DorlaTo.ModelService.TeachAction.ObjectAction
                 StrockToolObject temp = obj as StrockToolObject;
                 if (temp.ChineseEntity == null)
                 {
-                    // Throwing here only leaves the try, because the catch swallows it; nothing is
+                    // Throwing here passes to the caller through the catch; nothing is
                     // written.
                     throw new ApplicationException("获取数据异常：数据为null");
                 }
@@ -95,7 +95,7 @@ namespace DorlaTo.ModelService.TeachAction.ObjectAction
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
         }
