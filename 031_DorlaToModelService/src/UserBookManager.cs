@@ -70,12 +70,12 @@ namespace DorlaTo.ModelService
 
 
 
-            if (user == null)
+            if (user == null || user.result == null || user.result.sysUser == null)
             {
                 return new List<commidity>();
             }
 
-            // Requires user.result and its sysUser to be non-null here. The later check does not
+            // user.result and its sysUser are non-null here, checked above. The later check does not
             // protect these two reads.
             string orgAccount = user.result.sysUser.center_user_key;
 
