@@ -111,6 +111,9 @@ namespace DorlaTo.Platform.Core.App
                 }
                 catch (Exception exception)
                 {
+                    _logger.ErrorFormat("node :{0}-{1}", exception.Message, exception.StackTrace);
+                    p.Dispose();
+                    p = null;
                 }
             lock (typeof(LocalServerManager))
                 {
