@@ -37,6 +37,11 @@ namespace DorlaTo.Platform.Core.App
             try
             {
                 Win32Helper.InternetGetCookieExSafe(url, null, sbCookie, ref BIFF, 0x00020000, IntPtr.Zero);
+                if (BIFF > sbCookie.Capacity)
+                {
+                    sbCookie = new StringBuilder(BIFF);
+                    Win32Helper.InternetGetCookieExSafe(url, null, sbCookie, ref BIFF, 0x00020000, IntPtr.Zero);
+                }
             }
             catch (Exception) { }
             return (BIFF < 0) ? null : sbCookie.ToString();
