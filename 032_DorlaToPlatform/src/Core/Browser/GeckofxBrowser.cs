@@ -55,7 +55,15 @@ namespace DorlaTo.Platform.Core.Browser
             else if (url.StartsWith("file:"))
             {
                 Uri t = new Uri(url);
-                url = t.LocalPath;
+                string baseDir = System.IO.Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory);
+                string path = System.IO.Path.GetFullPath(t.LocalPath);
+                if (!IsInsideDirectory(path, baseDir))
+                {
+                    e.Cancel = true;
+                    _logger.Error("browser_CreateWindow:path outside base directory:" + url);
+                    return;
+                }
+                url = path;
             }
             else
                 return;
