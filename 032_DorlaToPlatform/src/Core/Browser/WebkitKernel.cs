@@ -66,8 +66,8 @@ namespace DorlaTo.Platform.Core.Browser
                     // Locales 资源文件的目录
                     LocalesDirPath = GetPath("locales"),
 
-                    // 远程调试端口
-                    RemoteDebuggingPort = 7789,
+                    // 远程调试端口：只在设置 remoteDebug 打开时（同 Gecko 内核），0 不开
+                    RemoteDebuggingPort = DorlaTo.Common.CharHelper.ConfigAppSettingsHelper.GetInstance().GetBooleanValue("remoteDebug", false) ? 7789 : 0,
 
                     // 不使用单进程
                     SingleProcess = false,
