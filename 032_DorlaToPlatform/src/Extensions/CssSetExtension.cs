@@ -11,7 +11,9 @@ namespace DorlaTo.Platform.Extensions
             TypeConverter typeConverter = pd.Converter;
             // Only cell style strings get custom parsing; any other property gets null here and
             // falls back to the property's own converter, parsed with the invariant culture.
-            object propValue = GetValue(propertyName, value);
+            object propValue = typeof(DataGridViewCellStyle).IsAssignableFrom(pd.PropertyType)
+                ? GetDataGridViewCellStyleValue(value)
+                : GetValue(propertyName, value);
             //使用默认的转换器
             if(propValue==null)
              propValue = typeConverter.ConvertFromInvariantString(value);
