@@ -111,6 +111,7 @@ namespace DorlaTo.Bookshelf.BDWX
             heightcelllist += 93;
             int tempy = 0;
             int tempx = 0;
+            if (tempcps.Count == 0) return;
             //此处加入单元名字显示
             linq = _cps;
             // Only the first unit is checked. If it has no children, the units themselves become
