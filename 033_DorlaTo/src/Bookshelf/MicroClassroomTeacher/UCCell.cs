@@ -173,6 +173,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 		private void pictureBox1_Click(object sender, EventArgs e)
 		{
 			this.SetClickVideo();
+			int num = 0;
 			// A lesson with a CID goes to the shared player window, not through the video URL
 			// lookup.
 			if (this._cp.CID != "" && this._cp.CID != null)
@@ -200,7 +201,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 				// connection-failure text shows nothing at all.
 				if (videoUrl != "" && videoUrl != "服务器连接失败")
 				{
-					int num = 0;
+					num = 0;
 					string text = null;
 					if (this._cp.label.Contains("&"))
 					{
@@ -361,7 +362,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 					}
 				}
 			}
-			this.AddPlayMark(0);
+			this.AddPlayMark(num);
 			// The player dialogs are modal, so this resets the hover look once playback is over.
 			this.pboxVideo.Paint -= new PaintEventHandler(this.pictureBox2_Paint);
 			this.pboxVideo.Image = this._upvideo;
@@ -468,8 +469,11 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 				}
 				catch (Exception)
 				{
-					this.imagepath = ((Model.CommidityModel.BookModel)this._bookId.ExcResourceModel).UserCurrentChapter.Substring(0, ((Model.CommidityModel.BookModel)this._bookId.ExcResourceModel).UserCurrentChapter.LastIndexOf("\\")) + "\\thumbs\\" + this._cp.UID + ".jpg";
-					this._upvideo = new Bitmap(this.imagepath);
+					this.imagepath = this._cp.thumb;
+					BackgroundWorker backgroundWorker2 = new BackgroundWorker();
+					backgroundWorker2.DoWork += new DoWorkEventHandler(this._thread_DoWork);
+					backgroundWorker2.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this._thread_RunWorkerCompleted);
+					backgroundWorker2.RunWorkerAsync(this.imagepath);
 				}
 			}
 			else
@@ -486,6 +490,10 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 
 		private void _thread_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (e.Result == null)
+			{
+				return;
+			}
 			try
 			{
 				this._upvideo = (Bitmap)e.Result;
