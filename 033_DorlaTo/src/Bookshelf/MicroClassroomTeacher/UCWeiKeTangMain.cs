@@ -60,9 +60,9 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
             _cps = CatelogHelper.GetInstance().LoadBookCatelogEx(_chapterName);
             int _listheight = 0;//单元集合总高度
             int screenwidth = 0;
-            // Any state other than Maximized or Normal leaves the width at 0.
+            // Any state other than Maximized uses the Normal width.
             if (_FrmWindowState == FormWindowState.Maximized) screenwidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width - 31;
-            if (_FrmWindowState == FormWindowState.Normal) screenwidth = 995;
+            else screenwidth = 995;
             // 255 is the 235 tile plus its 20 left margin. A width below 255 gives 0 per row, and
             // the next division throws. Example: 995 / 255 = 3 per row, and headPadding = (995 -
             // 765 - 30) / 3 = 66.
