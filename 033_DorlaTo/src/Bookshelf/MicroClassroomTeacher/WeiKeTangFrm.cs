@@ -43,7 +43,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
         {
             #region "关闭视频滑动"
             //关闭视频滑动
-            this.Controls.Clear();
+            ClearContent();
             // Closes the shared player window, so it does not stay open over a rebuilt page.
             if (FrmVKOplayer.Instance.Visible) FrmVKOplayer.Instance.Close();
             #endregion
@@ -92,14 +92,14 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
             // maximized layout.
             if (this.Width == 1012)
             {
-                this.Controls.Clear();
+                ClearContent();
                 GC.Collect();
                 SetProcessWorkingSetSize(System.Diagnostics.Process.GetCurrentProcess().Handle, -1, -1);
                 AddControl(FormWindowState.Normal);
             }
             else
             {
-                this.Controls.Clear();
+                ClearContent();
                 GC.Collect();
                 SetProcessWorkingSetSize(System.Diagnostics.Process.GetCurrentProcess().Handle, -1, -1);
                 AddControl(FormWindowState.Maximized);
@@ -114,6 +114,16 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
             {
                 this._currentFrmStatu = this.Width;
                 RefreshControl();
+            }
+        }
+        private void ClearContent()
+        {
+            Control[] old = new Control[this.Controls.Count];
+            this.Controls.CopyTo(old, 0);
+            this.Controls.Clear();
+            foreach (Control c in old)
+            {
+                if (c is UCWeiKeTitle || c == uchome) c.Dispose();
             }
         }
         private void UnRegisterEvents()
