@@ -51,6 +51,7 @@ namespace DownLoadHttp2
             Stream resStream = null;
 
             fileLength = this.getDownLength(url);
+            downLength = 0;
 
             // A failed probe returns 0 and an unknown length gives no positive value, so no file
             // is created and no event is raised.
