@@ -214,6 +214,9 @@ namespace DorlaTo.LearningTools.Custom
               | ControlStyles.OptimizedDoubleBuffer, true);
             this.UpdateStyles();
             pimage.Click += new EventHandler(pimage_Click);
+            pimage.MouseDown += new MouseEventHandler(pimage_MouseDown);
+            pimage.MouseEnter += new EventHandler(pimage_MouseEnter);
+            pimage.MouseLeave += new EventHandler(pimage_MouseLeave);
             pnlback.Paint += new PaintEventHandler(UcImageItem_Paint);
             this.Load += new EventHandler(UcImageItem_Load);
             this.Disposed += new EventHandler(UcImageItem_Disposed);
