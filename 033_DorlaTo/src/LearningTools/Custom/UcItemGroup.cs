@@ -82,7 +82,7 @@ namespace DorlaTo.LearningTools.Custom
         public bool CmdVisible
         {
             get { return this._cmdvisible; }
-            set { this._cmdvisible = true; }
+            set { this._cmdvisible = value; }
         }
         /// <summary>
         /// 是否有边框
