@@ -198,8 +198,9 @@ namespace DorlaTo.Read.Controls
             {
                 // A null sender takes the programmatic branch of playBtn_Click. It only starts the
                 // timer and shows the pause image. It neither toggles _IsPlay nor calls Play, so
-                // _IsPlay stays as it was.
+                // _IsPlay is set here to match the pause image.
                 playBtn_Click(null, null);
+                _IsPlay = true;
                 this.volumeControl.Value = ucVlcPlayer.Volume;
                 ucVlcPlayer.PlayStatus = PlayStatus.MEDIA_PLAYING;
             }
