@@ -131,9 +131,8 @@ namespace DorlaTo.Read.Controls.CustomButton
 
         protected override void OnClick(EventArgs e)
         {
-            // Sets the selected flag without going through Selected, so image and colour stay
-            // unchanged on click.
-            _selected = true;
+            // Sets the selected state through Selected, so image and colour change on click.
+            Selected = true;
             base.OnClick(e);
         }
 
