@@ -195,7 +195,7 @@ namespace DorlaTo.Read.Controls
             set{uploadType = value;}
         }
         /// <summary>
-        /// Both branches check publicRad, so the saved type is not reflected in the radios. Without
+        /// The radio matching the saved type is checked. Without
         /// common_res_permit the cloud-drive option is disabled.
         /// </summary>
         public virtual void SetUploadConfig(UploadType type)
@@ -203,7 +203,7 @@ namespace DorlaTo.Read.Controls
             uploadType = type;
             if (uploadType == UploadType.PRIVATE)
             {
-                publicRad.Checked = true;
+                privateRad.Checked = true;
             }
             else
             {
