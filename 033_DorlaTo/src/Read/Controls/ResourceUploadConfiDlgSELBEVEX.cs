@@ -43,9 +43,9 @@ namespace DorlaTo.Read.Controls
             // designer controls. Setting privateRad.Checked there fires privateRad_CheckedChanged.
             forbidenControl();
             resType.FlatStyle = FlatStyle.Popup;
-            // This runs after forbidenControl, so it overrides any Enabled value set by
-            // privateRad_CheckedChanged during construction.
-            uploadBtn.Enabled = GlobalVariant.Instance.CommonResPermit;
+            // This runs after forbidenControl and sets Enabled from the option that is selected
+            // at that point.
+            uploadBtn.Enabled = privateRad.Checked || GlobalVariant.Instance.CommonResPermit;
             ResHelper_Init();
             publicRad.Text = _resHelper.GetStringValue("Presourse", "公共资源") + "库（分享给本系统内所有老师）";
             privateRad.Text = "我的云盘";
