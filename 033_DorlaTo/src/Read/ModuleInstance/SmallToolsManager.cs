@@ -47,13 +47,14 @@ namespace DorlaTo.Read.ModuleInstance
                 {
                     pSearchLight = new Process();
                     pSearchLight.StartInfo.FileName = _AppPath + "searchlight.exe";
-                    pCurrent = pSearchLight;
                     pSearchLight.EnableRaisingEvents = true;
                     // Exited fires only because EnableRaisingEvents is set, and it arrives on a
                     // thread-pool thread, so a handler that touches controls must marshal to the
                     // UI thread.
                     if (exitedHandler != null) pSearchLight.Exited += new EventHandler(exitedHandler.Invoke);
-                    pSearchLight.Start();
+                    try { pSearchLight.Start(); }
+                    catch (Exception) { pSearchLight = null; throw; }
+                    pCurrent = pSearchLight;
                 }
             }
             catch (Exception)
@@ -88,10 +89,11 @@ namespace DorlaTo.Read.ModuleInstance
                 {
                     pBlackScreen = new Process();
                     pBlackScreen.StartInfo.FileName = _AppPath + "MB.exe";
-                    pCurrent = pBlackScreen;
                     pBlackScreen.EnableRaisingEvents = true;
                     if (exitedHandler != null) pBlackScreen.Exited += new EventHandler(exitedHandler.Invoke);
-                    pBlackScreen.Start();
+                    try { pBlackScreen.Start(); }
+                    catch (Exception) { pBlackScreen = null; throw; }
+                    pCurrent = pBlackScreen;
                 }
             }
             catch (Exception)
