@@ -239,7 +239,9 @@ namespace DorlaTo.Read.ResourceBranch {
 		/// </summary>
 		private void FrmResource_FormClosed(object sender, FormClosedEventArgs e) {
 			this.UnRegistor();
-			ResHelper_Dispose();
+			if (!Application.OpenForms.OfType<FrmResourceAldadex>().Any(f => f != this)) {
+				ResHelper_Dispose();
+			}
 		}
 
 		/// <summary>
@@ -944,6 +946,10 @@ namespace DorlaTo.Read.ResourceBranch {
 		/// 加载数据
 		/// </summary>
 		private void FillData(ResourceSearchResult rev) {
+			if (this.GetValidlHandle() && this.InvokeRequired) {
+				this.Invoke(new MethodInvoker(() => this.FillData(rev)));
+				return;
+			}
 			// A null result gets an empty list as well as the reset, so later Resources.Count
 			// checks read 0.
 			if (rev == null) {
@@ -1544,8 +1550,8 @@ namespace DorlaTo.Read.ResourceBranch {
 			}
 			GlobalVariant.Instance.PreViewList.Add(preViewFrm);
 			// Third-party resources and the other sources use different download calls. The choice
-			// follows the browsing view type even while search mode is on.
-			if (this._viewtype == ResourceViewType.OTHER) {
+			// follows the search source in search mode and the browsing view type otherwise.
+			if ((this._searching ? this._searchtype : this._viewtype) == ResourceViewType.OTHER) {
 				preViewFrm.DownloadResFile();
 			}
 			else {
@@ -1872,9 +1878,9 @@ namespace DorlaTo.Read.ResourceBranch {
 		/// 资源文件释放
 		/// </summary>
 		private static void ResHelper_Dispose() {
-			// _resHelper is static and shared by every instance of this window. Closing one window
-			// disposes it and sets it to null, and the ResHelper getter creates a new one lazily
-			// on its next use.
+			// _resHelper is static and shared by every instance of this window. Closing the last
+			// open window disposes it and sets it to null, and the ResHelper getter creates a new
+			// one lazily on its next use.
 			if (_resHelper != null) {
 				_resHelper.Dispose();
 			}
