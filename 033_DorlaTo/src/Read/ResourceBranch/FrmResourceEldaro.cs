@@ -878,6 +878,11 @@ namespace DorlaTo.Read.ResourceBranch
         /// </summary>
         private void FillData(ResourceSearchResult rev)
         {
+            if (this.GetValidlHandle() && this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(() => FillData(rev)));
+                return;
+            }
             // A null result comes from a skipped request. The list is replaced with an empty one
             // and paging is reset, so rows from the previous tab never remain.
             if (rev == null)
