@@ -431,9 +431,10 @@ namespace DorlaTo.Read.ResourceBranch
         {
             //关闭注册事件
             UnRegistor();
-            // The string helper is static, so closing clears it for every form. ResHelper builds
-            // it again on next use.
-            ResHelper_Dispose();
+            // The string helper is static and shared, so it is cleared only when no other resource
+            // form is open. ResHelper builds it again on next use.
+            if (!Application.OpenForms.OfType<FrmResourceElvira2x>().Any(f => f != this))
+                ResHelper_Dispose();
         }
         #endregion
 
@@ -949,9 +950,8 @@ namespace DorlaTo.Read.ResourceBranch
             {
                 _isTaskMyCloud = true;
 
-                // BeginInvoke needs the form's handle to exist, so this task must only start after
-                // the form has been created.
-                this.BeginInvoke(new Action(() =>
+                // The request runs on the task thread. FillData and UpdateSurfaceMyYun marshal to
+                // the UI thread themselves.
                 {
                     // 访问网盘
                     Elvira2xResModel resultModel = ResBranchService.Instance.GetResFileList<Elvira2xResModel>(yunpanUrl, 1, _netResManager.PageSize, GlobalVariant.Instance.User.account + "/" + dirId, "v2");
@@ -963,16 +963,15 @@ namespace DorlaTo.Read.ResourceBranch
                     }
 
                     // Drops the cloud result if another tab was chosen while the request was
-                    // queued.
+                    // running.
                     if (_selectedbtn == btnMyYun)
                     {
                         FillData(searchResult);
                         UpdateSurfaceMyYun();
                     }
-                }));
+                }
 
-                // This runs as soon as the delegate is queued, not after the queued fetch
-                // completes.
+                // This runs after the fetch completes.
                 _isTaskMyCloud = false;
             }
 
@@ -1331,6 +1330,11 @@ namespace DorlaTo.Read.ResourceBranch
         /// <param name="rev">数据</param>
         private void FillData(ResourceSearchResult rev)
         {
+            if (ControlEx.GetValidlHandle(this) && this.InvokeRequired)
+            {
+                this.Invoke((MethodInvoker)(() => FillData(rev)));
+                return;
+            }
             //没有结果
             if (rev == null)
             {
@@ -2337,6 +2341,10 @@ namespace DorlaTo.Read.ResourceBranch
                     break;
 
                 case ResourceViewType.SHARE:
+                    BackToNetworkViewType();
+                    break;
+
+                case ResourceViewType.MYCLOUD:
                     BackToNetworkViewType();
                     break;
             }
