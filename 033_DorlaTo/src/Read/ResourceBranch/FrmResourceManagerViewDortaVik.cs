@@ -519,11 +519,11 @@ namespace DorlaTo.Read.ResourceBranch
             importNoticeDlg.Dispose();
             // errmsg is a field set on the worker thread; it is read here only after DoWork has
             // finished.
-            if (e.Cancelled)
+            if (e.Cancelled || e.Error != null)
             {
                 using (MessageBoxDlg dlg = new MessageBoxDlg())
                 {
-                    dlg.InitialData(errmsg, "", MessageBoxButtons.OK, MessageBoxDlgIcon.Error);
+                    dlg.InitialData(e.Error != null ? e.Error.Message : errmsg, "", MessageBoxButtons.OK, MessageBoxDlgIcon.Error);
                     dlg.ShowDialog();
                 }
                 return;
@@ -599,6 +599,15 @@ namespace DorlaTo.Read.ResourceBranch
         {
             importNoticeDlg.Close();
             importNoticeDlg.Dispose();
+            if (e.Error != null)
+            {
+                using (MessageBoxDlg dlg = new MessageBoxDlg())
+                {
+                    dlg.InitialData(e.Error.Message, "", MessageBoxButtons.OK, MessageBoxDlgIcon.Error);
+                    dlg.ShowDialog();
+                }
+                return;
+            }
             Form sucess = new SuccessNoticeDlg(ImageResource.massageBigDlg_Msg_OK, "资源导出成功!");
             sucess.StartPosition = FormStartPosition.CenterScreen;
             sucess.ShowDialog();
@@ -616,7 +625,9 @@ namespace DorlaTo.Read.ResourceBranch
                 resource rs = vo.ToEntity();
                 res.Add(rs);
             }
-            exp.PackResource(res, dlg.TargetFile, null);
+            // PackResource logs a packing error and returns false; the completion handler shows it.
+            if (!exp.PackResource(res, dlg.TargetFile, null))
+                throw new Exception("资源导出失败!");
         }
 
         //按钮删除处理方法
@@ -681,7 +692,7 @@ namespace DorlaTo.Read.ResourceBranch
                 case ResourceOprate.SAVE:
                     break;
                 case ResourceOprate.UPLOAD:
-                    string uploadtype = "private";
+                    string uploadtype = resinfo.GetUploadConfig() == UploadType.PRIVATE ? "private" : "public";
                     // Memo "1" marks a private upload and "0" a public one.
                     string memo = "1";
                     if (resinfo.GetUploadConfig() == UploadType.PRIVATE)
