@@ -168,6 +168,12 @@ namespace DorlaTo.Read.Service
             typeName = getResTypeName(m.filename);
             ResourceAction.GetContentTypeAndName(ref contentType, ref contentTypeName, typeName, m.display);
 
+            // The list is null when the download query returns nothing. The marker is only added
+            // when there is at least one entry, since initFtpList and downLoad need one.
+            List<WordDownloadStatus> downloadResult = getDownloadList(m);
+            if (downloadResult == null || downloadResult.Count == 0)
+                return;
+
             string downloadTaskID = Guid.NewGuid().ToString();
             // The download marker is added to the book before the transfer starts, under the same
             // task id. This lets the later download refer to the marker through downloadVo.
@@ -177,11 +183,6 @@ namespace DorlaTo.Read.Service
                                                                                     , contentType
                                                                                     , contentTypeName
                                                                                     , downloadTaskID);
-
-            // The list may be null when the download query returns nothing. initFtpList then
-            // throws, and downLoad also needs at least one entry for resId.
-            List<WordDownloadStatus> downloadResult = getDownloadList(m);
-
 
             initFtpList(ftpsinfList, downloadResult);
 
@@ -214,6 +215,10 @@ namespace DorlaTo.Read.Service
             typeName = getResTypeName(m.filename);
             ResourceAction.GetContentTypeAndName(ref contentType, ref contentTypeName, typeName, m.display);
 
+            List<WordDownloadStatus> downloadResult = getDownloadList(m);
+            if (downloadResult == null || downloadResult.Count == 0)
+                return;
+
             string downloadTaskID = Guid.NewGuid().ToString();
             ResourceVo downResourceVo = addDownLoadIcon(m, 10
                                                                               , 10
@@ -221,9 +226,6 @@ namespace DorlaTo.Read.Service
                                                                               , contentType
                                                                               , contentTypeName
                                                                               , downloadTaskID);
-
-            List<WordDownloadStatus> downloadResult = getDownloadList(m);
-
 
             initFtpList(ftpsinfList, downloadResult);
 
@@ -501,7 +503,7 @@ namespace DorlaTo.Read.Service
                 resContentType = contentType,
                 resContentTypeName = contentTypeName
             };
-            // The marker is added to the book here, before any download list is fetched. It stays
+            // The marker is added to the book here, after the download list is fetched. It stays
             // even if a later step throws.
             bookSvr.AddDownload(vo);
             return vo;
