@@ -510,7 +510,9 @@ namespace DorlaTo.Read.Service
 
             }
             
-            service.PackResource(reslist, dlg.TargetFile, null);
+            // PackResource logs a packing error and returns false; the completion handler shows it.
+            if (!service.PackResource(reslist, dlg.TargetFile, null))
+                throw new Exception(_resHelper.GetStringValue("ReaderService.ExportFailed", "资源导出失败!"));
         }
         private void workexport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -518,6 +520,15 @@ namespace DorlaTo.Read.Service
             // closing dialogs directly is allowed.
             _importNoticeDlg.Close();
             _importNoticeDlg.Dispose();
+            if (e.Error != null)
+            {
+                using (MessageBoxDlg _errordlg = new MessageBoxDlg())
+                {
+                    _errordlg.InitialData(e.Error.Message, "", MessageBoxButtons.OK, MessageBoxDlgIcon.Error);
+                    _errordlg.ShowDialog();
+                }
+                return;
+            }
             SuccessNoticeDlg _successdlg = new SuccessNoticeDlg(ImageResource.massageBigDlg_Msg_OK, _resHelper.GetStringValue("ReaderService.ExportSuccess", "资源导出成功!"));
             _successdlg.StartPosition = FormStartPosition.CenterScreen;
             _successdlg.ShowDialog();
@@ -597,7 +608,8 @@ namespace DorlaTo.Read.Service
             this._importNoticeDlg.Close();
             this._importNoticeDlg.Dispose();
             SuccessNoticeDlg _successdlg;
-            if (e.Cancelled)
+            if (e.Error != null) _errmsg = e.Error.Message;
+            if (e.Cancelled || e.Error != null)
             {
                 using (MessageBoxDlg _errordlg = new MessageBoxDlg())
                 {
