@@ -37,7 +37,7 @@ namespace DorlaTo.Read.ToolBar
                 if (pt1.Y < pt2.Y) {
                     porgp = pt1;
                     pt1 = new Point(pt2.X, pt1.Y);
-                    pt2 = new Point(porgp.X, porgp.Y);
+                    pt2 = new Point(porgp.X, pt2.Y);
                 }
                 else {
                     porgp = pt1;//3 -> 1
