@@ -628,7 +628,7 @@ namespace DorlaTo.Read.ToolBar.Custom
                     // LParam holds the cursor position in screen coordinates: the low word is x
                     // and the high word is y. For a top-level form, Left/Top/Right/Bottom are also
                     // in screen coordinates, so the two can be compared directly.
-                    int x = (int)(Msg.LParam.ToInt32() & 0xFFFF);
+                    int x = (int)((Msg.LParam.ToInt32() << 16) >> 16);
                     int y = (int)(Msg.LParam.ToInt32() >> 16);
 
                     // Corners are tested before edges so the 6 px corner squares win over the 2 px
