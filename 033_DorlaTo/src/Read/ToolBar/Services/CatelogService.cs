@@ -100,9 +100,10 @@ namespace DorlaTo.Read.ToolBar.Services
         /// <param name="filename">目录文件名</param>
         /// <returns></returns>
         public List<UcItem> GetCateLogs(string filename) {
-            // The filename argument is replaced, so this always reads the catalog file from the
-            // book folder named "001".
-            filename = string.Format(@"{0}\{1}", Path.Combine(FileDefineService.BookPath, "001"), FileDefineService.catelogfilename);
+            // When no filename is given, this reads the catalog file from the book folder named
+            // "001".
+            if (string.IsNullOrEmpty(filename))
+                filename = string.Format(@"{0}\{1}", Path.Combine(FileDefineService.BookPath, "001"), FileDefineService.catelogfilename);
            
             List<UcItem> items = new List<UcItem>();
             if (!File.Exists(filename))
@@ -116,6 +117,7 @@ namespace DorlaTo.Read.ToolBar.Services
             foreach (var child in parents) {
                 item = new UcItem();
                 item.ItemTitle = child.Attribute("label").Value;
+                item.PageIndex = long.Parse(child.Attribute("startIndex").Value);
                 // The file's levels start at 1 while the items start at 0.
                 item.Level = int.Parse(child.Attribute("level").Value) - 1;
                 item.HasChild = false;
