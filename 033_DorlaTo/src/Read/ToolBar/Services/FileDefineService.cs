@@ -266,9 +266,9 @@ namespace DorlaTo.Read.ToolBar.Services
         {
            var nvc= new System.Collections.Specialized.NameValueCollection();
            // The first character is dropped on the assumption that the string starts with '?'. An
-           // empty string makes Substring throw. Unescaping happens before splitting, so an
-           // encoded %26 also acts as a pair separator.
-           string querystring = System.Uri.UnescapeDataString(url).Substring(1);
+           // empty string makes Substring throw. Unescaping happens after splitting, so an
+           // encoded %26 stays part of its name or value.
+           string querystring = url.Substring(1);
 
            // Both groups are greedy and need at least one character. For "a=b=c" the name is "a=b"
            // and the value is "c". A part with no '=' or an empty side does not match, and it is
@@ -278,8 +278,8 @@ namespace DorlaTo.Read.ToolBar.Services
            {
                System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex(pattern);
                System.Text.RegularExpressions.Match m = re.Match(pa);
-               string name = m.Groups["name"].Value;
-               string value = m.Groups["value"].Value; ;
+               string name = System.Uri.UnescapeDataString(m.Groups["name"].Value);
+               string value = System.Uri.UnescapeDataString(m.Groups["value"].Value); ;
                // Single quotes are stripped from values before they are stored.
                if (value.IndexOf("'") > -1) value = value.Replace("'", "");
                // Names and values are stored lowercased, so lookups must use lowercase keys and
