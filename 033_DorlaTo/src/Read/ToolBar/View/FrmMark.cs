@@ -101,7 +101,7 @@ namespace DorlaTo.Read.ToolBar.View
             // p is relative to the parent's client area and is shifted into screen coordinates
             // below.
             Point p = ComputeWinLocationHelper.GetInstance.GetLocation(_FrmWinParent.ClientRectangle, _MarkWordArgs.PtDown, _MarkWordArgs.PtUp, this.Size, FrmWinParent);
-            Point ppo = _FrmWinParent.PointToScreen(_FrmWinParent.Location);
+            Point ppo = _FrmWinParent.PointToScreen(new Point(0, 0));
             this.Location = new Point(ppo.X+p.X, ppo.Y+p.Y);
             base.OnLoad(e);
         }
