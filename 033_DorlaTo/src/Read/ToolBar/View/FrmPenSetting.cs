@@ -76,7 +76,7 @@ namespace DorlaTo.Read.ToolBar.View
         private const int WM_NCACTIVATE = 134;
         /// <summary>
         /// Defaults match the red swatch and a 4 pixel free line; the constructor arguments
-        /// overwrite all of them except the colour type.
+        /// overwrite all of them.
         /// </summary>
         private Color _color = Color.FromArgb(255,68,68);
         private int _lineWeight = 4;
@@ -239,8 +239,8 @@ namespace DorlaTo.Read.ToolBar.View
                     line4.Selected = true;
                     break;
             }
-            // _colortype is not set here, so until the first colour click the event reports the
-            // field default of RED whatever colour was passed in.
+            // _colortype follows the colour passed in, so the event reports it from the start.
+            this._colortype = colortype;
             switch (colortype)
             {
                 case ColorType.RED:
