@@ -439,6 +439,8 @@ namespace DorlaTo.Read.VideoCenter
 				return;
 			}
 			this._searching = true;
+			this._searchinfopanel.Visible = true;
+			this._searchinfopanel.BringToFront();
 			this._keyword = this.searchBox.Keywrod;
 			this.SearchByKeyword(new PageInfo(this._keyword, 1, 6));
 		}
