@@ -268,7 +268,10 @@ namespace DorlaTo.Read.View
                         TimeSpan ts_1 = DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, 0);
                         _timestamp = Convert.ToInt64(ts_1.TotalSeconds).ToString();
 
-                        contentid = _chapterInfoModel.list[_chapterInfoModel.list.Count - 1].contentid;
+                        if (_chapterInfoModel.list != null && _chapterInfoModel.list.Count > 0)
+                        {
+                            contentid = _chapterInfoModel.list[_chapterInfoModel.list.Count - 1].contentid;
+                        }
                         _query = new QuareniaService().ExeCartoonOperate(_chapterInfoModel.coursecode, contentid, _timestamp, _operateType[0], "encode");
                         
                         //进入动漫界面
@@ -624,8 +627,9 @@ namespace DorlaTo.Read.View
                     Myrp.Close();
                     Myrq.Abort();
 
-                    resultPath = UnZip(pathStr + fileName, pathStr + cartoonModel.gameId + "\\");
+                    UnZip(pathStr + fileName, pathStr + cartoonModel.gameId + "\\");
                     File.Delete(pathStr + fileName);
+                    resultPath = pathStr + cartoonModel.gameId + "\\" + cartoonModel.gameId + ".swf";
 
                     localTimegame = new VerInfo();
                     localTimegame.timegame = serverVerInfo.timegame;
