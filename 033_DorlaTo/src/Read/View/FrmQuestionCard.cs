@@ -146,14 +146,14 @@ namespace DorlaTo.Read.View
                         // whichever thread raised the browser message.
                         this.Invoke((MethodInvoker)delegate
                         {
-                            this.ParentForm.DialogResult = DialogResult.OK;
+                            (this.ParentForm ?? this).DialogResult = DialogResult.OK;
                         });
                         break;
                     case "updateTopicData":
                         _Data = GetAppendData(arguments, _tasspath, chapterid);
                         this.Invoke((MethodInvoker)delegate
                         {
-                            this.ParentForm.DialogResult = DialogResult.OK;
+                            (this.ParentForm ?? this).DialogResult = DialogResult.OK;
                         });
                         break;
                     default:
