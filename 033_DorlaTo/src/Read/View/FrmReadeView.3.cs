@@ -248,6 +248,8 @@ namespace DorlaTo.Read.View
             {
                 next = (ResType)array.GetValue(index + 1);
             }
+            if (next == ResType.None)
+                next = (ResType)array.GetValue((Array.IndexOf(array, next) + 1) % array.Length);
             ShowResource(next);
 
         }
@@ -454,10 +456,10 @@ namespace DorlaTo.Read.View
             // throw.
             Int32 min = Convert.ToInt32(GlobalVariant.Instance.Book.def_page_index);
             Int32 max =Convert.ToInt32(GlobalVariant.Instance.Book.pagecount) - 1;
-            // The images are reloaded on every call, but they are passed to FrmThumb only when
-            // that form is first created.
+            // The images are loaded only when FrmThumb is first created, the only time they are
+            // passed to that form.
             var thumbs = new List<Image>();
-            for (int i = min; i <= max; i++)
+            for (int i = min; _bookthumbs == null && i <= max; i++)
             {
                 var bmp = new Bitmap(string.Format("{0}p{1}.png",thumbpath,i).Replace('\\', '/'));
                 thumbs.Add(bmp);
