@@ -602,7 +602,8 @@ namespace DorlaTo.Read.View
             {
                 ires1.TaskCompeleted -= ires1_TaskCompeleted;
                 ires1.TaskCancel -= ires1_TaskCancel;
-                ires.TaskCompeleted -= ires_TaskCompeleted;
+                if (ires != null)
+                    ires.TaskCompeleted -= ires_TaskCompeleted;
             }
 
             if (bookCtrl != null)
@@ -690,9 +691,9 @@ namespace DorlaTo.Read.View
                 // saved.
                 CommityService.Instance.Altered = true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                _logger.Error("ires1_TaskCompeleted", ex);
             }
         }
         #endregion
