@@ -119,7 +119,8 @@ namespace DorlaTo.Read.View
             frm1 = new Form();
             frm1.Controls.Add(tmpPlayer);
             ((System.ComponentModel.ISupportInitialize)(tmpPlayer)).EndInit();
-            ThreadStart ts = new ThreadStart(CreateBackPlayer);
+            string slot = playerName;
+            ThreadStart ts = delegate { CreateBackPlayer(slot); };
             Thread thread = new Thread(ts);
             // ActiveX controls need a single-threaded apartment.
             thread.ApartmentState = ApartmentState.STA;
@@ -136,12 +137,12 @@ namespace DorlaTo.Read.View
             else GlobalVariant.Instance.PlayerName = "FlashPlayer1";
         }
 
-        void CreateBackPlayer()
+        void CreateBackPlayer(string slot)
         {
             tmpPlayer = CreateFlashPlayer(tmpPlayer);
-            // The slot comes from playerName as captured by definePlayerName, not from the current
-            // global name.
-            if (playerName == "FlashPlayer1")
+            // The slot is playerName as captured before CreatePlayer calls definePlayerName again,
+            // not the current global name.
+            if (slot == "FlashPlayer1")
                 GlobalVariant.Instance.Player1 = tmpPlayer as object;
             else
                 GlobalVariant.Instance.Player2 = tmpPlayer as object;
