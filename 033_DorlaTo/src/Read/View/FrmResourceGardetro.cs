@@ -295,14 +295,18 @@ namespace DorlaTo.Read.View
 		}
 
 		/// <summary>
-		/// On close, detaches all handlers and releases the shared string helper. Dispose detaches
+		/// On close, detaches all handlers and releases the shared string helper once no other
+		/// resource window is open. Dispose detaches
 		/// the handlers again, which is harmless because removing a handler that is not attached
 		/// does nothing.
 		/// </summary>
 		private void FrmResource_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			UnRegistor();
-			ResHelper_Dispose();
+			if (!Application.OpenForms.OfType<FrmResourceGardetro>().Any((FrmResourceGardetro f) => f != this))
+			{
+				ResHelper_Dispose();
+			}
 		}
 
 		private void AdjustPageControl()
@@ -872,6 +876,14 @@ namespace DorlaTo.Read.View
 		/// </summary>
 		private void FillData(ResourceSearchResult rev)
 		{
+			if (this.GetValidlHandle() && base.InvokeRequired)
+			{
+				Invoke(new MethodInvoker(delegate
+				{
+					FillData(rev);
+				}));
+				return;
+			}
 			if (rev == null)
 			{
 				_netResManager.Resources = new List<ResourceSearchVo>();
@@ -1069,6 +1081,11 @@ namespace DorlaTo.Read.View
 				_resManager.Visible = true;
 				pageCtrl.SetPage(_resManager.PageCount, _resManager.CurrentPage);
 			}
+			selectAllChk.Visible = true;
+			uploadBtn.Visible = true;
+			synchronizationBtn.Visible = true;
+			deleteBtn.Visible = true;
+			hideBtn.Visible = true;
 		}
 
 		/// <summary>
@@ -1354,10 +1371,11 @@ namespace DorlaTo.Read.View
 		/// </summary>
 		private void service_ImportCompleted(object sender, EventArgs e)
 		{
-			List<ResourceVo> list = _service.ConvertToVo(_service.QureyLocalResources(_readerbz, _commidity));
+			List<ResourceVo> list = _service.ConvertToVo(_service.QureyLocalResources(_readerbz, _commidity).Where((resource i) => i.res_format == "resource").ToList());
 			_resManager.Resources = list;
 			_resManager.RefreshGrid();
 			SetPageControl(_resManager.PageCount, _resManager.CurrentPage);
+			Reload();
 		}
 
 		private void resManager_SelectedAll(object sender, SelectedAllArgs e)
