@@ -352,10 +352,9 @@ namespace DorlaTo.Read.View
 
                 FrmProgress progresform = new FrmProgress();
                 progresform.StartPosition = FormStartPosition.CenterParent;
-                // The field is read directly, not through ResHelper. This depends on the helper
-                // already having been created, which the field initializer and AddTabCtrl do
-                // during construction.
-                progresform.Text = _resHelper.GetStringValue("ReaderService.UploadingRes", "批量上传资源");
+                // Read through ResHelper, which creates the helper again if another instance has
+                // disposed it.
+                progresform.Text = ResHelper.GetStringValue("ReaderService.UploadingRes", "批量上传资源");
                 progresform.ExcuteTask = new ExcuteTask(SaveProjectCore);
                 progresform.Run(list);
                 progresform.ShowDialog(this);
@@ -540,6 +539,14 @@ namespace DorlaTo.Read.View
                     messageBoxDlg.ShowDialog();
                 }
             }
+            else if (e.Error != null)
+            {
+                using (MessageBoxDlg messageBoxDlg = new MessageBoxDlg())
+                {
+                    messageBoxDlg.InitialData(e.Error.Message, "", MessageBoxButtons.OK, MessageBoxDlgIcon.Information);
+                    messageBoxDlg.ShowDialog();
+                }
+            }
             else
             {
                 SuccessNoticeDlg dlgSuccess = new DorlaTo.Read.Controls.SuccessNoticeDlg(ImageResource.massageBigDlg_Msg_OK, "资源导入成功!");
@@ -626,6 +633,15 @@ namespace DorlaTo.Read.View
         {
             importNoticeDlg.Close();
             importNoticeDlg.Dispose();
+            if (e.Error != null)
+            {
+                using (MessageBoxDlg messageBoxDlg = new MessageBoxDlg())
+                {
+                    messageBoxDlg.InitialData(e.Error.Message, "", MessageBoxButtons.OK, MessageBoxDlgIcon.Information);
+                    messageBoxDlg.ShowDialog();
+                }
+                return;
+            }
             // 成功提示框。
             SuccessNoticeDlg dlgSuccess = new DorlaTo.Read.Controls.SuccessNoticeDlg(ImageResource.massageBigDlg_Msg_OK, "资源导出成功!");
             dlgSuccess.StartPosition = FormStartPosition.CenterScreen;
@@ -642,7 +658,9 @@ namespace DorlaTo.Read.View
                 resource res = vo.ToEntity();
                 reslist.Add(res);
             }
-            export.PackResource(reslist, exportDlg.TargetFile, null);
+            // PackResource logs a packing error and returns false; the completion handler shows it.
+            if (!export.PackResource(reslist, exportDlg.TargetFile, null))
+                throw new Exception("资源导出失败!");
         }
 
         void bottomBar_Delete(object sender, EventArgs e)
