@@ -372,12 +372,18 @@ namespace DorlaTo.Read.View
             lock (obj)
             {
                 _isTask = true;
-                var result = ResourceSearchService.GetPublicResource(index, pageSize, "", "", GetChapterIds(), GlobalVariant.Instance.MbookAttribute.publisher_id, GlobalVariant.Instance.MbookAttribute.grade_level_id, GlobalVariant.Instance.MbookAttribute.subject_id, resType, (mType == "270" ? "" : mType), ""); ;
-                if (result != null)
+                try
                 {
-                    FillData(result);
+                    var result = ResourceSearchService.GetPublicResource(index, pageSize, "", "", GetChapterIds(), GlobalVariant.Instance.MbookAttribute.publisher_id, GlobalVariant.Instance.MbookAttribute.grade_level_id, GlobalVariant.Instance.MbookAttribute.subject_id, resType, (mType == "270" ? "" : mType), ""); ;
+                    if (result != null)
+                    {
+                        FillData(result);
+                    }
                 }
-                _isTask = false;
+                finally
+                {
+                    _isTask = false;
+                }
             }
         }
       
