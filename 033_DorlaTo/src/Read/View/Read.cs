@@ -205,16 +205,16 @@ namespace DorlaTo.Read.View
         }
 
         /// <summary>
-        /// The backdrop appears every time the strip becomes visible.
+        /// The backdrop appears every time the strip becomes visible, just before the strip, so the strip sits above it and stays active.
         /// </summary>
-        protected override void OnVisibleChanged(EventArgs e)
+        protected override void SetVisibleCore(bool value)
         {
-            if (Visible)
+            if (value)
             {
                 this.ShowBackForm();
             }
 
-            base.OnVisibleChanged(e);
+            base.SetVisibleCore(value);
         }
 
         void FrmTeachingNavigation_Deactivate(object sender, EventArgs e)
