@@ -135,6 +135,8 @@ namespace DorlaTo.Shop.Control
         {
             // LoadCompleted fires once the server cover has loaded. The cache file is re-checked,
             // so a cover that is already cached is never written again.
+            if (e.Error != null || e.Cancelled)
+                return;
             if (!File.Exists(_clientShopHelper.CachePath + _shopCommidityDetailModel.COM_ID + ".png"))
                 SaveImageToLocal();
         }
