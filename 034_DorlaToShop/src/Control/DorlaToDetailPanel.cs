@@ -120,15 +120,15 @@ namespace DorlaTo.Shop.Control
         public void Initialicontrol()
         {
           
-            // The load starts before the loading dialog is created. Both result paths close the
-            // dialog only if it is already assigned.
-            AsycLoadGetData();
+            // The loading dialog is created and shown before the load starts, so both result
+            // paths find it assigned.
             InitialImage();
             _loading = new OpenBookDlg("正在加载");
         
             _loading.StartPosition = FormStartPosition.CenterScreen;
             _loading.TopMost = true;
             _loading.Show();
+            AsycLoadGetData();
         }
 
         private void AsycLoadGetData()
@@ -179,6 +179,7 @@ namespace DorlaTo.Shop.Control
             }
             catch (Exception)
             { 
+                CloseLoading();
             }
         }
 
@@ -275,13 +276,13 @@ namespace DorlaTo.Shop.Control
 
         private void DisposeControlPanlcontent()
         {
-            foreach (System.Windows.Forms.Control item in pnlCorrelation.Controls)
+            for (int i = pnlCorrelation.Controls.Count - 1; i >= 0; i--)
             {
-                item.Dispose();
+                pnlCorrelation.Controls[i].Dispose();
             }
-            foreach (System.Windows.Forms.Control item in pnlDetailcontent.Controls)
+            for (int i = pnlDetailcontent.Controls.Count - 1; i >= 0; i--)
             {
-                item.Dispose();
+                pnlDetailcontent.Controls[i].Dispose();
             }
         }
 
@@ -529,7 +530,8 @@ namespace DorlaTo.Shop.Control
 
             // Raises the download for this page's product. Downloads from related items pass their
             // own ids through bookguanlianItem_DownloadClick.
-            OnDownloadClick(_ShopCommidityDetailAllModel.commidity.COM_ID);
+            if (_ShopCommidityDetailAllModel != null && _ShopCommidityDetailAllModel.commidity != null)
+                OnDownloadClick(_ShopCommidityDetailAllModel.commidity.COM_ID);
         }
 
         void bookguanlianItem_DownloadClick(object sender, DownloadArg e)
@@ -572,9 +574,9 @@ namespace DorlaTo.Shop.Control
                      if (bookguanlianItem != null)
                          bookguanlianItem.Click -= new EventHandler(bookguanlianItem_Click);
 
-                     foreach (System.Windows.Forms.Control item in pnlCorrelation.Controls)
+                     for (int i = pnlCorrelation.Controls.Count - 1; i >= 0; i--)
                      {
-                         item.Dispose();
+                         pnlCorrelation.Controls[i].Dispose();
                      }
                      AddControlForXianGuan();
                      _IsClickXinagGuna = true;
