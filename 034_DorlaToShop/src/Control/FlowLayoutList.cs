@@ -129,6 +129,7 @@ namespace DorlaTo.Shop.Control
                 this.selecteditem = item;
 
                 selecteditemIndex=list.FindIndex(a => (a.GetHashCode() == selecteditem.GetHashCode()));
+                (panel.Controls[selecteditemIndex] as ListLabel).Selected = true;
                 //触发选择值改变事件，告诉外部控件
                 OnSelectedChanged();
                 
