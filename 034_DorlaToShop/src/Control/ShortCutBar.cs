@@ -325,6 +325,7 @@ namespace DorlaTo.Shop.Control
             // feeds: 0 grade, 1 publisher, 2 subject.
             _ctrls.Add(ctrl);
             FlowLayoutList tmpctrl = ctrl as FlowLayoutList;
+            if (tmpctrl == null) return;
             tmpctrl.BoardColor = _boradClr;
             tmpctrl.BackgroundColor = _backgroundClr;
             tmpctrl.SelectedChanged += tmpctrl_SelectedChanged;
@@ -373,8 +374,8 @@ namespace DorlaTo.Shop.Control
             // longer call back into this bar.
             foreach (var item in _bottons)
                 item.Selecting -= botton_Select;
-            foreach (var item in _ctrls)
-                (item as FlowLayoutList).SelectedChanged -= tmpctrl_SelectedChanged;
+            foreach (var item in _ctrls.OfType<FlowLayoutList>())
+                item.SelectedChanged -= tmpctrl_SelectedChanged;
             this.Controls.Clear();
             this._bottons.Clear(); 
             this._ctrls.Clear(); 
