@@ -129,22 +129,18 @@ namespace DorlaTo.Shop.Control
         }
 
         /// <summary>
-        /// The starting state matches _currentIndex 1: first and previous are disabled, last and
-        /// next are enabled.
+        /// The starting state matches the default Total of 1: all four buttons are disabled.
         /// </summary>
         private void LoadImage()
         {
             EnabelFirstPageBtn(false);
             EnabelPrePageBtn(false);
-            EnabelLastPageBtn(true);
-            EnabelNextPageBtn(true);
+            EnabelLastPageBtn(false);
+            EnabelNextPageBtn(false);
         }
 
         private void UnloadImage()
         {
-            _leftbgImg = null;
-            _centerbgImg = null;
-            _rightbgImg = null;
             SetButtonExImage(prepageBtn, null);
             SetButtonExImage(nextpageBtn, null);
             SetButtonExImage(firstpageBtn, null);
@@ -153,9 +149,12 @@ namespace DorlaTo.Shop.Control
             nextpageBtn.Dispose();
             firstpageBtn.Dispose();
             lastpageBtn.Dispose();
-            _leftbgImg.Dispose();
-            _centerbgImg.Dispose();
-            _rightbgImg.Dispose();
+            if (_leftbgImg != null) _leftbgImg.Dispose();
+            if (_centerbgImg != null) _centerbgImg.Dispose();
+            if (_rightbgImg != null) _rightbgImg.Dispose();
+            _leftbgImg = null;
+            _centerbgImg = null;
+            _rightbgImg = null;
             DisposePageButtons();
         }
 
