@@ -175,12 +175,13 @@ namespace DorlaTo.Shop.View
 
             /// <summary>
             /// Called from page script. If the product is already downloaded, the user must confirm
-            /// the overwrite. Cancel returns; OK deletes the local record first. The server then
+            /// the overwrite. Cancel returns; OK deletes the local record once the server request succeeds. The server then
             /// lists FTP devices per book, and each result with devices is queued.
             /// </summary>
             public void DownloadFile(string commityid, long size,string entityPackageId)
             {
                 BookModel temp=FindCommity(commityid);
+                bool overwrite = false;
                 if (null != temp && temp.BookState == BookState.Downloaded)
                 {
                     DialogResult dlg;
@@ -195,7 +196,7 @@ namespace DorlaTo.Shop.View
                     }
                     else
                     {
-                        CommityService.Instance.DeletCommity(temp);
+                        overwrite = true;
                     }
                 }
 
@@ -221,6 +222,10 @@ namespace DorlaTo.Shop.View
                 }
                 if (cm.AccessSccuessed)
                 {
+                    if (overwrite)
+                    {
+                        CommityService.Instance.DeletCommity(temp);
+                    }
                     Receive r = cm.Entity;
                     foreach (resultClass result in cm.Entity.result )
                     {
