@@ -205,6 +205,7 @@ namespace DorlaTo.TransferTask.View
                 img = ImageResource.download_upload;
             }
             g.DrawImage(img, 0, 0, 16, 16);
+            g.Dispose();
         }
         #endregion
 
@@ -296,6 +297,8 @@ namespace DorlaTo.TransferTask.View
                 g.DrawString(NextTransfer.Title, f, b, new PointF(0, scrolly - lblCurrent.Height));
                 g1.DrawString(rateText, lblSpeed.Font, b, new PointF(0, 0));
             }
+            g.Dispose();
+            g1.Dispose();
         }
         #endregion
 
@@ -317,6 +320,7 @@ namespace DorlaTo.TransferTask.View
             {
                 g2.DrawString(linkbtn.Text, linkbtn.Font, b2, new PointF(0, 0));
             }
+            g2.Dispose();
         }
         #endregion
 
@@ -355,6 +359,11 @@ namespace DorlaTo.TransferTask.View
 
         private void SetFileList()
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action(SetFileList));
+                return;
+            }
             FileTransferInfList.Clear();
             FileTransferInfList.AddRange(_iTransferHelper.FileTransferInfList);
             FileTransferInfList.AddRange(_iTransferHelper.UploadFileTransferInfList.Where(d => !string.IsNullOrWhiteSpace(d.Title)));
@@ -514,8 +523,8 @@ namespace DorlaTo.TransferTask.View
                 // the rest, then each child is painted over it.
                 Rectangle rect = new Rectangle(0, 0, pross, this.Height);//Width－Height这个方向绘制进度条 
                 Rectangle rect1 = new Rectangle(pross, 0, this.Width - pross, this.Height);//Width－Height这个方向绘制进度条 
-                using (Brush b1 = new SolidBrush(prossColor)) { this.CreateGraphics().FillRectangle(b1, rect); }
-                using (Brush b2 = new SolidBrush(bgColor)) { this.CreateGraphics().FillRectangle(b2, rect1); }
+                using (Brush b1 = new SolidBrush(prossColor)) using (Graphics gf = this.CreateGraphics()) { gf.FillRectangle(b1, rect); }
+                using (Brush b2 = new SolidBrush(bgColor)) using (Graphics gf = this.CreateGraphics()) { gf.FillRectangle(b2, rect1); }
                 DrawIcon();
                 DrawLabel();
                 DrawLink();
