@@ -123,6 +123,7 @@ namespace DorlaTo.ModelService.Service
             HomeworkBatch hBatch = new HomeworkBatch();
             _logger.DebugFormat("下载作业数据");
             bool isSaveReal = false;
+            bool batchExecuted = false;
 
             if (homworkStudentCol != null)
             {
@@ -169,9 +170,15 @@ namespace DorlaTo.ModelService.Service
 
                                     var homeworkModel = default(homework);
 
-                                    AddHomeworkTable(item, out homeworkModel, hBatch2);
-                                    PrintString(">>>>>>>>>>>>>>>3 UpdateHomeworkStatisticsData:{0}-{1}-{2}", item.homework_id, item.class_id, r.LocalFullFileName);
-                                    UpdateHomeworkStatisticsTable(item, homeworkModel, hBatch2);
+                                    lock (hBatch2)
+                                    {
+                                        var targetBatch = batchExecuted ? new HomeworkBatch() : hBatch2;
+                                        AddHomeworkTable(item, out homeworkModel, targetBatch);
+                                        PrintString(">>>>>>>>>>>>>>>3 UpdateHomeworkStatisticsData:{0}-{1}-{2}", item.homework_id, item.class_id, r.LocalFullFileName);
+                                        UpdateHomeworkStatisticsTable(item, homeworkModel, targetBatch);
+                                        if (batchExecuted)
+                                            ExecuteHomeworkBatchTable(targetBatch);
+                                    }
                                     // The downloaded package is deleted only after unzipping and
                                     // both table updates succeed; on an exception it stays on
                                     // disk.
@@ -197,8 +204,9 @@ namespace DorlaTo.ModelService.Service
                         if (DownloadHomeworkFile(homeworkEntity, rReaDecHandler, Tuple.Create(homeworkEntity, dreset, hBatch, _downloadingHomeworks), isSaveReal))
                         {
                             // Each new homework blocks here until its completion handler signals,
-                            // or for at most 60 seconds; after a timeout the loop moves on while
-                            // the handler may still be writing into the shared batch.
+                            // or for at most 60 seconds; after a timeout the loop moves on and the
+                            // handler writes under the batch lock, or into its own batch once the
+                            // shared batch has been written.
                             dreset.WaitOne(1000 * 60);
                         }
                     }
@@ -207,7 +215,8 @@ namespace DorlaTo.ModelService.Service
                         // Known homework only has its answer row refreshed; a non-empty complete
                         // id is collected once so its detailed statistics are fetched after the
                         // loop.
-                        complete_id = UpdateHomeworkStatisticsTable(homeworkEntity, hModelOld, hBatch);
+                        lock (hBatch)
+                            complete_id = UpdateHomeworkStatisticsTable(homeworkEntity, hModelOld, hBatch);
                         if (!string.IsNullOrEmpty(complete_id) && !completeIdList.Contains(complete_id))
                             completeIdList.Add(complete_id);
                     }
@@ -218,11 +227,15 @@ namespace DorlaTo.ModelService.Service
             }
             // Detailed statistics are fetched only after all downloads, because they update
             // homework rows that the loop may have just queued in the batch.
-            UpdateHomeworkAnswerStatisticsTable(completeIdList, hBatch);
+            lock (hBatch)
+            {
+                UpdateHomeworkAnswerStatisticsTable(completeIdList, hBatch);
 
-            // Nothing reaches the database until this point; every earlier step only queues rows
-            // in the batch.
-            ExecuteHomeworkBatchTable(hBatch);
+                // Nothing reaches the database until this point; every earlier step only queues rows
+                // in the batch.
+                ExecuteHomeworkBatchTable(hBatch);
+                batchExecuted = true;
+            }
 
             // The UI is refreshed only after the batch has been written, so it reads the new rows.
             UpdateUINewHomework();
