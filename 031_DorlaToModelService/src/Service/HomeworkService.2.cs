@@ -725,7 +725,7 @@ namespace DorlaTo.ModelService.Service
                 aModel.c_status = 1;
                 aModel.error_count = GetLongValue(homeworkEntity.error_count);
                 aModel.correct_count = GetLongValue(homeworkEntity.correct_count);
-                aModel.correctRate = GetLongValue(homeworkEntity.correct_rate);
+                aModel.correctRate = GetDoubleValue(homeworkEntity.correct_rate);
                 aModel.objective_error_count = GetLongValue(homeworkEntity.objective_error_count);
                 aModel.subjective_error_count = GetLongValue(homeworkEntity.subjective_error_count);
                 aModel.star_level = GetLongValue(homeworkEntity.star_level);
