@@ -5,6 +5,7 @@ using DorlaTo.Common.DBHelper;
 using DorlaTo.Common.Global;
 using DorlaTo.DataAccess;
 using DorlaTo.ICore;
+using DorlaTo.Model;
 using DorlaTo.Model.Database;
 using DorlaTo.ModelService;
 using DorlaTo.ModelService.CommidityQueueImp;
@@ -113,6 +114,58 @@ namespace DorlaTo.Tests.ModelService
             Assert.Null(queue.FindCommityByid("b2"));
             Assert.Null(queue.FindCommityByid("z1"));
             Assert.Equal("m1", book.currentMultimediaBookModel.commidity.id);
+        }
+
+        [Fact]
+        public void ADesignWithoutAChapterFileIsRenamed()
+        {
+            Directory.CreateDirectory(_dir);
+            string source = Path.Combine(_dir, "plan.doc"), target = Path.Combine(_dir, "lesson.doc");
+            File.WriteAllText(source, "design");
+
+            DesignService.Instance.ReName(source, target);
+
+            Assert.False(File.Exists(source));
+            Assert.Equal("design", File.ReadAllText(target));
+        }
+
+        [Fact]
+        public void AMistakeIsSavedWhenTheVersionFileLacksASubject()
+        {
+            var user = GlobalVariant.Instance.User;
+            GlobalVariant.Instance.User = new app_user { id = "u" + Guid.NewGuid().ToString("N"), account = "teacher" };
+            string userDir = GlobalVariant.Instance.UserDir;
+            try
+            {
+                Directory.CreateDirectory(userDir);
+                File.WriteAllText(Path.Combine(userDir, "version.json"), "{\"version\":[{\"subjectId\":\"103\",\"versionNum\":\"1.1.4.0\"}]}");
+
+                new HomeworkService().SaveErrorNote("103", _dir + Path.DirectorySeparatorChar, "[{\"id\":\"t1\",\"errorTimes\":0}]");
+
+                var versions = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(userDir, "version.json")))["version"];
+                Assert.Equal("1.1.4.1", (string)versions.Single(v => (string)v["subjectId"] == "103")["versionNum"]);
+                Assert.Equal("1.1.0.0", (string)versions.Single(v => (string)v["subjectId"] == "100")["versionNum"]);
+            }
+            finally
+            {
+                GlobalVariant.Instance.User = user;
+                try { Directory.Delete(userDir, true); } catch (IOException) { }
+            }
+        }
+
+        [Fact]
+        public void BooksOfCachedUserInfoWithoutItsUserAreAnEmptyList()
+        {
+            var info = GlobalVariant.Instance.Userinfo;
+            GlobalVariant.Instance.Userinfo = new UserinfoSysResult();
+            try
+            {
+                Assert.Empty(new UserBookManager().DowloadBook());
+            }
+            finally
+            {
+                GlobalVariant.Instance.Userinfo = info;
+            }
         }
     }
 }
