@@ -166,8 +166,8 @@ namespace DorlaTo.Shop.Controls
 
         public void Clear()
         {
-            foreach (System.Windows.Forms.Control item in _panel.Controls)
-                item.Dispose();
+            for (int i = _panel.Controls.Count - 1; i >= 0; i--)
+                _panel.Controls[i].Dispose();
             _panel.Controls.Clear();
         }
 
