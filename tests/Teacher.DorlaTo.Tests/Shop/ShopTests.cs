@@ -115,6 +115,10 @@ namespace DorlaTo.Tests.Shop
                 Assert.Equal(new[] { "s1", "s2" }, list.Items.Select(i => i.Model.COM_ID).OrderBy(i => i).ToArray());
                 Assert.True(list.Visible);
                 Assert.Equal(1, Find<TurnPage>(view, "pagectrl").Total);
+                // A new search disposes every book it takes off the list.
+                var shown = list.Items;
+                view.InitalData();
+                Assert.All(shown, i => Assert.True(i.IsDisposed));
             }
             finally { view.Close(); }
         }
@@ -137,20 +141,43 @@ namespace DorlaTo.Tests.Shop
             var view = Host<FrmTeachShopbookDetail>("moduleShopBookDetail");
             try
             {
-                view.ShowView("s1");
                 // The page loads in the background and enables its download button when done.
-                var download = Find<System.Windows.Forms.Control>(view, "pboxbtnDown");
-                var watch = Stopwatch.StartNew();
-                while (!download.Enabled && watch.ElapsedMilliseconds < 15000)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
+                ShowLoaded(view, "s1");
                 Assert.Equal("语文七年级上册", Find<Label>(view, "lblbookname").Text);
                 Assert.Equal("3.0 MB", Find<Label>(view, "lblsize").Text);
                 var catalogue = view._dorlaToDetailPanel.Controls.Find("pnlDetailcontent", true).Single().Controls.OfType<LanriViaShopBookCatalog>().Single().Catalog;
                 Assert.Equal(new[] { "第一单元", "第二单元" }, catalogue.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
                 Assert.Equal("春", catalogue.Nodes[0].Nodes[0].Text);
+            }
+            finally { view.Close(); }
+        }
+
+        static System.Windows.Forms.Control ShowLoaded(FrmTeachShopbookDetail view, string id)
+        {
+            view.ShowView(id);
+            var download = Find<System.Windows.Forms.Control>(view, "pboxbtnDown");
+            var watch = Stopwatch.StartNew();
+            while (!download.Enabled && watch.ElapsedMilliseconds < 15000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return download;
+        }
+
+        [Fact]
+        public void TheDownloadButtonOfADetailThatFailedToLoadRaisesNothing()
+        {
+            var view = Host<FrmTeachShopbookDetail>("moduleShopBookDetail");
+            try
+            {
+                // A product the server doesn't know: the page gives up loading and enables its buttons.
+                var download = ShowLoaded(view, "gone");
+                Assert.True(download.Enabled);
+                DownloadArg raised = null;
+                view._dorlaToDetailPanel.DownloadClick += (s, e) => raised = e;
+                typeof(System.Windows.Forms.Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(download, new object[] { EventArgs.Empty });
+                Assert.Null(raised);
             }
             finally { view.Close(); }
         }
