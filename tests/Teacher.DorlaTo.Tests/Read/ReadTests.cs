@@ -18,7 +18,9 @@ using DorlaTo.Read.Book;
 using DorlaTo.Read.Controls.CustomPageControls;
 using DorlaTo.Read.Module;
 using DorlaTo.Read.ResourceManager;
+using DorlaTo.Read.ToolBar;
 using DorlaTo.Read.ToolBar.Services;
+using DorlaTo.Read.ToolBar.View;
 using DorlaTo.Read.View;
 using Xunit;
 
@@ -190,6 +192,29 @@ namespace DorlaTo.Tests.Read
             {
                 BookReaderManager.Instance.UnRegisterInterface(tab);
             }
+        }
+
+        [Fact]
+        public void PenSettingsReportTheColourTheyWereOpenedWith()
+        {
+            var pen = new FrmPenSetting(DorlaTo.Read.ColorType.BLUE, DorlaTo.Read.LineType.FREELINE, 4, 100);
+            PenParamentChangedArgs changed = null;
+            pen.PenParamentChanged += (s, e) => changed = e;
+            var line3 = (Control)typeof(FrmPenSetting).GetField("line3", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pen);
+            line3.GetType().GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(line3, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            Assert.Equal(8, changed.LineWeight);
+            Assert.Equal(DorlaTo.Read.ColorType.BLUE, changed.ColorType);
+            pen.Dispose();
+        }
+
+        [Fact]
+        public void TheMarkToolbarSitsTheSameWhicheverWayTheAreaWasDragged()
+        {
+            var place = ComputeWinLocationHelper.GetInstance;
+            var win = new Rectangle(0, 0, 800, 600);
+            var bar = new Size(100, 40);
+            Assert.Equal(place.GetLocation(win, new Point(100, 10), new Point(300, 100), bar, null),
+                place.GetLocation(win, new Point(300, 10), new Point(100, 100), bar, null));
         }
 
         [Fact]
