@@ -10,6 +10,7 @@ using CommonServiceLocator;
 using DorlaTo.Common.ICore;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Service;
+using DorlaTo.Platform.Extensions;
 using Unity;
 using Xunit;
 using WebClient = DorlaTo.Platform.Core.App.WebClient;
@@ -82,6 +83,21 @@ namespace DorlaTo.Tests.Platform
             steps.AuthenticationiHander += (s, e) => e.Cancel = true;
             Assert.False(steps.ResumeSetups());
             Assert.Equal(new[] { "exception", "network", "authentication" }, fired);
+        }
+    }
+
+    public class CssSetExtensionTests
+    {
+        [Fact]
+        public void ACellStyleStringSetsTheGridsCellStyle()
+        {
+            using (var grid = new System.Windows.Forms.DataGridView())
+            {
+                CssSetExtension.SetPropertyValue(grid, "DefaultCellStyle", "DataGridViewCellStyle { Format=[N2]; Alignment=[MiddleRight] }");
+
+                Assert.Equal("N2", grid.DefaultCellStyle.Format);
+                Assert.Equal(System.Windows.Forms.DataGridViewContentAlignment.MiddleRight, grid.DefaultCellStyle.Alignment);
+            }
         }
     }
 
