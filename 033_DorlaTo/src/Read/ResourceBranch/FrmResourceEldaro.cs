@@ -255,7 +255,10 @@ namespace DorlaTo.Read.ResourceBranch
         private void FrmResource_FormClosed(object sender, FormClosedEventArgs e)
         {
             UnRegistor();
-            ResHelper_Dispose();
+            if (!Application.OpenForms.OfType<FrmResourceEldaro>().Any(f => f != this))
+            {
+                ResHelper_Dispose();
+            }
         }
 
         /// <summary>
@@ -1818,8 +1821,8 @@ namespace DorlaTo.Read.ResourceBranch
         }
 
         /// <summary>
-        /// This disposes the shared static helper and clears it. Another instance still open then
-        /// holds the field as null until a new instance is constructed.
+        /// This disposes the shared static helper and clears it. FrmResource_FormClosed calls it
+        /// only when no other instance is open.
         /// </summary>
         private static void ResHelper_Dispose()
         {
