@@ -1451,10 +1451,12 @@ namespace DorlaTo.Read.ResourceBranch {
 
 		private void service_ImportCompleted(object sender, EventArgs e) {
 			var rev = this._service.QureyLocalResources(this._readerbz, this._commidity);
+			rev = rev.Where(i => i.res_format == "resource").ToList();
 			List<ResourceVo> resList = this._service.ConvertToVo(rev);
 			this._resManager.Resources = resList;
 			this._resManager.RefreshGrid();
 			this.SetPageControl(this._resManager.PageCount, this._resManager.CurrentPage);
+			this.Reload();
 		}
 
 		private void resManager_SelectedAll(object sender, Argment.SelectedAllArgs e) {

@@ -1403,10 +1403,12 @@ namespace DorlaTo.Read.ResourceBranch
             // After an import, the local list is rebuilt from storage. The page control is touched
             // only if the local tab is active.
             var list = _service.QureyLocalResources(_readerbz, _commidity);
+            list = list.Where(i => i.res_format == "resource").ToList();
             var resList = _service.ConvertToVo(list);
             _resManager.Resources = resList;
             _resManager.RefreshGrid();
             this.SetPageControl(_resManager.PageCount, _resManager.CurrentPage);
+            Reload();
         }
 
         //全部选中事件处理

@@ -2014,11 +2014,12 @@ namespace DorlaTo.Read.ResourceBranch
         void service_ImportCompleted(object sender, EventArgs e)
         {
             //初始化资源
-            List<ResourceVo> list = _service.ConvertToVo(_service.QureyLocalResources(_readerbz, _commidity));
+            List<ResourceVo> list = _service.ConvertToVo(_service.QureyLocalResources(_readerbz, _commidity).Where(i => i.res_format == "resource").ToList());
             _resManager.Resources = list;
             _resManager.RefreshGrid();
             //设置页码控件
             SetPageControl(_resManager.PageCount, _resManager.CurrentPage);
+            Reload();
         }
 
         /// <summary>
