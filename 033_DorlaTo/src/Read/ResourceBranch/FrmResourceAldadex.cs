@@ -1113,6 +1113,11 @@ namespace DorlaTo.Read.ResourceBranch {
 				this._resManager.Visible = true;
 				this.pageCtrl.SetPage(this._resManager.PageCount, this._resManager.CurrentPage);
 			}
+			this.selectAllChk.Visible = true;
+			this.uploadBtn.Visible = true;
+			this.synchronizationBtn.Visible = true;
+			this.deleteBtn.Visible = true;
+			this.hideBtn.Visible = true;
 		}
 
 		/// <summary>

@@ -1054,6 +1054,11 @@ namespace DorlaTo.Read.ResourceBranch
                 _resManager.Visible = true;
                 pageCtrl.SetPage(_resManager.PageCount, _resManager.CurrentPage);
             }
+            selectAllChk.Visible = true;
+            uploadBtn.Visible = true;
+            synchronizationBtn.Visible = true;
+            deleteBtn.Visible = true;
+            hideBtn.Visible = true;
         }
         
         private void BackToNetworkViewType()

@@ -1587,6 +1587,11 @@ namespace DorlaTo.Read.ResourceBranch
                 _resManager.Visible = true;
                 SetPageControl(_resManager.PageCount, _resManager.CurrentPage);
             }
+            selectAllChk.Visible = true;
+            uploadBtn.Visible = true;
+            synchronizationBtn.Visible = true;
+            deleteBtn.Visible = true;
+            hideBtn.Visible = true;
         }
 
         private void BackToNetworkViewType()
