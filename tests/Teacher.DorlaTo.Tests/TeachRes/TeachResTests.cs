@@ -315,5 +315,40 @@ namespace DorlaTo.Tests.TeachRes
             mine.ForEach(m => CommidityQueue.Instance.CoursewareModelList.Remove(m));
             host.Dispose();
         }
+
+        [Fact]
+        public void AReaderResourcePackExportOrImportWhoseWorkerFailsIsReportedAsAFailure()
+        {
+            var service = DorlaTo.Read.Service.ReaderService.Instance;
+            var fields = BindingFlags.Instance | BindingFlags.NonPublic;
+            var shown = new System.Collections.Generic.List<Type>();
+            _answer.Stop();
+            var record = new System.Windows.Forms.Timer { Interval = 50 };
+            record.Tick += (o, e) =>
+            {
+                foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList())
+                {
+                    shown.Add(f.GetType());
+                    f.DialogResult = DialogResult.OK;
+                }
+            };
+            record.Start();
+            bool refreshed = false;
+            EventHandler imported = (o, e) => refreshed = true;
+            service.ImportCompleted += imported;
+            var failed = new System.ComponentModel.RunWorkerCompletedEventArgs(null, new IOException("磁盘已满"), false);
+            foreach (string completed in new[] { "workexport_RunWorkerCompleted", "work_RunWorkerCompleted" })
+            {
+                typeof(DorlaTo.Read.Service.ReaderService).GetField("_importNoticeDlg", fields).SetValue(service, new DorlaTo.Read.Controls.ProcessNoticeDlg(new System.Drawing.Bitmap(1, 1), ""));
+                typeof(DorlaTo.Read.Service.ReaderService).GetField("importHandler", fields).SetValue(service, (DorlaTo.Read.Service.ReaderService.ImportCompletedHandler)(() => refreshed = true));
+                typeof(DorlaTo.Read.Service.ReaderService).GetMethod(completed, fields).Invoke(service, new object[] { null, failed });
+            }
+            record.Dispose();
+            service.ImportCompleted -= imported;
+
+            // both say the failure, neither says 成功 nor refreshes the reader's list
+            Assert.Equal(new[] { typeof(DorlaTo.Common.Controls.MessageBoxDlg), typeof(DorlaTo.Common.Controls.MessageBoxDlg) }, shown);
+            Assert.False(refreshed);
+        }
     }
 }
