@@ -247,8 +247,10 @@ namespace DorlaTo.Read.Controls
         public void StartPlay()
         {
             // A null sender takes the programmatic branch of playBtn_Click. It enables the timer
-            // and shows the pause images, but it neither calls Play nor flips _IsPlay.
+            // and shows the pause images, but it neither calls Play nor flips _IsPlay, so _IsPlay
+            // is set here to match the pause images.
             this.playBtn_Click(null, null);
+            _IsPlay = true;
             // Assigning the slider raises ValueChanged only when the value differs. That handler
             // writes the value back to the player and updates lblPer.
             this.volumeControl.Value = ucVlcPlayer.Volume;
