@@ -170,5 +170,43 @@ namespace DorlaTo.Tests.Bookshelf
                 Assert.Equal(new[] { "b2" }, rows.Where(r => r.Visible).Select(r => r.Book.commidity.id).ToArray());
             }
         }
+
+        [Fact]
+        public void MicroClassPagesBuildWithAnUncachedThumbnailAndWithAChapterWithoutUnits()
+        {
+            var user = GlobalVariant.Instance.User;
+            GlobalVariant.Instance.User = new app_user { id = "u1", account = "teacher" };
+            try
+            {
+                var book = new ExcResourceModel { AppPath = _dir };
+                book.commidity.id = "w1";
+                book.commidity.platform_id = "w1";
+                book.commidity.user_platform_id = "u1";
+                // The pages read chapter.xml (and the thumbs folder) beside the last backslash of
+                // the book's chapter path.
+                string folder = book.UserCurrentChapter.Substring(0, book.UserCurrentChapter.LastIndexOf("\\"));
+                Directory.CreateDirectory(folder);
+                // A lesson whose web thumbnail has no local copy yet.
+                File.WriteAllText(folder + "\\chapter.xml", "<root><node name=\"n1\" label=\"第一单元\"><node name=\"n2\" label=\"第一课\" UID=\"v1\" time=\"60\" thumb=\"http://127.0.0.1:9/v1.jpg\"/></node></root>");
+                using (var page = new DorlaTo.Bookshelf.MicroClassroomTeacher.UCWeiKeTangMain(new CurrentCommidity { ExcResourceModel = book }) { Size = new System.Drawing.Size(1012, 700) })
+                {
+                    page.InitanlControl(FormWindowState.Normal, new ToolTip());
+                    Assert.Single(page.Controls.Find("UCCell", true));
+                }
+
+                // A micro-class book (198) whose chapter has no units shows an empty pane.
+                book.commidity.content_type = 198;
+                File.WriteAllText(folder + "\\chapter.xml", "<root><node name=\"n1\" label=\"第一章\" pid=\"p1\"/></root>");
+                using (var pane = new DorlaTo.Bookshelf.BDWX.UCBDWXMain(new CurrentCommidity { ExcResourceModel = book }) { Size = new System.Drawing.Size(1012, 700) })
+                {
+                    pane.InitanlControl(FormWindowState.Normal, new ToolTip());
+                    Assert.Empty(pane.Controls.Find("pnlcontentVideo", true).Single().Controls);
+                }
+            }
+            finally
+            {
+                GlobalVariant.Instance.User = user;
+            }
+        }
     }
 }

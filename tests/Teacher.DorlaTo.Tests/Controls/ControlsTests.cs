@@ -187,5 +187,18 @@ namespace DorlaTo.Tests.Controls
                 Assert.Same(sticky.NormalImage, sticky.CurrentImage);
             }
         }
+
+        [Fact]
+        public void TheReadersSmallToolsGoOnAfterTheSpotlightFailsToStart()
+        {
+            // The spotlight's program (tool\searchlight.exe) is not installed: its start fails
+            // quietly, and stopping it, or starting another tool, which stops the current one first,
+            // still works.
+            var tools = DorlaTo.Read.ModuleInstance.SmallToolsManager.Instance;
+            tools.StratSearchLight();
+            tools.StopSearchLight();
+            tools.StratSearchLight();
+            tools.StopCurrentApp();
+        }
     }
 }
