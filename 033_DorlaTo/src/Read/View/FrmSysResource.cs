@@ -281,12 +281,18 @@ namespace DorlaTo.Read.View
             lock (obj)
             {
                 _isTask = true;
-                var result = KnowledgeService.Instance.GetTopicListByChapter(index, 2, GetChapterIds(), GlobalVariant.Instance.MbookAttribute.phase_id, GlobalVariant.Instance.MbookAttribute.subject_id, degree, qType); ;
-                if (result != null)
+                try
                 {
-                    FillQuestion(result);
+                    var result = KnowledgeService.Instance.GetTopicListByChapter(index, 2, GetChapterIds(), GlobalVariant.Instance.MbookAttribute.phase_id, GlobalVariant.Instance.MbookAttribute.subject_id, degree, qType); ;
+                    if (result != null)
+                    {
+                        FillQuestion(result);
+                    }
                 }
-                _isTask = false;
+                finally
+                {
+                    _isTask = false;
+                }
             }
         }
 
