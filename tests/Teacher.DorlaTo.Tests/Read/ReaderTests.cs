@@ -136,6 +136,39 @@ namespace DorlaTo.Tests.Read
         }
 
         [Fact]
+        public void TheResourceButtonCyclesThroughTheResourcePanelsAndBackToTheFirst()
+        {
+            TeachMatlModel book = TestShelf.ShelfBook(5);
+            var browsers = MyApp.BrowserManager;
+            // the panels show their pages in the embedded browser
+            typeof(MyApp).GetProperty("BrowserManager").SetValue(null, new DorlaTo.Platform.Core.Browser.BrowserManager(DorlaTo.Platform.Core.Browser.BrowserType.webkit));
+            BookCtrl pages;
+            try
+            {
+                using (var view = OpenReader(book, out pages))
+                {
+                    // the book opens with 系统资源; 资源 steps to 我的资源, 同伴分享, then 系统资源 again
+                    var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    var panel = typeof(FrmReadeView).GetField("resource", flags);
+                    var ready = typeof(FrmResourceCenter).GetField("isInit", flags);
+                    var shown = new System.Collections.Generic.List<Type>();
+                    for (int i = 0; i < 4; i++)
+                    {
+                        if (i > 0) pages.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().First(t => t.Text == "资源").PerformClick();
+                        // its page is set up once the panel has loaded
+                        object shownPanel = Wait(() => (bool)ready.GetValue(panel.GetValue(view)) ? panel.GetValue(view) : null);
+                        shown.Add(shownPanel.GetType());
+                    }
+                    Assert.Equal(new[] { typeof(FrmSysResource), typeof(FrmMyResource), typeof(FrmShareResource), typeof(FrmSysResource) }, shown);
+                }
+            }
+            finally
+            {
+                typeof(MyApp).GetProperty("BrowserManager").SetValue(null, browsers);
+            }
+        }
+
+        [Fact]
         public void TeachingBarsPenAndEraserAndThePagesOwnResources()
         {
             TeachMatlModel book = TestShelf.ShelfBook(5);
