@@ -534,7 +534,7 @@ namespace DorlaTo.Read.View
                     _frmChapter.StartPosition = FormStartPosition.Manual;
                     // Placed 15 pixels in from the left and centred vertically in the space above
                     // the teaching bar.
-                    Point pt = this.PointToScreen(this.Location);
+                    Point pt = this.PointToScreen(new Point(0, 0));
                     _frmChapter.Location = new Point(pt.X + 15, pt.Y + (base.Height - barTeaching.Height - _frmChapter.Height) / 2);
                     _frmChapter.TopMost = true;
                     _frmChapter.Show();
