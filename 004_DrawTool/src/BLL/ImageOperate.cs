@@ -77,7 +77,7 @@ namespace DrawTool.BLL
                 stream = new MemoryStream(Bytes);
                 // The stream-backed bitmap is copied into a second Bitmap so the result does not
                 // depend on the stream, which is closed in the finally block.
-                return new Bitmap((Image)new Bitmap(stream));
+                return new Bitmap(new Bitmap(stream));
             }
             catch (ArgumentNullException ex)
             {

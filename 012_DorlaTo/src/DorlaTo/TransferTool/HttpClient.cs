@@ -353,7 +353,7 @@ namespace DorlaTo.TransferTool
             long length = fsthis.Length + postHeaderBytes.Length + endBoundaryBytes.Length;
 
             //根据上传文件大小设置
-            wr.ContentLength = (long)length;
+            wr.ContentLength = length;
 
             try
             {
@@ -517,7 +517,7 @@ namespace DorlaTo.TransferTool
 
 
             //根据上传文件大小设置
-            wr.ContentLength = (long)length;
+            wr.ContentLength = length;
 
             try
             {
@@ -666,7 +666,7 @@ namespace DorlaTo.TransferTool
 
 
             //根据上传文件大小设置
-            wr.ContentLength = (long)length;
+            wr.ContentLength = length;
             try
             {
                 int bufferSize = 4096;

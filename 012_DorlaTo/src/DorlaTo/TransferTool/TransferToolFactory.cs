@@ -54,7 +54,7 @@ namespace DorlaTo.TransferTool
         {
             if (_transfer !=null)
             {
-                ((IDisposable)_transfer).Dispose();
+                _transfer.Dispose();
             }
             _transfer = null;
         }
@@ -81,7 +81,7 @@ namespace DorlaTo.TransferTool
         {
             if (_bookTaskManager != null)
             {
-                ((IDisposable)_bookTaskManager).Dispose();
+                _bookTaskManager.Dispose();
             }
             _bookTaskManager = null;
         }
@@ -99,7 +99,7 @@ namespace DorlaTo.TransferTool
         {
             if (_resourceTaskManager != null)
             {
-                ((IDisposable)_resourceTaskManager).Dispose();
+                _resourceTaskManager.Dispose();
             }
             _resourceTaskManager = null;
         }

@@ -537,7 +537,7 @@ namespace DorlaTo.UI.cs.bookself
 
         public void RefreshBook()
         {
-            ((IDisposable)_commityService).Dispose();
+            _commityService.Dispose();
             //刷新缓存
             CommidityQueue.Instance.Init1();
         }

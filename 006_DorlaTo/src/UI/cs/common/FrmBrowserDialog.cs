@@ -114,7 +114,7 @@ namespace DorlaTo.UI.cs.common
             if (Browser != null)
             {
                 pnlContent.Controls.Remove(_webBrowser);
-                ((IDisposable)Browser).Dispose();
+                Browser.Dispose();
             }
 
             _cssAction = null;
