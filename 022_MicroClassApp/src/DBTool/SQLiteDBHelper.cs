@@ -132,8 +132,7 @@ namespace MicroClassApp.DBTool
                 command.Parameters.AddRange(parameters);
             }
             connection.Open();
-            SQLiteDataReader reader = command.ExecuteReader(CommandBehavior.CloseConnection);
-            return reader;
+            return command.ExecuteReader(CommandBehavior.CloseConnection);
         }
 
         /// <summary>

@@ -16,8 +16,7 @@ namespace CheckUpdate.Core
             parameters.Add("version", version);
             parameters.Add("productType", productType);
             parameters.Add("projectType", projectType);
-            var result = this.GetWebClientResult<CheckUpdateResult>("getUpdatePackInfo", parameters);
-            return result;
+            return this.GetWebClientResult<CheckUpdateResult>("getUpdatePackInfo", parameters);
         }
 
         private T GetWebClientResult<T>(string interfaceID, Dictionary<string, object> parameters)
@@ -30,8 +29,7 @@ namespace CheckUpdate.Core
                 {
                     webRequest.AddWebParam(parameter.Key, parameter.Value);
                 }
-                var result = webClient.Execute<T>(webRequest).Entity;
-                return result;
+                return webClient.Execute<T>(webRequest).Entity;
             }
             catch (Exception ex)
             {
