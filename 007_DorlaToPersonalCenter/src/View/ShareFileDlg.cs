@@ -379,7 +379,7 @@ namespace DorlaTo.PersonalCenter.View
                 return;
             }
 
-            bool flag = true;
+            bool enoughSpace = true;
             string classNames = "";
             ClassSpaceInfoResult spaceInfo = service.GetClassAvaildableSpace(classIds);
             // Every class without enough space is collected, so one message can list them all.
@@ -388,10 +388,10 @@ namespace DorlaTo.PersonalCenter.View
                 if (info.AVAILABLE_CAPACITY < item.FileSize)
                 {
                     classNames = string.Format("{0}\n{1}剩余空间{2}MB", classNames, info.CLASS_NAME, info.AVAILABLE_CAPACITY);
-                    flag = false;
+                    enoughSpace = false;
                 }
             }
-            if (!flag)
+            if (!enoughSpace)
             {
                 shareBtn.Enabled = true;
                 classlist.Enabled = true;
@@ -525,15 +525,15 @@ namespace DorlaTo.PersonalCenter.View
             CheckBox box = sender as CheckBox;
             if (box.Checked)
             {
-                bool flag = true;
+                bool allChecked = true;
                 foreach (CheckBox boxItem in classlist.Controls)
                 {
                     if (!boxItem.Checked)
-                        flag = false;
+                        allChecked = false;
                 }
                 // Checking checkAll runs checkBox1_CheckedChanged, which re-checks boxes that are
                 // already checked. That has no further effect.
-                if (flag)
+                if (allChecked)
                     checkAll.Checked = true;
             }
             else

@@ -381,14 +381,14 @@ namespace MicroClassApp.UITool
             }
             long size = new FileInfo(ve.VideoPath).Length;
             var urlGetPath = g_publicRequstStr + "serviceId=nd_getfilepath&param={'headers'={'paramters'={'userId'='" + ALLDefine.USER_ID + "','parentId'='','fileSize'='" + size.ToString() + "'}}}";
-            var result1 = HttpHelper.GetHttp(urlGetPath);
-            if (result1 == "0xFFFF")
+            var json = HttpHelper.GetHttp(urlGetPath);
+            if (json == "0xFFFF")
             {
                 return false;
             }
             try
             {
-                var result = JsonConvert.DeserializeObject<MainData>(result1);
+                var result = JsonConvert.DeserializeObject<MainData>(json);
                 // When body or content is absent, the result check is skipped.
                 if (result.body != null && result.body.content != null)
                 {
@@ -446,14 +446,14 @@ namespace MicroClassApp.UITool
         {
             int sb = 0;
             var urlGetPath = g_publicRequstStr + "serviceId=nd_deleteFile&param={'headers'={'paramters'={'fileId'='" + info.id + "','userId'='" + ALLDefine.USER_ID + "'}}}";
-            var result1 = HttpHelper.GetHttp(urlGetPath);
-            if (result1 == "0xFFFF")
+            var json = HttpHelper.GetHttp(urlGetPath);
+            if (json == "0xFFFF")
             {
                 return -1;
             }
             try
             {
-                var result = JsonConvert.DeserializeObject<DeleteEntity>(result1);
+                var result = JsonConvert.DeserializeObject<DeleteEntity>(json);
                 if (result.body.content.result == "1")
                 {
                     return 255;
@@ -572,14 +572,14 @@ namespace MicroClassApp.UITool
             // realPath is sent as folder + "/" + stored name, e.g. "x/y" and "z.mp4" give
             // "x/y/z.mp4".
             urlGetPath = string.Format(urlGetPath, entity.MyVideoName, filepath.anydata.ToString(), "319", ALLDefine.USER_ID, "", filepath.folderId, filepath.logicBasePath, filepath.logicPathId, filepath.realPath + "/" + filepath.anydata.ToString(),ALLDefine.PLATFORM_KEY);
-            string result1 = HttpHelper.GetHttp(urlGetPath);
+            string result = HttpHelper.GetHttp(urlGetPath);
         }
         #endregion
         #region "下载视频URL"
         public void DownLoadUrl(MyFileInfo info)
         {
             var urlGetPath = g_publicRequstStr + "serviceId=nd_getfile_platform&param={'headers'={'paramters'={'fileId'='" + info.id + "'}}}";
-            string result1 = HttpHelper.GetHttp(urlGetPath);
+            string result = HttpHelper.GetHttp(urlGetPath);
         }
         #endregion
         #region "查询网盘文件信息"

@@ -30,7 +30,7 @@ namespace DorlaTo.TransferTool
         /// <summary>
         /// 文件流
         /// </summary>
-        private FileStream fsyixun;
+        private FileStream uploadStream;
         private bool Isabort;
         private bool _show = true;
         private static readonly log4net.ILog _logger = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
@@ -90,8 +90,8 @@ namespace DorlaTo.TransferTool
                 this._Aborted = false;
                 //文件打开位置的初始化              
                 //用户已下载的大小
-                long iLetinchang = 0;
-                long iLetcurrbyte = 0;
+                long bytesThisRun = 0;
+                long bytesDone = 0;
                 DateTime MBeginTime = DateTime.Now;//开始时间
                 TimeSpan span = new TimeSpan(0);//时间跨距
                 int MRecvFlow = 0;//每秒流程文件
@@ -135,17 +135,17 @@ namespace DorlaTo.TransferTool
                     //读取客户端流  
                     intSize = sr.Read(btContent, 0, 512);
 
-                    iLetinchang += intSize;
-                    iLetcurrbyte += intSize;
+                    bytesThisRun += intSize;
+                    bytesDone += intSize;
 
                     span = DateTime.Now.Subtract(MBeginTime);
 
                     // Bytes per second. Under one second the raw count is used, so a tiny span
                     // does not blow up the rate. For example, 600000 bytes after 2.5 s gives
                     // 240000.
-                    MRecvFlow = (int)(span.TotalSeconds < 1 ? iLetinchang : iLetinchang / span.TotalSeconds);
+                    MRecvFlow = (int)(span.TotalSeconds < 1 ? bytesThisRun : bytesThisRun / span.TotalSeconds);
 
-                    _bytesTransferred = iLetcurrbyte;
+                    _bytesTransferred = bytesDone;
 
                     //回传进度到外面item
                     try
@@ -154,7 +154,7 @@ namespace DorlaTo.TransferTool
                         // in GetFile, goes through the outer catch, which logs and rethrows.
                         if (TransferProgress != null)
                         {
-                            TransferProgress(this, new TransferProgressEventArgs(iLetcurrbyte, MRecvFlow, span, BytesTotalNeedTransferred));
+                            TransferProgress(this, new TransferProgressEventArgs(bytesDone, MRecvFlow, span, BytesTotalNeedTransferred));
                         }
                     }
                     catch (Exception e)
@@ -166,7 +166,7 @@ namespace DorlaTo.TransferTool
                     {
                         if (proHandler != null)
                         {
-                            proHandler(iLetcurrbyte, MRecvFlow, BytesTotalNeedTransferred);
+                            proHandler(bytesDone, MRecvFlow, BytesTotalNeedTransferred);
                         }
                     }
                     catch (Exception e)
@@ -180,7 +180,7 @@ namespace DorlaTo.TransferTool
                 bret = true;
                 if (TransferComplete != null)
                 {
-                    TransferComplete(this, new TransferCompleteEventArgs(iLetinchang, MRecvFlow, span));
+                    TransferComplete(this, new TransferCompleteEventArgs(bytesThisRun, MRecvFlow, span));
                 }
                 _logger.ErrorFormat("下载文件成功：" + localfilename);
             }
@@ -210,21 +210,21 @@ namespace DorlaTo.TransferTool
             int MRecvFlow = 0;//每秒流程文件
             FileTransferInf tag = data as FileTransferInf;
             bool bResult = false;
-            long iLetinchang = 0;
+            long existingSize = 0;
 
             FileStream fs;
             if (File.Exists(tag.LocalFileName))
             {
                 fs = File.OpenWrite(tag.LocalFileName);
-                iLetinchang = fs.Length;
+                existingSize = fs.Length;
                 // OpenWrite starts at position 0, so seeking by the length moves to the end. With
                 // 3000 bytes on disk, new bytes are written from offset 3000.
-                fs.Seek(iLetinchang, SeekOrigin.Current);
+                fs.Seek(existingSize, SeekOrigin.Current);
             }
             else
             {
                 fs = new FileStream(tag.LocalFileName, System.IO.FileMode.Create);
-                iLetinchang = 0;
+                existingSize = 0;
             }
 
             try
@@ -232,9 +232,9 @@ namespace DorlaTo.TransferTool
                 HttpWebRequest wr = (HttpWebRequest)WebRequest.Create(tag.RemoteFileName);
                 // The Range header continues the local copy. This relies on the server answering
                 // with only the requested tail.
-                if (iLetinchang > 0)
+                if (existingSize > 0)
                 {
-                    wr.AddRange((int)iLetinchang);
+                    wr.AddRange((int)existingSize);
                 }
                 HttpWebResponse response = (HttpWebResponse)wr.GetResponse();
                 Stream stream = response.GetResponseStream();
@@ -361,7 +361,7 @@ namespace DorlaTo.TransferTool
 
                 byte[] fileContent = new byte[bufferSize];
                 long uploadTotalBytes = 0;
-                int iLetcurrbyte = 0;
+                int bytesDone = 0;
                 System.DateTime starttcp = DateTime.Now;
 
                 int size = r.Read(fileContent, 0, bufferSize);
@@ -370,7 +370,7 @@ namespace DorlaTo.TransferTool
 
                 //完成上传文件头部分
                 postStream.Write(postHeaderBytes, 0, postHeaderBytes.Length);
-                long iLetinchang = 0;
+                long bytesThisRun = 0;
 
                 DateTime MBeginTime = DateTime.Now;//开始时间
                 TimeSpan span = new TimeSpan(0);//时间跨距
@@ -381,18 +381,18 @@ namespace DorlaTo.TransferTool
                 {
                     //上传文件内容
                     uploadTotalBytes += size;
-                    // iLetcurrbyte stays 0 because the request carries no offset, so every chunk
+                    // bytesDone stays 0 because the request carries no offset, so every chunk
                     // is sent and the body matches ContentLength.
-                    if (uploadTotalBytes > iLetcurrbyte)
+                    if (uploadTotalBytes > bytesDone)
                     {
                         postStream.Write(fileContent, 0, size);
 
                         _bytesTransferred = uploadTotalBytes;
 
                         TimeSpan deltatime = DateTime.Now - starttcp;
-                        iLetinchang += size;
+                        bytesThisRun += size;
                         span = DateTime.Now.Subtract(MBeginTime);
-                        MRecvFlow = (int)(span.TotalSeconds < 1 ? iLetinchang : iLetinchang / span.TotalSeconds);
+                        MRecvFlow = (int)(span.TotalSeconds < 1 ? bytesThisRun : bytesThisRun / span.TotalSeconds);
                         //回传进度到外面item
                         try
                         {
@@ -448,7 +448,7 @@ namespace DorlaTo.TransferTool
 
         }
         /// <summary>
-        /// Sends the file as a multipart part with a file name. The file stream is held in fsyixun
+        /// Sends the file as a multipart part with a file name. The file stream is held in uploadStream
         /// so Abort can close it mid-upload. Returns the first response line, or null if anything
         /// fails, since exceptions are swallowed.
         /// </summary>
@@ -456,8 +456,8 @@ namespace DorlaTo.TransferTool
         {
 
             string retcode = null;
-            this.fsyixun = new FileStream(fileNamePath, FileMode.Open, FileAccess.Read);
-            BinaryReader r = new System.IO.BinaryReader(this.fsyixun);
+            this.uploadStream = new FileStream(fileNamePath, FileMode.Open, FileAccess.Read);
+            BinaryReader r = new System.IO.BinaryReader(this.uploadStream);
             //时间戳
             string strBoundary = "----------" + DateTime.Now.Ticks.ToString("x");
             //trailer_data
@@ -489,11 +489,11 @@ namespace DorlaTo.TransferTool
                 // Tells the server which slice of the file follows. For a 10000-byte file with
                 // 4096 sent earlier this gives "&offset=4096&length=5904". A fresh start gives
                 // "&offset=0&length=10000&file_url=", followed by fileurl when it is given.
-                address = address + "&offset=" + _bytesTransferred + "&length=" + (this.fsyixun.Length - _bytesTransferred);
+                address = address + "&offset=" + _bytesTransferred + "&length=" + (this.uploadStream.Length - _bytesTransferred);
             }
             else
             {
-                address = address + "&offset=" + _bytesTransferred + "&length=" + (this.fsyixun.Length - _bytesTransferred) + "&file_url=";
+                address = address + "&offset=" + _bytesTransferred + "&length=" + (this.uploadStream.Length - _bytesTransferred) + "&file_url=";
                 if (fileurl != null)
                     address = address + fileurl.ToString();
             }
@@ -512,8 +512,8 @@ namespace DorlaTo.TransferTool
             wr.ContentType = "multipart/form-data; boundary=" + strBoundary;
             // The file part shrinks by the bytes skipped below, matching the length query
             // parameter.
-            long length = this.fsyixun.Length - _bytesTransferred + postHeaderBytes.Length + endBoundaryBytes.Length;
-            long totalsize = this.fsyixun.Length;
+            long length = this.uploadStream.Length - _bytesTransferred + postHeaderBytes.Length + endBoundaryBytes.Length;
+            long totalsize = this.uploadStream.Length;
 
 
             //根据上传文件大小设置
@@ -526,7 +526,7 @@ namespace DorlaTo.TransferTool
                 byte[] fileContent = new byte[bufferSize];
                 long uploadTotalBytes = 0;
 
-                int iLetcurrbyte = (int)_bytesTransferred;
+                int bytesDone = (int)_bytesTransferred;
                 System.DateTime starttcp = DateTime.Now;
 
                 int size = r.Read(fileContent, 0, bufferSize);
@@ -540,7 +540,7 @@ namespace DorlaTo.TransferTool
                 System.DateTime MBeginTime = DateTime.Now;//开始时间
                 TimeSpan span = new TimeSpan(0);//时间跨距
                 int MRecvFlow = 0;//每秒流程文件
-                long iLetinchang = 0;
+                long bytesThisRun = 0;
 
                 while (size > 0)
                 {
@@ -548,18 +548,18 @@ namespace DorlaTo.TransferTool
                     //上传文件内容
                     uploadTotalBytes += size;
 
-                    if (uploadTotalBytes > iLetcurrbyte)
+                    if (uploadTotalBytes > bytesDone)
                     {
                         postStream.Write(fileContent, 0, size);
 
                         _bytesTransferred = uploadTotalBytes;
 
-                        iLetinchang += size;
+                        bytesThisRun += size;
                         TimeSpan deltatime = DateTime.Now - starttcp;
                         span = DateTime.Now.Subtract(MBeginTime);
 
 
-                        MRecvFlow = (int)(span.TotalSeconds < 1 ? iLetinchang : iLetinchang / span.TotalSeconds);
+                        MRecvFlow = (int)(span.TotalSeconds < 1 ? bytesThisRun : bytesThisRun / span.TotalSeconds);
                         int nsecs = (int)deltatime.TotalSeconds;
                         //回传进度到外面item
                         try
@@ -607,7 +607,7 @@ namespace DorlaTo.TransferTool
             }
             finally
             {
-                this.fsyixun.Close();
+                this.uploadStream.Close();
                 r.Close();
             }
 
@@ -624,8 +624,8 @@ namespace DorlaTo.TransferTool
         {
 
             string retcode = null;
-            this.fsyixun = new FileStream(fileNamePath, FileMode.Open, FileAccess.Read);
-            BinaryReader r = new System.IO.BinaryReader(this.fsyixun);
+            this.uploadStream = new FileStream(fileNamePath, FileMode.Open, FileAccess.Read);
+            BinaryReader r = new System.IO.BinaryReader(this.uploadStream);
             //时间戳
             string strBoundary = "----------" + DateTime.Now.Ticks.ToString("x");
             //trailer_data
@@ -661,8 +661,8 @@ namespace DorlaTo.TransferTool
 
             //配置请求头
             wr.ContentType = "multipart/form-data; boundary=" + strBoundary;
-            long length = this.fsyixun.Length - _bytesTransferred + postHeaderBytes.Length + endBoundaryBytes.Length;
-            long totalsize = this.fsyixun.Length;
+            long length = this.uploadStream.Length - _bytesTransferred + postHeaderBytes.Length + endBoundaryBytes.Length;
+            long totalsize = this.uploadStream.Length;
 
 
             //根据上传文件大小设置
@@ -674,7 +674,7 @@ namespace DorlaTo.TransferTool
                 byte[] fileContent = new byte[bufferSize];
                 long uploadTotalBytes = 0;
 
-                int iLetcurrbyte = (int)_bytesTransferred;
+                int bytesDone = (int)_bytesTransferred;
                 System.DateTime starttcp = DateTime.Now;
 
                 int size = r.Read(fileContent, 0, bufferSize);
@@ -688,7 +688,7 @@ namespace DorlaTo.TransferTool
                 System.DateTime MBeginTime = DateTime.Now;//开始时间
                 TimeSpan span = new TimeSpan(0);//时间跨距
                 int MRecvFlow = 0;//每秒流程文件
-                long iLetinchang = 0;
+                long bytesThisRun = 0;
 
                 while (size > 0)
                 {
@@ -696,18 +696,18 @@ namespace DorlaTo.TransferTool
                     //上传文件内容
                     uploadTotalBytes += size;
 
-                    if (uploadTotalBytes > iLetcurrbyte)
+                    if (uploadTotalBytes > bytesDone)
                     {
                         postStream.Write(fileContent, 0, size);
 
                         _bytesTransferred = uploadTotalBytes;
 
-                        iLetinchang += size;
+                        bytesThisRun += size;
                         TimeSpan deltatime = DateTime.Now - starttcp;
                         span = DateTime.Now.Subtract(MBeginTime);
 
 
-                        MRecvFlow = (int)(span.TotalSeconds < 1 ? iLetinchang : iLetinchang / span.TotalSeconds);
+                        MRecvFlow = (int)(span.TotalSeconds < 1 ? bytesThisRun : bytesThisRun / span.TotalSeconds);
                         int nsecs = (int)deltatime.TotalSeconds;
                         //回传进度到外面item
                         try
@@ -755,7 +755,7 @@ namespace DorlaTo.TransferTool
             }
             finally
             {
-                this.fsyixun.Close();
+                this.uploadStream.Close();
                 r.Close();
             }
 
@@ -956,10 +956,10 @@ namespace DorlaTo.TransferTool
                 FStream.Close();
             }
 
-            if (fsyixun != null)
+            if (uploadStream != null)
             {
                 this.Isabort = true;
-                fsyixun.Close();
+                uploadStream.Close();
             }
 
         }

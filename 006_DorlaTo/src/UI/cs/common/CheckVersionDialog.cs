@@ -37,7 +37,7 @@ namespace DorlaTo.UI.cs.common
         private void InitControls()
         {
             this.pbxClose.Image = ImageResource.massageDlg_close_up;
-            Font fSYH14 = new Font("宋体", 20, FontStyle.Bold, GraphicsUnit.Pixel);
+            Font buttonFont = new Font("宋体", 20, FontStyle.Bold, GraphicsUnit.Pixel);
             Color cff6600 = ColorTranslator.FromHtml("#ff6600");
             Color cwite = Color.White;
 
@@ -46,7 +46,7 @@ namespace DorlaTo.UI.cs.common
             _btnOK.Click += new EventHandler(_btnOK_Click);
             _btnOK.Width = 68;
             _btnOK.Height = 30;
-            _btnOK.Font = fSYH14;
+            _btnOK.Font = buttonFont;
             _btnOK.ForeColor = _btnOK.NormalFontColor = _btnOK.HoverFontColor = _btnOK.SelectedFontColor = _btnOK.DownFontColor = cwite;
             _btnOK.BackColor = cff6600;
 
@@ -57,7 +57,7 @@ namespace DorlaTo.UI.cs.common
             _btnCancle.Click += new EventHandler(_btnCancle_Click);
             _btnCancle.Width = 68;
             _btnCancle.Height = 30;
-            _btnCancle.Font = fSYH14;
+            _btnCancle.Font = buttonFont;
             _btnCancle.ForeColor = _btnCancle.NormalFontColor = _btnCancle.HoverFontColor = _btnCancle.SelectedFontColor = _btnCancle.DownFontColor = cwite;
             _btnCancle.BackColor = cff6600;
 
@@ -86,10 +86,10 @@ namespace DorlaTo.UI.cs.common
 
         void CheckVersionDialog_Paint(object sender, PaintEventArgs e)
         {
-            Font fSYH14 = new Font("宋体", 14f, GraphicsUnit.Pixel);
+            Font messageFont = new Font("宋体", 14f, GraphicsUnit.Pixel);
             // Message is drawn on every repaint, so a change made while the dialog is shown
             // appears only after the next Paint.
-            e.Graphics.DrawString(this.Message, fSYH14, Brushes.Black, new PointF(20, 60));
+            e.Graphics.DrawString(this.Message, messageFont, Brushes.Black, new PointF(20, 60));
         }
 
         private void InitializeComponent()

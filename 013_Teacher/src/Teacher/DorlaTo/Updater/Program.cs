@@ -22,10 +22,10 @@ namespace Teacher.DorlaTo.Updater {
             }
             // Update info is fetched first. A running updater is closed whatever the result, and a
             // new one starts only when an update exists.
-            bool flag = UpdateService.Instance.GetUpdateInfo(_isAutoUpdate);
+            bool hasUpdate = UpdateService.Instance.GetUpdateInfo(_isAutoUpdate);
             CheckUpdateService();
 
-            if (flag) {
+            if (hasUpdate) {
                 StartUpdate();
             }
         }
