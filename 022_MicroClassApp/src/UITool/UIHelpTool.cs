@@ -444,7 +444,6 @@ namespace MicroClassApp.UITool
         /// <returns></returns>
         public int SkyDriveDelete(MyFileInfo info)
         {
-            int sb = 0;
             var urlGetPath = g_publicRequstStr + "serviceId=nd_deleteFile&param={'headers'={'paramters'={'fileId'='" + info.id + "','userId'='" + ALLDefine.USER_ID + "'}}}";
             var json = HttpHelper.GetHttp(urlGetPath);
             if (json == "0xFFFF")
@@ -467,7 +466,7 @@ namespace MicroClassApp.UITool
             {
                 return 255;
             }
-            return sb;
+            return 0;
         }
         #endregion
         #region "网盘下载视频"
