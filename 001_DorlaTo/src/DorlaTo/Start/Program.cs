@@ -442,15 +442,15 @@ namespace DorlaTo.Start
 
 		static string MapPath(string baseDirectory, string path)
 		{
-			string bs = "";
+			string basePath = "";
 			if (string.IsNullOrEmpty(baseDirectory))
-				bs = AppDomain.CurrentDomain.BaseDirectory;
+				basePath = AppDomain.CurrentDomain.BaseDirectory;
 			else
-				bs = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, baseDirectory);
+				basePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, baseDirectory);
 			if (string.IsNullOrEmpty(path))
-				return bs;
+				return basePath;
 			else
-				return Path.Combine(bs, path);
+				return Path.Combine(basePath, path);
 		}
 
 		#region Restart

@@ -8,18 +8,18 @@ namespace DorlaTo.Common.CharHelper
 	/// </summary>
 	public class DomainHelper
 	{
-		public static void SetDomainValue(string key, object password)
+		public static void SetDomainValue(string key, object value)
 		{
-			AppDomain.CurrentDomain.SetData(key, password);
+			AppDomain.CurrentDomain.SetData(key, value);
 		}
 
 		public static T GetDomainValue<T>(string key)
 		{
-			object queryWindow = AppDomain.CurrentDomain.GetData(key);
+			object value = AppDomain.CurrentDomain.GetData(key);
 			// A missing key returns default(T); a stored value of another type throws
 			// InvalidCastException.
-			if (queryWindow == null) return default(T);
-			return (T)queryWindow;
+			if (value == null) return default(T);
+			return (T)value;
 		}
 	}
 }
