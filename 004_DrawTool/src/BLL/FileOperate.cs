@@ -46,22 +46,22 @@ namespace DrawTool.BLL
         public string GetMediaTimeLenByCmd(string path)
         {
             _logger.Info("获取视频长度！");
-            using (Process gmp = new Process())
+            using (Process ffmpeg = new Process())
             {
-                gmp.StartInfo.UseShellExecute = false;
-                gmp.StartInfo.ErrorDialog = false;
-                gmp.StartInfo.RedirectStandardError = true;
-                gmp.StartInfo.FileName = AppDomain.CurrentDomain.BaseDirectory + "ffmpeg.exe";
+                ffmpeg.StartInfo.UseShellExecute = false;
+                ffmpeg.StartInfo.ErrorDialog = false;
+                ffmpeg.StartInfo.RedirectStandardError = true;
+                ffmpeg.StartInfo.FileName = AppDomain.CurrentDomain.BaseDirectory + "ffmpeg.exe";
                 // With only -i and no output file, ffmpeg prints the stream details to standard
                 // error.
-                gmp.StartInfo.Arguments = " -i \"" + path + "\"";
-                gmp.Start();
+                ffmpeg.StartInfo.Arguments = " -i \"" + path + "\"";
+                ffmpeg.Start();
                 Thread.Sleep(1 * 1000);
-                System.IO.StreamReader reader = gmp.StandardError;
+                System.IO.StreamReader reader = ffmpeg.StandardError;
                 // ReadToEnd blocks until ffmpeg closes standard error, normally when it exits.
                 string str = reader.ReadToEnd();
                 //不执行完一定时间就自动退出 
-                gmp.WaitForExit(1 * 1000);
+                ffmpeg.WaitForExit(1 * 1000);
                 if (!string.IsNullOrEmpty(str))
                 {
                     // Takes the eight characters after "Duration: ", e.g. "Duration: 00:01:15.04"

@@ -218,7 +218,7 @@ namespace DrawTool.BLL
 
 
         [DllImport("gdi32.dll")]
-        static public extern IntPtr CreateDC(string driver, string device, IntPtr res1, IntPtr res);
+        static public extern IntPtr CreateDC(string driver, string device, IntPtr output, IntPtr initData);
         [DllImport("gdi32.dll")]
         private static extern bool DeleteObject(IntPtr hObject);
         [DllImport("gdi32.dll")]

@@ -52,13 +52,13 @@ namespace DrawTool.BLL
                 {
                     // Opens the command key writable so the launch path can be updated if the app
                     // moved.
-                    RegistryKey sk = reg.OpenSubKey(@"Shell\Open\Command", true);
+                    RegistryKey commandKey = reg.OpenSubKey(@"Shell\Open\Command", true);
                     // Rewrites only when the command is missing or different from the current
                     // path.
-                    if (sk != null && (sk.GetValue("") == null||(sk.GetValue("").ToString())!= launch))
+                    if (commandKey != null && (commandKey.GetValue("") == null||(commandKey.GetValue("").ToString())!= launch))
                     {
-                        sk.SetValue("", launch);
-                        sk.Close();
+                        commandKey.SetValue("", launch);
+                        commandKey.Close();
                     }
                 }
             }

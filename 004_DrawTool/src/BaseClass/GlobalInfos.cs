@@ -110,18 +110,18 @@ namespace DrawTool.BaseClass
             try
             {
                 RegistryKey HKEY_LOCAL_MACHINE = Registry.LocalMachine;
-                RegistryKey CurrentUser = HKEY_LOCAL_MACHINE.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\AutoRotation", true);
-                if (CurrentUser != null)
+                RegistryKey autoRotationKey = HKEY_LOCAL_MACHINE.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\AutoRotation", true);
+                if (autoRotationKey != null)
                 {
                     if (isFlag)
                     {
-                        CurrentUser.SetValue("Enable", 1, RegistryValueKind.DWord);
+                        autoRotationKey.SetValue("Enable", 1, RegistryValueKind.DWord);
                     }
                     else
                     {
-                        CurrentUser.SetValue("Enable", 0, RegistryValueKind.DWord);
+                        autoRotationKey.SetValue("Enable", 0, RegistryValueKind.DWord);
                     }
-                    CurrentUser.Close();
+                    autoRotationKey.Close();
                     ret = true;
                 }
             }

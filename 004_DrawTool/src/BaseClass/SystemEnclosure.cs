@@ -14,11 +14,11 @@ namespace DrawTool.BaseClass
         public static ChassisTypes GetCurrentChassisType()
         {
             // Reads chassis types through WMI; returns the first value between 1 and 24 found.
-            ManagementClass cimobject1 = new ManagementClass("Win32_SystemEnclosure");
-            ManagementObjectCollection moc1 = cimobject1.GetInstances();
-            foreach (ManagementObject mo1 in moc1)
+            ManagementClass enclosureClass = new ManagementClass("Win32_SystemEnclosure");
+            ManagementObjectCollection enclosures = enclosureClass.GetInstances();
+            foreach (ManagementObject enclosure in enclosures)
             {
-                foreach (int i in (ushort[])(mo1["ChassisTypes"]))
+                foreach (int i in (ushort[])(enclosure["ChassisTypes"]))
                 {
                     // Values outside 1 to 24 are skipped as outside the known ChassisTypes range.
                     if (i > 0 && i < 25)
