@@ -508,25 +508,25 @@ namespace ExquisiteSketchpad
         {
             try
             {
-                var ex = sender as ExperimentItemUc;
-                if (ex == null || ex.Key == null ||string.IsNullOrEmpty(ex.Key))
+                var item = sender as ExperimentItemUc;
+                if (item == null || item.Key == null ||string.IsNullOrEmpty(item.Key))
                 {
                     return;
                 }
                 UserActionService.AddUserAction("uc_Click", DateTime.Now, "open_sketcapad",
                     new ValueKeyPair("UserId", CommonDefine.UserId),
                     new ValueKeyPair("画板类型", "推荐样例"),
-                    new ValueKeyPair("文件名称", ex.ThumbnailText));
+                    new ValueKeyPair("文件名称", item.ThumbnailText));
                 string filePath = "";
                 // Phase 0 opens files from the primary-school folder, and any other index from the
                 // junior-school folder.
                 if (cmbPhase.SelectedIndex == 0)
                 {
-                    filePath = Path.Combine(CommonDefine.PrimaryFunction, ex.Key);
+                    filePath = Path.Combine(CommonDefine.PrimaryFunction, item.Key);
                 }
                 else
                 {
-                    filePath = Path.Combine(CommonDefine.JuniorFunction, ex.Key);
+                    filePath = Path.Combine(CommonDefine.JuniorFunction, item.Key);
                 }
                 // A missing file only shows a message. Nothing is opened.
                 if(!File.Exists(filePath))
@@ -1075,17 +1075,17 @@ namespace ExquisiteSketchpad
 
         private void myUc_Click(object sender, EventArgs e)
         {
-            var ex = sender as MyExperimentItemUc;
-            if (ex == null || ex.Key == null|| string.IsNullOrEmpty(ex.Key))
+            var item = sender as MyExperimentItemUc;
+            if (item == null || item.Key == null|| string.IsNullOrEmpty(item.Key))
             {
                 return;
             }
             UserActionService.AddUserAction("uc_Click", DateTime.Now, "open_sketcapad",
                 new ValueKeyPair("UserId", CommonDefine.UserId),
                 new ValueKeyPair("画板类型", "我的画板"),
-                new ValueKeyPair("文件名称", ex.ThumbnailText));
+                new ValueKeyPair("文件名称", item.ThumbnailText));
             // The user's boards are resolved under CommonDefine.App.
-            var filePath = Path.Combine(CommonDefine.App, ex.Key);
+            var filePath = Path.Combine(CommonDefine.App, item.Key);
             if (!File.Exists(filePath))
             {
                 MessageBox.Show("文件不存在！");
@@ -1104,20 +1104,20 @@ namespace ExquisiteSketchpad
             // wins. With no match, an empty FileModel is passed to the dialog.
             foreach (var vo in _mySketchpadData)
             {
-                bool b = false;
-                foreach (var fileModel1 in vo.FileModels)
+                bool found = false;
+                foreach (var candidate in vo.FileModels)
                 {
-                    if (fileModel1.Name.Equals(name))
+                    if (candidate.Name.Equals(name))
                     {
-                        fileModel = fileModel1;
-                        b = true;
+                        fileModel = candidate;
+                        found = true;
                         UserActionService.AddUserAction("btnEdit_Click", DateTime.Now, "modify_my_sketcapad",
                            new ValueKeyPair("UserId", CommonDefine.UserId),
                            new ValueKeyPair("文件名称", name));
                         break;
                     }
                 }
-                if (b)
+                if (found)
                 {
                     break;
                 }
@@ -1141,31 +1141,31 @@ namespace ExquisiteSketchpad
             {
                 foreach (var vo in _mySketchpadData)
                 {
-                    bool b = false;
-                    foreach (var fileModel1 in vo.FileModels)
+                    bool found = false;
+                    foreach (var fileModel in vo.FileModels)
                     {
-                        if (fileModel1.Name.Equals(name))
+                        if (fileModel.Name.Equals(name))
                         {
                             // Each loop breaks right after a Remove. Going on with the foreach
                             // over a list that was just changed would throw. An emptied date group
                             // is dropped as a whole.
-                            vo.FileModels.Remove(fileModel1);
-                            if (File.Exists(fileModel1.Key))
+                            vo.FileModels.Remove(fileModel);
+                            if (File.Exists(fileModel.Key))
                             {
-                                File.Delete(fileModel1.Key);
+                                File.Delete(fileModel.Key);
                             }
                             if (vo.FileModels.Count == 0)
                             {
                                 _mySketchpadData.Remove(vo);
                             }
-                            b = true;
+                            found = true;
                             UserActionService.AddUserAction("btnDelete_Click", DateTime.Now, "delete_my_sketcapad",
                                 new ValueKeyPair("UserId", CommonDefine.UserId),
                                 new ValueKeyPair("文件名称", name));
                             break;
                         }
                     }
-                    if (b)
+                    if (found)
                     {
                         break;
                     }
