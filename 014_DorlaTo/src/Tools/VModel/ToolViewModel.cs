@@ -88,10 +88,10 @@ namespace DorlaTo.Tools.VModel
         {
             // A value that is not an AppUserTool makes the cast throw; a null passes the cast and
             // is refused below.
-            AppUserTool obj = (AppUserTool)item;
+            AppUserTool tool = (AppUserTool)item;
 
             // System tools stay in place at the head of the list and cannot be dragged.
-            if (obj == null || obj.IsSystem)
+            if (tool == null || tool.IsSystem)
             {
                 return false;
             }
@@ -105,7 +105,7 @@ namespace DorlaTo.Tools.VModel
         public object ItemAdding(string itemData, int record)
         {
             // A new ID is requested for the app_user_config table before the tool is stored.
-            AppUserTool tempObj = new AppUserTool()
+            AppUserTool tool = new AppUserTool()
             {
                 ID = MyApp.ServiceLocator.GetInstance<IDataBaseTools>("DBTools").GetPid(typeof(app_user_config).Name),
                 Icon = System.Drawing.Icon.ExtractAssociatedIcon(itemData).ToBitmap(),
@@ -114,11 +114,11 @@ namespace DorlaTo.Tools.VModel
             };
 
             //插入数据库
-            Repository.AddTool(tempObj);
+            Repository.AddTool(tool);
             // record is the drop position and must be between 0 and Entitys.Count, or Insert
             // throws.
-            Entitys.Insert(record, tempObj);
-            return tempObj;
+            Entitys.Insert(record, tool);
+            return tool;
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace DorlaTo.Tools.VModel
             }
             // The tool is created only after the path exists, because icon extraction needs a real
             // file.
-            AppUserTool tempObj = new AppUserTool()
+            AppUserTool tool = new AppUserTool()
             {
                 ID = MyApp.ServiceLocator.GetInstance<IDataBaseTools>("DBTools").GetPid(typeof(app_user_config).Name),
                 Icon = System.Drawing.Icon.ExtractAssociatedIcon(path).ToBitmap(),
@@ -157,10 +157,10 @@ namespace DorlaTo.Tools.VModel
             };
 
             //插入数据库
-            Repository.AddTool(tempObj);
+            Repository.AddTool(tool);
             // Tools added here go to the end of the list; drag-and-drop inserts at the drop
             // position instead.
-            Entitys.Add(tempObj);
+            Entitys.Add(tool);
         }
 
         /// <summary>
@@ -169,12 +169,12 @@ namespace DorlaTo.Tools.VModel
         /// <param name="obj"></param>
         public void Remove(object obj)
         {
-            AppUserTool tempObj = (AppUserTool)obj;
+            AppUserTool tool = (AppUserTool)obj;
 
             // The row is deleted from the database first, then the item is removed from the
             // in-memory list.
-            Repository.DeleteTool(tempObj);
-            Entitys.Remove(tempObj);
+            Repository.DeleteTool(tool);
+            Entitys.Remove(tool);
         }
 
         /// <summary>
@@ -190,17 +190,17 @@ namespace DorlaTo.Tools.VModel
 
         public void Process(object obj)
         {
-            AppUserTool temp = (AppUserTool)obj;
+            AppUserTool tool = (AppUserTool)obj;
             // Any start failure, such as a missing or moved program, shows the path to the user
             // instead of throwing.
             try
             {
-                System.Diagnostics.Process.Start(temp.Path);
+                System.Diagnostics.Process.Start(tool.Path);
             }
             catch
             {
                 MessageBoxDlg messageBox = new MessageBoxDlg();
-                messageBox.InitialData(string.Format("执行程序不存在:{0}", temp.Path), "提示");
+                messageBox.InitialData(string.Format("执行程序不存在:{0}", tool.Path), "提示");
                 messageBox.ShowDialog();
             }
         }
