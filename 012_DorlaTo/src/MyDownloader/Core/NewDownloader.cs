@@ -46,16 +46,16 @@ namespace MyDownloader.Core
             // interval.
             if (tempSpan.TotalSeconds >= 1)
             {
-                int msci;
+                int speed;
                 if (tempSpan.TotalSeconds<1)
                 {
-                    msci = Convert.ToInt32((_downloader.OffSet - this._transfered) / 1);
+                    speed = Convert.ToInt32((_downloader.OffSet - this._transfered) / 1);
                 }
                 else
                 {
                     // Speed is the bytes since the last report divided by the real elapsed
                     // seconds, e.g. 300000 bytes over 1.5 s gives 200000 bytes per second.
-                    msci = Convert.ToInt32((_downloader.OffSet - this._transfered) / tempSpan.TotalSeconds);
+                    speed = Convert.ToInt32((_downloader.OffSet - this._transfered) / tempSpan.TotalSeconds);
                 }
                 // Handler exceptions are swallowed so that a failing listener neither stops the
                 // timer nor blocks the second callback.
@@ -65,7 +65,7 @@ namespace MyDownloader.Core
                     {
                         // Reports the offset saved at the previous tick, so the byte count lags
                         // the speed by one interval.
-                        TransferProgress(this, new TransferProgressEventArgs(this._transfered, Convert.ToInt32(msci), DateTime.Now.Subtract(_startTime), _downloader.FileLength));
+                        TransferProgress(this, new TransferProgressEventArgs(this._transfered, Convert.ToInt32(speed), DateTime.Now.Subtract(_startTime), _downloader.FileLength));
                     }
                 }
                 catch (System.Exception e2)
@@ -75,7 +75,7 @@ namespace MyDownloader.Core
                 {
                     if (proHandler != null)
                     {
-                        proHandler(this._transfered, msci, _downloader.FileLength);
+                        proHandler(this._transfered, speed, _downloader.FileLength);
 
                     }
                 }
