@@ -40,8 +40,7 @@ namespace DorlaTo.TransferTool
 
             // When the "maxrecord" setting is absent, 30 is used as the number of history rows
             // kept per user.
-            int intValue = ConfigAppSettingsHelper.GetInstance().GetIntValue("maxrecord", 30);
-            maxrecord = intValue;
+            maxrecord = ConfigAppSettingsHelper.GetInstance().GetIntValue("maxrecord", 30);
         }
 
         #region 事件处理

@@ -493,11 +493,10 @@ namespace DorlaTo.TransferTool
 
                     res.BindProtocolProviderType();
                     _logger.Debug(res.URL + "开始下载");
-                    int mseg = SettingsDefault.MaxSegments;
                     // The downloader is re-initialised for each server with up to MaxSegments
                     // parallel segments, which comes from the "segments" setting and defaults to
                     // 4.
-                    ftp.InitialData(res, null, ftpinf.LocalFileName, mseg);
+                    ftp.InitialData(res, null, ftpinf.LocalFileName, SettingsDefault.MaxSegments);
                     
                     // The timeout comes from the "FileDownTimeOut" setting in milliseconds and
                     // defaults to 30000.
@@ -795,8 +794,7 @@ namespace DorlaTo.TransferTool
                     // The FTP worker does not set this Connected state before starting.
                     ftpinf.FileTransferState = FileTransferState.Connected;
                     _logger.Debug(res.URL + "开始下载");
-                    int mseg = SettingsDefault.MaxSegments;
-                    ftp.InitialData(res, null, ftpinf.LocalFileName, mseg);
+                    ftp.InitialData(res, null, ftpinf.LocalFileName, SettingsDefault.MaxSegments);
                     ftp.Start();
                     // EndedWithError falls to default, which leaves the switch so the 30-second
                     // sleep runs before the next attempt.
