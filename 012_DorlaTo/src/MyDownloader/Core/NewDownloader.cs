@@ -65,7 +65,7 @@ namespace MyDownloader.Core
                     {
                         // Reports the offset saved at the previous tick, so the byte count lags
                         // the speed by one interval.
-                        TransferProgress(this, new TransferProgressEventArgs(this._transfered, Convert.ToInt32(speed), DateTime.Now.Subtract(_startTime), _downloader.FileLength));
+                        TransferProgress(this, new TransferProgressEventArgs(this._transfered, speed, DateTime.Now.Subtract(_startTime), _downloader.FileLength));
                     }
                 }
                 catch (System.Exception e2)
@@ -121,7 +121,7 @@ namespace MyDownloader.Core
                         {
                             // Average speed is the whole file length divided by the total elapsed
                             // time, floored to whole bytes per second.
-                            TransferComplete(this, new TransferCompleteEventArgs(finf.RemoteFileSize, System.Convert.ToInt32(System.Math.Floor(Convert.ToDouble(_downloader.FileLength / sp.TotalSeconds))), sp));
+                            TransferComplete(this, new TransferCompleteEventArgs(finf.RemoteFileSize, System.Convert.ToInt32(System.Math.Floor(_downloader.FileLength / sp.TotalSeconds)), sp));
                         }
                         
                         // The downloaded file is deleted right after TransferComplete returns, so
@@ -235,7 +235,7 @@ namespace MyDownloader.Core
             this.ResetTimer();
             if (_downloader is FileDownloader)
             {
-                (_downloader as FileDownloader).Dispose();
+                _downloader.Dispose();
                 _downloader = null;
             }
         }
