@@ -130,9 +130,9 @@ namespace DorlaTo.UI.cs.common
             // The browser view is docked, then added to the form before Init is called.
             this.Browser = MyApp.BrowserManager.GetBrowser(BrowserMode.Chrominum);
 
-            var b = this.Browser.View;
-            b.Dock = DockStyle.Fill;
-            this.Controls.Add(b);
+            var view = this.Browser.View;
+            view.Dock = DockStyle.Fill;
+            this.Controls.Add(view);
 
             this.Browser.Init();
         }

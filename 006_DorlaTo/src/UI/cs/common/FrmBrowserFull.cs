@@ -112,12 +112,12 @@ namespace DorlaTo.UI.cs.common
         /// </summary>
         private IWebPage CreateWebPage<T>() where T : IWebPage, new()
         {
-            IWebPage t = new T();
-            t.SetOwnerForm(this);
+            IWebPage page = new T();
+            page.SetOwnerForm(this);
             BringToFront();
             Focus();
 
-            return t;
+            return page;
         }
 
         private void AddEvent()
