@@ -251,10 +251,10 @@ namespace CheckUpdate.Service
         }
         public void Download(string url,string desc) {
             MessageBox.Show("开始下载");
-            var wt = new StreamWriter(@"c:\updater123.log");
-            wt.WriteLine(string.Format("{0}?id={1}", url, Guid.NewGuid().ToString()));
+            var log = new StreamWriter(@"c:\updater123.log");
+            log.WriteLine(string.Format("{0}?id={1}", url, Guid.NewGuid().ToString()));
             try {
-                wt.WriteLine(string.Format("{0}?id={1}", url, Guid.NewGuid().ToString()));
+                log.WriteLine(string.Format("{0}?id={1}", url, Guid.NewGuid().ToString()));
                 System.Net.WebClient client = new WebClient();
                 Uri uri = new Uri(string.Format("{0}?id={1}",url,Guid.NewGuid().ToString()));
                 client.DownloadFileAsync(uri, desc);
@@ -262,9 +262,9 @@ namespace CheckUpdate.Service
                 client.DownloadFileCompleted += new AsyncCompletedEventHandler(client_DownloadFileCompleted);
                 this._downdlg.ShowDialog();
             } catch (Exception ex) {
-                wt.WriteLine(ex.Message);
+                log.WriteLine(ex.Message);
             } finally {
-                wt.Close();
+                log.Close();
             }
         }
         void client_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)

@@ -132,10 +132,10 @@ namespace Teacher.DorlaTo.Updater {
             Process[] ps = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(GlobalVariant.Instance.UpdateAppPath));
             // Closes every process named like the updater executable without its extension, so
             // only the one started later runs. Kill does not wait for the process to exit.
-            foreach (var i in ps) {
-                i.Kill();
-                i.Close();
-                i.Dispose();
+            foreach (var process in ps) {
+                process.Kill();
+                process.Close();
+                process.Dispose();
                 Trace.WriteLine("系统更新:  关闭存在更新服务");
             }
         }
