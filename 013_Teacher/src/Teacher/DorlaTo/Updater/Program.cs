@@ -79,8 +79,7 @@ namespace Teacher.DorlaTo.Updater {
                     return dic[branch];
                 }
                 else {
-                    branch = default_value_other;
-                    return branch;
+                    return default_value_other;
                 }
             }
             catch {
