@@ -18,11 +18,11 @@ namespace MicroClassApp.Common
        {
            
            string strPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory,relativePath);
-           using (FileStream sw = new FileStream(strPath, FileMode.Open, FileAccess.Read))
+           using (FileStream fileStream = new FileStream(strPath, FileMode.Open, FileAccess.Read))
            {
                 BitmapImage image = new BitmapImage();
-                byte[] bytes = new byte[sw.Length];
-                sw.Read(bytes, 0, bytes.Length);
+                byte[] bytes = new byte[fileStream.Length];
+                fileStream.Read(bytes, 0, bytes.Length);
                 // This stream stays referenced by the image as its source.
                 MemoryStream stream = new MemoryStream(bytes);
                 image.BeginInit();

@@ -245,9 +245,9 @@ namespace MicroClassApp.UITool
         /// <returns></returns>
         public bool Import(VideoEntity ve)
         {
-            OpenFileDialog sfd = new OpenFileDialog();
-            sfd.Filter = "AVI文件|*.avi;*.mp4";
-            var result = sfd.ShowDialog();
+            OpenFileDialog openDialog = new OpenFileDialog();
+            openDialog.Filter = "AVI文件|*.avi;*.mp4";
+            var result = openDialog.ShowDialog();
             if (!result.HasValue || !result.Value)
             {
                 return false;
@@ -257,7 +257,7 @@ namespace MicroClassApp.UITool
             {
                 Directory.CreateDirectory(destDir);
             }
-            string srcPath = sfd.FileName;
+            string srcPath = openDialog.FileName;
             string filename = destDir + "\\" + Path.GetFileName(srcPath);
             string MyVideoName = Path.GetFileNameWithoutExtension(srcPath);
             try
