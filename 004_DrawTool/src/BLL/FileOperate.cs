@@ -69,8 +69,7 @@ namespace DrawTool.BLL
                     int durationIndex = str.IndexOf("Duration: ");
                     if (durationIndex >= 0 && str.Length >= durationIndex + "Duration: ".Length + "00:00:00".Length)
                     {
-                        str = str.Substring(durationIndex + "Duration: ".Length, "00:00:00".Length);
-                        return str;
+                        return str.Substring(durationIndex + "Duration: ".Length, "00:00:00".Length);
                     }
                 }
             }

@@ -307,8 +307,7 @@ namespace MicroClassApp.UITool
                 if (!String.IsNullOrEmpty(Result))
                 {
                     // Takes the eight characters that follow the marker in ffmpeg's stderr text.
-                    Result = Result.Substring(Result.IndexOf("Duration= ") + "Duration= ".Length, "00=00=00".Length);
-                    return Result;
+                    return Result.Substring(Result.IndexOf("Duration= ") + "Duration= ".Length, "00=00=00".Length);
                 }
             }
             return "";

@@ -606,8 +606,7 @@ namespace DorlaTo.TransferTool
         /// <returns></returns>
         private List<object> extendFtpInf(List<object> ftpInf)
         {
-            ftpInf = new ServerFileManager.FileManagerExtend().getListInf(ftpInf);
-            return ftpInf;
+            return new ServerFileManager.FileManagerExtend().getListInf(ftpInf);
         }
         /// <summary>
         /// 
