@@ -134,19 +134,19 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 		private void SetTitleText()
 		{
 			SizeF sizeF = base.CreateGraphics().MeasureString(this.allname, this.lblname.Font);
-			int num = (int)sizeF.Width;
-			if (num > this.lblname.Width - 12)
+			int textWidth = (int)sizeF.Width;
+			if (textWidth > this.lblname.Width - 12)
 			{
 				// Estimates how many characters fit, assuming every character is about equally
 				// wide. Example: 20 characters measuring 300px in a 152px label leaves 140px, so
 				// 20 / 300 * 140 = 9.33, which rounds to 9. That keeps 8 characters plus "...".
-				int num2 = Convert.ToInt32((float)this.allname.Length * 1f / (float)num * 1f * (float)(this.lblname.Width - 12));
+				int fitCount = Convert.ToInt32((float)this.allname.Length * 1f / (float)textWidth * 1f * (float)(this.lblname.Width - 12));
 				// If not even one character fits, the designer text is left in place.
-				if (num2 <= 0)
+				if (fitCount <= 0)
 				{
 					return;
 				}
-				this.lblname.Text = string.Format("{0}...", this.allname.Substring(0, num2 - 1));
+				this.lblname.Text = string.Format("{0}...", this.allname.Substring(0, fitCount - 1));
 			}
 			else
 			{
@@ -173,7 +173,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 		private void pictureBox1_Click(object sender, EventArgs e)
 		{
 			this.SetClickVideo();
-			int num = 0;
+			int currentTime = 0;
 			// A lesson with a CID goes to the shared player window, not through the video URL
 			// lookup.
 			if (this._cp.CID != "" && this._cp.CID != null)
@@ -201,7 +201,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 				// connection-failure text shows nothing at all.
 				if (videoUrl != "" && videoUrl != "服务器连接失败")
 				{
-					num = 0;
+					currentTime = 0;
 					string text = null;
 					if (this._cp.label.Contains("&"))
 					{
@@ -216,8 +216,8 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 					}
 					// The extension keeps its dot, for example ".mp4", so it can be matched
 					// against SheShouOpensVideo.
-					string text2 = videoUrl.Substring(videoUrl.LastIndexOf("."), videoUrl.Length - videoUrl.LastIndexOf("."));
-					if (this.SheShouOpensVideo.Contains(text2.ToLower()))
+					string extension = videoUrl.Substring(videoUrl.LastIndexOf("."), videoUrl.Length - videoUrl.LastIndexOf("."));
+					if (this.SheShouOpensVideo.Contains(extension.ToLower()))
 					{
 						FrmVidoMediaPlayer frmVidoMediaPlayer = new FrmVidoMediaPlayer();
 						frmVidoMediaPlayer.Play(videoUrl, text, this.currenttimePlay);
@@ -225,14 +225,14 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 						frmVidoMediaPlayer.ShowDialog();
 						if (this._cp.time == frmVidoMediaPlayer.CurrentTimePlay)
 						{
-							num = 0;
+							currentTime = 0;
 						}
 						else
 						{
-							num = frmVidoMediaPlayer.CurrentTimePlay;
+							currentTime = frmVidoMediaPlayer.CurrentTimePlay;
 						}
 					}
-					else if (text2 == ".swf")
+					else if (extension == ".swf")
 					{
 						// Flash files are handed to the shell only when the URL is http or https.
 						// Anything else is just logged.
@@ -274,11 +274,11 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 							frmVlcVideoPlayer.ShowDialog();
 							if (this._cp.time == frmVlcVideoPlayer.CurrentTimePlay)
 							{
-								num = 0;
+								currentTime = 0;
 							}
 							else
 							{
-								num = frmVlcVideoPlayer.CurrentTimePlay;
+								currentTime = frmVlcVideoPlayer.CurrentTimePlay;
 							}
 						}
 					}
@@ -327,11 +327,11 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 						frmVlcVideoPlayer2.ShowDialog();
 						if (this._cp.time == frmVlcVideoPlayer2.CurrentTimePlay)
 						{
-							num = 0;
+							currentTime = 0;
 						}
 						else
 						{
-							num = frmVlcVideoPlayer2.CurrentTimePlay;
+							currentTime = frmVlcVideoPlayer2.CurrentTimePlay;
 						}
 					}
 				}
@@ -362,7 +362,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 					}
 				}
 			}
-			this.AddPlayMark(num);
+			this.AddPlayMark(currentTime);
 			// The player dialogs are modal, so this resets the hover look once playback is over.
 			this.pboxVideo.Paint -= new PaintEventHandler(this.pictureBox2_Paint);
 			this.pboxVideo.Image = this._upvideo;

@@ -1657,8 +1657,8 @@ namespace DorlaTo.Read.ResourceBranch
                         Elvira2xResModel resultModel = ResBranchService.Instance.GetResFileList<Elvira2xResModel>(yunpanUrl, e.Index, _netResManager.PageSize, GlobalVariant.Instance.User.account + "/" + dirId, "v2");
                         // Page results are built with the requested page index, so FillData sets
                         // the page control to that page.
-                        ResourceSearchResult obj1 = DataToMyCloudShowData(1, resultModel, e.Index);
-                        FillData(obj1);
+                        ResourceSearchResult myCloudResult = DataToMyCloudShowData(1, resultModel, e.Index);
+                        FillData(myCloudResult);
 
                         break;
                     case ResourceViewType.PUBLIC://公共资源

@@ -225,23 +225,23 @@ namespace DorlaTo.Read.VideoCenter
 					list.AddRange(minLevelNodes);
 				}
 			}
-			string text = "";
-			using (List<Charpter>.Enumerator enumerator2 = list.GetEnumerator())
+			string chapterIds = "";
+			using (List<Charpter>.Enumerator enumerator = list.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					Charpter charpter = enumerator2.Current;
-					if (text.Length > 0)
+					Charpter charpter = enumerator.Current;
+					if (chapterIds.Length > 0)
 					{
-						text = string.Format("{0},{1}", text, charpter.pid);
+						chapterIds = string.Format("{0},{1}", chapterIds, charpter.pid);
 					}
 					else
 					{
-						text = string.Format("{0}", charpter.pid);
+						chapterIds = string.Format("{0}", charpter.pid);
 					}
 				}
 			}
-			return text;
+			return chapterIds;
 		}
 
 		/// <summary>

@@ -105,21 +105,21 @@ namespace DorlaTo.Read.VideoCenter
 				g.DrawString(text, font, solidBrush, p);
 				solidBrush.Dispose();
 			}
-			float num = 0f;
+			float offset = 0f;
 			int i = 1;
-			foreach (string text2 in array)
+			foreach (string part in array)
 			{
-				p.X += num;
+				p.X += offset;
 				SolidBrush solidBrush2 = new SolidBrush(Color.FromArgb(170, 170, 170));
-				g.DrawString(text2, font, solidBrush2, p);
+				g.DrawString(part, font, solidBrush2, p);
 				solidBrush2.Dispose();
-				num += g.MeasureString(text2, font).Width;
+				offset += g.MeasureString(part, font).Width;
 				if (i != array.Length)
 				{
 					SolidBrush solidBrush3 = new SolidBrush(Color.FromArgb(204, 0, 0));
 					g.DrawString(keyword, font, solidBrush3, p);
 					solidBrush3.Dispose();
-					num += g.MeasureString(text2, font).Width;
+					offset += g.MeasureString(part, font).Width;
 				}
 				i++;
 			}
@@ -128,13 +128,13 @@ namespace DorlaTo.Read.VideoCenter
 		private string[] Split(string text, int width, Font font)
 		{
 			SizeF sizeF = base.CreateGraphics().MeasureString(text, font);
-			int num = (int)(sizeF.Width / width) + 1;
-			string[] array = new string[num];
-			int num2 = 1;
-			for (int i = 0; i < num; i++)
+			int lineCount = (int)(sizeF.Width / width) + 1;
+			string[] array = new string[lineCount];
+			int start = 1;
+			for (int i = 0; i < lineCount; i++)
 			{
-				array[i] = this.GetLine(text.Substring(num2 - 1, text.Length - num2), width, font);
-				num2 += array[i].Length;
+				array[i] = this.GetLine(text.Substring(start - 1, text.Length - start), width, font);
+				start += array[i].Length;
 			}
 			return array;
 		}
@@ -143,29 +143,29 @@ namespace DorlaTo.Read.VideoCenter
 		{
 			Graphics graphics = base.CreateGraphics();
 			SizeF sizeF = graphics.MeasureString(text, font);
-			float num2 = 0f;
-			int num3 = 0;
-			string text2 = string.Empty;
-			bool flag = false;
-			while (num2 <= width)
+			float lineWidth = 0f;
+			int length = 0;
+			string line = string.Empty;
+			bool exactFit = false;
+			while (lineWidth <= width)
 			{
-				if (num3 > text.Length)
+				if (length > text.Length)
 				{
 					break;
 				}
-				text2 = text.Substring(0, num3++);
-				num2 = graphics.MeasureString(text2, font).Width;
-				if (num2 == width)
+				line = text.Substring(0, length++);
+				lineWidth = graphics.MeasureString(line, font).Width;
+				if (lineWidth == width)
 				{
-					flag = true;
+					exactFit = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!exactFit)
 			{
-				num3--;
+				length--;
 			}
-			return text.Substring(0, num3);
+			return text.Substring(0, length);
 		}
 
 		protected override void Dispose(bool disposing)

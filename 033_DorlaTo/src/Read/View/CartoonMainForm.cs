@@ -734,17 +734,17 @@ namespace DorlaTo.Read.View
         {
             try
             {
-                string[] str1 = path.Split('\\');
+                string[] pathParts = path.Split('\\');
                 string resultPath = "";
-                for (int i = 0; i < str1.Length - 1; i++)
+                for (int i = 0; i < pathParts.Length - 1; i++)
                 {
-                    if (i == str1.Length - 2)
+                    if (i == pathParts.Length - 2)
                     {
-                        resultPath = resultPath + str1[i];
+                        resultPath = resultPath + pathParts[i];
                     }
                     else
                     {
-                        resultPath = resultPath + str1[i] + @"\";
+                        resultPath = resultPath + pathParts[i] + @"\";
                     }
                 }
 

@@ -117,8 +117,8 @@ namespace DorlaTo.Read.ToolBar.View
             {
                 // SetText throws on empty text, so MarkWordArgs must be set beforehand.
                 Clipboard.SetText(_markword);
-                string str1 = _resHelper.GetStringValue("FrmMark.copy.MessageBox.Show","已经复制到系统剪贴板！");
-                MessageBox.Show(str1);
+                string message = _resHelper.GetStringValue("FrmMark.copy.MessageBox.Show","已经复制到系统剪贴板！");
+                MessageBox.Show(message);
             }
             else if(e.X>=103 &&e.X<=202)
             {
