@@ -44,7 +44,7 @@ namespace DorlaTo.Bookshelf.BDWX
             // after the first separator found is kept, checked in the order space, "、", ".". For
             // example "第一单元 走进化学世界" gives "走进化学世界". English titles are kept whole because spaces
             // separate their words.
-            if (((BookModel)_BookId.ExcResourceModel).commidity.subject != "英语")
+            if (_BookId.ExcResourceModel.commidity.subject != "英语")
             {
                 if (nametitle.Contains(" ")) title = nametitle.Split(' ')[1];
                 else if (nametitle.Contains("、")) title = nametitle.Split('、')[1];
@@ -64,7 +64,7 @@ namespace DorlaTo.Bookshelf.BDWX
             if (nametitle == "") panel1.Visible = false;
             // content_type 198 uses the smaller UCCellBDWX cells (161×155); every other type uses
             // UCCell (235×245).
-            if (((BookModel)bookid.ExcResourceModel).commidity.content_type == 198) InitanlControlBDWX();
+            if (bookid.ExcResourceModel.commidity.content_type == 198) InitanlControlBDWX();
             else InitanlControl();
             this.Disposed += new System.EventHandler(UCCelllist_Disposed);
         }
@@ -118,7 +118,7 @@ namespace DorlaTo.Bookshelf.BDWX
 
         private void GetMark()
         {
-            _ls = dalmark.QueryMarks(GlobalVariant.Instance.User.id, ((BookModel)_BookId.ExcResourceModel).commidity.id, 1, 999);
+            _ls = dalmark.QueryMarks(GlobalVariant.Instance.User.id, _BookId.ExcResourceModel.commidity.id, 1, 999);
         }
 
         /// <summary>

@@ -44,7 +44,7 @@ namespace DorlaTo.Bookshelf.BDWX
             _TitleTip = tiptitle;
             // chapter.xml is read from the folder of the user's current chapter file. The path is
             // cut at the last backslash, so "D:\b\c\x.html" gives "D:\b\c\chapter.xml".
-            string path = ((BookModel)m_CurrentCommidity.ExcResourceModel).UserCurrentChapter.Substring(0, ((BookModel)m_CurrentCommidity.ExcResourceModel).UserCurrentChapter.LastIndexOf("\\")) + @"\chapter.xml";
+            string path = m_CurrentCommidity.ExcResourceModel.UserCurrentChapter.Substring(0, m_CurrentCommidity.ExcResourceModel.UserCurrentChapter.LastIndexOf("\\")) + @"\chapter.xml";
             _cps = CatelogHelper.GetInstance().LoadBookCatelogEx(path);
             int width = 0;
             if (_FrmWindowState == FormWindowState.Maximized) width = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width - 31;

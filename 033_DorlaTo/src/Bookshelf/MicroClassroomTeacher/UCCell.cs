@@ -196,7 +196,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 			}
 			else
 			{
-				string videoUrl = HttpHelper.GetVideoUrl(this._cp.pid, ((Model.CommidityModel.BookModel)this._bookId.ExcResourceModel).commidity.ID_ENTITY);
+				string videoUrl = HttpHelper.GetVideoUrl(this._cp.pid, this._bookId.ExcResourceModel.commidity.ID_ENTITY);
 				// An empty URL means the resource is missing, and the user is told so. The
 				// connection-failure text shows nothing at all.
 				if (videoUrl != "" && videoUrl != "服务器连接失败")
@@ -405,7 +405,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 			});
 			// Only the first stored mark for this user and book is updated, so at most one
 			// bookmark is kept per book.
-			List<Model.Database.book_mark> list = this.dalmark.QueryMarks(GlobalVariant.Instance.User.id, ((Model.CommidityModel.BookModel)this._bookId.ExcResourceModel).commidity.id, 1, 999);
+			List<Model.Database.book_mark> list = this.dalmark.QueryMarks(GlobalVariant.Instance.User.id, this._bookId.ExcResourceModel.commidity.id, 1, 999);
 			if (list.Count > 0)
 			{
 				Model.Database.book_mark book_mark = list[0];
@@ -419,8 +419,8 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 				Model.Database.book_mark book_mark2 = new Model.Database.book_mark();
 				// A GUID with its dashes removed, giving 32 hex digits.
 				book_mark2.id = Guid.NewGuid().ToString().Replace("-", "");
-				book_mark2.commdity_id = ((Model.CommidityModel.BookModel)this._bookId.ExcResourceModel).commidity.id;
-				book_mark2.commdity_platform_id = ((Model.CommidityModel.BookModel)this._bookId.ExcResourceModel).commidity.platform_id;
+				book_mark2.commdity_id = this._bookId.ExcResourceModel.commidity.id;
+				book_mark2.commdity_platform_id = this._bookId.ExcResourceModel.commidity.platform_id;
 				book_mark2.user_platform_id = GlobalVariant.Instance.User.id;
 				book_mark2.create_time = DateTime.Now.ToString("s");
 				book_mark2.label = this._cp.label;
@@ -457,7 +457,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 				{
 					// Thumbnails live in a "thumbs" folder next to the current chapter file, that
 					// is, the path up to its last backslash.
-					this.imagepath = ((Model.CommidityModel.BookModel)this._bookId.ExcResourceModel).UserCurrentChapter.Substring(0, ((Model.CommidityModel.BookModel)this._bookId.ExcResourceModel).UserCurrentChapter.LastIndexOf("\\")) + "\\thumbs\\" + this._cp.UID + ".jpg";
+					this.imagepath = this._bookId.ExcResourceModel.UserCurrentChapter.Substring(0, this._bookId.ExcResourceModel.UserCurrentChapter.LastIndexOf("\\")) + "\\thumbs\\" + this._cp.UID + ".jpg";
 					this._upvideo = new Bitmap(this.imagepath);
 					// The cached local image shows first. imagepath is then switched to the URL
 					// because _thread_DoWork reads this field from the worker thread.
@@ -478,7 +478,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 			}
 			else
 			{
-				this.imagepath = ((Model.CommidityModel.BookModel)this._bookId.ExcResourceModel).UserCurrentChapter.Substring(0, ((Model.CommidityModel.BookModel)this._bookId.ExcResourceModel).UserCurrentChapter.LastIndexOf("\\")) + "\\thumbs\\" + this._cp.thumb;
+				this.imagepath = this._bookId.ExcResourceModel.UserCurrentChapter.Substring(0, this._bookId.ExcResourceModel.UserCurrentChapter.LastIndexOf("\\")) + "\\thumbs\\" + this._cp.thumb;
 				this._upvideo = new Bitmap(this.imagepath);
 			}
 			this.pboxVideo.Image = this._upvideo;

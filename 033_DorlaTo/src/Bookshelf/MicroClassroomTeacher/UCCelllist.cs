@@ -63,7 +63,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 
             // content_type 198 uses the smaller UCCellBDWX tiles (161x155). Any other type uses
             // UCCell (235x245).
-            if (((BookModel)bookid.ExcResourceModel).commidity.content_type == 198) InitanlControlBDWX();
+            if (bookid.ExcResourceModel.commidity.content_type == 198) InitanlControlBDWX();
             else InitanlControl();
 
             this.Disposed += new EventHandler(UCCelllist_Disposed);
@@ -122,7 +122,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
         {
             // Loads the bookmarks for the logged-in user and this book. Only _ls[0] is used
             // afterwards.
-            _ls = dalmark.QueryMarks(GlobalVariant.Instance.User.id, ((BookModel)_BookId.ExcResourceModel).commidity.id, 1, 999);
+            _ls = dalmark.QueryMarks(GlobalVariant.Instance.User.id, _BookId.ExcResourceModel.commidity.id, 1, 999);
         }
 
         private void FFblCellList_Click(object sender, EventArgs e)

@@ -56,7 +56,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
             // chapter.xml is read from the folder of UserCurrentChapter, e.g. "a\b\c.xml" becomes
             // "a\b\chapter.xml". The path must contain a backslash, or Substring gets -1 and
             // throws.
-            string _chapterName = ((BookModel)m_CurrentCommidity.ExcResourceModel).UserCurrentChapter.Substring(0, ((BookModel)m_CurrentCommidity.ExcResourceModel).UserCurrentChapter.LastIndexOf("\\")) + "\\chapter.xml";
+            string _chapterName = m_CurrentCommidity.ExcResourceModel.UserCurrentChapter.Substring(0, m_CurrentCommidity.ExcResourceModel.UserCurrentChapter.LastIndexOf("\\")) + "\\chapter.xml";
             _cps = CatelogHelper.GetInstance().LoadBookCatelogEx(_chapterName);
             int _listheight = 0;//单元集合总高度
             int screenwidth = 0;

@@ -48,7 +48,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
             if (FrmVKOplayer.Instance.Visible) FrmVKOplayer.Instance.Close();
             #endregion
             m_CurrentCommidity = CommityService.Instance.CurrentCommidity.Clone();
-            if (((BookModel)m_CurrentCommidity.ExcResourceModel).commidity.content_type == 198)
+            if (m_CurrentCommidity.ExcResourceModel.commidity.content_type == 198)
             {
                 // content_type 198 uses the UCBDWXMain page, matching the tile choice in
                 // UCCelllist.
@@ -68,7 +68,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
             UCWeiKeTitle newTitle = new UCWeiKeTitle();
             newTitle.Size = new System.Drawing.Size(this.Width, 60);
             newTitle.Location = new System.Drawing.Point(0, 0);
-            newTitle.lblTItle.Text = ((BookModel)m_CurrentCommidity.ExcResourceModel).commidity.com_name;
+            newTitle.lblTItle.Text = m_CurrentCommidity.ExcResourceModel.commidity.com_name;
             this.Controls.Add(newTitle);
             uchome.Location = new System.Drawing.Point(0, 60);
             this.Controls.Add(uchome);

@@ -1567,7 +1567,7 @@ namespace DorlaTo.Read.ResourceBranch {
 		}
 
 		private void resManager_ManageResource(object sender, Argment.ManageResourceArgs e) {
-			ResourceInfoDlg dlg = new ResourceInfoDlg(e.Resource, ((BookModel)this._commidity.MultimediaBookModel).commidity);
+			ResourceInfoDlg dlg = new ResourceInfoDlg(e.Resource, this._commidity.MultimediaBookModel.commidity);
 			UploadType type = UploadType.PRIVATE;
 			// Any stored upload type other than "private" preselects public upload in the dialog.
 			if (GlobalVariant.Instance.UserConfig.UploadType != "private") {

@@ -2174,7 +2174,7 @@ namespace DorlaTo.Read.ResourceBranch
         void resManager_ManageResource(object sender, ManageResourceArgs e)
         {
             //创建资源管理对话框
-            ResourceInfoDlg dlg = new ResourceInfoDlg(e.Resource, ((BookModel)_commidity.MultimediaBookModel).commidity);
+            ResourceInfoDlg dlg = new ResourceInfoDlg(e.Resource, _commidity.MultimediaBookModel.commidity);
 
             UploadType utype = UploadType.PRIVATE;
             //获取上传配置

@@ -481,7 +481,7 @@ namespace DorlaTo.Read.ResourceBranch
             // The pager shows page 1 of 1 while the network list is empty.
             this.bottomBar.Total = 1;
             this.bottomBar.CurrentPage = 1;
-            ((NetworkResourceManager)this.netResManager).Clear(true);
+            this.netResManager.Clear(true);
         }
 
         //同步批注
@@ -538,7 +538,7 @@ namespace DorlaTo.Read.ResourceBranch
             }
             // After a successful import the local list is requeried for the pages currently shown
             // so the new resources appear.
-            Query(((BookModel)ird.CurrentCommidity.MultimediaBookModel).commidity.id, null, ird.Pages);
+            Query(ird.CurrentCommidity.MultimediaBookModel.commidity.id, null, ird.Pages);
         }
 
         void work_DoWork(object sender, DoWorkEventArgs e)
@@ -558,7 +558,7 @@ namespace DorlaTo.Read.ResourceBranch
                 }
                 // Only the first resource is checked against the current book's platform id; the
                 // pack is taken to belong to one book.
-                if (res[0].res.commidity_platform_id != ((BookModel)BookReaderManager.Instance.GetInterface<DorlaTo.ICore.IReader.IReaderData>(this.readerbz, FileDefineService.ReaderDataSvr).CurrentCommidity.MultimediaBookModel).commidity.platform_id)
+                if (res[0].res.commidity_platform_id != BookReaderManager.Instance.GetInterface<DorlaTo.ICore.IReader.IReaderData>(this.readerbz, FileDefineService.ReaderDataSvr).CurrentCommidity.MultimediaBookModel.commidity.platform_id)
                 {
                     e.Cancel = true;
                     errmsg = ResHelper.GetStringValue("ReaderService.NotMatch", "所导出的资源包和当前书籍不匹配，无法导入！");
@@ -671,7 +671,7 @@ namespace DorlaTo.Read.ResourceBranch
         //点击相应资源的管理相应方法
         void ires_ManageResource(object sender, ManageResourceArgs e)
         {
-            ResourceInfoDlg resinfo = new ResourceInfoDlg(e.Resource, ((BookModel)CurrentBook.MultimediaBookModel).commidity);
+            ResourceInfoDlg resinfo = new ResourceInfoDlg(e.Resource, CurrentBook.MultimediaBookModel.commidity);
             UploadType utype = UploadType.PRIVATE;
             if (GlobalVariant.Instance.UserConfig.UploadType != "private")
             {
@@ -991,8 +991,8 @@ namespace DorlaTo.Read.ResourceBranch
                 int page = 1;
                 // Page count is the ceiling of result count over page size, e.g. 45 results with
                 // PageSize 20 give 45 / 20 = 2 plus 1 for the remainder 5, so 3 pages.
-                page = rev._APP_RESULT_COUNT / ((NetworkResourceManager)this.netResManager).PageSize;
-                if (rev._APP_RESULT_COUNT % ((NetworkResourceManager)this.netResManager).PageSize > 0)
+                page = rev._APP_RESULT_COUNT / this.netResManager.PageSize;
+                if (rev._APP_RESULT_COUNT % this.netResManager.PageSize > 0)
                 {
                     page++;
                 }
@@ -1004,7 +1004,7 @@ namespace DorlaTo.Read.ResourceBranch
 
                 List<ResourceSearchVo> lst = new List<ResourceSearchVo>();
                 lst.AddRange(rev._APP_RESULT_LIST);
-                ((NetworkResourceManager)this.netResManager).Resources = lst;
+                this.netResManager.Resources = lst;
             }
         }
 

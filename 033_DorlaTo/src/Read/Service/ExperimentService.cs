@@ -286,9 +286,9 @@ namespace DorlaTo.Read.Service
             vov.chapterName = ter.NodeName;
             // Book identity here comes from the reader's current commodity. The marker in
             // addDownLoadIcon takes it from GlobalVariant.Instance.Mbook instead.
-            vov.commidityId = ((BookModel)readerSvr.CurrentCommidity.MultimediaBookModel).commidity.id;
-            vov.commidityPlatformId = ((BookModel)readerSvr.CurrentCommidity.MultimediaBookModel).commidity.platform_id;
-            vov.bookName = ((BookModel)readerSvr.CurrentCommidity.MultimediaBookModel).commidity.com_name;
+            vov.commidityId = readerSvr.CurrentCommidity.MultimediaBookModel.commidity.id;
+            vov.commidityPlatformId = readerSvr.CurrentCommidity.MultimediaBookModel.commidity.platform_id;
+            vov.bookName = readerSvr.CurrentCommidity.MultimediaBookModel.commidity.com_name;
             vov.formatName = "resource";
             vov.resFormat = "resource";
             vov.userPlatformId = GlobalVariant.Instance.User.id;

@@ -474,7 +474,7 @@ namespace DorlaTo.Read.View
             try
             {
                 string applicationURL = AppDomain.CurrentDomain.BaseDirectory;
-                string platform = ((MultimediaBookModel)multimedia).commidity_book.platform_id;
+                string platform = multimedia.commidity_book.platform_id;
                 string path = _uid + "\\resource\\mbook_" + platform + "\\resource\\course";
 
                 string timemeta = applicationURL + @"\user\" + path + @"\" + chapterInfoModel.coursecode + @"\" + cartoonModel.contentid + @"\timemeta.txt";

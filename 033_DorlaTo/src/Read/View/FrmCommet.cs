@@ -98,7 +98,7 @@ namespace DorlaTo.Read.View
             vo.lastChangeTime = vo.createTime;
             if (reader != null && reader.CurrentCommidity != null && reader.CurrentCommidity.MultimediaBookModel is BookModel)
             {
-                var c = ((BookModel)reader.CurrentCommidity.MultimediaBookModel).commidity;
+                var c = reader.CurrentCommidity.MultimediaBookModel.commidity;
                 vo.commidityId = c.id;
                 vo.commidityPlatformId = c.platform_id;
                 vo.bookName = c.com_name;

@@ -248,7 +248,7 @@ namespace DorlaTo.Read.View
             {
                 this.Invoke(new System.Action(() =>
                 {
-                    ResourceInfoDlg dlg = new ResourceInfoDlg(vo, ((BookModel)this._commidity.MultimediaBookModel).commidity);
+                    ResourceInfoDlg dlg = new ResourceInfoDlg(vo, this._commidity.MultimediaBookModel.commidity);
                     dlg.Save += new EventHandler<ResourceVoArgs>(dlg_Save);
                     dlg.ShowDialog();
                     switch (dlg.Result)

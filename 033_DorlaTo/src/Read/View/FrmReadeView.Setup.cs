@@ -53,7 +53,7 @@ namespace DorlaTo.Read.View
             // Lists the user's resources on the current page of this book. With none, it only
             // warns and the navigation form is not created. The form is reused across calls and
             // docked above the preparation bar.
-            List<resource> resIds = dalRes.QueryResource(GlobalVariant.Instance.User.id, ((BookModel)m_CurrentCommidity.MultimediaBookModel).commidity.id, bookCtrl.GetCurrentPageIndex());
+            List<resource> resIds = dalRes.QueryResource(GlobalVariant.Instance.User.id, m_CurrentCommidity.MultimediaBookModel.commidity.id, bookCtrl.GetCurrentPageIndex());
             if (resIds == null || resIds.Count == 0)
             {
                 MessageBoxDlg msgdlg = new MessageBoxDlg();
@@ -246,14 +246,14 @@ namespace DorlaTo.Read.View
             barPreparation.OnClose += new EventHandler<EventArgs>((sener, e) =>
             {
                 //提示用户是否保存课件
-                if (String.IsNullOrEmpty(((BookModel)CurrentCommidity.MultimediaBookModel).commidity.last_read_time)
+                if (String.IsNullOrEmpty(CurrentCommidity.MultimediaBookModel.commidity.last_read_time)
                     && DorlaTo.CustomControl.Controls.CommonBaseDlg.MessageBoxEx.Show("当前课件是否保存?", "系统提示", MessageBoxButtons.YesNo, MessageBoxDlgIcon.Question) != System.Windows.Forms.DialogResult.Yes)
                 {
-                    BookModel current = _icommityService.FindCommityByid(((BookModel)CurrentCommidity.MultimediaBookModel).commidity.id);
+                    BookModel current = _icommityService.FindCommityByid(CurrentCommidity.MultimediaBookModel.commidity.id);
                     if (current == null || String.IsNullOrEmpty(current.commidity.last_read_time))
                     {
                         if (CommidityQueue.Instance.NotSaveCourseware != null
-                            && ((BookModel)CurrentCommidity.MultimediaBookModel).commidity.id.Equals(((BookModel)CommidityQueue.Instance.NotSaveCourseware).commidity.id))
+                            && CurrentCommidity.MultimediaBookModel.commidity.id.Equals(CommidityQueue.Instance.NotSaveCourseware.commidity.id))
                         {
                             current = CommidityQueue.Instance.NotSaveCourseware;
                             _icommityService.DeletCommity(current);
@@ -758,7 +758,7 @@ namespace DorlaTo.Read.View
                 }
                 else
                 {
-                    platformid = ((BookModel)m_CurrentCommidity.MultimediaBookModel).commidity.id;
+                    platformid = m_CurrentCommidity.MultimediaBookModel.commidity.id;
 
                     _faceother.Query(platformid, null, _pages.ToArray(), "");
                 }
@@ -859,7 +859,7 @@ namespace DorlaTo.Read.View
                 }
             }
             if (_faceother != null && _faceother.Visible == true)
-                _faceother.Query(((BookModel)m_CurrentCommidity.MultimediaBookModel).commidity.id, null, _pages.ToArray(), "");
+                _faceother.Query(m_CurrentCommidity.MultimediaBookModel.commidity.id, null, _pages.ToArray(), "");
         }
         #endregion
         #region 题型设置容器宿主

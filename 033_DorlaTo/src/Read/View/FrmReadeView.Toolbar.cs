@@ -138,7 +138,7 @@ namespace DorlaTo.Read.View
             double x = 10;
             double y = 10;//开始位置为左上角
             //计算坐标
-            var hasResouce = _daoResource.QueryResource(GlobalVariant.Instance.User.id, ((BookModel)m_CurrentCommidity.MultimediaBookModel).commidity.id, Pages[Pages.Length - 1]);
+            var hasResouce = _daoResource.QueryResource(GlobalVariant.Instance.User.id, m_CurrentCommidity.MultimediaBookModel.commidity.id, Pages[Pages.Length - 1]);
             // Counts the cartoon resources already on the last visible page. The count decides
             // where the new icon is placed.
             int cartoonCount = hasResouce.Where(vo => "cartoon".Equals(vo.format_name)).Count();
@@ -412,12 +412,12 @@ namespace DorlaTo.Read.View
             MarkRecord mr = new MarkRecord();
             // Only one bookmark is kept per user, book and page. If the page is already marked,
             // nothing happens and the chapter view is not updated.
-            book_mark vo = mr.QueryMark(GlobalVariant.Instance.User.id, ((BookModel)m_CurrentCommidity.MultimediaBookModel).commidity.id, index);
+            book_mark vo = mr.QueryMark(GlobalVariant.Instance.User.id, m_CurrentCommidity.MultimediaBookModel.commidity.id, index);
             //已经存在时不再添加，返回为空 表示已经存在该书签
             if (vo != null)
                 return;
 
-            vo = m_readerSvr.AddBookMark(index, ((BookModel)m_CurrentCommidity.MultimediaBookModel).commidity, charpter);
+            vo = m_readerSvr.AddBookMark(index, m_CurrentCommidity.MultimediaBookModel.commidity, charpter);
 
             //添加目录关联书签
             if (_frmChapter != null)
@@ -520,7 +520,7 @@ namespace DorlaTo.Read.View
 
                
                 MarkRecord mr = new MarkRecord();
-                List<book_mark> list = mr.QueryMarks(GlobalVariant.Instance.User.id, ((BookModel)m_CurrentCommidity.MultimediaBookModel).commidity.id, 1, (int)m_CurrentCommidity.MultimediaBookModel.commidity_book.pagecount);
+                List<book_mark> list = mr.QueryMarks(GlobalVariant.Instance.User.id, m_CurrentCommidity.MultimediaBookModel.commidity.id, 1, (int)m_CurrentCommidity.MultimediaBookModel.commidity_book.pagecount);
 
                 _frmChapter.LoadMark(list);
                 _frmChapter.TurnToPage += new EventHandler<TurnToPageArgs>(_frmChapter_TurnToPage);
@@ -867,7 +867,7 @@ namespace DorlaTo.Read.View
             // Deletes every "paint" resource on the visible pages, but only after the user
             // confirms.
             if (dialog.ShowDialog(this) == DialogResult.OK)
-                m_readerSvr.DeleteResource(((BookModel)m_CurrentCommidity.MultimediaBookModel).commidity.id, GlobalVariant.Instance.User.id, Pages, "paint");
+                m_readerSvr.DeleteResource(m_CurrentCommidity.MultimediaBookModel.commidity.id, GlobalVariant.Instance.User.id, Pages, "paint");
             dialog.Dispose();
         }
 

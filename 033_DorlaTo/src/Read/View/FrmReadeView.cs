@@ -283,7 +283,7 @@ namespace DorlaTo.Read.View
 				if (frmTeachMap == null)
 				{
 					string pid = GetCharpter(bookCtrl.GetCurrentPageIndex(), false)[0].pid;
-					frmTeachMap = new FrmTeachMap(((BookModel)this.CurrentCommidity.MultimediaBookModel).commidity, pid, tab, this);
+					frmTeachMap = new FrmTeachMap(this.CurrentCommidity.MultimediaBookModel.commidity, pid, tab, this);
 					frmTeachMap.EventShowTeachMap += new ShowTeachMapEventHandler(ShowTeachMap);
 					frmTeachMap.EventRightMove += new RightMoveEventHandler(RightMove);
 					frmTeachMap.EventLeftMove += new LeftMoveEventHandler(LeftMove);

@@ -1492,7 +1492,7 @@ namespace DorlaTo.Read.View
 		/// </summary>
 		private void resManager_ManageResource(object sender, ManageResourceArgs e)
 		{
-			ResourceInfoDlg resourceInfoDlg = new ResourceInfoDlg(e.Resource, ((BookModel)_commidity.MultimediaBookModel).commidity);
+			ResourceInfoDlg resourceInfoDlg = new ResourceInfoDlg(e.Resource, _commidity.MultimediaBookModel.commidity);
 			UploadType privateOrPublish = UploadType.PRIVATE;
 			if (GlobalVariant.Instance.UserConfig.UploadType != "private")
 			{

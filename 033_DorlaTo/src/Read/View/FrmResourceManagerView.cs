@@ -557,7 +557,7 @@ namespace DorlaTo.Read.View
 
                 // After a successful import the local list is queried again, so the new resources
                 // show up. If reader data cannot be found, the list is not refreshed.
-                Query(((BookModel)data.CurrentCommidity.MultimediaBookModel).commidity.id, null, data.Pages);
+                Query(data.CurrentCommidity.MultimediaBookModel.commidity.id, null, data.Pages);
             }
         }
 
@@ -699,7 +699,7 @@ namespace DorlaTo.Read.View
 
             // The dialog's Result decides the action once it closes. Edits saved while it is open
             // go through dlg_Save.
-            ResourceInfoDlg dlg = new ResourceInfoDlg(e.Resource, ((BookModel)CurrentBook.MultimediaBookModel).commidity);
+            ResourceInfoDlg dlg = new ResourceInfoDlg(e.Resource, CurrentBook.MultimediaBookModel.commidity);
 
             UploadType utype = UploadType.PRIVATE;
             if (GlobalVariant.Instance.UserConfig.UploadType != "private")

@@ -628,8 +628,8 @@ namespace DorlaTo.Read.ToolBar.Custom
                     // LParam holds the cursor position in screen coordinates: the low word is x
                     // and the high word is y. For a top-level form, Left/Top/Right/Bottom are also
                     // in screen coordinates, so the two can be compared directly.
-                    int x = (int)((Msg.LParam.ToInt32() << 16) >> 16);
-                    int y = (int)(Msg.LParam.ToInt32() >> 16);
+                    int x = (Msg.LParam.ToInt32() << 16) >> 16;
+                    int y = Msg.LParam.ToInt32() >> 16;
 
                     // Corners are tested before edges so the 6 px corner squares win over the 2 px
                     // edge bands. Example: with Left = 100 and Width = 362, Right is 462, so x >=

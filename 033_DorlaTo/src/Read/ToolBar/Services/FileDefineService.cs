@@ -127,7 +127,7 @@ namespace DorlaTo.Read.ToolBar.Services
                 // Copy the decoded image into a second Bitmap so the result no longer reads from
                 // the stream, which GDI+ needs open for a Bitmap built on it; the stream is closed
                 // in the finally block below.
-                return new Bitmap((Image)new Bitmap(stream));
+                return new Bitmap(new Bitmap(stream));
 
             }
             catch (ArgumentNullException ex)
