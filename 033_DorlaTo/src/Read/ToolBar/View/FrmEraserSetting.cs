@@ -161,13 +161,13 @@ namespace DorlaTo.Read.ToolBar.View
             {
                 // A zero wParam means another application is taking activation, so raise
                 // Deactivate for the owner to react.
-                case 0x1c://28
+                case WM_ACTIVATEAPP:
                     bool wParamT1 = (int)m.WParam != 0;
                     if (!wParamT1) OnDeactivate(EventArgs.Empty); Invalidate();
                     break;
                 // A zero wParam means the frame is drawn inactive, which is handled the same way
                 // as app deactivation.
-                case 0x0086://134
+                case WM_NCACTIVATE:
                     bool wParamT2 = (int)m.WParam != 0;
                     if (!wParamT2) OnDeactivate(EventArgs.Empty); Invalidate();
                     break;
