@@ -468,8 +468,7 @@ namespace DorlaTo.Read.Service
             WordDownloadResult downloadWord = JSonRequest.JSonRequest.DownloadWord(m.thumb, 6);
             if (downloadWord == null)
                 return null;
-            List<WordDownloadStatus> downloadResult = downloadWord.result;
-            return downloadResult;
+            return downloadWord.result;
         }
 
         private ResourceVo addDownLoadIcon(EmulateModel m

@@ -1958,8 +1958,7 @@ namespace DorlaTo.Read.ToolBar.Services
             DalBook books = new DalBook();
             Model.Database.commidity mbook = books.GetCommidity(mbookId);
             // The multimedia book's relation_com_id points to the book whose metadata is reported.
-            Model.Database.commidity book = books.GetCommidity(mbook.relation_com_id);
-            return book;
+            return books.GetCommidity(mbook.relation_com_id);
         }
         #region 发布任务列表
         /// <summary>
