@@ -101,21 +101,21 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 			this._videplayconfig = videplayconfig;
 			this._bookId = bookid;
 			this.lblTime.Text = TimeStringHelper.GetTimeString((double)cp.time);
-			string text = null;
+			string title = null;
 			// AddPlayMark rewrites the label as "title&position&name", so only the text before the
 			// first '&' is the title.
 			if (this._cp.label.Contains("&"))
 			{
-				text = this._cp.label.Split(new char[]
+				title = this._cp.label.Split(new char[]
 				{
 					'&'
 				})[0];
 			}
 			else
 			{
-				text = this._cp.label;
+				title = this._cp.label;
 			}
-			this.allname = text;
+			this.allname = title;
 			this.SetTitleText();
 			this.InitialImage();
 			this.dalmark = new DalBookMark();
@@ -178,19 +178,19 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 			// lookup.
 			if (this._cp.CID != "" && this._cp.CID != null)
 			{
-				string text = null;
+				string title = null;
 				if (this._cp.label.Contains("&"))
 				{
-					text = this._cp.label.Split(new char[]
+					title = this._cp.label.Split(new char[]
 					{
 						'&'
 					})[0];
 				}
 				else
 				{
-					text = this._cp.label;
+					title = this._cp.label;
 				}
-				FrmVKOplayer.Instance.Play(text, "uc_" + GlobalVariant.Instance.User.id, this._cp.UID, this._cp.CID);
+				FrmVKOplayer.Instance.Play(title, "uc_" + GlobalVariant.Instance.User.id, this._cp.UID, this._cp.CID);
 				FrmVKOplayer.Instance.Show();
 				FrmVKOplayer.Instance.Activate();
 			}
@@ -202,17 +202,17 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 				if (videoUrl != "" && videoUrl != "服务器连接失败")
 				{
 					currentTime = 0;
-					string text = null;
+					string title = null;
 					if (this._cp.label.Contains("&"))
 					{
-						text = this._cp.label.Split(new char[]
+						title = this._cp.label.Split(new char[]
 						{
 							'&'
 						})[0];
 					}
 					else
 					{
-						text = this._cp.label;
+						title = this._cp.label;
 					}
 					// The extension keeps its dot, for example ".mp4", so it can be matched
 					// against SheShouOpensVideo.
@@ -220,7 +220,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 					if (this.SheShouOpensVideo.Contains(extension.ToLower()))
 					{
 						FrmVidoMediaPlayer frmVidoMediaPlayer = new FrmVidoMediaPlayer();
-						frmVidoMediaPlayer.Play(videoUrl, text, this.currenttimePlay);
+						frmVidoMediaPlayer.Play(videoUrl, title, this.currenttimePlay);
 						frmVidoMediaPlayer.lblTitle.Visible = true;
 						frmVidoMediaPlayer.ShowDialog();
 						if (this._cp.time == frmVidoMediaPlayer.CurrentTimePlay)
@@ -270,7 +270,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 							frmVlcVideoPlayer.InitialNetData(videoUrl, this._cp.time, (double)this.currenttimePlay);
 							frmVlcVideoPlayer.StartPosition = FormStartPosition.CenterParent;
 							frmVlcVideoPlayer.lblTitle.Visible = true;
-							frmVlcVideoPlayer.lblTitle.Text = text;
+							frmVlcVideoPlayer.lblTitle.Text = title;
 							frmVlcVideoPlayer.ShowDialog();
 							if (this._cp.time == frmVlcVideoPlayer.CurrentTimePlay)
 							{
@@ -323,7 +323,7 @@ namespace DorlaTo.Bookshelf.MicroClassroomTeacher
 						frmVlcVideoPlayer2.InitialDataForWeiKeTang(this._videplayconfig.localvidePath + HttpHelper.HttpPah);
 						frmVlcVideoPlayer2.StartPosition = FormStartPosition.CenterParent;
 						frmVlcVideoPlayer2.lblTitle.Visible = true;
-						frmVlcVideoPlayer2.lblTitle.Text = text;
+						frmVlcVideoPlayer2.lblTitle.Text = title;
 						frmVlcVideoPlayer2.ShowDialog();
 						if (this._cp.time == frmVlcVideoPlayer2.CurrentTimePlay)
 						{

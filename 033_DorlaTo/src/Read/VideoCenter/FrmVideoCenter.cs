@@ -359,16 +359,16 @@ namespace DorlaTo.Read.VideoCenter
 					                            // Page count is the ceiling of count / 6. Example:
 					                            // 13 results give 2 full pages plus a remainder of
 					                            // 1, so 3 pages.
-					                            int num = rev.pagedata._APP_RESULT_COUNT / 6;
+					                            int pageCount = rev.pagedata._APP_RESULT_COUNT / 6;
 					                            if (rev.pagedata._APP_RESULT_COUNT % 6 > 0)
 					                            {
-						                            num++;
+						                            pageCount++;
 					                            }
 					                            // The current page is the one the server reports,
 					                            // not the one that was requested.
-					                            this.pageCtrl.SetPage(num, rev.pagedata._APP_P_NO);
+					                            this.pageCtrl.SetPage(pageCount, rev.pagedata._APP_P_NO);
 					                            this._curindex = rev.pagedata._APP_P_NO;
-					                            this._pagecount = num;
+					                            this._pagecount = pageCount;
 					                            this.SetVideoItem(rev);
 					                            }
 					                            }

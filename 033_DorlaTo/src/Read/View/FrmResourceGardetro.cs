@@ -853,19 +853,19 @@ namespace DorlaTo.Read.View
 					list.AddRange(minLevelNodes);
 				}
 			}
-			string text = "";
+			string chapterIds = "";
 			foreach (Charpter chapter in list)
 			{
-				if (text.Length > 0)
+				if (chapterIds.Length > 0)
 				{
-					text = $"{text},{chapter.pid}";
+					chapterIds = $"{chapterIds},{chapter.pid}";
 				}
 				else
 				{
-					text = $"{chapter.pid}";
+					chapterIds = $"{chapter.pid}";
 				}
 			}
-			return text;
+			return chapterIds;
 		}
 
 		/// <summary>
@@ -901,17 +901,17 @@ namespace DorlaTo.Read.View
 			}
 			else
 			{
-				int num = rev._APP_RESULT_COUNT / _netResManager.PageSize;
+				int pageCount = rev._APP_RESULT_COUNT / _netResManager.PageSize;
 				if (rev._APP_RESULT_COUNT % _netResManager.PageSize > 0)
 				{
-					num++;
+					pageCount++;
 				}
-				pageCtrl.SetPage(num, rev._APP_P_NO);
+				pageCtrl.SetPage(pageCount, rev._APP_P_NO);
 				List<ResourceSearchVo> list = new List<ResourceSearchVo>();
 				list.AddRange(rev._APP_RESULT_LIST);
 				_netResManager.Resources = list;
 				_curindex = rev._APP_P_NO;
-				_pagecount = num;
+				_pagecount = pageCount;
 			}
 		}
 
@@ -947,20 +947,20 @@ namespace DorlaTo.Read.View
 		private void SearchByKeyword(int index, string keyword, ResourceViewType searchType)
 		{
 			ResourceSearchResult resourceSearchResult = null;
-			string text = listCmb.Mediatype.id.ToString();
+			string mediaTypeId = listCmb.Mediatype.id.ToString();
 			switch (searchType)
 			{
 			case ResourceViewType.PUBLIC:
-				resourceSearchResult = ResourceSearchService.GetPublicResource(index, 20, "", keyword, "", "", "", "", "", text, "", "", "101");
+				resourceSearchResult = ResourceSearchService.GetPublicResource(index, 20, "", keyword, "", "", "", "", "", mediaTypeId, "", "", "101");
 				FillSearchData(resourceSearchResult);
 				break;
 			case ResourceViewType.OTHER:
 				_searchNetResManager.VisualType = ManagerType.BOOK;
-				resourceSearchResult = ResourceSearchService.GetPublicResource(index, 20, "", keyword, "", "", "", "", "", text, "", "101", "");
+				resourceSearchResult = ResourceSearchService.GetPublicResource(index, 20, "", keyword, "", "", "", "", "", mediaTypeId, "", "101", "");
 				FillSearchData(resourceSearchResult);
 				break;
 			case ResourceViewType.SHARE:
-				resourceSearchResult = ResourceSearchService.GetPrivateResource(index, 20, "", keyword, "", "", "", "", "", text, GlobalVariant.Instance.User.org_id);
+				resourceSearchResult = ResourceSearchService.GetPrivateResource(index, 20, "", keyword, "", "", "", "", "", mediaTypeId, GlobalVariant.Instance.User.org_id);
 				FillSearchData(resourceSearchResult);
 				break;
 			}
@@ -989,18 +989,18 @@ namespace DorlaTo.Read.View
 		/// </summary>
 		private void FillSearchData(ResourceSearchResult rev)
 		{
-			string text = string.Empty;
+			string infoText = string.Empty;
 			ResourceViewType searchtype = _searchtype;
 			switch (searchtype)
 			{
 			case ResourceViewType.PUBLIC:
-				text = _resHelper.GetStringValue("Presourse", "公共资源");
+				infoText = _resHelper.GetStringValue("Presourse", "公共资源");
 				break;
 			case ResourceViewType.OTHER:
-				text = _resHelper.GetStringValue("otherRes", "青松资源");
+				infoText = _resHelper.GetStringValue("otherRes", "青松资源");
 				break;
 			case ResourceViewType.SHARE:
-				text = _resHelper.GetStringValue("privateRes", "共建共享资源");
+				infoText = _resHelper.GetStringValue("privateRes", "共建共享资源");
 				break;
 			}
 			if (rev == null)
@@ -1008,16 +1008,16 @@ namespace DorlaTo.Read.View
 				List<ResourceSearchVo> resources = new List<ResourceSearchVo>();
 				_searchNetResManager.Resources = resources;
 				pageCtrl.SetPage(1, 1);
-				text = string.Format("{0}" + _resHelper.GetStringValue("frmResource.KeywordWordSearchTipsThree", "搜索结果共0条"), text);
-				_searchinfopanel.SetInfomation(text, "0");
+				infoText = string.Format("{0}" + _resHelper.GetStringValue("frmResource.KeywordWordSearchTipsThree", "搜索结果共0条"), infoText);
+				_searchinfopanel.SetInfomation(infoText, "0");
 				return;
 			}
 			// Page count is rounded up as in FillData: for example, 21 hits with page size 20
 			// gives 2 pages.
-			int num = rev._APP_RESULT_COUNT / _searchNetResManager.PageSize;
+			int pageCount = rev._APP_RESULT_COUNT / _searchNetResManager.PageSize;
 			if (rev._APP_RESULT_COUNT % _searchNetResManager.PageSize > 0)
 			{
-				num++;
+				pageCount++;
 			}
 			List<ResourceSearchVo> list = new List<ResourceSearchVo>();
 			if (rev._APP_RESULT_LIST != null)
@@ -1025,9 +1025,9 @@ namespace DorlaTo.Read.View
 				list.AddRange(rev._APP_RESULT_LIST);
 			}
 			_searchNetResManager.Resources = list;
-			pageCtrl.SetPage(num, rev._APP_P_NO);
-			text = string.Format("{0}" + _resHelper.GetStringValue("frmResource.KeywordWordSearchTipsFour", "搜索结果共") + "{1}" + _resHelper.GetStringValue("frmResource.KeywordWordSearchTipsFive", "条"), text, rev._APP_RESULT_COUNT);
-			_searchinfopanel.SetInfomation(text, rev._APP_RESULT_COUNT.ToString());
+			pageCtrl.SetPage(pageCount, rev._APP_P_NO);
+			infoText = string.Format("{0}" + _resHelper.GetStringValue("frmResource.KeywordWordSearchTipsFour", "搜索结果共") + "{1}" + _resHelper.GetStringValue("frmResource.KeywordWordSearchTipsFive", "条"), infoText, rev._APP_RESULT_COUNT);
+			_searchinfopanel.SetInfomation(infoText, rev._APP_RESULT_COUNT.ToString());
 		}
 
 		private void ToSearchType(ResourceViewType viewtype)
@@ -1469,16 +1469,16 @@ namespace DorlaTo.Read.View
 			frmPreView.Show();
 			// If another preview window is already open in normal state, the new one starts
 			// minimized. Every preview is tracked in the global list until it closes.
-			bool flag = false;
+			bool normalPreviewOpen = false;
 			for (int i = 0; i < GlobalVariant.Instance.PreViewList.Count; i++)
 			{
 				if ((GlobalVariant.Instance.PreViewList[i] as FrmPreView).WindowState == FormWindowState.Normal)
 				{
-					flag = true;
+					normalPreviewOpen = true;
 					break;
 				}
 			}
-			if (flag)
+			if (normalPreviewOpen)
 			{
 				frmPreView.WindowState = FormWindowState.Minimized;
 			}
@@ -1510,11 +1510,11 @@ namespace DorlaTo.Read.View
 			{
 				_readBookSvr.UpdateResource(e.Resource);
 				// The user's choice is saved only when it differs from the stored setting.
-				string text = "private";
-				text = ((resourceInfoDlg.GetUploadConfig() == UploadType.PRIVATE) ? "private" : "public");
-				if (GlobalVariant.Instance.UserConfig.UploadType != text)
+				string uploadType = "private";
+				uploadType = ((resourceInfoDlg.GetUploadConfig() == UploadType.PRIVATE) ? "private" : "public");
+				if (GlobalVariant.Instance.UserConfig.UploadType != uploadType)
 				{
-					GlobalVariant.Instance.UserConfig.UploadType = text;
+					GlobalVariant.Instance.UserConfig.UploadType = uploadType;
 					MyApp.Facade.DaoLayer().CreateUserConfigDao().SaveUserConfig(GlobalVariant.Instance.UserConfig);
 				}
 				// Upload visibility code: 3 for public, 4 for private.

@@ -402,11 +402,11 @@ namespace DorlaTo.Read.View
                 if (GlobalVariant.Instance.UserConfig.UploadType == "private")
                     type = 4;
 
-                bool flag  = ReadBookSvr.UploadResourceNew(vo, type, vo.userPlatformId, GlobalVariant.Instance.User.org_id, GlobalVariant.Instance.MbookAttribute.grade_level_id,
+                bool uploaded  = ReadBookSvr.UploadResourceNew(vo, type, vo.userPlatformId, GlobalVariant.Instance.User.org_id, GlobalVariant.Instance.MbookAttribute.grade_level_id,
                     GlobalVariant.Instance.MbookAttribute.subject_id, GlobalVariant.Instance.MbookAttribute.phase_id, false);
 
                 string descinfo = string.Format(_resHelper.GetStringValue("ReaderService.Add","添加") + "{0}" + _resHelper.GetStringValue("ReaderService.Success","成功。"), vo.title);
-                if (!flag)
+                if (!uploaded)
                 {
                     descinfo = string.Format(_resHelper.GetStringValue("ReaderService.Add","添加") + "{0}" + _resHelper.GetStringValue("ReaderService.Failed","失败。"), vo.title);
                 }
