@@ -1103,8 +1103,7 @@ namespace DorlaTo.Read.ToolBar.Services
                     if (prgFile.StartsWith(".."))
                     {
                         prgFile = prgFile.Trim(new char[] { '.' }).Trim(new char[] { '\\' });
-                        string filepath1 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, prgFile);
-                        prgFile = filepath1;
+                        prgFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, prgFile);
                     }
                     FileDefineService.RunProcess(prgFile, filepath);
                     return;
@@ -1734,20 +1733,19 @@ namespace DorlaTo.Read.ToolBar.Services
         public bool UploadCompeletedMethod(ResourceUploadArgs argsParam, IResourceFileManager ires)
         {
             #region 上传资源任务文件
-            ResourceUploadArgs arg2 = argsParam;
             FtpServerInf serveInfo = new FtpServerInf();
-            serveInfo.FtpUsername = arg2.ftpUser;
-            serveInfo.FtpPassword = arg2.ftpPWD;
-            serveInfo.FtpHost = arg2.ftpHost;
-            serveInfo.FtpHostPort = arg2.ftpPort;
+            serveInfo.FtpUsername = argsParam.ftpUser;
+            serveInfo.FtpPassword = argsParam.ftpPWD;
+            serveInfo.FtpHost = argsParam.ftpHost;
+            serveInfo.FtpHostPort = argsParam.ftpPort;
             // Without a task file, nothing more is uploaded and the method still returns true.
-            if (!string.IsNullOrEmpty(arg2.XmlLocalfile))
+            if (!string.IsNullOrEmpty(argsParam.XmlLocalfile))
             {
-                FileInfo file = new FileInfo(arg2.XmlLocalfile);
-                string remotingFile = arg2.XmlremotingFile;
+                FileInfo file = new FileInfo(argsParam.XmlLocalfile);
+                string remotingFile = argsParam.XmlremotingFile;
                 //发起上传资源任务文件的任务
-                ResourceFileTaskInf file2 = ires.StartftpUpload(serveInfo, remotingFile, arg2.XmlLocalfile, "",
-                    new ResourceFileTaskComHandler(ires_XmlTaskCompeleted), arg2, null, null, false);
+                ResourceFileTaskInf file2 = ires.StartftpUpload(serveInfo, remotingFile, argsParam.XmlLocalfile, "",
+                    new ResourceFileTaskComHandler(ires_XmlTaskCompeleted), argsParam, null, null, false);
             }
             #endregion
             return true;
