@@ -101,9 +101,9 @@ namespace DorlaTo.Read.Service
                 ICryptoService iCrot = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<ICryptoService>("crypto");
                 // The encrypted player file is decrypted to WebPlayer.unity3d in the tool folder
                 // every time, before the UnityCtrl that uses it is created.
-                string v1 = Path.Combine(GlobalVariant.Instance.GetToolDir, "emulate\\WebPlayer.dat");
-                string v2 = Path.Combine(GlobalVariant.Instance.GetToolDir, "emulate\\WebPlayer.unity3d");
-                iCrot.Decrypt2(v1, v2, new ISignInfo[] { new SignInfo3() });
+                string encryptedPlayerPath = Path.Combine(GlobalVariant.Instance.GetToolDir, "emulate\\WebPlayer.dat");
+                string playerPath = Path.Combine(GlobalVariant.Instance.GetToolDir, "emulate\\WebPlayer.unity3d");
+                iCrot.Decrypt2(encryptedPlayerPath, playerPath, new ISignInfo[] { new SignInfo3() });
 
                 // ShowDialog blocks until the user closes the window. The form and control are not
                 // disposed here.
@@ -132,9 +132,9 @@ namespace DorlaTo.Read.Service
                 // This is the same decryption step as in ShowUnityEmulate. The caller owns the
                 // returned control and must place and dispose it.
                 ICryptoService iCrot = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<ICryptoService>("crypto");
-                string v1 = Path.Combine(GlobalVariant.Instance.GetToolDir, "emulate\\WebPlayer.dat");
-                string v2 = Path.Combine(GlobalVariant.Instance.GetToolDir, "emulate\\WebPlayer.unity3d");
-                iCrot.Decrypt2(v1, v2, new ISignInfo[] { new SignInfo3() });
+                string encryptedPlayerPath = Path.Combine(GlobalVariant.Instance.GetToolDir, "emulate\\WebPlayer.dat");
+                string playerPath = Path.Combine(GlobalVariant.Instance.GetToolDir, "emulate\\WebPlayer.unity3d");
+                iCrot.Decrypt2(encryptedPlayerPath, playerPath, new ISignInfo[] { new SignInfo3() });
                 UnityCtrl p = new UnityCtrl();
                 p.Scence = vo.attributes;
                 return p;

@@ -341,25 +341,25 @@ namespace DorlaTo.Read.ToolBar.Services
                 {
                     // A task without its info object has nothing to record.
                     if (param.Param == null) return;
-                    NetResDownloadInfo res1 = (NetResDownloadInfo)param.Param;
-                    if (res1.res != null)
+                    NetResDownloadInfo downloadInfo = (NetResDownloadInfo)param.Param;
+                    if (downloadInfo.res != null)
                     {
                         string contentType = null;
                         string contentTypeName = null;
-                        string filename = res1.res.res_type;
-                        string name = res1.res.title;
+                        string filename = downloadInfo.res.res_type;
+                        string name = downloadInfo.res.title;
                         DorlaTo.ModelService.ResAction.ResourceAction.GetContentTypeAndName(ref contentType, ref contentTypeName, filename, name);
 
                         // The content type is only overwritten when both the type and its name
                         // were resolved.
                         if (!string.IsNullOrEmpty(contentType) && !string.IsNullOrEmpty(contentTypeName))
                         {
-                            res1.res.res_content_type = contentType;
-                            res1.res.res_content_type_name = contentTypeName;
+                            downloadInfo.res.res_content_type = contentType;
+                            downloadInfo.res.res_content_type_name = contentTypeName;
                         }
                     }
                     DalResource dal = new DorlaTo.DataAccess.RawSql.DalResource();                
-                    ResourceVo vo = ResourceVo.FromEntity(res1.res);
+                    ResourceVo vo = ResourceVo.FromEntity(downloadInfo.res);
                     // The size is read from the file on disk, so the file must exist at
                     // targetFileName when this callback runs.
                     vo.size = new FileInfo(targetFileName).Length;    
@@ -1756,67 +1756,67 @@ namespace DorlaTo.Read.ToolBar.Services
             ResourceUploadArgs argsParam = (ResourceUploadArgs)param.Param;
             // Find on a value-type list returns a default entry when nothing matches. Comparing
             // the guid tells a real match from that default.
-            ResourceUploadArgs param2 = resuploadlist.Find(item => item.guid == argsParam.guid);
-            if (param2.guid != argsParam.guid)
+            ResourceUploadArgs queuedArgs = resuploadlist.Find(item => item.guid == argsParam.guid);
+            if (queuedArgs.guid != argsParam.guid)
                 return;
-            Console.WriteLine(param2.guid);
+            Console.WriteLine(queuedArgs.guid);
             #region 资源索引上传webservice服务
-            ResUploadCallBackArg arg2 = default(ResUploadCallBackArg);
-            arg2.resourceId = param2.resourceId;
-            arg2.title = param2.vo.title;
-            arg2.filename = string.Format("{0}.{1}", param2.resourceId, param2.vo.resType);
-            arg2.relativePath = param2.path;
-            arg2.formatName = param2.vo.resType;
+            ResUploadCallBackArg callbackArg = default(ResUploadCallBackArg);
+            callbackArg.resourceId = queuedArgs.resourceId;
+            callbackArg.title = queuedArgs.vo.title;
+            callbackArg.filename = string.Format("{0}.{1}", queuedArgs.resourceId, queuedArgs.vo.resType);
+            callbackArg.relativePath = queuedArgs.path;
+            callbackArg.formatName = queuedArgs.vo.resType;
             // A format missing from the dictionary is sent as "0".
-            sys_dic dic = DalSysdic.GetFormate(param2.vo.resType);
-            arg2.format =dic==null?"0":dic.id.ToString();
-            arg2.sCreator = param2.vo.userPlatformId;//resource创建者平台id
-            arg2.sCreatorName = GlobalVariant.Instance.User.name;
-            sys_dic Type = DalSysdic.GetMediaType(param2.vo.resType);
-            arg2.mediatype = Type.id.ToString();//media_type资源媒体类型
-            arg2.mediatypeName = Type.dic_name;//media_type资源媒体类型
-            arg2.creatorOrgId = GlobalVariant.Instance.User.org_id;
-            arg2.creatorOrgName = GlobalVariant.Instance.User.org_name;
-            arg2.chapterIds = param2.vo.chapterId;
-            arg2.chapterNames = param2.vo.chapterName;
-            arg2.adaptiveType = param2.vo.adaptiveType;
+            sys_dic dic = DalSysdic.GetFormate(queuedArgs.vo.resType);
+            callbackArg.format =dic==null?"0":dic.id.ToString();
+            callbackArg.sCreator = queuedArgs.vo.userPlatformId;//resource创建者平台id
+            callbackArg.sCreatorName = GlobalVariant.Instance.User.name;
+            sys_dic Type = DalSysdic.GetMediaType(queuedArgs.vo.resType);
+            callbackArg.mediatype = Type.id.ToString();//media_type资源媒体类型
+            callbackArg.mediatypeName = Type.dic_name;//media_type资源媒体类型
+            callbackArg.creatorOrgId = GlobalVariant.Instance.User.org_id;
+            callbackArg.creatorOrgName = GlobalVariant.Instance.User.org_name;
+            callbackArg.chapterIds = queuedArgs.vo.chapterId;
+            callbackArg.chapterNames = queuedArgs.vo.chapterName;
+            callbackArg.adaptiveType = queuedArgs.vo.adaptiveType;
             // The hash and size are read from the local file, so it must still exist when the
             // upload completes.
-            arg2.md5 = Md5(GlobalVariant.Instance.UserResourceDir + param2.vo.path);
+            callbackArg.md5 = Md5(GlobalVariant.Instance.UserResourceDir + queuedArgs.vo.path);
             // GetBook returns the book related to the multimedia book, not the multimedia book
             // itself.
-            Model.Database.commidity book = GetBook(param2.vo.commidityId);
-            arg2.bookId = book.platform_id;
-            arg2.bookName = book.com_name;
-            arg2.publicsher = book.publisher;
-            arg2.publicsherId = book.publisher_id;
-            arg2.subject = book.subject;
-            arg2.subjectId = book.subject_id;
-            arg2.gradeLevel = book.grade_level;
-            arg2.gradeLevelId = book.grade_level_id;
-            arg2.phase = book.phase;
-            arg2.phaseId = book.phase_id;
-            arg2.fascicule = book.fascicule;
-            arg2.fasciculeId = book.fascicule_id;
-            arg2.typeContent = param2.vo.resContentTypeName;
-            arg2.typeContentId = param2.vo.resContentType;
-            arg2.size = new FileInfo(GlobalVariant.Instance.UserResourceDir + param2.vo.path).Length.ToString();           
-            arg2.year = DateTime.Now.Year.ToString();
-            arg2.deviceId = param2.deviceId;
-            arg2.resSort = param2.vo.resSort;
+            Model.Database.commidity book = GetBook(queuedArgs.vo.commidityId);
+            callbackArg.bookId = book.platform_id;
+            callbackArg.bookName = book.com_name;
+            callbackArg.publicsher = book.publisher;
+            callbackArg.publicsherId = book.publisher_id;
+            callbackArg.subject = book.subject;
+            callbackArg.subjectId = book.subject_id;
+            callbackArg.gradeLevel = book.grade_level;
+            callbackArg.gradeLevelId = book.grade_level_id;
+            callbackArg.phase = book.phase;
+            callbackArg.phaseId = book.phase_id;
+            callbackArg.fascicule = book.fascicule;
+            callbackArg.fasciculeId = book.fascicule_id;
+            callbackArg.typeContent = queuedArgs.vo.resContentTypeName;
+            callbackArg.typeContentId = queuedArgs.vo.resContentType;
+            callbackArg.size = new FileInfo(GlobalVariant.Instance.UserResourceDir + queuedArgs.vo.path).Length.ToString();           
+            callbackArg.year = DateTime.Now.Year.ToString();
+            callbackArg.deviceId = queuedArgs.deviceId;
+            callbackArg.resSort = queuedArgs.vo.resSort;
             // A failed private registration returns early, so the entry stays in the list and no
             // success notice is shown.
-            if (param2.uploadType == "public")
-                ResourceSearchService.ResPublicUploadSuccessed(arg2);
-            else if (param2.uploadType == "private")
+            if (queuedArgs.uploadType == "public")
+                ResourceSearchService.ResPublicUploadSuccessed(callbackArg);
+            else if (queuedArgs.uploadType == "private")
             {
-                if (!ResourceSearchService.ResPrivateUploadSuccessed(arg2))
+                if (!ResourceSearchService.ResPrivateUploadSuccessed(callbackArg))
                     return;
             }
-            resuploadlist.Remove(param2);
+            resuploadlist.Remove(queuedArgs);
             Common.Controls.Notification notify = new Common.Controls.Notification(
                    string.Format(_resHelper.GetStringValue("ReadBookServiceHelper.Resources", "资源") + "\"{0}\"" +
-                   _resHelper.GetStringValue("ReadBookServiceHelper.UpCompleted", "已上传完成!"), param2.vo.title));
+                   _resHelper.GetStringValue("ReadBookServiceHelper.UpCompleted", "已上传完成!"), queuedArgs.vo.title));
             notify.ShowDialog();
             if (ResourceDownloaded != null)
                 ResourceDownloaded.Invoke(this, new EventArgs());
@@ -1826,17 +1826,17 @@ namespace DorlaTo.Read.ToolBar.Services
         private void ires_XmlTaskCompeleted(ResourceFileTaskInf param)
         {
             ResourceUploadArgs argsParam = (ResourceUploadArgs)param.Param;
-            ResourceUploadArgs param2 = resuploadlist.Find(item => item.guid == argsParam.guid);
-            if (param2.guid != argsParam.guid)
+            ResourceUploadArgs queuedArgs = resuploadlist.Find(item => item.guid == argsParam.guid);
+            if (queuedArgs.guid != argsParam.guid)
                 return;
-            Console.WriteLine(param2.guid);
+            Console.WriteLine(queuedArgs.guid);
             #region 资源任务文件上传
             //此刻开始正式进行任务文件的上传
             FtpServerInf serveInfo = new FtpServerInf();
-            serveInfo.FtpUsername = param2.ftpUser;
-            serveInfo.FtpPassword = param2.ftpPWD;
-            serveInfo.FtpHost = param2.ftpHost;
-            serveInfo.FtpHostPort = param2.ftpPort;
+            serveInfo.FtpUsername = queuedArgs.ftpUser;
+            serveInfo.FtpPassword = queuedArgs.ftpPWD;
+            serveInfo.FtpHost = queuedArgs.ftpHost;
+            serveInfo.FtpHostPort = queuedArgs.ftpPort;
 
             // GetTempFileName creates an empty zero-byte file. That empty file is what is sent to
             // the task path.
@@ -1844,17 +1844,17 @@ namespace DorlaTo.Read.ToolBar.Services
             IResourceFileManager ires2 = MyApp.ServiceLocator.GetInstance<IUnityContainer>()
                                 .Resolve<IResourceFileManager>("ResourceTaskManager");
             ResourceFileTaskInf file3 = ires2.StartftpUpload(serveInfo,
-                     param2.nameRelativeURL, nameFile, param2.vo.title,
+                     queuedArgs.nameRelativeURL, nameFile, queuedArgs.vo.title,
                     null, null, null, null, false);
             #endregion
 
             // The local description file is removed as soon as the task upload is started, not
             // when it finishes.
             File.Delete(argsParam.XmlLocalfile);
-            resuploadlist.Remove(param2);
+            resuploadlist.Remove(queuedArgs);
             Common.Controls.Notification notify = new Common.Controls.Notification(
            string.Format(_resHelper.GetStringValue("ReadBookServiceHelper.Resources", "资源") + "\"{0}\"" +
-           _resHelper.GetStringValue("ReadBookServiceHelper.UpCompleted", "已上传完成!"), param2.vo.title));
+           _resHelper.GetStringValue("ReadBookServiceHelper.UpCompleted", "已上传完成!"), queuedArgs.vo.title));
             notify.ShowDialog();
             if (ResourceDownloaded != null)
                 ResourceDownloaded.Invoke(this, new EventArgs());
@@ -1867,61 +1867,61 @@ namespace DorlaTo.Read.ToolBar.Services
         private void ires_ResTaskCompeleted2(ResourceFileTaskInf param)
         {
             ResourceUploadArgs argsParam = (ResourceUploadArgs)param.Param;
-            ResourceUploadArgs param2 = resuploadlist.Find(item => item.guid == argsParam.guid);
-            if (param2.guid != argsParam.guid)
+            ResourceUploadArgs queuedArgs = resuploadlist.Find(item => item.guid == argsParam.guid);
+            if (queuedArgs.guid != argsParam.guid)
                 return;
             #region 资源索引上传webservice服务
-            ResUploadCallBackArg arg2 = default(ResUploadCallBackArg);
-            arg2.resourceId = param2.resourceId;
-            arg2.title = param2.vo.title;
-            arg2.filename = string.Format("{0}.{1}", param2.resourceId, param2.vo.resType);
-            arg2.relativePath = param2.path;
-            sys_dic dic = DalSysdic.GetFormate(param2.vo.resType);
-            arg2.formatName = param2.vo.resType;
-            arg2.format = dic == null ? "0" : dic.id.ToString();
-            arg2.sCreator = param2.vo.userPlatformId;
-            arg2.sCreatorName = GlobalVariant.Instance.User.name;
+            ResUploadCallBackArg callbackArg = default(ResUploadCallBackArg);
+            callbackArg.resourceId = queuedArgs.resourceId;
+            callbackArg.title = queuedArgs.vo.title;
+            callbackArg.filename = string.Format("{0}.{1}", queuedArgs.resourceId, queuedArgs.vo.resType);
+            callbackArg.relativePath = queuedArgs.path;
+            sys_dic dic = DalSysdic.GetFormate(queuedArgs.vo.resType);
+            callbackArg.formatName = queuedArgs.vo.resType;
+            callbackArg.format = dic == null ? "0" : dic.id.ToString();
+            callbackArg.sCreator = queuedArgs.vo.userPlatformId;
+            callbackArg.sCreatorName = GlobalVariant.Instance.User.name;
             // The media type is the parent of the format entry, and its name comes from the
             // dictionary.
-            arg2.mediatype = dic.parent_id.ToString();
-            arg2.mediatypeName = SysDicHelper.GetSysDicnameByID(dic.parent_id);
-            arg2.creatorOrgId = GlobalVariant.Instance.User.org_id;
-            arg2.creatorOrgName = GlobalVariant.Instance.User.org_name;
-            arg2.chapterIds = param2.vo.chapterId;
-            arg2.chapterNames = param2.vo.chapterName;
-            arg2.adaptiveType = param2.vo.adaptiveType;
-            arg2.md5 = Md5(GlobalVariant.Instance.UserResourceDir + param2.vo.path);
-            Model.Database.commidity book = GetBook(param2.vo.commidityId);
-            arg2.bookId = book.platform_id;
-            arg2.bookName = book.com_name;
-            arg2.publicsher = book.publisher;
-            arg2.publicsherId = book.publisher_id;
-            arg2.subject = book.subject;
-            arg2.subjectId = book.subject_id;
-            arg2.gradeLevel = book.grade_level;
-            arg2.gradeLevelId = book.grade_level_id;
-            arg2.phase = book.phase;
-            arg2.phaseId = book.phase_id;
-            arg2.fascicule = book.fascicule;
-            arg2.fasciculeId = book.fascicule_id;
-            arg2.typeContent = param2.vo.resContentTypeName;
-            arg2.typeContentId = param2.vo.resContentType;
-            arg2.size = new FileInfo(GlobalVariant.Instance.UserResourceDir + param2.vo.path).Length.ToString();
-            arg2.year = DateTime.Now.Year.ToString();
-            arg2.deviceId = param2.deviceId;
-            if (param2.uploadType == "public")
-                ResourceSearchService.ResPublicUploadSuccessed2(arg2);
-            else if (param2.uploadType == "private")
+            callbackArg.mediatype = dic.parent_id.ToString();
+            callbackArg.mediatypeName = SysDicHelper.GetSysDicnameByID(dic.parent_id);
+            callbackArg.creatorOrgId = GlobalVariant.Instance.User.org_id;
+            callbackArg.creatorOrgName = GlobalVariant.Instance.User.org_name;
+            callbackArg.chapterIds = queuedArgs.vo.chapterId;
+            callbackArg.chapterNames = queuedArgs.vo.chapterName;
+            callbackArg.adaptiveType = queuedArgs.vo.adaptiveType;
+            callbackArg.md5 = Md5(GlobalVariant.Instance.UserResourceDir + queuedArgs.vo.path);
+            Model.Database.commidity book = GetBook(queuedArgs.vo.commidityId);
+            callbackArg.bookId = book.platform_id;
+            callbackArg.bookName = book.com_name;
+            callbackArg.publicsher = book.publisher;
+            callbackArg.publicsherId = book.publisher_id;
+            callbackArg.subject = book.subject;
+            callbackArg.subjectId = book.subject_id;
+            callbackArg.gradeLevel = book.grade_level;
+            callbackArg.gradeLevelId = book.grade_level_id;
+            callbackArg.phase = book.phase;
+            callbackArg.phaseId = book.phase_id;
+            callbackArg.fascicule = book.fascicule;
+            callbackArg.fasciculeId = book.fascicule_id;
+            callbackArg.typeContent = queuedArgs.vo.resContentTypeName;
+            callbackArg.typeContentId = queuedArgs.vo.resContentType;
+            callbackArg.size = new FileInfo(GlobalVariant.Instance.UserResourceDir + queuedArgs.vo.path).Length.ToString();
+            callbackArg.year = DateTime.Now.Year.ToString();
+            callbackArg.deviceId = queuedArgs.deviceId;
+            if (queuedArgs.uploadType == "public")
+                ResourceSearchService.ResPublicUploadSuccessed2(callbackArg);
+            else if (queuedArgs.uploadType == "private")
             {
-                if (!ResourceSearchService.ResPrivateUploadSuccessed2(arg2))
+                if (!ResourceSearchService.ResPrivateUploadSuccessed2(callbackArg))
                     return;
                 // The local description file is only removed after private registration succeeds.
                 File.Delete(argsParam.XmlLocalfile);
             }
-            resuploadlist.Remove(param2);
+            resuploadlist.Remove(queuedArgs);
             Common.Controls.Notification notify = new Common.Controls.Notification(
                    string.Format(_resHelper.GetStringValue("ReadBookServiceHelper.Resources", "资源") + "\"{0}\"" +
-                   _resHelper.GetStringValue("ReadBookServiceHelper.UpCompleted", "已上传完成!"), param2.vo.title));
+                   _resHelper.GetStringValue("ReadBookServiceHelper.UpCompleted", "已上传完成!"), queuedArgs.vo.title));
             notify.ShowDialog();
             if (ResourceDownloaded != null)
                 ResourceDownloaded.Invoke(this, new EventArgs());
