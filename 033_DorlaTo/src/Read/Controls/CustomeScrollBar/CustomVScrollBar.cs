@@ -110,15 +110,15 @@ namespace DorlaTo.Read.Controls.CustomeScrollBar
         {
             // Track length in pixels; zero or negative when the control is no taller than the
             // slider plus both margins.
-            int list = Height - _arrowHeight * 2 - slider.Height;
-            int p = _postY - _arrowHeight;
-            float fv3 = (float)p / (float)list;
-            float fv4 = fv3 * _maxvalue;
+            int trackLength = Height - _arrowHeight * 2 - slider.Height;
+            int offset = _postY - _arrowHeight;
+            float ratio = (float)offset / (float)trackLength;
+            float scaledValue = ratio * _maxvalue;
 
-            if (fv4 - (int)fv4 < 0.5f) fv4 = (int)fv4;
+            if (scaledValue - (int)scaledValue < 0.5f) scaledValue = (int)scaledValue;
             else
-                fv4 = (int)fv4 + 1;
-            return (int)fv4;
+                scaledValue = (int)scaledValue + 1;
+            return (int)scaledValue;
         }
 
         /// <summary>
@@ -127,22 +127,22 @@ namespace DorlaTo.Read.Controls.CustomeScrollBar
         /// </summary>
         private int ToPostation()
         {
-            int list = Height - _arrowHeight * 2 - slider.Height;
+            int trackLength = Height - _arrowHeight * 2 - slider.Height;
 
-            float fv1 = (float)_postation;
-            float fv2 = (float)_maxvalue;
+            float position = (float)_postation;
+            float maxValue = (float)_maxvalue;
 
-            float fv5 = fv1 / fv2;
+            float ratio = position / maxValue;
 
-            float fv3 = 0;
+            float pixels = 0;
             // Guards the zero maximum so the slider sits at the top instead of using a NaN ratio.
             if (_maxvalue != 0)
-                fv3 = fv5 * list;
+                pixels = ratio * trackLength;
 
             int pos = 0;
-            if (fv3 - (int)fv3 < 0.5) pos = (int)fv3;
+            if (pixels - (int)pixels < 0.5) pos = (int)pixels;
             else
-                pos = (int)fv3 + 1;
+                pos = (int)pixels + 1;
 
             return pos + _arrowHeight;
         }
