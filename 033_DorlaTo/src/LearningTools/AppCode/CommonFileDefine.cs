@@ -17,11 +17,12 @@ namespace DorlaTo.LearningTools.AppCode
         public static int SetTableLayout(int ctrlwidth, int tabnum, int iheight, int iwidth, int leftmargin, int rightmargin, int imargin, int topmargin, int iyimargin, int buttommargin)
         {
            
-            var c=ctrlwidth-leftmargin-rightmargin;           
-            var o=  Math.Floor( (((c+imargin*2)*1f)/(iwidth+imargin*2)));          
-            // tabnum / o is int over double, so this is real division. When no column fits, o is 0
-            // and the result is infinity, which makes Convert.ToInt32 throw OverflowException.
-            var sheight= Math.Ceiling((double) (tabnum / o));
+            var availableWidth=ctrlwidth-leftmargin-rightmargin;           
+            var columnCount=  Math.Floor( (((availableWidth+imargin*2)*1f)/(iwidth+imargin*2)));          
+            // tabnum / columnCount is int over double, so this is real division. When no column
+            // fits, columnCount is 0 and the result is infinity, which makes Convert.ToInt32 throw
+            // OverflowException.
+            var sheight= Math.Ceiling((double) (tabnum / columnCount));
             
             // Gaps are counted only between rows, so n rows get n-1 gaps of 2*iyimargin.
             return topmargin + buttommargin + Convert.ToInt32(sheight*iheight+(sheight-1) * iyimargin * 2);
@@ -45,9 +46,9 @@ namespace DorlaTo.LearningTools.AppCode
         public static int SetTableLayout(int ctrlwidth, int tabnum, int iheight, int iwidth, int leftmargin, int rightmargin, int topmargin, int buttommargin)
         {
 
-            var c = ctrlwidth ;
-            var o = Math.Floor((((c) * 1f) / (iwidth + leftmargin+ rightmargin)));
-            var sheight = Math.Ceiling((double)(tabnum / o));
+            var availableWidth = ctrlwidth ;
+            var columnCount = Math.Floor((((availableWidth) * 1f) / (iwidth + leftmargin+ rightmargin)));
+            var sheight = Math.Ceiling((double)(tabnum / columnCount));
             // When no cell fits the width, the division gives infinity and the control width is
             // returned as the height.
             if (sheight == double.PositiveInfinity) { Console.WriteLine("aaa"+sheight); return ctrlwidth; }

@@ -74,7 +74,7 @@ namespace DorlaTo.LearningTools.AppCode
                 pathtemp = CommonFileDefine.MathImageModel;
             else
                 pathtemp = (int) _facemodel == 0 ? CommonFileDefine.PhysicalAnimal : CommonFileDefine.ChemicalAnimal;
-            var xx = from s in file.Descendants("File")
+            var models = from s in file.Descendants("File")
                      select
                          new EmulateModel
                          {
@@ -85,7 +85,7 @@ namespace DorlaTo.LearningTools.AppCode
                              Ptype = _ptype,
                              KeyWord = s.Attribute("key") == null ? "" : s.Attribute("key").Value
                          };
-            _cache = xx.ToList();
+            _cache = models.ToList();
         }
         private void loaddata2()
         {

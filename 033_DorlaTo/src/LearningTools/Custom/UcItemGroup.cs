@@ -194,15 +194,15 @@ namespace DorlaTo.LearningTools.Custom
             return new Func<int, bool>(l =>
             {
                 if (_filterIndexs.Count == 0) return true;
-                var v = _filterIndexs.Where(p => p == l);
-                var bl = false;
-                if (v.Count() > 0)
+                var matches = _filterIndexs.Where(p => p == l);
+                var found = false;
+                if (matches.Count() > 0)
                 {
                     // Remove drops one occurrence, so an index listed twice matches on two calls.
                     _filterIndexs.Remove(l);
-                    bl = true;
+                    found = true;
                 }
-                return bl;
+                return found;
             });
         }
         /// <summary>
@@ -287,11 +287,11 @@ namespace DorlaTo.LearningTools.Custom
 
         private void pnl_Click(object sender, EventArgs e)
         {
-            int v = 45069;
+            int cmdId = 45069;
             // sender must be a UcImageItem. Its CmdID is the argument for the subject tool
             // command.
-            v = (sender as UcImageItem).CmdID;
-            MyApp.CommandService.GlobalInvoke(StandardCommands.EditorFile.SubjectTool, v);
+            cmdId = (sender as UcImageItem).CmdID;
+            MyApp.CommandService.GlobalInvoke(StandardCommands.EditorFile.SubjectTool, cmdId);
         }
 
         /// <summary>

@@ -338,12 +338,12 @@ namespace DorlaTo.Read.Service
             else
             {
                 // get the array of byte from the single char   
-                int i1 = (short)(ZW[0]);
-                int i2 = (short)(ZW[1]);
+                int highByte = (short)(ZW[0]);
+                int lowByte = (short)(ZW[1]);
                 // Only the first two bytes under Encoding.Default are combined into one number, so
                 // only the first character of the name decides the letter. For example, bytes 176
                 // and 161 give 176 * 256 + 161 = 45217, which falls in the first range.
-                iCnChar = i1 * 256 + i2;
+                iCnChar = highByte * 256 + lowByte;
             }
             // The ranges are checked in ascending order and some gaps between them exist. A value
             // in a gap, below 45217 or above 55289, falls through to "?".
