@@ -22,7 +22,7 @@ namespace DorlaTo.LearningTools.AppCode
             // tabnum / columnCount is int over double, so this is real division. When no column
             // fits, columnCount is 0 and the result is infinity, which makes Convert.ToInt32 throw
             // OverflowException.
-            var sheight= Math.Ceiling((double) (tabnum / columnCount));
+            var sheight= Math.Ceiling(tabnum / columnCount);
             
             // Gaps are counted only between rows, so n rows get n-1 gaps of 2*iyimargin.
             return topmargin + buttommargin + Convert.ToInt32(sheight*iheight+(sheight-1) * iyimargin * 2);
@@ -48,7 +48,7 @@ namespace DorlaTo.LearningTools.AppCode
 
             var availableWidth = ctrlwidth ;
             var columnCount = Math.Floor((((availableWidth) * 1f) / (iwidth + leftmargin+ rightmargin)));
-            var sheight = Math.Ceiling((double)(tabnum / columnCount));
+            var sheight = Math.Ceiling(tabnum / columnCount);
             // When no cell fits the width, the division gives infinity and the control width is
             // returned as the height.
             if (sheight == double.PositiveInfinity) { Console.WriteLine("aaa"+sheight); return ctrlwidth; }
