@@ -39,11 +39,7 @@ namespace DorlaTo.LearningTools.AppCode
         /// </summary>
         public List<EmulateModel> GetDataBy(string title)
         {
-            var hh = _cache.Where(s => s.display.Contains(title));
-
-            var xx = hh.ToList();
-
-            return xx;
+            return _cache.Where(s => s.display.Contains(title)).ToList();
         }
 
         /// <summary>
@@ -51,11 +47,7 @@ namespace DorlaTo.LearningTools.AppCode
         /// </summary>
         public List<EmulateModel> GetDataBy(Func<EmulateModel, bool> pre)
         {
-            var hh = _cache.Where(pre);
-
-            var xx = hh.ToList();
-
-            return xx;
+            return _cache.Where(pre).ToList();
         }
 
         public void AddControl(Control ctrl, StructDrag data)
