@@ -39,7 +39,7 @@ namespace app.common.mvvm
       this.Image_Disposed();
       this.Form_Disposed();
       base.Dispose(disposing);
-      GC.SuppressFinalize((object)this);
+      GC.SuppressFinalize(this);
     }
 
     protected override void OnLoad(EventArgs e)
@@ -85,9 +85,9 @@ namespace app.common.mvvm
     {
       this.OnFormDisposed();
       this.ViewModel = default(TViewModel);
-      this._errorProvider = (ErrorProvider)null;
-      this._commandManager = (CommandManager)null;
-      this._logger = (ILog)null;
+      this._errorProvider = null;
+      this._commandManager = null;
+      this._logger = null;
     }
 
     private void Image_Disposed()
@@ -99,7 +99,7 @@ namespace app.common.mvvm
     {
       this.OnEventUnRegister();
       // ViewModel is null when the parameterless constructor was used.
-      if ((object)this.ViewModel != null)
+      if (this.ViewModel != null)
       {
         this.ViewModel.Validated -= new EventHandler(this.ViewModel_Validated);
         this.ViewModel.PropertyChanged -= new PropertyChangedEventHandler(this.ViewModel_PropertyChanged);
@@ -123,7 +123,7 @@ namespace app.common.mvvm
 
     protected virtual void Event_Register()
     {
-      if ((object)this.ViewModel != null)
+      if (this.ViewModel != null)
       {
         this.ViewModel.Validated += new EventHandler(this.ViewModel_Validated);
         this.ViewModel.PropertyChanged += new PropertyChangedEventHandler(this.ViewModel_PropertyChanged);
@@ -138,7 +138,7 @@ namespace app.common.mvvm
 
     private void Form_Initial()
     {
-      this._errorProvider = new ErrorProvider((ContainerControl)this);
+      this._errorProvider = new ErrorProvider(this);
       this._commandManager = new CommandManager();
       this.OnFormInitial();
     }
@@ -251,7 +251,7 @@ namespace app.common.mvvm
       var num = true;
       // The flag only affects Validated handlers that run before Validate returns.
       this._validateAll = true;
-      if ((object)this.ViewModel != null)
+      if (this.ViewModel != null)
         num = this.ViewModel.Validate().Count == 0;
       this._validateAll = false;
       return num;
@@ -274,7 +274,7 @@ namespace app.common.mvvm
     {
       // The lambda reads e.Cancel when called, so it reflects any change made by Closing handlers
       // in base.OnClosing.
-      this.ClosingCancel = (Func<bool>)(() => e.Cancel);
+      this.ClosingCancel = () => e.Cancel;
       base.OnClosing(e);
     }
   }
