@@ -248,13 +248,13 @@ namespace app.common.mvvm
 
     public bool ValidateAll()
     {
-      var num = true;
+      var valid = true;
       // The flag only affects Validated handlers that run before Validate returns.
       this._validateAll = true;
       if (this.ViewModel != null)
-        num = this.ViewModel.Validate().Count == 0;
+        valid = this.ViewModel.Validate().Count == 0;
       this._validateAll = false;
-      return num;
+      return valid;
     }
 
     public virtual string ViewName { get; set; }
