@@ -94,9 +94,9 @@ namespace DorlaTo.Platform.Error
             sb.AppendFormat("---------{0}:{1}", ex.Message, name);
             sb.AppendLine();
             // StackTrace is null for an exception that was never thrown, so it is read as empty.
-            var sb1 = new StringReader(ex.StackTrace ?? string.Empty);
+            var reader = new StringReader(ex.StackTrace ?? string.Empty);
             string line = null;
-            while((line=sb1.ReadLine())!=null)
+            while((line=reader.ReadLine())!=null)
             {
                 if (line == "")
                     continue;

@@ -13,12 +13,12 @@ namespace DorlaTo.Platform.Extensions
         /// </summary>
         public static string MapFilePath(this IApp app,params string[] paths)
         {
-            var paths1 = new List<string>();
-            paths1.Add(AppDomain.CurrentDomain.BaseDirectory);
-            paths1.AddRange(paths);
+            var allPaths = new List<string>();
+            allPaths.Add(AppDomain.CurrentDomain.BaseDirectory);
+            allPaths.AddRange(paths);
             // Path.Combine drops earlier parts when a later part is rooted, so an absolute segment
             // discards the base directory.
-            return System.IO.Path.Combine(paths1.ToArray());
+            return System.IO.Path.Combine(allPaths.ToArray());
         }
         /// <summary>
         /// "app.xml" gives &lt;BaseDirectory&gt;\config\app.xml. The skin and db methods below
