@@ -102,15 +102,15 @@ namespace DorlaTo.Core.View
                 if (!FileHelper.IsFileExist(xmlPath))
                     return;
                 // Only direct "products" children of the root count, and the last one wins.
-                var productElems2 = XElement.Load(xmlPath).Elements("products").Select(s => s);
+                var productElems = XElement.Load(xmlPath).Elements("products").Select(s => s);
 
-                if (productElems2 == null || productElems2.Count() == 0)
+                if (productElems == null || productElems.Count() == 0)
                     return;
 
-                var productelem = productElems2.LastOrDefault();
+                var productelem = productElems.LastOrDefault();
                 if (productelem == null)
                     return;
-                string teststr = productelem.Attribute("description").Value.ToString();
+                string description = productelem.Attribute("description").Value.ToString();
 
                 StringBuilder str = new StringBuilder();
                 str.Append(rbfn.Text);
@@ -118,7 +118,7 @@ namespace DorlaTo.Core.View
                 str.Append("功能介绍:");
                 str.AppendLine();
                 // An empty description shows placeholder text.
-                str.AppendLine(string.IsNullOrEmpty(teststr)?"测试说明":teststr);
+                str.AppendLine(string.IsNullOrEmpty(description)?"测试说明":description);
                 rbfn.Text = str.ToString();
 
 
