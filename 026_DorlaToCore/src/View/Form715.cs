@@ -1155,12 +1155,12 @@ namespace DorlaTo.Core.View
                         // WM_COPYDATA marshals the COPYDATASTRUCT that lParam points to. Only data
                         // of the form "-m&..." is acted on; anything after the first '&' is
                         // ignored. Data without '&' does nothing.
-                        COPYDATASTRUCT mystr = new COPYDATASTRUCT();
-                        Type mytype = mystr.GetType();
-                        mystr = (COPYDATASTRUCT)m.GetLParam(mytype);
-                        if (mystr.lpData.Contains("&"))
+                        COPYDATASTRUCT copyData = new COPYDATASTRUCT();
+                        Type copyDataType = copyData.GetType();
+                        copyData = (COPYDATASTRUCT)m.GetLParam(copyDataType);
+                        if (copyData.lpData.Contains("&"))
                         {
-                            if (mystr.lpData.Split('&')[0] == "-m")
+                            if (copyData.lpData.Split('&')[0] == "-m")
                             {
                                 // The commodity queue is disposed and then initialised again
                                 // before navigating, so the bookshelf opens against a fresh queue.
