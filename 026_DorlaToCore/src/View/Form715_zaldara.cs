@@ -56,17 +56,17 @@ namespace DorlaTo.Core.View
         /// </summary>
         protected override Image GenerateBackgroundImage()
         {
-            Image image1 = ImageResource.core_main_tool_left;
-            Image image2 = ImageResource.core_main_tool_mid;
+            Image leftImage = ImageResource.core_main_tool_left;
+            Image midImage = ImageResource.core_main_tool_mid;
             Panel p = pnlTool;
             // Width of each side strip. A 1000 px panel with a 300 px middle image gives 350, so
             // the middle covers 350 to 650 and the right strip covers 650 to 1000.
-            int width = (p.Width - image2.Width) / 2;
+            int width = (p.Width - midImage.Width) / 2;
             int height = p.Height;
             if (width < 0) return null;
-            Image left = ImageHelper.GenrateLayoutImage(image1, width, height, p.BackColor, ImageLayout.Tile);
+            Image left = ImageHelper.GenrateLayoutImage(leftImage, width, height, p.BackColor, ImageLayout.Tile);
             // Both side strips use the same tile, width and height, so they come out identical.
-            Image right = ImageHelper.GenrateLayoutImage(image1, width, height, p.BackColor, ImageLayout.Tile);
+            Image right = ImageHelper.GenrateLayoutImage(leftImage, width, height, p.BackColor, ImageLayout.Tile);
 
             Size size = new Size(p.Width, p.Height);
             Image result = new Bitmap(size.Width, size.Height);
@@ -75,13 +75,13 @@ namespace DorlaTo.Core.View
             g.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
             g.DrawImage(left, new Rectangle(new Point(0, 0), left.Size),
                 new Rectangle(new Point(0, 0), left.Size), GraphicsUnit.Pixel);
-            g.DrawImage(image2, new Rectangle(new Point(width, 0), image2.Size),
-                new Rectangle(new Point(0, 0), image2.Size), GraphicsUnit.Pixel);
-            g.DrawImage(right, new Rectangle(new Point(image2.Width + width, 0), left.Size),
+            g.DrawImage(midImage, new Rectangle(new Point(width, 0), midImage.Size),
+                new Rectangle(new Point(0, 0), midImage.Size), GraphicsUnit.Pixel);
+            g.DrawImage(right, new Rectangle(new Point(midImage.Width + width, 0), left.Size),
                 new Rectangle(new Point(0, 0), left.Size), GraphicsUnit.Pixel);
             g.Dispose();
-            image1.Dispose();
-            image2.Dispose();
+            leftImage.Dispose();
+            midImage.Dispose();
             left.Dispose();
             right.Dispose();
             return result;
