@@ -135,12 +135,12 @@ namespace DorlaTo.Core.View
         #region 绘制边框
         void pnlbg_Paint(object sender, PaintEventArgs e)
         {
-            Rectangle rectangl1e = e.ClipRectangle;
+            Rectangle rect = e.ClipRectangle;
             // DrawRectangle covers Width+1 by Height+1 pixels, so shrinking by one keeps the right
             // and bottom edges inside the area.
-            rectangl1e.Width = rectangl1e.Width - 1;
-            rectangl1e.Height = rectangl1e.Height - 1;
-            e.Graphics.DrawRectangle(new Pen(ColorTranslator.FromHtml("#c9dfe6")), rectangl1e);
+            rect.Width = rect.Width - 1;
+            rect.Height = rect.Height - 1;
+            e.Graphics.DrawRectangle(new Pen(ColorTranslator.FromHtml("#c9dfe6")), rect);
         }
 
         void pnlheader_Paint(object sender, PaintEventArgs e)
