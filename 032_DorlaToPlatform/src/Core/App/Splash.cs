@@ -140,10 +140,10 @@ namespace DorlaTo.Platform.Core.App
                     // start it directly.
                     if (Environment.OSVersion.Version.Major > 5)
                     {
-                        ProcessStartInfo start1 = new ProcessStartInfo();
-                        start1.FileName = splashPath;
-                        start1.Verb = "runas";
-                        Process.Start(start1);
+                        ProcessStartInfo startInfo = new ProcessStartInfo();
+                        startInfo.FileName = splashPath;
+                        startInfo.Verb = "runas";
+                        Process.Start(startInfo);
                     }
                     else
                     {
