@@ -120,10 +120,10 @@ namespace DorlaTo.Core
             ServerAuth.LogoutFlag = false; 
 
             //关闭主程序
-            Process proc2 = System.Diagnostics.Process.GetCurrentProcess();
-            proc2.Kill();
-            proc2.Close();
-            proc2.Dispose();
+            Process currentProcess = System.Diagnostics.Process.GetCurrentProcess();
+            currentProcess.Kill();
+            currentProcess.Close();
+            currentProcess.Dispose();
 
             Trace.WriteLine("系统更新:  关闭存在主程序服务");
 
