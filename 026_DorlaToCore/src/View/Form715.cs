@@ -1024,7 +1024,7 @@ namespace DorlaTo.Core.View
             this.DefWndProc(ref m);
             if (m.Result.ToInt32() == 1)
             {
-                m.Result = new IntPtr(2);
+                m.Result = new IntPtr(Win32Helper.HT_CAPTION);
             }
 
         }
