@@ -290,16 +290,16 @@ namespace DorlaTo.Core.View
             this.ViewModel.OnPageChange += ViewModel_OnPageChange;
         }
 
-        void ViewModel_OnPageChange(string obj)
+        void ViewModel_OnPageChange(string pageName)
         {
             // The window icon follows the page. Any page name without a specific icon falls back
             // to the logo.
-            this.Icon = GetIcon(obj);
+            this.Icon = GetIcon(pageName);
         }
 
-        private Icon GetIcon(string param)
+        private Icon GetIcon(string pageName)
         {
-            switch (param)
+            switch (pageName)
             {
                 case "CoursewarePageWebPage":
                 case "PreTeachWebPage":
@@ -591,32 +591,32 @@ namespace DorlaTo.Core.View
 
         #region ViewModel命令处理
 
-        void ViewModel_ExitStateChanging(string obj)
+        void ViewModel_ExitStateChanging(string state)
         {
             // View model events may come from worker threads. The handler re-enters itself on the
             // UI thread, but only while a valid handle exists.
             if (this.GetValidlHandle() && InvokeRequired)
             {
-                this.Invoke(new Action<string>(ViewModel_ExitStateChanging), new object[] { obj });
+                this.Invoke(new Action<string>(ViewModel_ExitStateChanging), new object[] { state });
             }
-            else if(obj == "hide")
+            else if(state == "hide")
             {
                 this.Hide();
             }
-            else if (obj == "close")
+            else if (state == "close")
             {
                 this.Close();
             }
-            else if (obj == "TuiJian")
+            else if (state == "TuiJian")
             {
                 OpenTuiJian();
             }
-            else if (obj.Contains("&")&&obj.Split('&')[0] == "TuiJianURL")
+            else if (state.Contains("&")&&state.Split('&')[0] == "TuiJianURL")
             {
-                _TuiJianUrl = obj.Split('&')[1];
+                _TuiJianUrl = state.Split('&')[1];
                 VisibleTuiJian();
             }
-            else if (obj.Contains("&") && obj.Split('&')[0] == "TuiJianICO")
+            else if (state.Contains("&") && state.Split('&')[0] == "TuiJianICO")
             {
                 this.pboxTuiJianIco.Visible = false;
             }
