@@ -144,7 +144,7 @@ namespace DorlaTo.Model {
         private void FillExtensionFields<Tobj>(Tobj instance, Func<Tobj, string> getTableName, Func<Tobj, string> getTableID,Func<Tobj,string> getFieldID , List<DorlaTo.Model.Database.table_extension> extFields) {
             if (instance == null)
                 throw new NullReferenceException("");
-            string propText = ObjectPropertyToString((object)instance); //Attribute
+            string propText = ObjectPropertyToString(instance); //Attribute
             if (propText.Length == 0)
                 return;
             DorlaTo.Model.Database.table_extension tableExtFields = new DorlaTo.Model.Database.table_extension();
