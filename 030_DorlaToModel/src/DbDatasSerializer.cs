@@ -205,8 +205,7 @@ namespace DorlaTo.Model {
                 s.AppendFormat("{0}:{1}" , ps.Name ,DorlaTo.Common.Extension.ReflectionExtension.GetValueToString(ps, instance));
                 s.AppendLine("");
             }
-            string result = s.ToString();
-            return result;
+            return s.ToString();
         }
     }
 }

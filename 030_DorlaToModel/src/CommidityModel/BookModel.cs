@@ -528,8 +528,7 @@ namespace DorlaTo.Model.CommidityModel
         public string GetDataVersion(string sysVersion)
         {
             // The version getters below all read commidity.sys_version.
-            string v = SysVersionHelper.GetDataVersion(commidity.sys_version);
-            return v;
+            return SysVersionHelper.GetDataVersion(commidity.sys_version);
         }
         /// <summary>
         /// 获取服务器内容版本
@@ -537,8 +536,7 @@ namespace DorlaTo.Model.CommidityModel
         /// <returns></returns>
         public string GetServerContentVersion(string sysVersion)
         {
-            string v = SysVersionHelper.GetServerContentVersion(commidity.sys_version);
-            return v;
+            return SysVersionHelper.GetServerContentVersion(commidity.sys_version);
         }
         /// <summary>
         /// 获取本地元数据版本
@@ -546,8 +544,7 @@ namespace DorlaTo.Model.CommidityModel
         /// <returns></returns>
         public string GetMetaDataVersion(string sysVersion)
         {
-            string v = SysVersionHelper.GetMetaDataVersion(commidity.sys_version);
-            return v;
+            return SysVersionHelper.GetMetaDataVersion(commidity.sys_version);
         }
         /// <summary>
         /// 获取本地内容版本
@@ -555,8 +552,7 @@ namespace DorlaTo.Model.CommidityModel
         /// <returns></returns>
         public string GetLocalContentVersion()
         {
-            string v = SysVersionHelper.GetLocalContentVersion(commidity.sys_version);
-            return v;
+            return SysVersionHelper.GetLocalContentVersion(commidity.sys_version);
         }
         /// <summary>
         /// 增加服务器内容版本

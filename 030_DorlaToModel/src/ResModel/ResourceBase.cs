@@ -27,8 +27,7 @@ namespace DorlaTo.Model.ResModel
 
             get
             {
-                string UserDataPath = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "user\\" + this.res.user_platform_id + "\\");
-                return UserDataPath;
+                return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "user\\" + this.res.user_platform_id + "\\");
             }
         }
 

@@ -308,8 +308,7 @@ namespace DorlaTo.Model.ServerModel
 
         private string getID()
         {
-            string ret = System.Guid.NewGuid().ToString().Replace("-", "");
-            return ret;
+            return System.Guid.NewGuid().ToString().Replace("-", "");
         }
     }
 }
