@@ -24,7 +24,7 @@ namespace DorlaTo.Model.CommidityModel
             {
                 case 1:
                     return new TeachMatlModel();
-                case 2:
+                case (long)ECOMITYTYPE.MULTIMEDIA:
                     return new MultimediaBookModel();
                 case 3:
                     return new ExcResourceModel();
@@ -32,9 +32,9 @@ namespace DorlaTo.Model.CommidityModel
                     return new TeachAssModel();//辅助材料
                 case 1000:
                     return new ProjectModel();
-                case 101:
+                case (long)ECOMITYTYPE.PREPARATION_MULTIMEDIA:
                     return new MultimediaBookPreparationModel();
-                case 102:
+                case (long)ECOMITYTYPE.PREPARATION_TEXTBOOK:
                     return new TeachMatlPreparationModel();
                 default:
                     return null;

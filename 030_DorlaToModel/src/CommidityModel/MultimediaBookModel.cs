@@ -13,7 +13,7 @@ namespace DorlaTo.Model.CommidityModel
 
         public MultimediaBookModel()
         {
-            this.commidity.com_type = 2;
+            this.commidity.com_type = (long)ECOMITYTYPE.MULTIMEDIA;
         }
 
         /// <summary>

@@ -183,7 +183,7 @@ namespace DorlaTo.Model.CommidityModel
     {
         public TeachMatlPreparationModel()
         {
-            this.commidity.com_type = 102;
+            this.commidity.com_type = (long)ECOMITYTYPE.PREPARATION_TEXTBOOK;
         }
 
         public override BookModel Clone()
@@ -200,7 +200,7 @@ namespace DorlaTo.Model.CommidityModel
     {
         public MultimediaBookPreparationModel()
         {
-            this.commidity.com_type = 101;
+            this.commidity.com_type = (long)ECOMITYTYPE.PREPARATION_MULTIMEDIA;
         }
 
         /// <summary>
