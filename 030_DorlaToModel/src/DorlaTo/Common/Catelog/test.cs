@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace DorlaTo.Common.Catelog
 {
-    public static class test
+    public static class ListExtension
     {
         public static List<T> Clone<T>(this List<T> originalList) where T : ICloneable
         {
