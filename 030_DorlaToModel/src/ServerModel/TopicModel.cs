@@ -202,20 +202,20 @@ namespace DorlaTo.Model.ServerModel
         }
         private Tuple<string,string> getTypeandName(string type)
         {
-            string rv = "";
-            string rvs = "";
+            string name = "";
+            string code = "";
             switch (type)
             {
                 case "singleOption":
-                    rv = "单选题";
-                    rvs = "0";
+                    name = "单选题";
+                    code = "0";
                     break;
                 case "multiOption":
-                    rv = "多选题";
-                    rvs = "2";
+                    name = "多选题";
+                    code = "2";
                     break;
             }
-            return new Tuple<string, string>(rvs, rv);
+            return new Tuple<string, string>(code, name);
         }
         private List<TopicAndIndex> getData(dynamic data)
         {

@@ -50,19 +50,19 @@ namespace DorlaTo.Define.res.resclass
                 {
                     fileName = fileName.Replace(@"bin\","");
                 }
-                Image im1 = Image.FromFile(fileName);
-                im = new Bitmap(im1.Width, im1.Height);
+                Image sourceImage = Image.FromFile(fileName);
+                im = new Bitmap(sourceImage.Width, sourceImage.Height);
                 Graphics imgGraph = Graphics.FromImage(im);
-                Rectangle rectSource = new Rectangle(0, 0, im1.Width, im1.Height);
+                Rectangle rectSource = new Rectangle(0, 0, sourceImage.Width, sourceImage.Height);
                 imgGraph.DrawImage(
-                    im1,
+                    sourceImage,
                     rectSource,//源图哪判一块画
                     rectSource,//画到新图的哪的多大范围
                     GraphicsUnit.Pixel
                 );
                 imgGraph.Dispose();
 
-                im1.Dispose();
+                sourceImage.Dispose();
 
             }
             catch (OutOfMemoryException)
