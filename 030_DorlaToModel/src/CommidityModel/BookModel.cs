@@ -382,8 +382,7 @@ namespace DorlaTo.Model.CommidityModel
                 string NewVersion = SysVersionHelper.GetServerContentVersion(this.Sever_Version);
                 string LocalVersion = SysVersionHelper.GetServerContentVersion(this.commidity.sys_version);
                 // CompareTo compares the version strings as text, not as numbers.
-                bool UpdateResCompare = NewVersion.CompareTo(LocalVersion) > 0;
-                _updateed = UpdateResCompare;
+                _updateed = NewVersion.CompareTo(LocalVersion) > 0;
             }
         }
 
