@@ -40,7 +40,6 @@ namespace DorlaTo.Model.ServerModel
         /// </summary>
         public object ModelToJson(string _tasspath)
         {
-             TopicModel entity = this;
 
             dynamic jargs = new DynamicJsonObject();
             jargs.titile = "无题";
@@ -50,11 +49,11 @@ namespace DorlaTo.Model.ServerModel
             //body
             dynamic body = new DynamicJsonObject();
             // Only the first entry of data is converted; an empty data list throws here.
-            body.body = replaceImg(_tasspath, ObjToString(entity.data[0].topic.topic_stem));
-            body.id = entity.data[0].topic.id.ToString();
-            body.type =getUnQType( ObjToString( entity.data[0].topic.topic_type));
+            body.body = replaceImg(_tasspath, ObjToString(this.data[0].topic.topic_stem));
+            body.id = this.data[0].topic.id.ToString();
+            body.type =getUnQType( ObjToString( this.data[0].topic.topic_type));
             body.answer = new DynamicJsonObject();
-            body.answer.comment = replaceImg(_tasspath, ObjToString(entity.data[0].topic.topic_analytic));
+            body.answer.comment = replaceImg(_tasspath, ObjToString(this.data[0].topic.topic_analytic));
             body.answer.content = new List<int>();
             body.options = new List<string>();
             jargs.questions.Add(body);
@@ -65,7 +64,7 @@ namespace DorlaTo.Model.ServerModel
             // Options are emitted in list order, while correct answers are reported by CdetOrder,
             // so the two only line up when CdetOrder equals the list position, as getData assigns
             // them.
-            foreach (var item in entity.data[0].topindexs)
+            foreach (var item in this.data[0].topindexs)
             {
                 jargs.questions[0].options.Add(replaceImg(_tasspath, item.CdetContent.ToString()));
                 // Only the exact string "1" marks a correct option; getAnswer writes "0" or "1".
