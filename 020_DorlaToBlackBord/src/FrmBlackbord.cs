@@ -282,11 +282,11 @@ namespace DorlaTo.BlackBord
             // hides it.
             if (_dicbordList.Count > 0)
             {
-                ((Control)btnList).Visible = true;
+                btnList.Visible = true;
                 return;
             }
             //不存在板桉文件时
-            ((Control)btnList).Visible = false;
+            btnList.Visible = false;
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace DorlaTo.BlackBord
         private void setTool()
         {
             //设置按钮
-            ((Control)btnList).Visible = false;
+            btnList.Visible = false;
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace DorlaTo.BlackBord
         private void setTool_zhenjiang()
         {
             //设置按钮
-            ((Control)btnList).Visible = false;
+            btnList.Visible = false;
         }
 
         /// <summary>
@@ -384,8 +384,8 @@ namespace DorlaTo.BlackBord
             pnlbottommiddle.SetImage(e => e.BackgroundImage, ImageResource.blackbord_toolbg);
             panel1.SetImage(e => e.BackgroundImage, ImageResource.blackbord_toolbg);
 
-            ((Control)btnClose).Text = "";
-            ((Control)btnClose).BackColor = Color.Transparent;
+            btnClose.Text = "";
+            btnClose.BackColor = Color.Transparent;
             // Every button state gets the same image, so close, minimize, size and normal buttons
             // do not change look on hover or press.
             btnClose.SetImage(e => e.Image, ImageResource.blackbord_close);
@@ -401,8 +401,8 @@ namespace DorlaTo.BlackBord
             pbtnmin.SetImage(e => e.SelectedImage, ImageResource.blackbord_sizemin);
             pnlclose.SetImage(e => e.BackgroundImage, ImageResource.blackbord_border);
 
-            ((Control)btnSize).Text = "";
-            ((Control)btnSize).BackColor = Color.Transparent;
+            btnSize.Text = "";
+            btnSize.BackColor = Color.Transparent;
             btnSize.SetImage(e => e.Image, ImageResource.blackbord_size);
             btnSize.SetImage(e => e.HoverImage, ImageResource.blackbord_size);
             btnSize.SetImage(e => e.DownImage, ImageResource.blackbord_size);

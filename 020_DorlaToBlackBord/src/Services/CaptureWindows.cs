@@ -198,7 +198,7 @@ namespace DorlaTo.BlackBord.Services
                 stream = new MemoryStream(Bytes);
                 // A Bitmap read from a stream needs that stream while it lives. Copying it lets
                 // the stream be closed in finally.
-                return new Bitmap((Image)new Bitmap(stream));
+                return new Bitmap(new Bitmap(stream));
             }
             catch (ArgumentNullException ex)
             {
