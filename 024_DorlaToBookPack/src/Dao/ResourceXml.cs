@@ -370,8 +370,7 @@ namespace DorlaTo.BookPack.Dao
         /// </summary>
         private string GetNoteStr(System.Xml.XmlDocument xmlDoc, string nodeName)
         {
-            string rtnStr = DaoUtility.GetNoteStr(xmlDoc, rootNodeName, nodeName);
-            return rtnStr;
+            return DaoUtility.GetNoteStr(xmlDoc, rootNodeName, nodeName);
         }
 
         private long GetNoteLong(System.Xml.XmlDocument xmlDoc, string nodeName)

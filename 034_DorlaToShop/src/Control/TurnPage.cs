@@ -511,8 +511,7 @@ namespace DorlaTo.Shop.Control
             if (items.Count() == 0) return null;
             var ctrl = items.ToList()[0];
             if (ctrl == null) return null;
-            var btn = ctrl as ButtonEx;
-            return btn;
+            return ctrl as ButtonEx;
         }
 
         private Label CreateThumbLabel()

@@ -369,24 +369,21 @@ namespace DorlaTo.BookPack.Service.CustmRead
 		{
 			get
 			{
-				string OPSDir = Path.Combine(this.tempUnpackRootDir, "OPS");
-				return OPSDir;
+				return Path.Combine(this.tempUnpackRootDir, "OPS");
 			}
 		}
 		public string DatabaseDir
 		{
 			get
 			{
-				string OPSDir = Path.Combine(this.tempUnpackRootDir, "OPS", "database");
-				return OPSDir;
+				return Path.Combine(this.tempUnpackRootDir, "OPS", "database");
 			}
 		}
 		public string DatabaseResDir
 		{
 			get
 			{
-				string resDir = Path.Combine(this.DatabaseDir, "res");
-				return resDir;
+				return Path.Combine(this.DatabaseDir, "res");
 			}
 		}
 	}
