@@ -427,9 +427,9 @@ namespace DorlaTo.BlackBord
                 pnl.ThumImage = CaptureWindows.GetWindow(pnl.Handle);
                 pnl.ThumByte = CaptureWindows.ImageToBytes(pnl.ThumImage);
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                _logger.Info(e1.Message + ":" + e1.StackTrace);
+                _logger.Info(ex.Message + ":" + ex.StackTrace);
             }
 
             // The panel is removed and added again under its numeric Tag, so the dictionary entry
@@ -456,9 +456,9 @@ namespace DorlaTo.BlackBord
                 TimeSpan ts2 = new TimeSpan(System.DateTime.Now.Ticks);
                 _logger.Info("打开黑板花费时间：" + string.Format("{0}分:{1}秒:{2}毫秒", ts2.Subtract(ts1).Minutes, ts2.Subtract(ts1).Seconds, ts2.Subtract(ts1).Milliseconds));
             }
-            catch (Exception e11)
+            catch (Exception ex)
             {
-                _logger.Debug(e11.Message + ":" + e11.StackTrace);
+                _logger.Debug(ex.Message + ":" + ex.StackTrace);
             }
         }
 
@@ -698,9 +698,9 @@ namespace DorlaTo.BlackBord
                     _currentpnl.ThumImage = CaptureWindows.GetWindow(_currentpnl.Handle);
                     _currentpnl.ThumByte = CaptureWindows.ImageToBytes(_currentpnl.ThumImage);
                 }
-                catch (Exception e1)
+                catch (Exception ex)
                 {
-                    _logger.Info(e1.Message + ":" + e1.StackTrace);
+                    _logger.Info(ex.Message + ":" + ex.StackTrace);
                 }
                 _dicbordPanelList.Remove(Convert.ToInt32(_currentpnl.Tag.ToString()));
                 _dicbordPanelList.Add(Convert.ToInt32(_currentpnl.Tag.ToString()), _currentpnl);
@@ -729,9 +729,9 @@ namespace DorlaTo.BlackBord
                     SendMessageSave();
                 }
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                _logger.Info(e1.Message + " " + e1.StackTrace);
+                _logger.Info(ex.Message + " " + ex.StackTrace);
             }
             // The external maths tools are killed by process name when the blackboard closes.
             CloseExe();

@@ -651,8 +651,8 @@ namespace DorlaTo.BlackBord
                     {
                         if (!_currenModel.IsSave)//new 新建板书 
                         {
-                            MessageBoxForBb frm2 = new MessageBoxForBb(2, "新建板书一");
-                            if (frm2.ShowDialog() == DialogResult.OK)
+                            MessageBoxForBb nameDialog = new MessageBoxForBb(2, "新建板书一");
+                            if (nameDialog.ShowDialog() == DialogResult.OK)
                             {
                                 if (_dicbordList.Count != 0)
                                 {
@@ -660,7 +660,7 @@ namespace DorlaTo.BlackBord
                                     var key = (_dicbordList.Keys).ElementAt(max - 1);
                                     var index = _dicbordList[key].Index;
                                 }
-                                _currenModel.name = frm2.Tag.ToString();
+                                _currenModel.name = nameDialog.Tag.ToString();
                                 SaveBb();
                                 //add new page to booklist
                                 if (!isExit)
@@ -744,9 +744,9 @@ namespace DorlaTo.BlackBord
             foreach (var item in _currentpnl.DrawObj.ListShape)
             {
                 Shape s = item.Clone();
-                foreach (var item2 in item._points)
+                foreach (var point in item._points)
                 {
-                    s._points.Add(item2);
+                    s._points.Add(point);
                 }
                 llist.Add(s);
             }
@@ -756,9 +756,9 @@ namespace DorlaTo.BlackBord
             foreach (var item in llist)
             {
                 Shape s = item.Clone();
-                foreach (var item2 in item._points)
+                foreach (var point in item._points)
                 {
-                    s._points.Add(item2);
+                    s._points.Add(point);
                 }
                 _currentpnl.DrawObj.ListShape.Add(s);
             }
@@ -787,9 +787,9 @@ namespace DorlaTo.BlackBord
                 item.Editevent += new EventHandler<EventArgs>(item_Editevent);
                 item.Deleteevent += new EventHandler<EventArgs>(item_Deleteevent);
                 // Existing rows move down 40 px so the new row sits at the top, at y = 0.
-                foreach (Control item2 in _frmBordList.pnlcontet.Controls)
+                foreach (Control row in _frmBordList.pnlcontet.Controls)
                 {
-                    item2.Location = new System.Drawing.Point(item2.Location.X, item2.Location.Y + 40);
+                    row.Location = new System.Drawing.Point(row.Location.X, row.Location.Y + 40);
                 }
                 _frmBordList.pnlcontet.Controls.Add(item);
             }
@@ -1087,8 +1087,8 @@ namespace DorlaTo.BlackBord
             {
                 // A board that has never been saved is named through dialog type 3 before the
                 // first save.
-                MessageBoxForBb frm2 = new MessageBoxForBb(3, "新建板书一");
-                if (frm2.ShowDialog() == DialogResult.OK)
+                MessageBoxForBb nameDialog = new MessageBoxForBb(3, "新建板书一");
+                if (nameDialog.ShowDialog() == DialogResult.OK)
                 {
                     if (_dicbordList.Count != 0)
                     {
@@ -1096,7 +1096,7 @@ namespace DorlaTo.BlackBord
                         var key = (_dicbordList.Keys).ElementAt(max - 1);
                         var index = _dicbordList[key].Index;
                     }
-                    _currenModel.name = frm2.Tag.ToString();
+                    _currenModel.name = nameDialog.Tag.ToString();
                     SaveBb();
                 }
             }
