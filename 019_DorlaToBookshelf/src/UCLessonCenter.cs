@@ -505,9 +505,9 @@ namespace DorlaTo.Bookshelf
             // exception leaves this method before the shelf is added to the panel.
             List<TeachMatlModel> baseCommidityModels = commityService.TeachMatlModelList.OrderByDescending(item => DateTime.Parse(item.commidity.download_time)).ToList();
             List<BookModel> baseModelLst = new List<BookModel>();
-            foreach (TeachMatlModel item1 in baseCommidityModels)
+            foreach (TeachMatlModel book in baseCommidityModels)
             {
-                baseModelLst.Add(item1);
+                baseModelLst.Add(book);
             }
             ucBookshelf.InitialData(baseModelLst, 1);
             // An empty shelf gets ShowShowShop before ShowOrigion. The second argument to
@@ -527,9 +527,9 @@ namespace DorlaTo.Bookshelf
             pnlContenent.Controls.Clear();
             List<TeachAssModel> baseCommidityModels = commityService.TeachAssModelList.OrderByDescending(item => DateTime.Parse(item.commidity.download_time)).ToList();
             List<BookModel> baseModelLst = new List<BookModel>();
-            foreach (TeachAssModel item1 in baseCommidityModels)
+            foreach (TeachAssModel book in baseCommidityModels)
             {
-                baseModelLst.Add(item1);
+                baseModelLst.Add(book);
             }
             lanriViaAss.InitialData(baseModelLst, 24);
             if (baseModelLst.Count == 0)
@@ -552,9 +552,9 @@ namespace DorlaTo.Bookshelf
             pnlContenent.Controls.Clear();
             List<ExcResourceModel> baseCommidityModels = commityService.ExcResourceModelList.OrderByDescending(item => DateTime.Parse(item.commidity.download_time)).ToList();
             List<BookModel> baseModelLst = new List<BookModel>();
-            foreach (ExcResourceModel item1 in baseCommidityModels)
+            foreach (ExcResourceModel book in baseCommidityModels)
             {
-                baseModelLst.Add(item1);
+                baseModelLst.Add(book);
             }
             ucExcResource.InitialData(baseModelLst, 3);
             if (baseModelLst.Count == 0)
@@ -722,12 +722,12 @@ namespace DorlaTo.Bookshelf
         #endregion
         private void pnlBookshelfnav_Paint(object sender, PaintEventArgs e)
         {
-            Control c1 = sender as Control;
-            if (c1 != null)
+            Control control = sender as Control;
+            if (control != null)
             {
                 // The size is reduced by 1 because DrawRectangle covers width + 1 pixels. A 128×56
                 // panel gets a 127×55 rectangle that ends on its last pixel.
-                e.Graphics.DrawRectangle(penline, new Rectangle(new Point(0, 0), new Size(c1.Size.Width - 1, c1.Size.Height - 1)));
+                e.Graphics.DrawRectangle(penline, new Rectangle(new Point(0, 0), new Size(control.Size.Width - 1, control.Size.Height - 1)));
             }
         }
 

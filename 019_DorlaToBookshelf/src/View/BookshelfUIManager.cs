@@ -12,7 +12,7 @@ namespace DorlaTo.Bookshelf.View
     /// </summary>
     public class BookshelfUIManager : IBookshelfUI
     {
-        Form f1;
+        Form popup;
         Form mainView;
 
         /// <summary>
@@ -23,50 +23,50 @@ namespace DorlaTo.Bookshelf.View
         {
             try
             {
-                // Rebuilds the popup when f1 has been cleared by deactivation or never got a
+                // Rebuilds the popup when it has been cleared by deactivation or never got a
                 // handle.
-                if (f1==null||f1.IsHandleCreated == false)
+                if (popup==null||popup.IsHandleCreated == false)
                 {
-                    f1 = new Form();
-                    this.f1.Font = new Font("宋体", 12F, GraphicsUnit.Pixel);
-                    this.f1.FormBorderStyle = FormBorderStyle.None;
+                    popup = new Form();
+                    this.popup.Font = new Font("宋体", 12F, GraphicsUnit.Pixel);
+                    this.popup.FormBorderStyle = FormBorderStyle.None;
 
                     var uclist = new DorlaToList();
                     uclist.Dock = DockStyle.Fill;
-                    f1.Controls.Add(uclist);
-                    f1.Width = 360;
-                    f1.Height = 350;
+                    popup.Controls.Add(uclist);
+                    popup.Width = 360;
+                    popup.Height = 350;
                     uclist.GetMemoryBookData();
                     // The process main window owns the popup. While it exists, the popup follows
                     // that window at an offset of 75 and 115 from its top-left corner.
                     mainView = Control.FromHandle(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle) as Form ?? DorlaTo.Platform.Core.Service.FacadeExtension.UILayer(DorlaTo.Platform.Core.App.MyApp.Facade).MainUI as Form;
                     EventHandler onLocationChanged = (o, e) =>
                         {
-                            if (f1 == null || !f1.IsHandleCreated)
+                            if (popup == null || !popup.IsHandleCreated)
                                 return;
-                            f1.Location = new Point(mainView.Location.X + 75, mainView.Location.Y + 115);
+                            popup.Location = new Point(mainView.Location.X + 75, mainView.Location.Y + 115);
                         };
                     mainView.LocationChanged += onLocationChanged;
                     // Clicking away closes the popup unless a book is being opened. It also
                     // detaches the LocationChanged handler so the main window stops moving a dead
                     // form.
-                    f1.Deactivate += (o, e) =>
+                    popup.Deactivate += (o, e) =>
                     {
                         if (uclist.IsOpened) return;
 
-                        f1.Close();
+                        popup.Close();
                         mainView.LocationChanged -= onLocationChanged;
-                        f1 = null;
+                        popup = null;
                     };
-                    f1.Owner = mainView;
-                    f1.Show();
+                    popup.Owner = mainView;
+                    popup.Show();
                     // Location is set after Show so the form's default start position does not
                     // override it.
-                    f1.Location = point;
+                    popup.Location = point;
                 }
                 else
                 {
-                    f1.Location = point;
+                    popup.Location = point;
                 }
             }
             catch (Exception)
