@@ -590,8 +590,8 @@ namespace DorlaTo.Bookshelf
         private void lblMywwstudy_Click(object sender, EventArgs e)
         {
             this.SuspendLayout();
-            Label lb1 = sender as Label;
-            if (lb1 == null)
+            Label label = sender as Label;
+            if (label == null)
             {
                 return;
             }
@@ -601,8 +601,8 @@ namespace DorlaTo.Bookshelf
             }
             // Same highlight colour the constructor gives the default label. The previous label
             // goes back to the grey set above.
-            lb1.ForeColor = Color.FromArgb(2, 159, 211);
-            LastSelectNavLable = lb1;
+            label.ForeColor = Color.FromArgb(2, 159, 211);
+            LastSelectNavLable = label;
             if (sender == lblMyBook)
             {
                 ShowMyBook();

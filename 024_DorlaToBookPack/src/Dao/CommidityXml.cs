@@ -228,15 +228,15 @@ namespace DorlaTo.BookPack.Dao
                         // collected, regardless of where it sits.
                         XmlNodeList xmlNodeList = xmlDoc.GetElementsByTagName(typeName);
                         //调用nodeProperty的add方法，添加相应的item
-                        int nodeIndex1 = 0;
+                        int itemIndex = 0;
                         foreach (System.Xml.XmlElement element in xmlNodeList)
                         {
-                            object nodeObj1 = Activator.CreateInstance(generictype);
+                            object itemObj = Activator.CreateInstance(generictype);
                             // The element's position in that list is passed on, so item n is
                             // filled from the n-th element of that tag name.
-                            initNodeObject(xmlDoc, nodeObj1, nodeIndex1);
-                            nodeIndex1++;
-                            method.Invoke(classType, new object[] { nodeObj1 });
+                            initNodeObject(xmlDoc, itemObj, itemIndex);
+                            itemIndex++;
+                            method.Invoke(classType, new object[] { itemObj });
                         }
                         nodeProperty.SetValue(nodeObj, classType, null);
                     }

@@ -129,7 +129,7 @@ namespace DorlaTo.BookPack.Service
                 Init(epubFileName);
                 DorlaTo.Common.CharHelper.DebugHelper.PerformanceCounter("解压到临时目录----初始化耗时:", st);
 
-                DateTime st1 = DateTime.Now;
+                DateTime decryptStart = DateTime.Now;
                 //解压缩包，并获取解密信息
                 if (cryptoed)
                 {
@@ -139,25 +139,25 @@ namespace DorlaTo.BookPack.Service
                 {
                    rVariant.TempUserPackingRawEpubFileName = epubFileName;
                 }
-                DorlaTo.Common.CharHelper.DebugHelper.PerformanceCounter("解压到临时目录----解密到临时目录耗时:", st1);
+                DorlaTo.Common.CharHelper.DebugHelper.PerformanceCounter("解压到临时目录----解密到临时目录耗时:", decryptStart);
 
 
                 //解压Book数据包到临时目录
-                DateTime st2 = DateTime.Now;
+                DateTime extractStart = DateTime.Now;
                 //读取临时目录epub数据文件
                 EPubDiscripFileReader reader = new EPubDiscripFileReader(rVariant);
                 reader.Extract(readProgress);
 
-                DorlaTo.Common.CharHelper.DebugHelper.PerformanceCounter("解压到临时目录----解压缩到临时目录耗时:", st2);
+                DorlaTo.Common.CharHelper.DebugHelper.PerformanceCounter("解压到临时目录----解压缩到临时目录耗时:", extractStart);
 
                 //删除临时加密文件
-                DateTime st3 = DateTime.Now;
+                DateTime deleteStart = DateTime.Now;
                 if (cryptoed)
                 {
                     FileHelper.DeleteFile(rVariant.TempUserPackingRawEpubFileName);             //delete raw epub
                 }
 
-                DorlaTo.Common.CharHelper.DebugHelper.PerformanceCounter("解压到临时目录----FileHelper.DeleteFile耗时:", st3);
+                DorlaTo.Common.CharHelper.DebugHelper.PerformanceCounter("解压到临时目录----FileHelper.DeleteFile耗时:", deleteStart);
 
                 return rVariant;
             }
