@@ -1803,13 +1803,13 @@ namespace DorlaTo.BlackBord
                     // system minimize and maximize commands apply to it.
                     if (this.MaximizeBox)
                     {
-                        cp.Style |= 0x10000;//WS_MAXIMIZEBOX
+                        cp.Style |= (int)WindowStyle.WS_MAXIMIZEBOX;
                     }
                     if (this.MinimizeBox)
                     {
-                        cp.Style |= 0x00020000;//WS_MINIMIZEBOX
+                        cp.Style |= (int)WindowStyle.WS_MINIMIZEBOX;
                     }
-                    cp.ClassStyle |= 0x020000;
+                    cp.ClassStyle |= (int)ClassStyle.CS_DropSHADOW;
                 }
                 return cp;
             }

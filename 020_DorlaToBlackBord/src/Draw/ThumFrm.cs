@@ -991,7 +991,7 @@ namespace DorlaTo.BlackBord.Draw
                     {
                         cp.ExStyle |= 0x02000000;
                     }
-                    cp.ClassStyle |= 0x00020000;
+                    cp.ClassStyle |= (int)ClassStyle.CS_DropSHADOW;
                 }
                 return cp;
             }

@@ -444,9 +444,9 @@ namespace DorlaTo.BlackBord.views
                     // They are added only at run time, and only when the matching property is
                     // true.
                     if (MaximizeBox)
-                        cp.Style |= 0x10000;
+                        cp.Style |= (int)WindowStyle.WS_MAXIMIZEBOX;
                     if (MinimizeBox)
-                        cp.Style |= 0x20000;
+                        cp.Style |= (int)WindowStyle.WS_MINIMIZEBOX;
                 }
                 return cp;
             }
