@@ -476,9 +476,9 @@ namespace DorlaTo.BlackBord
                     shape.FrmWidth = item.FrmWidth;
                     shape._typebrush = item._typebrush;
                     List<Point> templ = new List<Point>();
-                    foreach (var pig in item._points)
+                    foreach (var point in item._points)
                     {
-                        Point p = new Point(pig.X, pig.Y);
+                        Point p = new Point(point.X, point.Y);
                         templ.Add(p);
                     }
                     shape._points = templ;
