@@ -411,35 +411,35 @@ namespace DorlaTo.Bookshelf
                 }
             }//foreach
         }
-        private void ShowDowningLoadbookall(BookFileTaskInf FileTransferInf1, commidity svrCom)
+        private void ShowDowningLoadbookall(BookFileTaskInf bookTask, commidity svrCom)
         {
-            if (FileTransferInf1 != null)
+            if (bookTask != null)
             {
                 // The task's CommidityId replaces whatever id the commidity carried.
-                svrCom.id = FileTransferInf1.CommidityId;//小学数学下载有问题，因为本地数据库为空
+                svrCom.id = bookTask.CommidityId;//小学数学下载有问题，因为本地数据库为空
                 BookModel book = CommidityModelFactory.CreateCommidityModel(svrCom.com_type);
                 book.commidity = svrCom;
                 // Minute precision. Items stamped in the same minute tie in the descending sort,
                 // and OrderByDescending is stable, so they keep their source order.
                 book.commidity.download_time = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm");
-                book.BookFileTaskInf = FileTransferInf1;
+                book.BookFileTaskInf = bookTask;
                 ShowDowningBook(book);
             }
         }
-        private void ShowDowningLoadbook(object FileTransferInf1)
+        private void ShowDowningLoadbook(object bookTask)
         {
-            if (FileTransferInf1 != null)
+            if (bookTask != null)
             {
-                commidity svrCom = (FileTransferInf1 as BookFileTaskInf).commidity as commidity;
+                commidity svrCom = (bookTask as BookFileTaskInf).commidity as commidity;
                 if (svrCom != null)
                 {
                     // The cast does not copy, so this id and the download_time below are written
                     // onto the commidity object the task itself holds.
-                    svrCom.id = (FileTransferInf1 as BookFileTaskInf).CommidityId;//小学数学下载有问题，因为本地数据库为空
+                    svrCom.id = (bookTask as BookFileTaskInf).CommidityId;//小学数学下载有问题，因为本地数据库为空
                     BookModel book = CommidityModelFactory.CreateCommidityModel(svrCom.com_type);
                     book.commidity = svrCom;
                     book.commidity.download_time = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm");
-                    book.BookFileTaskInf = FileTransferInf1;
+                    book.BookFileTaskInf = bookTask;
                     ShowDowningBook(book);
                 }
             }
