@@ -43,9 +43,7 @@ namespace DorlaTo.Schedule.Dao
         public List<BookInfo> QueryRecentlyReadRecord(string userid, int num)
         {
             // Always returns an empty list.
-            List<BookInfo> bls = new List<BookInfo>();
-          
-            return bls;
+            return new List<BookInfo>();
         }
 
         /// <summary>
@@ -56,9 +54,7 @@ namespace DorlaTo.Schedule.Dao
         public BookInfo GetBookInfo(string commidityid)
         {
             // Always returns null.
-            BookInfo bi = null;
-          
-            return bi;
+            return null;
         }
 
         public List<commidity> GetAllBookModel(string userid)

@@ -46,8 +46,7 @@ namespace DorlaTo.BookPack.Utility
         {
             // Every getter here only joins strings with a backslash; nothing is created on disk,
             // and a prefix ending in a backslash gives a doubled separator.
-            string path = pathPerfix + @"\OPS";
-            return (path);
+            return pathPerfix + @"\OPS";
         }
 
         /// <summary>
@@ -55,8 +54,7 @@ namespace DorlaTo.BookPack.Utility
         /// </summary>
         public static string GetOpsCssDirectory(string pathPerfix)
         {
-            string path = pathPerfix + @"\OPS\" + "Css";
-            return (path);
+            return pathPerfix + @"\OPS\" + "Css";
         }
 
         /// <summary>
@@ -64,8 +62,7 @@ namespace DorlaTo.BookPack.Utility
         /// </summary>
         public static string GetOpsImageDirectory(string pathPerfix)
         {
-            string path = pathPerfix + @"\OPS\" + "Image";
-            return (path);
+            return pathPerfix + @"\OPS\" + "Image";
         }
 
         /// <summary>
@@ -73,8 +70,7 @@ namespace DorlaTo.BookPack.Utility
         /// </summary>
         public static string GetOpsNoteDirectory(string pathPerfix)
         {
-            string path = pathPerfix + @"\OPS\" + "note";
-            return (path);
+            return pathPerfix + @"\OPS\" + "note";
         }
 
 
@@ -83,8 +79,7 @@ namespace DorlaTo.BookPack.Utility
         /// </summary>
         public static string GetOpsPaintDirectory(string pathPerfix)
         {
-            string path = pathPerfix + @"\OPS\" + "paint";
-            return (path);
+            return pathPerfix + @"\OPS\" + "paint";
         }
 
 
@@ -93,8 +88,7 @@ namespace DorlaTo.BookPack.Utility
         /// </summary>
         public static string GetOpsResourceDirectory(string pathPerfix)
         {
-            string path = pathPerfix + @"\OPS\" + "resource";
-            return (path);
+            return pathPerfix + @"\OPS\" + "resource";
         }
 
         /// <summary>
@@ -102,8 +96,7 @@ namespace DorlaTo.BookPack.Utility
         /// </summary>
         public static string GetOpsDatabaseDirectory(string pathPerfix)
         {
-            string path = pathPerfix + @"\OPS\" + "database";
-            return (path);
+            return pathPerfix + @"\OPS\" + "database";
         }
 
 
@@ -113,8 +106,7 @@ namespace DorlaTo.BookPack.Utility
         /// </summary>
         public static string GetCssDirectory(string pathPerfix)
         {
-            string path = pathPerfix + @"\Css";
-            return (path);
+            return pathPerfix + @"\Css";
         }
 
         /// <summary>
@@ -122,8 +114,7 @@ namespace DorlaTo.BookPack.Utility
         /// </summary>
         public static string GetImageDirectory(string pathPerfix)
         {
-            string path = pathPerfix + @"\Image";
-            return (path);
+            return pathPerfix + @"\Image";
         }
 
         /// <summary>
@@ -131,8 +122,7 @@ namespace DorlaTo.BookPack.Utility
         /// </summary>
         public static string GetNoteDirectory(string pathPerfix)
         {
-            string path = pathPerfix + @"\note";
-            return (path);
+            return pathPerfix + @"\note";
         }
 
 
@@ -141,8 +131,7 @@ namespace DorlaTo.BookPack.Utility
         /// </summary>
         public static string GetPaintDirectory(string pathPerfix)
         {
-            string path = pathPerfix + @"\paint";
-            return (path);
+            return pathPerfix + @"\paint";
         }
 
 
@@ -151,8 +140,7 @@ namespace DorlaTo.BookPack.Utility
         /// </summary>
         public static string GetResourceDirectory(string pathPerfix)
         {
-            string path = pathPerfix + @"\resource";
-            return (path);
+            return pathPerfix + @"\resource";
         }
 
         /// <summary>
@@ -160,8 +148,7 @@ namespace DorlaTo.BookPack.Utility
         /// </summary>
         public static string GetDatabaseDirectory(string pathPerfix)
         {
-            string path = pathPerfix + @"\database";
-            return (path);
+            return pathPerfix + @"\database";
         }
 
         #endregion output
