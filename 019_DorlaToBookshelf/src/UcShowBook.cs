@@ -574,15 +574,15 @@ namespace DorlaTo.Bookshelf
             };
             dlg.Show(this);
 
-            Point point2 = this.PointToScreen(new Point(0, 0));
+            Point tileScreenPoint = this.PointToScreen(new Point(0, 0));
             // The popup opens under the tile when the tile's bottom edge stays above the primary
             // screen height minus 100 pixels (40 + 60); otherwise it opens above the tile. On a
             // 1080-pixel screen the limit is 980, so a 146-pixel tile at Y=900 (bottom 1046) gets
             // the popup at 900 minus the popup height.
-            if (Screen.PrimaryScreen.Bounds.Height-40-60> this.Height + point2.Y)
-                dlg.Location = new Point(point2.X, point2.Y + this.Height);
+            if (Screen.PrimaryScreen.Bounds.Height-40-60> this.Height + tileScreenPoint.Y)
+                dlg.Location = new Point(tileScreenPoint.X, tileScreenPoint.Y + this.Height);
             else
-                dlg.Location = new Point(point2.X, point2.Y - dlg.Height);
+                dlg.Location = new Point(tileScreenPoint.X, tileScreenPoint.Y - dlg.Height);
 
         }
 
@@ -985,12 +985,12 @@ namespace DorlaTo.Bookshelf
 
                     // 生成蒙版
 
-                    Rectangle rec1 = new Rectangle(0, rect.Height - 34, rect.Width, 34);
+                    Rectangle titleRect = new Rectangle(0, rect.Height - 34, rect.Width, 34);
                     if (this.Book.commidity.content_type_name != "微课网"&&this.Book.commidity.content_type!=198)
                     {
                         // Dark band along the bottom 34 pixels, at alpha 180 of 255, under the
                         // title.
-                        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(180, Color.Black)), rec1);
+                        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(180, Color.Black)), titleRect);
                     } 
 
                     if (!string.IsNullOrEmpty(lblTitle.Text.Trim()))
@@ -1000,11 +1000,11 @@ namespace DorlaTo.Bookshelf
 
                         SizeF sizeF = e.Graphics.MeasureString(lblTitle.Text.Trim(), lblTitle.Font);
 
-                        rec1.X = 2;
+                        titleRect.X = 2;
                         // Centres the text vertically in the band. With height 140 and text height
                         // 19 the band starts at 106, so Y = (34 - 19) / 2 + 106 = 113.
-                        rec1.Y = (rec1.Height - (int)sizeF.Height) / 2 + rec1.Y;
-                        rec1.Height = lblTitle.Height - 5;
+                        titleRect.Y = (titleRect.Height - (int)sizeF.Height) / 2 + titleRect.Y;
+                        titleRect.Height = lblTitle.Height - 5;
                         int a = (int)sizeF.Width;
                         if (this.Book.commidity.content_type_name != "微课网" && this.Book.commidity.content_type != 198)
                         {
@@ -1018,7 +1018,7 @@ namespace DorlaTo.Bookshelf
                         // Type 198 draws no title.
                         if (this.Book.commidity.content_type != 198)
                         {
-                            e.Graphics.DrawString(lblTitle.Text.Trim(), lblTitle.Font, new SolidBrush(lblTitle.ForeColor), rec1, strFormat);
+                            e.Graphics.DrawString(lblTitle.Text.Trim(), lblTitle.Font, new SolidBrush(lblTitle.ForeColor), titleRect, strFormat);
                         }
                     }
                 }
