@@ -386,10 +386,10 @@ namespace DorlaTo.BlackBord
             Console.WriteLine(SourceSize.Width + "  " + SourceSize.Height);
             Point Tp = canvas.PointToScreen(_SourceRcC.Location);
 
-            Point Tp2 = DrawCon.PointToClient(Tp);
-            Console.WriteLine("x:" + Tp2.X + "  y:" + Tp2.Y);
+            Point drawConPoint = DrawCon.PointToClient(Tp);
+            Console.WriteLine("x:" + drawConPoint.X + "  y:" + drawConPoint.Y);
 
-            Rectangle _SourceRcP = new Rectangle(Tp2, SourceSize);
+            Rectangle _SourceRcP = new Rectangle(drawConPoint, SourceSize);
             Rectangle TargetRc = new Rectangle(new Point(0, 0), SourceSize);
             Graphics Gtxt = Graphics.FromImage(TempBitMap);
             Gtxt.DrawImage(_backgroundImage, TargetRc, _SourceRcP, GraphicsUnit.Pixel);
@@ -418,11 +418,11 @@ namespace DorlaTo.BlackBord
             Console.WriteLine(SourceSize.Width + "  " + SourceSize.Height);
             Point Tp = canvas.PointToScreen(SourceRec.Location);
 
-            Point Tp2 = DrawCon.PointToClient(Tp);
-            Console.WriteLine("x:" + Tp2.X + "  y:" + Tp2.Y);
+            Point drawConPoint = DrawCon.PointToClient(Tp);
+            Console.WriteLine("x:" + drawConPoint.X + "  y:" + drawConPoint.Y);
 
 
-            Rectangle WinSize = new Rectangle(Tp2, SourceSize);
+            Rectangle WinSize = new Rectangle(drawConPoint, SourceSize);
 
             Rectangle TargetRec = new Rectangle(new Point(0, 0), SourceSize);
             Graphics Gtxt = Graphics.FromImage(TempBitMap);
