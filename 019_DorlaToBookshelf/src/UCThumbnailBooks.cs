@@ -191,10 +191,10 @@ namespace DorlaTo.Bookshelf
                         var bookItem = item as UcShowBook;
                         if (bookItem != null)
                         {
-                            if (bookItem.Book.commidity.id == ((BookModel)mm.Father).commidity.id)
+                            if (bookItem.Book.commidity.id == mm.Father.commidity.id)
                             {
                                 bookItem.pnldownpage.Visible = false;
-                                bookItem.InitialData((BookModel)mm.Father);
+                                bookItem.InitialData(mm.Father);
                                 break;
                             }
                         }
@@ -336,9 +336,9 @@ namespace DorlaTo.Bookshelf
                         var bookItem = item as UcShowBook;
                         if (bookItem != null)
                         {
-                            if (bookItem.Book.commidity.id == ((BookModel)mm.Father).commidity.id)
+                            if (bookItem.Book.commidity.id == mm.Father.commidity.id)
                             {
-                                bookItem.InitialData((BookModel)mm.Father);
+                                bookItem.InitialData(mm.Father);
                                 break;
                             }
                         }
