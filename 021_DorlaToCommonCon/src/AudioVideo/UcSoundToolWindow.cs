@@ -377,7 +377,7 @@ namespace DorlaTo.CommonCon.AudioVideo
                     // Both sides are cast to int, so fractions are dropped. For example, a
                     // duration of 125.7 gives Maximum 125, and a position of 125.2 counts as the
                     // end.
-                    if (tem >= (int)msPosition.Maximum || IMediaPlayer.IsPlaying()==false )
+                    if (tem >= msPosition.Maximum || IMediaPlayer.IsPlaying()==false )
                     {
                         IMediaPlayer.Stop();
                         timerPlay.Enabled = false;

@@ -62,17 +62,17 @@ namespace FontStock
 
         private void toGraiphPath(int radius, int width3, int height3, int lwidth, Rectangle rect, System.Drawing.Drawing2D.GraphicsPath roundRect)
         {
-            roundRect.AddLine((int)rect.Left + radius - 1, (int)rect.Top - 1, (int)(rect.Right - radius), (int)rect.Top - 1);
+            roundRect.AddLine(rect.Left + radius - 1, rect.Top - 1, rect.Right - radius, rect.Top - 1);
             roundRect.AddArc(rect.Right - radius, rect.Top - 1, radius, radius, 270, 90);
-            roundRect.AddLine((int)rect.Right, (int)rect.Top + radius, (int)rect.Right, (int)(rect.Bottom - radius - height3));
+            roundRect.AddLine(rect.Right, rect.Top + radius, rect.Right, rect.Bottom - radius - height3);
             roundRect.AddArc(rect.Right - radius, rect.Bottom - height3 - radius, radius, radius, 0, 90);
-            roundRect.AddLine((int)rect.Right - radius, (int)rect.Bottom - height3, (int)(rect.Left + radius + width3 + lwidth), (int)rect.Bottom - height3);
-            roundRect.AddLine((int)rect.Left + radius + width3 + lwidth, (int)rect.Bottom - height3, (int)(rect.Left + radius + lwidth + width3 / 2), (int)rect.Bottom);
-            roundRect.AddLine((int)(rect.Left + radius + width3 / 2 + lwidth), (int)rect.Bottom, (int)(rect.Left + radius + lwidth), (int)(rect.Bottom - height3));
-            roundRect.AddLine((int)rect.Left + radius + lwidth, (int)rect.Bottom - height3, (int)rect.Left + radius, (int)rect.Bottom - height3);
-            roundRect.AddArc(rect.Left - 1, (int)(rect.Bottom - radius - height3), radius, radius, 90, 90);
-            roundRect.AddLine((int)rect.Left - 1, (int)(rect.Top + radius), (int)rect.Left - 1, (int)(rect.Bottom - radius - height3));
-            roundRect.AddArc((int)rect.Left - 1, (int)rect.Top - 1, radius, radius, 180, 90);
+            roundRect.AddLine(rect.Right - radius, rect.Bottom - height3, rect.Left + radius + width3 + lwidth, rect.Bottom - height3);
+            roundRect.AddLine(rect.Left + radius + width3 + lwidth, rect.Bottom - height3, rect.Left + radius + lwidth + width3 / 2, rect.Bottom);
+            roundRect.AddLine(rect.Left + radius + width3 / 2 + lwidth, rect.Bottom, rect.Left + radius + lwidth, rect.Bottom - height3);
+            roundRect.AddLine(rect.Left + radius + lwidth, rect.Bottom - height3, rect.Left + radius, rect.Bottom - height3);
+            roundRect.AddArc(rect.Left - 1, rect.Bottom - radius - height3, radius, radius, 90, 90);
+            roundRect.AddLine(rect.Left - 1, rect.Top + radius, rect.Left - 1, rect.Bottom - radius - height3);
+            roundRect.AddArc(rect.Left - 1, rect.Top - 1, radius, radius, 180, 90);
             roundRect.CloseAllFigures();
         }
         //闭合GraphicsPath
@@ -84,12 +84,12 @@ namespace FontStock
             // Bottom / 2 is the vertical middle only because ClientRectangle starts at Top 0. At
             // 121×186, the pointer tip is at (121, 93) and its base runs from y 88 to 98 at x 111.
             roundRect.AddLine(rect.Right - width3, rect.Bottom / 2 - height3 / 2, rect.Right, rect.Bottom / 2);
-            roundRect.AddLine((int)(rect.Right), rect.Bottom / 2, (int)(rect.Right - width3), (int)(rect.Bottom / 2 + height3 / 2));
+            roundRect.AddLine(rect.Right, rect.Bottom / 2, rect.Right - width3, rect.Bottom / 2 + height3 / 2);
             roundRect.AddArc(rect.Right - radius - width3, rect.Bottom - radius, radius, radius, 0, 90);
 
             roundRect.AddArc(rect.Left - 1, rect.Bottom - radius, radius, radius, 90, 90);
 
-            roundRect.AddArc((int)rect.Left - 1, (int)rect.Top - 1, radius, radius, 180, 90);
+            roundRect.AddArc(rect.Left - 1, rect.Top - 1, radius, radius, 180, 90);
             // Closing joins the top-left arc back to the first arc, forming the top edge.
             roundRect.CloseAllFigures();
         }

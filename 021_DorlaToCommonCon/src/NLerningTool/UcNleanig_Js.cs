@@ -50,7 +50,7 @@ namespace DorlaTo.CommonCon.NLerningTool
         {
             if (web_view != null)
             {
-                ((IDisposable)web_view).Dispose();
+                web_view.Dispose();
             }
             web_view = null;
             base.DisposedReference();
