@@ -64,8 +64,7 @@ namespace DorlaTo.Common.WeakEvents
 
             var expression = Expression.Lambda(delegateType, callExpression, paramExpression);
 
-            var dynamicDelegate = expression.Compile();
-            return dynamicDelegate;
+            return expression.Compile();
         }
 
         public static void Dispose()
