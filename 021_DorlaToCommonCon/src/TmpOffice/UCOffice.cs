@@ -247,21 +247,21 @@ namespace DorlaTo.CommonCon.TmpOffice
 
                     case OfficeCompoent.WORD:
                         {
-                            _Application application2 = (_Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")));
-                            version = application2.Version;
-                            object obj3 = Type.Missing;
-                            object obj4 = Type.Missing;
-                            object obj5 = Type.Missing;
+                            _Application wordApp = (_Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")));
+                            version = wordApp.Version;
+                            object saveChanges = Type.Missing;
+                            object originalFormat = Type.Missing;
+                            object routeDocument = Type.Missing;
                             // Word's Quit takes three optional by-ref parameters, so each one
                             // needs its own Missing variable.
-                            application2.Quit(ref obj3, ref obj4, ref obj5);
+                            wordApp.Quit(ref saveChanges, ref originalFormat, ref routeDocument);
                             break;
                         }
                     case OfficeCompoent.POWERPOINT:
                         {
-                            Application application3 = (Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("91493441-5A91-11CF-8700-00AA0060263B")));
-                            version = application3.Version;
-                            application3.Quit();
+                            Application pptApp = (Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("91493441-5A91-11CF-8700-00AA0060263B")));
+                            version = pptApp.Version;
+                            pptApp.Quit();
                             break;
                         }
                 }
