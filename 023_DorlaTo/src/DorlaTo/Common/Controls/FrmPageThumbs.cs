@@ -606,8 +606,8 @@ namespace DorlaTo.Common.Controls
                     case WM_ACTIVATEAPP:
                         // When the whole application loses activation (wParam 0), Deactivate is
                         // raised so the strip auto-hides.
-                        bool flag0 = (int)m.WParam != 0;
-                        if (!flag0)
+                        bool activeApp = (int)m.WParam != 0;
+                        if (!activeApp)
                         {
                             this.OnDeactivate(EventArgs.Empty);
                         }
@@ -616,8 +616,8 @@ namespace DorlaTo.Common.Controls
                     case WM_NCACTIVATE:
                         // When the non-client area goes inactive (wParam 0), Deactivate is also
                         // raised. Messages still reach base.WndProc afterwards.
-                        bool flag1 = (int)m.WParam != 0;
-                        if (!flag1)
+                        bool active = (int)m.WParam != 0;
+                        if (!active)
                         {
                             this.OnDeactivate(EventArgs.Empty);
                         }
