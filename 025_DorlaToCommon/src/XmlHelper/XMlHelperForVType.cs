@@ -26,8 +26,8 @@ namespace DorlaTo.Common.XmlHelper
             // the stored branchType setting is only read when no such file was applied.
             if (!UpdateVersionTypeFile())
             {
-                string value2 = ConfigAppSettingsHelper.GetInstance().GetStringValue("branchType","common");
-                BranchType = (BranchType)Enum.Parse(typeof(BranchType), value2);
+                string branchType = ConfigAppSettingsHelper.GetInstance().GetStringValue("branchType","common");
+                BranchType = (BranchType)Enum.Parse(typeof(BranchType), branchType);
             }
         }
 
