@@ -562,14 +562,14 @@ namespace DorlaTo.Common.Controls.CustomList
 		/// opt comes from the tile: -1 is close, 1 is the add tile, 0 is a plain click. Nothing
 		/// changes unless the host's ItemClick returns true.
 		/// </summary>
-		void item_ItemClick(object arg1, int arg2)
+		void item_ItemClick(object dataItem, int opt)
 		{
-			bool rev = OnItemClick(arg1, arg2);
+			bool rev = OnItemClick(dataItem, opt);
 			if (!rev) return;
 
-			if (arg2 == -1)
-				RemoveItem(arg1);
-			else if (arg2 == 1)
+			if (opt == -1)
+				RemoveItem(dataItem);
+			else if (opt == 1)
 			{
 				// The host is expected to have appended the new record to DataSource, since its
 				// last element becomes the new tile.
