@@ -109,12 +109,12 @@ namespace DorlaTo.CommonCon.AudioVideo
         /// <summary>
         /// 在工程关闭后清空播放器的状态
         /// </summary>
-        /// <param name="arg1"></param>
-        /// <param name="arg2"></param>
-        private void TeachBus_ProjectAction(ProjectModel arg1, ProjectActionType arg2)
+        /// <param name="project"></param>
+        /// <param name="actionType"></param>
+        private void TeachBus_ProjectAction(ProjectModel project, ProjectActionType actionType)
         {
             // Only the Close action resets the player. Other project actions leave it playing.
-            if (arg2 == ProjectActionType.Close)
+            if (actionType == ProjectActionType.Close)
             {
                 ucVlcPlayer.Close();
             }

@@ -89,9 +89,9 @@ namespace DorlaTo.CommonCon.AudioVideo
             ucVlcPlayer.Close();
         }
 
-        void TeachBus_ProjectAction(ProjectModel arg1, ICore.Bus.ProjectActionType arg2)
+        void TeachBus_ProjectAction(ProjectModel project, ICore.Bus.ProjectActionType actionType)
         {
-            if (arg2 == ICore.Bus.ProjectActionType.Load)
+            if (actionType == ICore.Bus.ProjectActionType.Load)
             {
                 ucVlcPlayer.Close();
             }
