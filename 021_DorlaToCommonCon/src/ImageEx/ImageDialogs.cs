@@ -63,11 +63,11 @@ namespace DorlaTo.CommonCon.ImageEx
     /// <summary>
     /// New width and height of the picture.
     /// </summary>
-    public class InsertTextForm1 : ImageDialog
+    public class ResizeForm : ImageDialog
     {
         private readonly NumericUpDown _width, _height;
 
-        public InsertTextForm1()
+        public ResizeForm()
             : base("调整大小")
         {
             _width = AddNumber("宽度", 1, 10000);

@@ -432,7 +432,7 @@ namespace DorlaTo.CommonCon.ImageEx
 
         void resizeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            InsertTextForm1 frm = new InsertTextForm1();
+            ResizeForm frm = new ResizeForm();
             frm.NewWidth = imageHandler.CurrentBitmap.Width;
             frm.NewHeight = imageHandler.CurrentBitmap.Height;
             if (frm.ShowDialog() == DialogResult.OK)
