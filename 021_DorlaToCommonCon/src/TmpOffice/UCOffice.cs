@@ -427,15 +427,14 @@ namespace DorlaTo.CommonCon.TmpOffice
         /// </summary>
         protected void WriteRegistryKey(RegistryKey root, string keypath, string key, object value, RegistryValueKind valuekind)
         {
-            RegistryKey key2 = root;
             try
             {
-                key2.OpenSubKey(keypath, true).SetValue(key, value, valuekind);
-                key2.Close();
+                root.OpenSubKey(keypath, true).SetValue(key, value, valuekind);
+                root.Close();
             }
             catch
             {
-                key2.CreateSubKey(keypath).SetValue(key, value, valuekind);
+                root.CreateSubKey(keypath).SetValue(key, value, valuekind);
             }
         }
 
