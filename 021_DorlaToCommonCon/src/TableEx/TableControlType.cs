@@ -82,8 +82,8 @@ namespace DorlaTo.CommonCon.TableEx
             if (e.CommandContext != null && e.CommandContext.CommandParameter != null)
             {
                 // The parameter must be a string; other types throw InvalidCastException.
-                var e1 = (string)e.CommandContext.CommandParameter;
-                if (e1 != null) { (CurrentTeachControl.View as UcTable).DeleteTable(e1); }
+                var deleteKind = (string)e.CommandContext.CommandParameter;
+                if (deleteKind != null) { (CurrentTeachControl.View as UcTable).DeleteTable(deleteKind); }
             }
         }
 
@@ -93,8 +93,8 @@ namespace DorlaTo.CommonCon.TableEx
             {
                 // ToString lets any parameter type through, and InsertTable receives its text
                 // form.
-                var e1 = e.CommandContext.CommandParameter.ToString();
-                (CurrentTeachControl.View as UcTable).InsertTable(e1);
+                var insertKind = e.CommandContext.CommandParameter.ToString();
+                (CurrentTeachControl.View as UcTable).InsertTable(insertKind);
             }
         }
 
@@ -102,8 +102,8 @@ namespace DorlaTo.CommonCon.TableEx
         {
             if (e.CommandContext != null && e.CommandContext.CommandParameter != null)
             {
-                var e1 = e.CommandContext.CommandParameter.ToString();
-                if (e1 != null)
+                var bulletCode = e.CommandContext.CommandParameter.ToString();
+                if (bulletCode != null)
                 {
                     var cs = CurrentTeachControl.View as UcTable;
                     RichTextBoxEx.AdvRichTextBulletStyle st = RichTextBoxEx.AdvRichTextBulletStyle.NoNumber;
@@ -113,7 +113,7 @@ namespace DorlaTo.CommonCon.TableEx
                     // no-number defaults but passes true as the last flag. "7" and any unlisted
                     // code keep the same defaults with false. For example, "6" gives lowercase
                     // letters followed by a right parenthesis.
-                    switch (e1)
+                    switch (bulletCode)
                     {
                         case "1":
                             b = true;
@@ -155,7 +155,7 @@ namespace DorlaTo.CommonCon.TableEx
         {
             if (e.CommandContext != null && e.CommandContext.CommandParameter != null)
             {
-                var e1 = e.CommandContext.CommandParameter as FontFamily;
+                var fontFamily = e.CommandContext.CommandParameter as FontFamily;
             }
         }
 
@@ -164,7 +164,7 @@ namespace DorlaTo.CommonCon.TableEx
         {
             if (e.CommandContext != null && e.CommandContext.CommandParameter != null)
             {
-                var e1 = e.CommandContext.CommandParameter as FontFamily;
+                var fontFamily = e.CommandContext.CommandParameter as FontFamily;
             }
         }
 
@@ -173,7 +173,7 @@ namespace DorlaTo.CommonCon.TableEx
         {
             if (e.CommandContext != null && e.CommandContext.CommandParameter != null)
             {
-                var e1 = e.CommandContext.CommandParameter as FontFamily;
+                var fontFamily = e.CommandContext.CommandParameter as FontFamily;
             }
         }
 
@@ -182,7 +182,7 @@ namespace DorlaTo.CommonCon.TableEx
         {
             if (e.CommandContext != null && e.CommandContext.CommandParameter != null)
             {
-                var e1 = e.CommandContext.CommandParameter as FontFamily;
+                var fontFamily = e.CommandContext.CommandParameter as FontFamily;
             }
         }
 
@@ -191,7 +191,7 @@ namespace DorlaTo.CommonCon.TableEx
         {
             if (e.CommandContext != null && e.CommandContext.CommandParameter != null)
             {
-                var e1 = e.CommandContext.CommandParameter as FontFamily;
+                var fontFamily = e.CommandContext.CommandParameter as FontFamily;
             }
         }
 
@@ -200,7 +200,7 @@ namespace DorlaTo.CommonCon.TableEx
         {
             if (e.CommandContext != null && e.CommandContext.CommandParameter != null)
             {
-                var e1 = e.CommandContext.CommandParameter as FontFamily;
+                var fontFamily = e.CommandContext.CommandParameter as FontFamily;
             }
         }
 
@@ -225,9 +225,9 @@ namespace DorlaTo.CommonCon.TableEx
             if (e.CommandContext != null && e.CommandContext.CommandParameter != null)
             {
                 // A parameter that is not a FontFamily is ignored rather than thrown.
-                var e1 = e.CommandContext.CommandParameter as FontFamily;
-                if (e1 != null)
-                    (CurrentTeachControl.View as UcTable).SetTbFont(e1);
+                var fontFamily = e.CommandContext.CommandParameter as FontFamily;
+                if (fontFamily != null)
+                    (CurrentTeachControl.View as UcTable).SetTbFont(fontFamily);
             }
         }
 
