@@ -99,7 +99,7 @@ namespace DorlaTo.Common.Controls
             // (0x0002), so the window moves as if its caption were grabbed. ReleaseCapture must
             // run first so the system loop can take the mouse. Unlike the form-surface drag, this
             // path has no maximised or embedded check.
-            SendMessage(this.Handle, WM_SYSCOMMAND, 0xF012, 0);
+            SendMessage(this.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
         }
 
         public void btnMaxMin_Click(object sender, EventArgs e)
@@ -175,7 +175,7 @@ namespace DorlaTo.Common.Controls
                 ReleaseCapture();
                 // Same move hand-off as the title label. The flag is cleared here because the
                 // system move loop takes the mouse-up, so OnMouseUp may never see it.
-                SendMessage(this.Handle, WM_SYSCOMMAND, 0xF012, 0);
+                SendMessage(this.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
                 isMouseDown = false;
             }
 
