@@ -155,9 +155,8 @@ namespace FontStock
         {
             try
             {
-                string str = cp;
                 _hanziModel =
-                    FontStock.PinYin.Helper.PhoneticService.GetInstance().GetPhoneticSvr().FindWordBy(str);
+                    FontStock.PinYin.Helper.PhoneticService.GetInstance().GetPhoneticSvr().FindWordBy(cp);
                 // The passed reading overrides the looked-up phrase and becomes the displayed
                 // pinyin. If FindWordBy yields null, this line throws, the catch logs it and the
                 // designer texts remain.
