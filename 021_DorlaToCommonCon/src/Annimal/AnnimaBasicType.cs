@@ -78,8 +78,8 @@ namespace DorlaTo.CommonCon.Annimal
                 UcSWFPlayer ucSWFPlayer = CurrentTeachControl as UcSWFPlayer;
                 // CommandParameter must be a boxed int frame number. Any other boxed type, even a
                 // long, throws InvalidCastException when unboxed.
-                int num = (int)e.CommandContext.CommandParameter;
-                ucSWFPlayer.ScrollFrame(num);
+                int frame = (int)e.CommandContext.CommandParameter;
+                ucSWFPlayer.ScrollFrame(frame);
             }
         }
 
