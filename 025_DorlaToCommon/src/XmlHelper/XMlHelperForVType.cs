@@ -52,10 +52,10 @@ namespace DorlaTo.Common.XmlHelper
             {
                 string result = "";
                 // The path is built next to this assembly, not next to the process base directory.
-                string str = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\updateconfig\update.xml";
-                if (File.Exists(str))
+                string updateXmlPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\updateconfig\update.xml";
+                if (File.Exists(updateXmlPath))
                 {
-                    XmlReader reader = XmlReader.Create(str);
+                    XmlReader reader = XmlReader.Create(updateXmlPath);
                     while (reader.Read())
                     {
                         // Every version element is read, so the last one in the file wins.
