@@ -158,72 +158,72 @@ namespace DorlaTo.CommonCon.TmpOffice
         /// </summary>
         protected bool CheckTypeByCompoent(string fileName)
         {
-            string a = Path.GetExtension(fileName).ToLower().Replace(".", "");
+            string extension = Path.GetExtension(fileName).ToLower().Replace(".", "");
             // Read later by wb_DocumentCompleted, setToolbarStatus and GetCurrentApp, so it has to
             // be set before navigation.
-            this.tmpfiletype = a;
-            bool flag = false;
-            switch (a)
+            this.tmpfiletype = extension;
+            bool installed = false;
+            switch (extension)
             {
                 case "pps":
                     // The OR short-circuits, so a successful 2007 probe skips starting another
                     // instance for 2010.
                     if (this.IsInstalled(OfficeCompoent.POWERPOINT, Version.OFFICE2007) || this.IsInstalled(OfficeCompoent.POWERPOINT, Version.OFFICE2010))
                     {
-                        flag = true;
+                        installed = true;
                     }
                     break;
                     
                 case "ppsx":
                     if (this.IsInstalled(OfficeCompoent.POWERPOINT, Version.OFFICE2007) || this.IsInstalled(OfficeCompoent.POWERPOINT, Version.OFFICE2010))
                     {
-                        flag = true;
+                        installed = true;
                     }
                     break;
 
                 case "pptx":
                     if (this.IsInstalled(OfficeCompoent.POWERPOINT, Version.OFFICE2007) || this.IsInstalled(OfficeCompoent.POWERPOINT, Version.OFFICE2010))
                     {
-                        flag = true;
+                        installed = true;
                     }
                     break;
 
                 case "docx":
                     if (this.IsInstalled(OfficeCompoent.WORD, Version.OFFICE2007) || this.IsInstalled(OfficeCompoent.WORD, Version.OFFICE2010))
                     {
-                        flag = true;
+                        installed = true;
                     }
                     break;
 
                 case "xlsx":
                     if (this.IsInstalled(OfficeCompoent.EXCEL, Version.OFFICE2007) || this.IsInstalled(OfficeCompoent.EXCEL, Version.OFFICE2010))
                     {
-                        flag = true;
+                        installed = true;
                     }
                     break;
 
                 case "ppt":
                     if ((this.IsInstalled(OfficeCompoent.POWERPOINT, Version.OFFICE2007) || this.IsInstalled(OfficeCompoent.POWERPOINT, Version.OFFICE2010)) || this.IsInstalled(OfficeCompoent.POWERPOINT, Version.OFFICE2003))
                     {
-                        flag = true;
+                        installed = true;
                     }
                     break;
 
                 case "doc":
                     if ((this.IsInstalled(OfficeCompoent.WORD, Version.OFFICE2007) || this.IsInstalled(OfficeCompoent.WORD, Version.OFFICE2010)) || this.IsInstalled(OfficeCompoent.WORD, Version.OFFICE2003))
                     {
-                        flag = true;
+                        installed = true;
                     }
                     break;
 
                 case "xls":
                     if ((this.IsInstalled(OfficeCompoent.EXCEL, Version.OFFICE2007) || this.IsInstalled(OfficeCompoent.EXCEL, Version.OFFICE2010)) || this.IsInstalled(OfficeCompoent.EXCEL, Version.OFFICE2003))
                     {
-                        flag = true;
+                        installed = true;
                     }
                     break;
             }
-            return flag;
+            return installed;
         }
 
         /// <summary>
