@@ -169,13 +169,13 @@ namespace DorlaTo.CommonCon.TableEx
         /// <param name="e"></param>
         private void pnl_Paint(object sender, PaintEventArgs e)
         {
-            var flag = (sender as UcTabEx).IsSelect;
+            var selected = (sender as UcTabEx).IsSelect;
             var rang = e.ClipRectangle;
             // Shrinks the rectangle by one pixel because DrawRectangle covers Width + 1 by Height
             // + 1, which would put the right and bottom edges outside the clip.
             rang.Width -= 1;
             rang.Height -= 1;
-            if (flag)
+            if (selected)
             {
                 e.Graphics.DrawRectangle(new Pen(Color.Red), rang);
             }
