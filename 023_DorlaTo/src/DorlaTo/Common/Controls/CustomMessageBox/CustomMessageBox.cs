@@ -54,7 +54,7 @@ namespace DorlaTo.Common.Controls.CustomMessageBox
 			string[] flags = {_flag};
 			string[] messages=_info.Split(flags,StringSplitOptions.None);
 			int width=0;
-			int num=0;
+			int pieceIndex=0;
 
 			foreach(string s in messages)
 			{
@@ -62,9 +62,9 @@ namespace DorlaTo.Common.Controls.CustomMessageBox
 				// font, with a flag counted only between pieces. For "A*B" with flag "*" the total
 				// is w(A)+w(*)+w(B).
 				width+=(int)this.CreateGraphics().MeasureString(s,_infofont).Width;
-				if(_flag.Length>0&&(num<messages.Length-1))
+				if(_flag.Length>0&&(pieceIndex<messages.Length-1))
 					width+=(int)this.CreateGraphics().MeasureString(_flag,this._flagfont).Width;
-				num++;				
+				pieceIndex++;				
 			}
 			// This adds 13 px of margin per side, then raises the result to _minWidth. A measured
 			// 300 gives 400, and a measured 500 gives 526.
@@ -124,14 +124,14 @@ namespace DorlaTo.Common.Controls.CustomMessageBox
 			string[] flags = {_flag};
 			string[] messages=_info.Split(flags,StringSplitOptions.None);
 			int width=0;
-			int num=0;
+			int pieceIndex=0;
 
 			foreach(string s in messages)
 			{
 				width+=(int)this.CreateGraphics().MeasureString(s,_infofont).Width;
-				if(_flag.Length>0&&(num<messages.Length-1))
+				if(_flag.Length>0&&(pieceIndex<messages.Length-1))
 					width+=(int)this.CreateGraphics().MeasureString(_flag,this._flagfont).Width;
-				num++;				
+				pieceIndex++;				
 			}
 			return width;
 		}
@@ -158,21 +158,21 @@ namespace DorlaTo.Common.Controls.CustomMessageBox
 			{
 				string[] flags = {_flag};
 				string[] messages=_info.Split(flags,StringSplitOptions.None);
-				int num=0;
+				int pieceIndex=0;
 				foreach(string s in messages)
 				{
 					PointF ptInfo= new PointF(start,17.5f);
 					start+=e.Graphics.MeasureString(s,this._infofont).Width;
 					e.Graphics.DrawString(s, this._infofont, new System.Drawing.SolidBrush(this._textColor), ptInfo);
 					// No flag follows the last piece.
-					if(messages.Length-1==num)
+					if(messages.Length-1==pieceIndex)
 						break;
 					// The flag is drawn 7 px higher than the message text (10.5 against 17.5)
 					// because its font is larger.
 					PointF ptflag= new PointF(start,10.5f);
 					start+=e.Graphics.MeasureString(_flag,this._flagfont).Width;
 					e.Graphics.DrawString(this._flag, this._flagfont, new SolidBrush(this._textFlagColor), ptflag);				
-					num++;	
+					pieceIndex++;	
 				}						
 			}
 			else 
