@@ -68,8 +68,8 @@ namespace DorlaTo.CommonCon.TmpOffice
 
         protected bool CheckTypeByCompoent(string fileName)
         {
-            string a = Path.GetExtension(fileName).ToLower().Replace(".", "");
-            switch (a)
+            string extension = Path.GetExtension(fileName).ToLower().Replace(".", "");
+            switch (extension)
             {
                 case "pptx":
                 case "docx":
