@@ -275,7 +275,7 @@ namespace DorlaTo.Homework.NewHomeWork
             pList.Add("topic", args);
             try
             {
-                result = HttpService.GetResponseString(HttpService.CreatePostHttpResponse(url, pList, (int?)(60000), null, System.Text.Encoding.UTF8, null));
+                result = HttpService.GetResponseString(HttpService.CreatePostHttpResponse(url, pList, 60000, null, System.Text.Encoding.UTF8, null));
             }
             catch (Exception ex)
             {

@@ -116,13 +116,11 @@ namespace DorlaTo.ModelService.Service
         {
             if (arg2 == ProjectActionType.AddOrCreateProject || arg2 == ProjectActionType.ZenmeVexSaveAfter)
             {
-                // The as cast gives null for a ProjectModel that is not a BookModel, and reading
-                // com_type then throws.
-                CommidityAction action = ActionFactory.CreateCommidityAction((arg1 as BookModel).com_type);
+                CommidityAction action = ActionFactory.CreateCommidityAction(arg1.com_type);
                 action.ImportData(arg1);
                 if (AddCommityHandler != null)
                 {
-                    AddCommityHandler(this, new CommityEventArgs(arg1 as BookModel));
+                    AddCommityHandler(this, new CommityEventArgs(arg1));
                 }
             }
         }
