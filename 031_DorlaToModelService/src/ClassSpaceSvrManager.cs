@@ -36,8 +36,7 @@ namespace DorlaTo.ModelService
             var result = client.Execute< JoinClassNameAndNumResult>(request);
             if (result.AccessSccuessed)
             {
-                JoinClassNameAndNumResult re = result.Entity;
-                return re;
+                return result.Entity;
             }
             return null;
         }

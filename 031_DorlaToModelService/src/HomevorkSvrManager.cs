@@ -32,8 +32,7 @@ namespace DorlaTo.ModelService
             //判断请求是否成功
             if (responseResult.AccessSccuessed)
             {
-                var resultList = responseResult.Entity;
-                return resultList;
+                return responseResult.Entity;
             }
 
             // Null means the request was not accepted; callers cannot tell this apart from an
@@ -103,8 +102,7 @@ namespace DorlaTo.ModelService
             //判断请求是否成功
             if (responseResult.AccessSccuessed)
             {
-                var resultList = responseResult.Entity;
-                return resultList;
+                return responseResult.Entity;
             }
 
             return null;
@@ -136,8 +134,7 @@ namespace DorlaTo.ModelService
                 //判断请求是否成功
                 if (responseResult.AccessSccuessed)
                 {
-                    var resultList = responseResult.Entity;
-                    return resultList;
+                    return responseResult.Entity;
                 }
             }
             catch { }
@@ -338,8 +335,7 @@ namespace DorlaTo.ModelService
             //判断请求是否成功
             if (responseResult.AccessSccuessed)
             {
-                var resultList = responseResult.Entity;
-                return resultList;
+                return responseResult.Entity;
             }
 
             return null;
@@ -365,8 +361,7 @@ namespace DorlaTo.ModelService
             //判断请求是否成功
             if (responseResult.AccessSccuessed)
             {
-                var resultList = responseResult.Entity;
-                return resultList;
+                return responseResult.Entity;
             }
 
             return null;
@@ -391,8 +386,7 @@ namespace DorlaTo.ModelService
             //判断请求是否成功
             if (responseResult.AccessSccuessed)
             {
-                var resultList = responseResult.Entity;
-                return resultList;
+                return responseResult.Entity;
             }
             return null;
         }
@@ -417,8 +411,7 @@ namespace DorlaTo.ModelService
             //判断请求是否成功
             if (responseResult.AccessSccuessed)
             {
-                var resultList = responseResult.Entity;
-                return resultList;
+                return responseResult.Entity;
             }
             return null;
         }
@@ -446,8 +439,7 @@ namespace DorlaTo.ModelService
             //判断请求是否成功
             if (responseResult.AccessSccuessed)
             {
-                var resultList = responseResult.Entity;
-                return resultList;
+                return responseResult.Entity;
             }
             return null;
         }
@@ -475,8 +467,7 @@ namespace DorlaTo.ModelService
             //判断请求是否成功
             if (responseResult.AccessSccuessed)
             {
-                var resultList = responseResult.Entity;
-                return resultList;
+                return responseResult.Entity;
             }
             return null;
         }
@@ -531,8 +522,7 @@ namespace DorlaTo.ModelService
             //判断请求是否成功
             if (responseResult.AccessSccuessed)
             {
-                var resultList = responseResult.Entity;
-                return resultList;
+                return responseResult.Entity;
             }
 
             return null;
@@ -558,8 +548,7 @@ namespace DorlaTo.ModelService
             //判断请求是否成功
             if (responseResult.AccessSccuessed)
             {
-                var resultList = responseResult.Entity;
-                return resultList;
+                return responseResult.Entity;
             }
 
             return null;

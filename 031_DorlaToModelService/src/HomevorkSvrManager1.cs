@@ -32,8 +32,7 @@ namespace DorlaTo.ModelService
             var result = client.Execute<DorlaTo.Model.ServerModel.hw_GetHomeWorkDisListResult>(request);
             if (result.AccessSccuessed)
             {
-                hw_GetHomeWorkDisListResult re = result.Entity;
-                return re;
+                return result.Entity;
             }
             return null;
         }

@@ -167,8 +167,7 @@ namespace DorlaTo.ModelService
 
         public ICore.ITeach.ITeachControlType ExtName2ITeachControlType(string name)
         {
-          ICore.ITeach.ITeachControlType iCoreType= TeachControlTypeFactory.ExtName2ITeachControlType(name);
-            return iCoreType;
+            return TeachControlTypeFactory.ExtName2ITeachControlType(name);
         }
 
 

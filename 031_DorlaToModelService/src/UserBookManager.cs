@@ -124,8 +124,7 @@ namespace DorlaTo.ModelService
                 }
             }
 
-            List<commidity> resList = user_getUserBookcommidity(orgAccount, userType, subjectIds, gradeLevelIds, semesterId);
-            return resList;
+            return user_getUserBookcommidity(orgAccount, userType, subjectIds, gradeLevelIds, semesterId);
 
         }
 

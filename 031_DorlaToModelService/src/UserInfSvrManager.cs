@@ -22,8 +22,7 @@ namespace DorlaTo.ModelService
             var result = client.Execute<UserinfoSysResult>(request);
             if (result.AccessSccuessed)
             {
-                UserinfoSysResult re = result.Entity;
-                return re;
+                return result.Entity;
             }
             return null;
         }
@@ -61,8 +60,7 @@ namespace DorlaTo.ModelService
                     var result = client.Execute<object>(request);
                     if (result.AccessSccuessed)
                     {
-                        string userKey = result.GetPropertieFromBody<string>("centerUserKey");
-                        return userKey;
+                        return result.GetPropertieFromBody<string>("centerUserKey");
                     }
                     
                 }

@@ -18,8 +18,7 @@ namespace DorlaTo.DataAccess.AdoDotNet
         public IEnumerable<book_mark> GetBookmarkByBookid(string bookId)
         {
             Expression<Func<book_mark, bool>> where = (r => r.commdity_id == bookId);
-            var model = GetBookmarksByCriteria(where);
-            return model;
+            return GetBookmarksByCriteria(where);
         }
 
         public bool TryGetBookmark(Expression<Func<book_mark, bool>> predicate, out book_mark mark)

@@ -89,8 +89,7 @@ namespace DorlaTo.DataAccess.AdoDotNet
             {
                 idlist = idlist.Remove(idlist.Length - 1);
             }
-            string sql = this.DeleteListSql(idlist);
-            return sql;
+            return this.DeleteListSql(idlist);
         }
 
         private string DeleteListSql(string idlist)

@@ -410,8 +410,7 @@ namespace DorlaTo.DataAccess.RawSql
             // both kinds of match.
             reslist1 = reslist1.Where(res => res.user_platform_id==userid && res.title.Contains(keyword));
             reslist2 = reslist2.Union(reslist1);
-            List<resource> reslist3=reslist2.ToList();
-            return reslist3;
+            return reslist2.ToList();
         }
 
         /// <summary>

@@ -171,8 +171,7 @@ namespace DorlaTo.ModelService.BaseAction
         TeachMatlPreparationModel FindTeachMatlModel(BookModel model, Charpter _Chapter)
         {
             var chapterModelid = DorlaTo.Model.Database.commidity.MakeId(model.commidity.user_platform_id, _Chapter.pid);
-            var curretnTeachMatl = CommidityQueue.Instance.FindTeachMatlPreparationModelByidFromDB(chapterModelid);
-            return curretnTeachMatl;
+            return CommidityQueue.Instance.FindTeachMatlPreparationModelByidFromDB(chapterModelid);
         }
         TeachMatlPreparationModel CreatTeachMatlModel(BookModel model, Charpter _Chapter)
         {

@@ -61,8 +61,7 @@ namespace DorlaTo.ModelService.ResAction
             // Debug only; release builds go on and fail on the null BookModel a line below.
             Debug.Assert(resourceParam != null && resourceParam.BookModel != null);
 
-            ResourceBase resModel = ResourceModelFactory.CreateResourceModel(addResource, resourceParam.BookModel.SignString);
-            return resModel;
+            return ResourceModelFactory.CreateResourceModel(addResource, resourceParam.BookModel.SignString);
         }
 
         // 纯DB添加
@@ -424,8 +423,7 @@ namespace DorlaTo.ModelService.ResAction
             if (resourceData == null)
                 return null;  //如果资源包获取
 
-            ResourceBase resource = ResourceModelFactory.CreateResourceModel(resourceData, comiditySignString);
-            return resource;
+            return ResourceModelFactory.CreateResourceModel(resourceData, comiditySignString);
         }
 
         // 查询条件（不可为空）
@@ -434,8 +432,7 @@ namespace DorlaTo.ModelService.ResAction
             // An empty id or "0" would not name one commodity; the check runs only in debug
             // builds.
             Debug.Assert(!string.IsNullOrEmpty(comId) && comId != "0");
-            IEnumerable<resource> result = MyApp.Facade.DaoLayer().CreateResourceDao().GetResourcesByCriteria(r => r.commidity_id == comId);
-            return result;
+            return MyApp.Facade.DaoLayer().CreateResourceDao().GetResourcesByCriteria(r => r.commidity_id == comId);
         }
 
 

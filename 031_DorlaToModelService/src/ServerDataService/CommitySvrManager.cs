@@ -30,8 +30,7 @@ namespace DorlaTo.ModelService.ServerDataService
           {
               if (com!=null)
               {
-                  commidity comForSvr = GetcomFormcomsvr(com);
-                  return comForSvr;
+                  return GetcomFormcomsvr(com);
               }
               return null;
           }

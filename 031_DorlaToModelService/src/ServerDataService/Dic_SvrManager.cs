@@ -163,8 +163,7 @@ namespace DorlaTo.ModelService.ServerDataService
             {
                 System.IO.Directory.CreateDirectory(exeFolder );
             }
-            var filename = System.IO.Path.Combine(exeFolder, "DicVersion.dat");
-            return filename;
+            return System.IO.Path.Combine(exeFolder, "DicVersion.dat");
         }
 
 

@@ -147,8 +147,7 @@ namespace DorlaTo.ModelService.Service
             taskInf.Key = relativeURL.TrimStart('/');
             taskInf.Bucket = httpURL;
             taskInf.TransTp = deviceType;
-            ResourceFileTaskInf taskinfo = ires.StartftpUpload(taskInf, relativeURL, localfile, title, handler, data, processHandler, null);
-            return taskinfo;
+            return ires.StartftpUpload(taskInf, relativeURL, localfile, title, handler, data, processHandler, null);
         }
         private  IResourceFileManager ires = MyApp.ServiceLocator.GetInstance<Unity.IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
         public  DownloadShareFileInfo[] DownloadShareFile(string ids)

@@ -283,8 +283,7 @@ namespace DorlaTo.ModelService.Service
         /// </summary>
         public string PackageDesign(BookModel bmodel)
         {
-            string des_file = bmodel.commidity.filename;
-            return des_file;
+            return bmodel.commidity.filename;
         }  
     }
 }

@@ -77,8 +77,7 @@ namespace DorlaTo.ModelService.Service
             {
                 get
                 {
-                    string filePath = Path.Combine(SubjectPath, "data", "topics.json");
-                    return filePath;
+                    return Path.Combine(SubjectPath, "data", "topics.json");
                 }
             }
 
@@ -86,16 +85,14 @@ namespace DorlaTo.ModelService.Service
             {
                 get
                 {
-                    string filePath = Path.Combine(SubjectPath, "data", "topics.new.json");
-                    return filePath;
+                    return Path.Combine(SubjectPath, "data", "topics.new.json");
                 }
             }
             public string ErrosJsonDeletePath
             {
                 get
                 {
-                    string filePath = Path.Combine(SubjectPath, "data", "topics.delete.json");
-                    return filePath;
+                    return Path.Combine(SubjectPath, "data", "topics.delete.json");
                 }
             }
 
@@ -655,8 +652,7 @@ namespace DorlaTo.ModelService.Service
             // array.
             if (string.IsNullOrEmpty(jsonString))
                 return null;
-            JArray objs =DeserializeJsonObject<JArray>(jsonString); 
-            return objs;
+            return DeserializeJsonObject<JArray>(jsonString);
         }
 
         #endregion

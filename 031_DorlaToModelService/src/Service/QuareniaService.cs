@@ -132,8 +132,7 @@ namespace DorlaTo.ModelService.Service
             }
             catch (Exception ex)
             {
-                T r = default(T);
-                return r;
+                return default(T);
             }
         }
 

@@ -17,8 +17,7 @@ namespace DorlaTo.ModelService.Service
             public List<sys_dic> GetDicByParentId(List<long> parentIds)
             {
                 // Always returns a new empty list whatever parentIds holds, including null.
-                List<sys_dic> listRet = new List<sys_dic>();
-                return listRet;
+                return new List<sys_dic>();
             }
         }
 }

@@ -66,8 +66,7 @@ namespace DorlaTo.ModelService.Service
                 throw new Exception("此控件类型还没有注册");
             // Unlike ControlInstanceNew, no material check happens here; only the type ID must
             // resolve.
-            TeachObjectBase teacher = controlType.ModelNewMethod(res,page,paramters == null ? null : new List<object>(paramters));
-            return teacher;
+            return controlType.ModelNewMethod(res,page,paramters == null ? null : new List<object>(paramters));
         }
 
         /// <summary>

@@ -74,8 +74,7 @@ namespace DorlaTo.ModelService.TeachAction.ObjectAction
         /// <returns>返回创建文档句柄</returns>
         public IntPtr CreateDsfCanvas(IntPtr handle, Rectangle rect)
         {
-            IntPtr hwnd= CreateDocment(handle, rect);
-            return hwnd;
+            return CreateDocment(handle, rect);
         }
 
         /// <summary>
