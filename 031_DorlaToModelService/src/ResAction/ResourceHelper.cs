@@ -31,7 +31,7 @@ namespace DorlaTo.ModelService.ResAction
     public class ResourceHelper
     {
         private log4net.ILog _logger = log4net.LogManager.GetLogger("moduleTeach");
-        private IResourceFileManager ires1;
+        private IResourceFileManager resourceFileManager;
 
         public ResourceHelper()
         {
@@ -48,7 +48,7 @@ namespace DorlaTo.ModelService.ResAction
             Cancel = null;
             DownloadFault = null;
             Tag = null;
-            ires1 = null;
+            resourceFileManager = null;
             _logger = null;
         }
 
@@ -178,8 +178,8 @@ namespace DorlaTo.ModelService.ResAction
                 
                 // The task manager is resolved lazily by name and cached; Dispose clears it, so a
                 // reused helper resolves it again.
-                if(ires1==null)ires1 = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
-                ires1.StartftpDownload(ftpServerInfs, filename,info.vo.title, rda.guid, DownloadComplete,
+                if(resourceFileManager==null)resourceFileManager = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
+                resourceFileManager.StartftpDownload(ftpServerInfs, filename,info.vo.title, rda.guid, DownloadComplete,
                     rda, null, CancelComplete);
             }
         }
@@ -187,9 +187,9 @@ namespace DorlaTo.ModelService.ResAction
 
         public void DeleResByLoading(string ResID)
         {
-            if (ires1 == null)
-                ires1 = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
-            ires1.DeleResByLoading(ResID);
+            if (resourceFileManager == null)
+                resourceFileManager = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
+            resourceFileManager.DeleResByLoading(ResID);
         }
 
         private void ErrorDialogShow(string msg)
@@ -288,11 +288,11 @@ namespace DorlaTo.ModelService.ResAction
             rda.resLibId = 5;
             rda.ownerHashCode = sender.GetHashCode();
 
-            if (ires1 == null)
+            if (resourceFileManager == null)
             {
-                ires1 = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
+                resourceFileManager = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
             }
-            ires1.StarthttpTask(url, filename, title,
+            resourceFileManager.StarthttpTask(url, filename, title,
                 (ResourceFileTaskInf param) =>
                 {
                     var p = (ResourceDownloadArgs) param.Param;
@@ -354,11 +354,11 @@ namespace DorlaTo.ModelService.ResAction
             rda.orgName = GlobalVariant.Instance.User.org_name;
             rda.resLibId = 5;
 
-            if (ires1 == null)
+            if (resourceFileManager == null)
             {
-                ires1 = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
+                resourceFileManager = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
             }
-            ires1.StarthttpTask(url, filename, title,
+            resourceFileManager.StarthttpTask(url, filename, title,
                 (ResourceFileTaskInf param) =>
                 {
                     var p = (ResourceDownloadArgs)param.Param;

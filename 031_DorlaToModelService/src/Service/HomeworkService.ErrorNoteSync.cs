@@ -202,24 +202,24 @@ namespace DorlaTo.ModelService.Service
         /// </summary>
         void UpdateErrorInfo()
         {
-            ErrorNoteContext context1 = CreateContext();
+            ErrorNoteContext context = CreateContext();
             List<ErrorNoteSubjectInfoViewModel> list = new List<ErrorNoteSubjectInfoViewModel>();
             for (int i = 0; i <= _subjects.GetUpperBound(0); i++)
             {
                 var subjectId = _subjects[i, 0];
                 var subjectDisp = _subjects[i, 1];
                 var subjectName = _subjects[i, 2];
-                context1.SubjectName = subjectName;
-                var subjectInfo1 = GetErrorsInfo(null, subjectId);
-                var data = ReadErrorsNewJson(context1.ErrosJsonOldPath);
-                subjectInfo1.id = subjectId;
-                subjectInfo1.title = subjectDisp;
-                subjectInfo1.name = subjectName;
+                context.SubjectName = subjectName;
+                var subjectInfo = GetErrorsInfo(null, subjectId);
+                var data = ReadErrorsNewJson(context.ErrosJsonOldPath);
+                subjectInfo.id = subjectId;
+                subjectInfo.title = subjectDisp;
+                subjectInfo.name = subjectName;
                 if (data != null)
-                    subjectInfo1.errorCount = data.Count;
-                list.Add(subjectInfo1);
+                    subjectInfo.errorCount = data.Count;
+                list.Add(subjectInfo);
             }
-            SaveErrorsInfo(context1, list);
+            SaveErrorsInfo(context, list);
         }
 
 
@@ -509,7 +509,7 @@ namespace DorlaTo.ModelService.Service
 	        try
 	        {
 		        ErrorNoteContext errorNoteContext = CreateContext();
-		        ErrorNoteContext context1 = CreateContext();
+		        ErrorNoteContext versionContext = CreateContext();
 		        var buildDirs = Directory.GetDirectories(context.TmpDir);
 		        foreach (var buildDir in buildDirs)
 		        {
@@ -520,9 +520,9 @@ namespace DorlaTo.ModelService.Service
 			        }
 		        }
 		        var buildTmpVersion = context.BuildErrorsVersion;
-		        FileHelper.CopyFile(buildTmpVersion, context1.VersionPath);
+		        FileHelper.CopyFile(buildTmpVersion, versionContext.VersionPath);
 		        errorNoteContext.Dispose();
-		        context1.Dispose();
+		        versionContext.Dispose();
 	        }
 	        catch (Exception e)
 	        {

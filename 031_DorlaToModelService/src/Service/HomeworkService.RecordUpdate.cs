@@ -16,10 +16,10 @@ namespace DorlaTo.ModelService.Service{
             // JSON.NET returns a JToken graph here (JObject for an object), so segs is dynamic
             // over JTokens; empty or whitespace text yields null.
             dynamic segs=serialObj(recordStr);
-            var obj2= composeObj(segs,obj);
+            var composed= composeObj(segs,obj);
             // Item1 flags a change; the file is rewritten only then, avoiding needless writes.
-            if(obj2.Item1){
-                SaveRecord(recordFile,obj2.Item2);
+            if(composed.Item1){
+                SaveRecord(recordFile,composed.Item2);
             }
         }
 
