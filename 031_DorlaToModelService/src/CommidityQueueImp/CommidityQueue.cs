@@ -29,7 +29,7 @@ namespace DorlaTo.ModelService.CommidityQueueImp
         {
             IEnumerable<MultimediaBookModel> mbooks = from commi in commiditys
                                                       join book in commidity_books on commi.id equals book.id
-                                                      where commi.com_type == 2 && commi.relation_com_id == item.commidity.id
+                                                      where commi.com_type == (long)ECOMITYTYPE.MULTIMEDIA && commi.relation_com_id == item.commidity.id
                                                       select new MultimediaBookModel() { commidity = commi, commidity_book = book, Father = item };
             // When nothing matches, currentMultimediaBookModel keeps its old value and is not
             // cleared. When several match, the first in query order wins.
@@ -59,7 +59,7 @@ namespace DorlaTo.ModelService.CommidityQueueImp
             // overload, Father is not set here.
             IEnumerable<MultimediaBookModel> mbooks = from commi in commiditys
                                                       join book in commidity_books on commi.id equals book.id
-                                                      where commi.com_type == 2 && commi.id == item.commidity.relation_com_id
+                                                      where commi.com_type == (long)ECOMITYTYPE.MULTIMEDIA && commi.id == item.commidity.relation_com_id
                                                            && commi.relation_com_id == item.commidity.id
                                                       select new MultimediaBookModel() { commidity = commi, commidity_book = book };
             if (mbooks.Count() > 0)
@@ -94,12 +94,12 @@ namespace DorlaTo.ModelService.CommidityQueueImp
                 TeachMatlModel item = book as TeachMatlModel;
                 item.commidity_book = CommidityCrud.Instance.FindCommidityEx(item.commidity);
             }
-            if (book.com_type == 2)
+            if (book.com_type == (long)ECOMITYTYPE.MULTIMEDIA)
             {
                 MultimediaBookModel item = book as MultimediaBookModel;
                 item.commidity_book = CommidityCrud.Instance.FindCommidityEx(item.commidity);
             }
-            if (book.com_type == 101)
+            if (book.com_type == (long)ECOMITYTYPE.PREPARATION_MULTIMEDIA)
             {
                 MultimediaBookModel item = book as MultimediaBookModel;
                 item.commidity_book = CommidityCrud.Instance.FindCommidityEx(item.commidity);
@@ -156,12 +156,12 @@ namespace DorlaTo.ModelService.CommidityQueueImp
                     TeachMatlModel model = new TeachMatlModel() { commidity = item, InitCommidityEx = GetCommidityEx };
                     _teachMatlModelList.Add(model);
                 }
-                else if (item.com_type == 2)
+                else if (item.com_type == (long)ECOMITYTYPE.MULTIMEDIA)
                 {
                     MultimediaBookModel model = new MultimediaBookModel() { commidity = item, InitCommidityEx = GetCommidityEx };
                     _mbookModelList.Add(model);
                 }
-                else if (item.com_type == 101)
+                else if (item.com_type == (long)ECOMITYTYPE.PREPARATION_MULTIMEDIA)
                 {
                     MultimediaBookPreparationModel model = new MultimediaBookPreparationModel() { commidity = item, InitCommidityEx = GetCommidityEx };
                     _teachMatlPreparationModelist.Add(model);

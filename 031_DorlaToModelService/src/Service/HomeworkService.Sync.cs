@@ -722,7 +722,7 @@ namespace DorlaTo.ModelService.Service
                 aModel.used_times = GetLongValue(homeworkEntity.used_times);
                 // A non-empty complete id means the homework was submitted, so status is 1;
                 // otherwise new rows get 0.
-                aModel.c_status = 1;
+                aModel.c_status = (int)CompleteStatus.Completed;
                 aModel.error_count = GetLongValue(homeworkEntity.error_count);
                 aModel.correct_count = GetLongValue(homeworkEntity.correct_count);
                 aModel.correctRate = GetDoubleValue(homeworkEntity.correct_rate);
