@@ -77,8 +77,8 @@ namespace DorlaTo.Homework.NewHomeWork
 
         private void InitWebView()
         {
-            string a = AppDomain.CurrentDomain.BaseDirectory;
-            string b = "";
+            string basePath = AppDomain.CurrentDomain.BaseDirectory;
+            string query = "";
             // The browser is keyed by this.Name, and the designer sets Name to "FrmEditTopic".
             web_view = MyApp.BrowserManager.BrowserFactory.CreateBrowser(this.Name);
             web_view.MessageReceivedEvent += web_view_MessageReceivedEvent;
@@ -89,9 +89,9 @@ namespace DorlaTo.Homework.NewHomeWork
             web_view.Init();
             BrowserUri uri = new BrowserUri
             {
-                AbsolutePath = a,
+                AbsolutePath = basePath,
                 RelativePath = "tool/Editor/index.html",
-                Query = b,
+                Query = query,
                 Symbol = "#",
                 CertPath = "chrome://uclass/content/"
 
