@@ -69,7 +69,7 @@ namespace DorlaTo.Homework.NewHomeWork
         private List<TEXTBOOK_CHAPTER> _cacheChapter = new List<TEXTBOOK_CHAPTER>();
         private TeachAssModel bmodel = null;
         // 缓存打开课本的题目
-        private BookTopic tmp = new BookTopic();
+        private BookTopic currentBookTopic = new BookTopic();
 
         private List<BookTopic> _cachetopic = new List<BookTopic>();
 
@@ -1517,28 +1517,28 @@ namespace DorlaTo.Homework.NewHomeWork
                 this.currentbookdir = Path.Combine(GlobalVariant.Instance.UserResourceDir, dir);
                 List<BookTopic> tlist = _cachetopic.Where(t => t.bookid == bmodel.commidity.platform_id).ToList();
                 string catalogjson = "";
-                string json2 = "";
+                string topicJson = "";
                 if (tlist == null || tlist.Count() == 0)
                 {
                     catalogjson = GetCatlogJson();
-                    tmp = new BookTopic()
+                    currentBookTopic = new BookTopic()
                     {
                         bookid = bmodel.commidity.platform_id,
                         cps = _cacheChapter,
                         cpjson = catalogjson,
                         chapters =
-                            new List<CharpterTopic>() { new CharpterTopic() { cp = _cacheChapter[0].id, topicjson = json2, topics = new List<TopicModel>() } }
+                            new List<CharpterTopic>() { new CharpterTopic() { cp = _cacheChapter[0].id, topicjson = topicJson, topics = new List<TopicModel>() } }
                     };
-                    _cachetopic.Add(tmp);
+                    _cachetopic.Add(currentBookTopic);
                 }
                 else
                 {
                     // On reopen, _cacheChapter is switched to that book's cached list so later
                     // chapter lookups match it.
-                    tmp = tlist[0];
-                    catalogjson = tmp.cpjson;
-                    _cacheChapter = tmp.cps;
-                    json2 = tmp.chapters[0].topicjson;
+                    currentBookTopic = tlist[0];
+                    catalogjson = currentBookTopic.cpjson;
+                    _cacheChapter = currentBookTopic.cps;
+                    topicJson = currentBookTopic.chapters[0].topicjson;
                 }
                 ExerciseBookReveal data = new ExerciseBookReveal
                 {
@@ -1603,7 +1603,7 @@ namespace DorlaTo.Homework.NewHomeWork
         {
             string _json = "";
             List<TopicModel> _datas = new List<TopicModel>();
-            List<CharpterTopic> clist = tmp.chapters.Where(t => t.cp == chapterid).ToList();
+            List<CharpterTopic> clist = currentBookTopic.chapters.Where(t => t.cp == chapterid).ToList();
             if (clist != null && clist.Count() > 0)
             {
                 _datas = clist[0].topics;
@@ -1612,7 +1612,7 @@ namespace DorlaTo.Homework.NewHomeWork
             else
             {
                 _datas.InsertRange(0, data);
-                tmp.chapters.Add(new CharpterTopic()
+                currentBookTopic.chapters.Add(new CharpterTopic()
                 {
                     cp = chapterid,
                     topicjson = _json,
@@ -1640,7 +1640,7 @@ namespace DorlaTo.Homework.NewHomeWork
         }
 
         /// <summary>
-        /// Returns a chapter's topics from the tmp cache, loading Entity\&lt;chapterid&gt;.json on
+        /// Returns a chapter's topics from the currentBookTopic cache, loading Entity\&lt;chapterid&gt;.json on
         /// the first request. Returns null when the file is absent, or on any read or parse error.
         /// </summary>
         private List<TopicModel> GetCharpterJson(string chapterid)
@@ -1651,10 +1651,10 @@ namespace DorlaTo.Homework.NewHomeWork
                 List<TopicModel> _datas = new List<TopicModel>();
                 // A null chapter list means nothing has been cached yet. This branch reads the
                 // file without an existence check and relies on the catch.
-                if (tmp.chapters == null)
+                if (currentBookTopic.chapters == null)
                 {
                     string dir = Path.Combine(this.bmodel.GetResurceCommidityIDDir(), _homeEntity);
-                    tmp.chapters = new List<CharpterTopic>();
+                    currentBookTopic.chapters = new List<CharpterTopic>();
                     using (
                         StreamReader reader = new StreamReader(Path.Combine(dir, string.Format("{0}.json", chapterid)),
                             Encoding.UTF8))
@@ -1664,7 +1664,7 @@ namespace DorlaTo.Homework.NewHomeWork
                     }
                     _datas = JsonConvert.DeserializeObject<List<TopicModel>>(_charpterjson,
                         new JsonSerializerSettings());
-                    tmp.chapters.Add(new CharpterTopic()
+                    currentBookTopic.chapters.Add(new CharpterTopic()
                     {
                         cp = chapterid,
                         topicjson = _charpterjson,
@@ -1673,7 +1673,7 @@ namespace DorlaTo.Homework.NewHomeWork
                 }
                 else
                 {
-                    List<CharpterTopic> cl = tmp.chapters.Where(t => t.cp == chapterid).ToList();
+                    List<CharpterTopic> cl = currentBookTopic.chapters.Where(t => t.cp == chapterid).ToList();
                     if (cl != null && cl.Count() > 0)
                     {
                         _datas = cl[0].topics;
@@ -1693,7 +1693,7 @@ namespace DorlaTo.Homework.NewHomeWork
                         }
                         _datas = JsonConvert.DeserializeObject<List<TopicModel>>(_charpterjson,
                             new JsonSerializerSettings());
-                        tmp.chapters.Add(new CharpterTopic()
+                        currentBookTopic.chapters.Add(new CharpterTopic()
                         {
                             cp = chapterid,
                             topicjson = _charpterjson,
