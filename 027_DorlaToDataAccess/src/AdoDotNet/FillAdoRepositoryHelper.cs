@@ -15,48 +15,48 @@ namespace DorlaTo.DataAccess.AdoDotNet
         public string GetAddSql(DorlaTo.Model.Database.fill model)
         {
             StringBuilder strSql = new StringBuilder();
-            StringBuilder strSql1 = new StringBuilder();
-            StringBuilder strSql2 = new StringBuilder();
+            StringBuilder columnSql = new StringBuilder();
+            StringBuilder valueSql = new StringBuilder();
             // Only non-null fields become columns, so the database defaults apply to the rest.
             if (model.id != null)
             {
-                strSql1.Append("id,");
-                strSql2.Append("'" + model.id.Replace("'", "''") + "',");
+                columnSql.Append("id,");
+                valueSql.Append("'" + model.id.Replace("'", "''") + "',");
             }
             if (model.type != null)
             {
-                strSql1.Append("type,");
+                columnSql.Append("type,");
                 // Numeric fields go into the SQL without quotes, taking their text from ToString.
-                strSql2.Append("" + model.type + ",");
+                valueSql.Append("" + model.type + ",");
             }
             if (model.direction != null)
             {
-                strSql1.Append("direction,");
-                strSql2.Append("" + model.direction + ",");
+                columnSql.Append("direction,");
+                valueSql.Append("" + model.direction + ",");
             }
             if (model.start_clr != null)
             {
-                strSql1.Append("start_clr,");
-                strSql2.Append("" + model.start_clr + ",");
+                columnSql.Append("start_clr,");
+                valueSql.Append("" + model.start_clr + ",");
             }
             if (model.end_clr != null)
             {
-                strSql1.Append("end_clr,");
-                strSql2.Append("" + model.end_clr + ",");
+                columnSql.Append("end_clr,");
+                valueSql.Append("" + model.end_clr + ",");
             }
             if (model.resource_id != null)
             {
-                strSql1.Append("resource_id,");
-                strSql2.Append("'" + model.resource_id.Replace("'", "''") + "',");
+                columnSql.Append("resource_id,");
+                valueSql.Append("'" + model.resource_id.Replace("'", "''") + "',");
             }
 
             strSql.Append("insert into fill(");
             // The trailing comma is trimmed; if every field is null, Length - 1 is -1 and Remove
             // throws.
-            strSql.Append(strSql1.ToString().Remove(strSql1.Length - 1));
+            strSql.Append(columnSql.ToString().Remove(columnSql.Length - 1));
             strSql.Append(")");
             strSql.Append(" values (");
-            strSql.Append(strSql2.ToString().Remove(strSql2.Length - 1));
+            strSql.Append(valueSql.ToString().Remove(valueSql.Length - 1));
             strSql.Append(");");
             return strSql.ToString();
         }
