@@ -167,7 +167,7 @@ namespace DorlaTo.Homework
                 // The result is cleared first, so readers between the request and the callback see
                 // null and not the previous page.
                 Currentresult = null;
-                var resultService = new HomevorkSvrManager1();
+                var resultService = new HomevorkListSvrManager();
                 resultService.hw_GetHomeWorkDisListAsyc(page, _pageSize, GlobalVariant.Instance.User.id, (result) =>
                 {//这是异步的线程操作 所以要放到UI线程执行
                     Currentresult = result;

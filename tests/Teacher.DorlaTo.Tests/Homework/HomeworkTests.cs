@@ -173,7 +173,7 @@ namespace DorlaTo.Tests.Homework
                 Pump(() => _messages.Count > 0);
             }
             DorlaTo.Model.ServerModel.HomeWorkPublished saved = null;
-            new DorlaTo.ModelService.HomevorkSvrManager1().GetLocalHomeWork(1, 10, GlobalVariant.Instance.User.id, r => saved = r.result.dataList.Single());
+            new DorlaTo.ModelService.HomevorkListSvrManager().GetLocalHomeWork(1, 10, GlobalVariant.Instance.User.id, r => saved = r.result.dataList.Single());
             // the list page sends the saved homework to publish (view flag 1)
             using (var list = (FrmHomeWorkList)MyApp.ServiceLocator.GetInstance<IHost>("moduleHomework").View)
             {

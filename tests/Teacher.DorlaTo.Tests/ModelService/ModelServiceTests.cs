@@ -59,7 +59,7 @@ namespace DorlaTo.Tests.ModelService
             homeworks.SetHomeWorkState(1, "h2");
 
             hw_GetHomeWorkDisListResult page1 = null, page2 = null;
-            var manager = new HomevorkSvrManager1();
+            var manager = new HomevorkListSvrManager();
             manager.GetLocalHomeWork(1, 1, "t1", r => page1 = r);
             manager.GetLocalHomeWork(2, 1, "t1", r => page2 = r);
 

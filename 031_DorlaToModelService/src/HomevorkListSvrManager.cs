@@ -9,7 +9,7 @@ using Unity;
 
 namespace DorlaTo.ModelService
 {
-    public class HomevorkSvrManager1
+    public class HomevorkListSvrManager
     {
         #region 移动 HomeworkService中的代码
  
