@@ -35,7 +35,7 @@ namespace DorlaTo.Core.View
                 // Sending 0xA1 with 0x02 makes Windows treat the press as if it were on the
                 // caption, so the borderless window can be dragged. Capture has to be released
                 // first for this to work.
-                DorlaTo.Common.CharHelper.Win32Helper.SendMessageSafe(Handle, 0xA1, 0x02, 0);
+                DorlaTo.Common.CharHelper.Win32Helper.SendMessageSafe(Handle, DorlaTo.Common.CharHelper.Win32Helper.WM_NCLBUTTONDOWN, DorlaTo.Common.CharHelper.Win32Helper.HT_CAPTION, 0);
                 DorlaTo.Core.OAuth.MeltaToOAuth.Instance.isMouseDown = false;
                 return;
             }

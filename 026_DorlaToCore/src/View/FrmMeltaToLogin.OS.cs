@@ -24,7 +24,7 @@ namespace DorlaTo.Core.View
             if (e.Button == MouseButtons.Left && e.Clicks == 1)
             {
                 Common.CharHelper.Win32Helper.ReleaseCapture();
-                Common.CharHelper.Win32Helper.SendMessageSafe(this.Handle, 0xA1, 0x02, 0);
+                Common.CharHelper.Win32Helper.SendMessageSafe(this.Handle, Common.CharHelper.Win32Helper.WM_NCLBUTTONDOWN, Common.CharHelper.Win32Helper.HT_CAPTION, 0);
             }
         }
 

@@ -314,7 +314,7 @@ namespace DorlaTo.Core.View
                 // 0xA1 is WM_NCLBUTTONDOWN and 2 is HTCAPTION. Together they make Windows start a
                 // native window drag, as if the title bar were pressed. Capture must be released
                 // first, or the form keeps the mouse.
-                Win32Helper.SendMessageSafe(Handle, 0xA1, 2, 0);
+                Win32Helper.SendMessageSafe(Handle, Win32Helper.WM_NCLBUTTONDOWN, Win32Helper.HT_CAPTION, 0);
                 isMouseDown = false;
             }
         }
@@ -606,7 +606,7 @@ namespace DorlaTo.Core.View
             if (e.Button == MouseButtons.Left && e.Clicks == 1)
             {
                 Win32Helper.ReleaseCapture();
-                Win32Helper.SendMessageSafe(Handle, 0xA1, 2, 0);
+                Win32Helper.SendMessageSafe(Handle, Win32Helper.WM_NCLBUTTONDOWN, Win32Helper.HT_CAPTION, 0);
             }
         }
 
