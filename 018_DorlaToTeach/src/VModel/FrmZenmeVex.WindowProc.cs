@@ -635,7 +635,7 @@ namespace DorlaTo.Teach.VModel
             {
                 #region 对数字课本阅读优化
                 var mbook = book as MultimediaBookModel;
-                if (mbook != null && ((BookModel)mbook.Father).BookState != BookState.OK) //数字资源在上架之前不能打开
+                if (mbook != null && mbook.Father.BookState != BookState.OK) //数字资源在上架之前不能打开
                 {
                     using (MessageBoxDlg dlg = new MessageBoxDlg())
                     {

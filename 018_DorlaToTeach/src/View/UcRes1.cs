@@ -305,7 +305,7 @@ namespace DorlaTo.Teach.View
 			{
 				// The query is deferred and re-runs on Count(). It is never null.
 				IEnumerable<TeachMatlModel> ownBooks = from s in books
-				where ((BookModel)s).commidity.user_platform_id == GlobalVariant.Instance.User.id
+				where s.commidity.user_platform_id == GlobalVariant.Instance.User.id
 				select s;
 				if (ownBooks == null || ownBooks.Count<TeachMatlModel>() == 0)
 				{
@@ -403,7 +403,7 @@ namespace DorlaTo.Teach.View
 				text2 = Path.Combine(new string[]
 				{
 					GlobalVariant.Instance.UserResourceDir,
-					"mbook_" + ((BookModel)this.currentbook.currentMultimediaBookModel).commidity.platform_id + "\\",
+					"mbook_" + this.currentbook.currentMultimediaBookModel.commidity.platform_id + "\\",
 					"resource\\"
 				});
 				Guid guid = Guid.NewGuid();
@@ -419,9 +419,9 @@ namespace DorlaTo.Teach.View
 				resourceVo.indexId = this.selectedcharpter.startIndex;
 				resourceVo.chapterId = this.selectedcharpter.pid;
 				resourceVo.chapterName = this.selectedcharpter.NodeName;
-				resourceVo.commidityId = ((BookModel)this.currentbook.currentMultimediaBookModel).commidity.id;
-				resourceVo.commidityPlatformId = ((BookModel)this.currentbook.currentMultimediaBookModel).commidity.platform_id;
-				resourceVo.bookName = ((BookModel)this.currentbook.currentMultimediaBookModel).commidity.com_name;
+				resourceVo.commidityId = this.currentbook.currentMultimediaBookModel.commidity.id;
+				resourceVo.commidityPlatformId = this.currentbook.currentMultimediaBookModel.commidity.platform_id;
+				resourceVo.bookName = this.currentbook.currentMultimediaBookModel.commidity.com_name;
 				resourceVo.formatName = "resource";
 				resourceVo.resFormat = "resource";
 				resourceVo.userPlatformId = GlobalVariant.Instance.User.id;
@@ -580,7 +580,7 @@ namespace DorlaTo.Teach.View
 			this.localRes.BringToFront();
 			DalResource dalResource = new DalResource();
 			string id = GlobalVariant.Instance.User.id;
-			string relation_com_id = ((BookModel)this.currentbook).commidity.relation_com_id;
+			string relation_com_id = this.currentbook.commidity.relation_com_id;
 			string chapterId = this.selectedcharpter.NodeId;
 			List<resource> list = dalResource.QueryResource(id, relation_com_id, chapterId, "resource");
 			List<ResourceVo> resources = this.ConvertToVo(list);
@@ -692,7 +692,7 @@ namespace DorlaTo.Teach.View
 		public void SetChapterAndCom(Charpter chapter, TeachMatlModel _currentbook)
 		{
 			this.currentbook = _currentbook;
-			this.selectedbook = ((BookModel)this.currentbook).commidity;
+			this.selectedbook = this.currentbook.commidity;
 			this.selectedcharpter = chapter;
 			this.SearchRresource(this.selectedcharpter, this.selectedbook, 1);
 		}

@@ -475,7 +475,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
 
                     if (messageDlg.ShowDialog() == DialogResult.OK)
                     {
-                        CommityService.Instance.DeletCommity((BookModel)(model as TeachMatlModel));
+                        CommityService.Instance.DeletCommity(model as TeachMatlModel);
                     }
                 }
             }
@@ -529,7 +529,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
             try
             {
                 //被删除的状态
-                if (book is MultimediaBookModel && ((BookModel)((MultimediaBookModel)book).Father).BookState != BookState.Ok)
+                if (book is MultimediaBookModel && ((MultimediaBookModel)book).Father.BookState != BookState.Ok)
                 {
                     using (MessageBoxDlg messageDlg1 = new MessageBoxDlg())
                     {

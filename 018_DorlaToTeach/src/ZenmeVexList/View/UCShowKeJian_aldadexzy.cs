@@ -474,7 +474,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
             {
                 // A multimedia book is refused when its Father book is no longer in the Normal
                 // state.
-                if (book is MultimediaBookModel && ((BookModel)((MultimediaBookModel)book).Father).BookState != BookState.Normal)
+                if (book is MultimediaBookModel && ((MultimediaBookModel)book).Father.BookState != BookState.Normal)
                 {
                     using (MessageBoxDlg dlg = new MessageBoxDlg())
                     {

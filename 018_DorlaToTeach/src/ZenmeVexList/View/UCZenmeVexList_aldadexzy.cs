@@ -1133,7 +1133,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                     foreach (Control item in flpBooks.Controls)
                     {
                         var _a = item as UCShowKeJian;
-                        if (_a != null && _a.Book.commidity.id == ((BookModel)(typeBook.Father)).commidity.id)
+                        if (_a != null && _a.Book.commidity.id == typeBook.Father.commidity.id)
                         {
                             _a.InitialData(typeBook.Father);
                             break;
@@ -1327,7 +1327,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                     foreach (Control item in flpBooks.Controls)
                     {
                         var _a = item as UCShowKeJian;
-                        if (_a != null && _a.Book.commidity.id == ((BookModel)(typeBook.Father)).commidity.id)
+                        if (_a != null && _a.Book.commidity.id == typeBook.Father.commidity.id)
                         {
                             _a.InitialData(typeBook.Father);
                             break;
