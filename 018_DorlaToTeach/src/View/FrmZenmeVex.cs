@@ -182,18 +182,18 @@ namespace DorlaTo.Teach.View
         private void SetToolWindowColorFont()
         {
 
-            ((DockPanelGradient)this.dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient).StartColor = ColorTranslator.FromHtml("#4e4e4e");
-            ((DockPanelGradient)this.dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient).EndColor = ColorTranslator.FromHtml("#000000");
+            this.dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient.StartColor = ColorTranslator.FromHtml("#4e4e4e");
+            this.dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient.EndColor = ColorTranslator.FromHtml("#000000");
 
-            ((DockPanelGradient)this.dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient).StartColor = ColorTranslator.FromHtml("#4e4e43");
-            ((DockPanelGradient)this.dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient).EndColor = ColorTranslator.FromHtml("#000000");
+            this.dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient.StartColor = ColorTranslator.FromHtml("#4e4e43");
+            this.dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient.EndColor = ColorTranslator.FromHtml("#000000");
 
             this.dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient.TextColor = ColorTranslator.FromHtml("#ffffff");
             this.dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient.TextColor = ColorTranslator.FromHtml("#ffffff");
 
 
-            ((DockPanelGradient)this.dockPanel.Theme.Skin.AutoHideStripSkin.TabGradient).StartColor = ColorTranslator.FromHtml("#4e4e4e");
-            ((DockPanelGradient)this.dockPanel.Theme.Skin.AutoHideStripSkin.TabGradient).EndColor = ColorTranslator.FromHtml("#000000");
+            this.dockPanel.Theme.Skin.AutoHideStripSkin.TabGradient.StartColor = ColorTranslator.FromHtml("#4e4e4e");
+            this.dockPanel.Theme.Skin.AutoHideStripSkin.TabGradient.EndColor = ColorTranslator.FromHtml("#000000");
 
             // The tab caption font is set in pixels (13 px), so it does not scale with the system
             // font point size the way the designer's 9 pt font would.
