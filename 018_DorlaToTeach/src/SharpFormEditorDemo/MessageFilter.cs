@@ -187,7 +187,7 @@ namespace SharpFormEditorDemo
                         {
                             // 27 is the Escape virtual-key code. Any other key leaves the message
                             // unhandled.
-                            if ((int)m.WParam != 27) break;
+                            if ((Keys)(int)m.WParam != Keys.Escape) break;
                             TeachPreview.CloseForm();
                             result = true;
                         }
@@ -250,7 +250,7 @@ namespace SharpFormEditorDemo
             if (!IsChildControl(control, TeachHome.ViewModel.DesginerManager.GetDesginer(TeachDesginerType.objects)) && !teachFocus)
             {
                 // Escape is still forwarded when focus lies outside both designers.
-                if ((int)m.WParam == 27)
+                if ((Keys)(int)m.WParam == Keys.Escape)
                 {
                     CurrentFrmPage.ProcessCmd("esc");
                     RecordString("esc");
