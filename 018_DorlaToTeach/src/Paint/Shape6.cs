@@ -65,17 +65,17 @@ namespace DorlaTo.Teach.Paint
         {
             // Worked example: distance 60 gives 2 stamps. A dx of 50 gives steps of 25, so stamps
             // land at +25 and +50. Integer division can leave the last stamp a few pixels short.
-            int num = (int)distance / 24;
-            // Callers pass only distances of 24 or more, so num is at least 1 here.
-            if (num == 0)
+            int steps = (int)distance / 24;
+            // Callers pass only distances of 24 or more, so steps is at least 1 here.
+            if (steps == 0)
             {
-                num = 1;
+                steps = 1;
             }
-            int num2 = point.X - this._drawingPoint.X;
-            int num3 = point.Y - this._drawingPoint.Y;
-            for (int i = 0; i < num; i++)
+            int dx = point.X - this._drawingPoint.X;
+            int dy = point.Y - this._drawingPoint.Y;
+            for (int i = 0; i < steps; i++)
             {
-                _drawingPoint = new Point(_drawingPoint.X + num2 / num, _drawingPoint.Y + num3 / num);
+                _drawingPoint = new Point(_drawingPoint.X + dx / steps, _drawingPoint.Y + dy / steps);
                 g.DrawImage(_starImage, _drawingPoint.X, _drawingPoint.Y, 20, 20);
                 memGrap.DrawImage(_starImage, _drawingPoint.X, _drawingPoint.Y, 20, 20);
             }

@@ -52,16 +52,16 @@ namespace DorlaTo.Teach.Paint
         {
             // Worked example: distance 50 gives 2 dots. A dx of 40 and dy of 30 give steps of (20,
             // 15). Integer division may leave the last dot slightly short.
-            int num = (int)distance / 24;
-            if (num == 0)
+            int steps = (int)distance / 24;
+            if (steps == 0)
             {
-                num = 1;
+                steps = 1;
             }
-            int num2 = point.X - this._drawingPoint.X;
-            int num3 = point.Y - this._drawingPoint.Y;
-            for (int i = 0; i < num; i++)
+            int dx = point.X - this._drawingPoint.X;
+            int dy = point.Y - this._drawingPoint.Y;
+            for (int i = 0; i < steps; i++)
             {
-                _drawingPoint = new Point(_drawingPoint.X + num2 / num, _drawingPoint.Y + num3 / num);
+                _drawingPoint = new Point(_drawingPoint.X + dx / steps, _drawingPoint.Y + dy / steps);
                 g.FillEllipse(redBrush, _drawingPoint.X, _drawingPoint.Y, Width, Width);
                 memGrap.FillEllipse(redBrush, _drawingPoint.X, _drawingPoint.Y, Width, Width);
             }

@@ -339,7 +339,7 @@ namespace DorlaTo.Teach.View
 			// Maps the active tab to the library number sent to the server and stored as resLibId:
 			// public 3, private 4, either other type 2. Any other type, such as the local tab,
 			// leaves 0.
-			int num = 0;
+			int resLibId = 0;
 			ResourceSearchType resourceType = this.searchType;
 			if (resourceType != ResourceSearchType.PublicResource)
 			{
@@ -347,19 +347,19 @@ namespace DorlaTo.Teach.View
 				{
 					if (resourceType == ResourceSearchType.OtherForeignResource || resourceType == ResourceSearchType.OtherWhiteBoardResource)
 					{
-						num = 2;
+						resLibId = 2;
 					}
 				}
 				else
 				{
-					num = 4;
+					resLibId = 4;
 				}
 			}
 			else
 			{
-				num = 3;
+				resLibId = 3;
 			}
-			List<ResDownVo> list = DorlaTo.ModelService.ServerDataService.ResourceSearchService.DownloadResourceList(e.Resource.vo.resource_id, num.ToString(), GlobalVariant.Instance.User.id, GlobalVariant.Instance.User.org_id);
+			List<ResDownVo> list = DorlaTo.ModelService.ServerDataService.ResourceSearchService.DownloadResourceList(e.Resource.vo.resource_id, resLibId.ToString(), GlobalVariant.Instance.User.id, GlobalVariant.Instance.User.org_id);
 			// A null or empty source list means nothing is queued; only the error dialog is shown.
 			if (list == null || list.Count == 0)
 			{
@@ -370,7 +370,7 @@ namespace DorlaTo.Teach.View
 			}
 			else
 			{
-				List<object> list2 = new List<object>();
+				List<object> ftpServers = new List<object>();
 				foreach (ResDownVo current in list)
 				{
 					FtpServerInf ftpServerInf = new FtpServerInf();
@@ -387,10 +387,10 @@ namespace DorlaTo.Teach.View
 					});
 					ftpServerInf.Bucket = current.httpURL;
 					ftpServerInf.TransTp = current.deviceType;
-					list2.Add(ftpServerInf);
+					ftpServers.Add(ftpServerInf);
 				}
 				ResourceDownloadInfo resource = e.Resource;
-				string text2 = null;
+				string saveDir = null;
 				// The path and the vo fields below dereference the multimedia book model, so it is
 				// loaded first when absent.
 				if (this.currentbook.currentMultimediaBookModel == null)
@@ -400,7 +400,7 @@ namespace DorlaTo.Teach.View
 				// Target folder is UserResourceDir\mbook_<platform_id>\resource\. The file name is
 				// a fresh GUID plus the format name, so downloading the same resource twice never
 				// writes to one file.
-				text2 = Path.Combine(new string[]
+				saveDir = Path.Combine(new string[]
 				{
 					GlobalVariant.Instance.UserResourceDir,
 					"mbook_" + this.currentbook.currentMultimediaBookModel.commidity.platform_id + "\\",
@@ -408,8 +408,8 @@ namespace DorlaTo.Teach.View
 				});
 				Guid guid = Guid.NewGuid();
 				string str = guid.ToString();
-				string text3 = str + "." + e.Resource.vo.format_name;
-				string text4 = Path.Combine(text2, text3);
+				string fileName = str + "." + e.Resource.vo.format_name;
+				string localFileName = Path.Combine(saveDir, fileName);
 				ResourceVo resourceVo = new ResourceVo();
 				resourceVo.title = resource.vo.title;
 				resourceVo.x = 30.0;
@@ -433,13 +433,13 @@ namespace DorlaTo.Teach.View
 				resourceDownloadArgs.vo = resourceVo;
 				// This GUID is separate from the one used in the file name.
 				resourceDownloadArgs.guid = Guid.NewGuid().ToString();
-				resourceDownloadArgs.filename = text2;
+				resourceDownloadArgs.filename = saveDir;
 				// The resource id comes from the first entry only, while every entry is passed as
 				// a download source.
 				resourceDownloadArgs.resId = list[0].resID;
 				resourceDownloadArgs.orgId = GlobalVariant.Instance.User.org_id;
 				resourceDownloadArgs.orgName = GlobalVariant.Instance.User.org_name;
-				resourceDownloadArgs.resLibId = num;
+				resourceDownloadArgs.resLibId = resLibId;
 				// downloadType follows the type carried in the event, not this.searchType. A type
 				// outside these three leaves it unset.
 				if (resource.type == ResourceSearchType.OtherForeignResource || resource.type == ResourceSearchType.OtherWhiteBoardResource)
@@ -461,8 +461,8 @@ namespace DorlaTo.Teach.View
 					}
 				}
 				resourceDownloadArgs.downloadVo = resourceVo;
-				IResourceFileManager resource2 = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
-				resource2.StartftpDownload(list2, text4, e.Resource.vo.title, e.Resource.vo.resource_id, new ResourceFileTaskComHandler(this.DownloadComplete), resourceDownloadArgs, null, null);
+				IResourceFileManager resourceFileManager = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
+				resourceFileManager.StartftpDownload(ftpServers, localFileName, e.Resource.vo.title, e.Resource.vo.resource_id, new ResourceFileTaskComHandler(this.DownloadComplete), resourceDownloadArgs, null, null);
 				// Shown as soon as the task is queued, before any transfer has finished.
 				string text5 = "已经添加到下载列表中。";
 				Notification notification = new Notification(text5);
@@ -515,21 +515,21 @@ namespace DorlaTo.Teach.View
 			frmPreView.Text = resourceDownloadInfo.vo.title;
 			frmPreView.StartPosition = FormStartPosition.CenterScreen;
 			frmPreView.Show(this);
-			bool flag = false;
-			int num = 0;
+			bool normalPreviewOpen = false;
+			int index = 0;
 			// If any preview already open is in the normal window state, the new one starts
 			// minimized. The check runs before the new form joins the list.
-			while (num < GlobalVariant.Instance.PreViewList.Count)
+			while (index < GlobalVariant.Instance.PreViewList.Count)
 			{
-				FrmPreView frmPreView2 = GlobalVariant.Instance.PreViewList[num] as FrmPreView;
-				if (frmPreView2.WindowState == FormWindowState.Normal)
+				FrmPreView openPreview = GlobalVariant.Instance.PreViewList[index] as FrmPreView;
+				if (openPreview.WindowState == FormWindowState.Normal)
 				{
-					flag = true;
+					normalPreviewOpen = true;
 					break;
 				}
-				num++;
+				index++;
 			}
-			if (flag)
+			if (normalPreviewOpen)
 			{
 				frmPreView.WindowState = FormWindowState.Minimized;
 			}
@@ -595,13 +595,13 @@ namespace DorlaTo.Teach.View
 
 		public List<ResourceVo> ConvertToVo(List<resource> list)
 		{
-			List<ResourceVo> list2 = new List<ResourceVo>();
+			List<ResourceVo> vos = new List<ResourceVo>();
 			foreach (resource current in list)
 			{
 				ResourceVo item = ResourceVo.FromEntity(current);
-				list2.Add(item);
+				vos.Add(item);
 			}
-			return list2;
+			return vos;
 		}
 
 		private void publicResBtn_Click(object sender, EventArgs e)

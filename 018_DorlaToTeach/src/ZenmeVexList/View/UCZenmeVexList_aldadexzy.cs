@@ -1132,10 +1132,10 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                 {
                     foreach (Control item in flpBooks.Controls)
                     {
-                        var _a = item as UCShowKeJian;
-                        if (_a != null && _a.Book.commidity.id == typeBook.Father.commidity.id)
+                        var tile = item as UCShowKeJian;
+                        if (tile != null && tile.Book.commidity.id == typeBook.Father.commidity.id)
                         {
-                            _a.InitialData(typeBook.Father);
+                            tile.InitialData(typeBook.Father);
                             break;
                         }
                     }
@@ -1326,10 +1326,10 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                 {
                     foreach (Control item in flpBooks.Controls)
                     {
-                        var _a = item as UCShowKeJian;
-                        if (_a != null && _a.Book.commidity.id == typeBook.Father.commidity.id)
+                        var tile = item as UCShowKeJian;
+                        if (tile != null && tile.Book.commidity.id == typeBook.Father.commidity.id)
                         {
-                            _a.InitialData(typeBook.Father);
+                            tile.InitialData(typeBook.Father);
                             break;
                         }
                     }
