@@ -195,8 +195,7 @@ namespace DorlaTo.Teach.View
         {
             get
             {
-                CreateParams cp = base.CreateParams;
-                return cp;
+                return base.CreateParams;
             }
         }
 

@@ -363,9 +363,8 @@ namespace DorlaTo.Teach.View
 			// A null or empty source list means nothing is queued; only the error dialog is shown.
 			if (list == null || list.Count == 0)
 			{
-				string text = "下载请求失败，请稍后再试";
 				MessageBoxDlg messageBoxDlg = new MessageBoxDlg();
-				messageBoxDlg.InitialData(text, "提示", MessageBoxButtons.OK, MessageBoxDlgIcon.Error);
+				messageBoxDlg.InitialData("下载请求失败，请稍后再试", "提示", MessageBoxButtons.OK, MessageBoxDlgIcon.Error);
 				messageBoxDlg.ShowDialog();
 			}
 			else
@@ -406,9 +405,7 @@ namespace DorlaTo.Teach.View
 					"mbook_" + this.currentbook.currentMultimediaBookModel.commidity.platform_id + "\\",
 					"resource\\"
 				});
-				Guid guid = Guid.NewGuid();
-				string str = guid.ToString();
-				string fileName = str + "." + e.Resource.vo.format_name;
+				string fileName = Guid.NewGuid().ToString() + "." + e.Resource.vo.format_name;
 				string localFileName = Path.Combine(saveDir, fileName);
 				ResourceVo resourceVo = new ResourceVo();
 				resourceVo.title = resource.vo.title;
@@ -464,8 +461,7 @@ namespace DorlaTo.Teach.View
 				IResourceFileManager resourceFileManager = MyApp.ServiceLocator.GetInstance<IUnityContainer>().Resolve<IResourceFileManager>("ResourceTaskManager");
 				resourceFileManager.StartftpDownload(ftpServers, localFileName, e.Resource.vo.title, e.Resource.vo.resource_id, new ResourceFileTaskComHandler(this.DownloadComplete), resourceDownloadArgs, null, null);
 				// Shown as soon as the task is queued, before any transfer has finished.
-				string text5 = "已经添加到下载列表中。";
-				Notification notification = new Notification(text5);
+				Notification notification = new Notification("已经添加到下载列表中。");
 				notification.Show();
 			}
 		}
