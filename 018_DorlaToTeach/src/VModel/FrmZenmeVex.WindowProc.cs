@@ -2321,7 +2321,7 @@ namespace DorlaTo.Teach.VModel
                 }
                 DesginerManager.AddControl(page, control);
                 //控制展示出右击菜单时的编辑对象删除按钮、还原按钮是否应该显示
-                TeachContext.ActivieObject = (TeachObjectBase)model;
+                TeachContext.ActivieObject = model;
 
                 return control;
             }
@@ -2338,7 +2338,7 @@ namespace DorlaTo.Teach.VModel
             page.AddObject(control.Model);
             DesginerManager.PasteObjectControl(control, page);
             //控制展示出右击菜单时的编辑对象删除按钮、还原按钮是否应该显示
-            TeachContext.ActivieObject = (TeachObjectBase)control.Model;
+            TeachContext.ActivieObject = control.Model;
             return control;
         }
 

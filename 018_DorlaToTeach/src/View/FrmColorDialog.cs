@@ -594,7 +594,7 @@ namespace DorlaTo.Teach.View
             // file extension is passed as the default extension.
             ResourceParam param = new ResourceParam()
             {
-                BookModel = (BookModel)MyApp.Facade.BusLayer().TeachBus.TeachContext.ActivieProject,
+                BookModel = MyApp.Facade.BusLayer().TeachBus.TeachContext.ActivieProject,
                 DefExtName = System.IO.Path.GetExtension(imgFileName)
             };
             // Only one path is passed, so only the first created resource is used.

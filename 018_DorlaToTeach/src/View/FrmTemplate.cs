@@ -516,7 +516,7 @@ namespace DorlaTo.Teach.View
             string[] files = new string[] { filePath };
             ResourceParam param = new ResourceParam()
             {
-                BookModel = (BookModel)MyApp.Facade.BusLayer().TeachBus.TeachContext.ActivieProject,
+                BookModel = MyApp.Facade.BusLayer().TeachBus.TeachContext.ActivieProject,
                 DefExtName = System.IO.Path.GetExtension(filePath)
             };
             ResourceService rs = new ResourceService();
