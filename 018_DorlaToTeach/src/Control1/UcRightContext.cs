@@ -243,18 +243,18 @@ namespace DorlaTo.Teach.Control1
         {
             // A null or empty list enables every entry. Otherwise only the entries whose control
             // Name (for example "fllCut") is listed are enabled, and all others are disabled.
-            var b = controlName == null || controlName.Length == 0;
+            var enableAll = controlName == null || controlName.Length == 0;
             foreach (Control c in Controls)
             {
                 // Paste is skipped because its enabled state follows the clipboard count instead.
                 if (c != fllPaste)
                 {
-                    c.Enabled = b;
-                    if (b == false)
+                    c.Enabled = enableAll;
+                    if (enableAll == false)
                     {
                         if (controlName.Contains(c.Name))
                         {
-                            c.Enabled = !b;
+                            c.Enabled = !enableAll;
                         }
                     }
                 }

@@ -154,7 +154,7 @@ namespace DorlaTo.Teach.View
         {
             // Captured before the page switch, because the code below may create the paint layer;
             // when the layer was not already showing, drawing is turned off for the new page.
-            bool b = _paintPanel != null && _paintPanel.Visible;
+            bool paintLayerShown = _paintPanel != null && _paintPanel.Visible;
             if (_paintPanel != null)
             {
                 // Called with the page last shown, so the paint layer receives both the page being
@@ -173,7 +173,7 @@ namespace DorlaTo.Teach.View
 
             // If drawing was not active before the switch, the new page opens with the paint layer
             // hidden and the mouse hook enabled again.
-            if (!b) SetPaintState(dModes.None);
+            if (!paintLayerShown) SetPaintState(dModes.None);
 
             if (_paintPanel != null)
             {

@@ -573,16 +573,16 @@ namespace DorlaTo.Teach.ZenmeVexList.View
             {
                 if (flpBooks.Controls[i] is UCShowKeJian)
                 {
-                    UCShowKeJian a = (UCShowKeJian)flpBooks.Controls[i];
-                    a.pbxBookimag.SetImage(t => t.Image, null);
-                    a.pboxDefaultImag.SetImage(t => t.Image, null);
-                    a.Dispose();
+                    UCShowKeJian tile = (UCShowKeJian)flpBooks.Controls[i];
+                    tile.pbxBookimag.SetImage(t => t.Image, null);
+                    tile.pboxDefaultImag.SetImage(t => t.Image, null);
+                    tile.Dispose();
                 }
                 else if (flpBooks.Controls[i] is UCShowNewKeJian)
                 {
-                    UCShowNewKeJian a = (UCShowNewKeJian)flpBooks.Controls[i];
-                    a.picBoxNew.SetImage(t => t.Image, null);
-                    a.Dispose();
+                    UCShowNewKeJian tile = (UCShowNewKeJian)flpBooks.Controls[i];
+                    tile.picBoxNew.SetImage(t => t.Image, null);
+                    tile.Dispose();
                 }
             }
             flpBooks.Controls.Clear();
@@ -600,13 +600,13 @@ namespace DorlaTo.Teach.ZenmeVexList.View
             {
                 if (ucPageControlShow1.pnlpage.Controls[i] is UCPageNum)
                 {
-                    UCPageNum a = (UCPageNum)ucPageControlShow1.pnlpage.Controls[i];
-                    a.btnPageNum.SetImage(t => t.Image, null);
+                    UCPageNum pageNum = (UCPageNum)ucPageControlShow1.pnlpage.Controls[i];
+                    pageNum.btnPageNum.SetImage(t => t.Image, null);
                 }
                 if (ucPageControlShow1.pnlpage.Controls[i] is ButtonEx)
                 {
-                    ButtonEx a = (ButtonEx)ucPageControlShow1.pnlpage.Controls[i];
-                    a.SetImage(t => t.Image, null);
+                    ButtonEx button = (ButtonEx)ucPageControlShow1.pnlpage.Controls[i];
+                    button.SetImage(t => t.Image, null);
                 }
             }
             ucPageControlShow1.pnlpage.Controls.Clear();
