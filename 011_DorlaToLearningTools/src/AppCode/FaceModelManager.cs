@@ -120,7 +120,6 @@ namespace DorlaTo.LearningTools.AppCode
         public void SetFaceNum(EnumLearning learning, int facenum)
         {
             _num = facenum;
-            var result = _cache[learning];
             _CurFace = _cache[learning][facenum].Face;
         }
     }
