@@ -52,7 +52,7 @@ namespace DorlaTo.LearningTools.AppCode
                     GroupModel groupModel = null;
                     // Shared scratch value for TryParse; an unparsable height or width silently
                     // becomes 0 rather than failing.
-                    int test = default(int);
+                    int parsed = default(int);
                     string[] str_array =new string[]{};
                     List<GroupModel> _gModels = new List<GroupModel>();
                     // Groups are matched by their parent's name, so two FileType elements with the
@@ -65,10 +65,10 @@ namespace DorlaTo.LearningTools.AppCode
                     {
                         groupModel = new GroupModel();
                         groupModel.display = p.Attribute("display").Value;
-                        Int32.TryParse(p.Attribute("height").Value, out test);
-                        groupModel.height = test;
-                        Int32.TryParse(p.Attribute("width").Value, out test);
-                        groupModel.width = test;
+                        Int32.TryParse(p.Attribute("height").Value, out parsed);
+                        groupModel.height = parsed;
+                        Int32.TryParse(p.Attribute("width").Value, out parsed);
+                        groupModel.width = parsed;
                         groupModel.type = ChangeLearnEnum((p.Attribute("type").Value));
                         // margin must hold four comma-separated integers in Padding order left,
                         // top, right, bottom, e.g. "5,10,5,10"; fewer parts throw
