@@ -649,8 +649,8 @@ namespace DorlaTo.Teach.Control1
                 // the request.
                 result._APP_RESULT_OPT_CODE = index;
                 result._APP_RESULT_COUNT = Convert.ToInt32(aldadexResModel.Total);
-                result._APP_P_NO = Convert.ToInt32(index);
-                result._APP_P_ROW_SIZE = Convert.ToInt32(20);
+                result._APP_P_NO = index;
+                result._APP_P_ROW_SIZE = 20;
                 result._APP_RESULT_LIST = list.ToArray();
             }
 

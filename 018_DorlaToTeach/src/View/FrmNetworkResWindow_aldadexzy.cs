@@ -335,8 +335,8 @@ namespace DorlaTo.Teach.View
                 // Total is the server's full hit count, so the pager spans all pages. The page
                 // number echoes the requested index, and the row size matches the 20 requested.
                 res._APP_RESULT_COUNT = Convert.ToInt32(aldadexResModel.Total);
-                res._APP_P_NO = Convert.ToInt32(index);
-                res._APP_P_ROW_SIZE = Convert.ToInt32(20);
+                res._APP_P_NO = index;
+                res._APP_P_ROW_SIZE = 20;
                 res._APP_RESULT_LIST = rvoList.ToArray();
 
             }
