@@ -20,7 +20,6 @@ using DorlaTo.Teach.VModel;
 using DorlaTo.Teach.NewCour;
 using Newtonsoft.Json;
 using log4net;
-using Converget = System.Convert;
 
 namespace DorlaTo.Teach.NetDriver
 {
@@ -393,7 +392,7 @@ namespace DorlaTo.Teach.NetDriver
 
                             // A type that is not an integer makes Convert throw. That exception is
                             // only logged.
-                            int cType = Converget.ToInt32(arguments[1].ToString());
+                            int cType = Convert.ToInt32(arguments[1].ToString());
                             string pid = arguments[0].ToString();
                             // This local dlg hides the select-book dialog field of the same name.
                             FrmCreateDesign dlg = new FrmCreateDesign(cType, book.commidity.id, pid);
@@ -433,7 +432,7 @@ namespace DorlaTo.Teach.NetDriver
                             ofd.Filter = "Word教学笔记|*.doc;*.docx";
                             if (ofd.ShowDialog(this.Parent) == DialogResult.OK)
                             {
-                                int cType = Converget.ToInt32(arguments[1].ToString());
+                                int cType = Convert.ToInt32(arguments[1].ToString());
                                 string pid = arguments[0].ToString();
                                 FrmCreateDesign dlg = new FrmCreateDesign(cType, book.commidity.id, pid, ofd.FileName);
                             }
