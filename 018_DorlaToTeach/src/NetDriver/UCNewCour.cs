@@ -194,7 +194,7 @@ namespace DorlaTo.Teach.NetDriver
                 // Content types 470, 904 and 1100, or com_type 2, open the Xtz view. Every other
                 // book goes to the reader module.
                 if (bookmodel.commidity.content_type == 470 ||
-                    bookmodel.commidity.com_type == 2 ||
+                    bookmodel.commidity.com_type == (long)ECOMITYTYPE.MULTIMEDIA ||
                     bookmodel.commidity.content_type == 904 ||
                     bookmodel.commidity.content_type == 1100)
                 {
