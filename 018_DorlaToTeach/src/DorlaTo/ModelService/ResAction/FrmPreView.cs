@@ -228,13 +228,13 @@ namespace DorlaTo.ModelService.ResAction
                 // example is "<url>$3f2a…". It is separate from e.guid.
                 string downLoadGUID = Guid.NewGuid().ToString();
 
-                DorlaTo.Read.ResourceBranch.Service.dortavikService an = new DorlaTo.Read.ResourceBranch.Service.dortavikService();
+                DorlaTo.Read.ResourceBranch.Service.dortavikService branchService = new DorlaTo.Read.ResourceBranch.Service.dortavikService();
 
 
                 // Library 4 asks the branch service for the download URL. Library 2 reuses the URL
                 // already present on the search result.
                 if (vrestype == 4)
-                    GoUrl = an.GetResourceDownUrl(vo.vo.resource_id) + "$" + downLoadGUID;
+                    GoUrl = branchService.GetResourceDownUrl(vo.vo.resource_id) + "$" + downLoadGUID;
                 else
                     GoUrl = vo.vo.DownLoadUrl + "$" + downLoadGUID;
 
