@@ -1,4 +1,4 @@
-// Example of the draw tool library (004_DrawTool): what its toolbar does, from a console.
+// Example of the draw tool library (src/DrawTool): what its toolbar does, from a console.
 // 1. It starts a tool by its name in the tool table (ToolInfos): 黑板, the default, starts the blackboard program.
 // 2. It sends a screen recording's pipe message ("<file>*<time>*<seconds>") to the pipe server (PipeOperate),
 //    which adds the recording to the lesson catalogue that DbConfig.xml names, and prints the new row.
