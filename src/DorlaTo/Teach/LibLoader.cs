@@ -4,7 +4,7 @@ using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.ICore;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Teach.ZenmeVexList.View;
-using DorlaTo.Teach.Control1;
+using DorlaTo.Teach.Controls;
 using DorlaTo.Teach.VModel;
 using DorlaTo.Teach.View;
 using DorlaTo.ModelService.ResAction;

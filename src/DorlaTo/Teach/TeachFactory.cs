@@ -5,7 +5,7 @@ using IObjectFactory = DorlaTo.Common.ICore.IObjectFactory;
 using IHost = DorlaTo.Platform.ICore.IHost;
 using DorlaTo.Common.ICore;
 using DorlaTo.Teach.Module;
-using DorlaTo.Teach.Control1;
+using DorlaTo.Teach.Controls;
 using DorlaTo.Platform.Core.Service;
 
 namespace DorlaTo.Teach

@@ -197,7 +197,7 @@ namespace DorlaTo.Tests.Teach
             FrmCourse course = _designer.ViewModel.CourseDesginer;
             Assert.Equal(CoursewareState.Course, Context.State);
             Assert.Equal(1, course.PageNumber);
-            var navigate = Find<DorlaTo.Teach.Control1.UcCourseNavigate>(course);
+            var navigate = Find<DorlaTo.Teach.Controls.UcCourseNavigate>(course);
             navigate.btnNext.PerformClicked();
             navigate.btnNext.PerformClicked();
             Assert.Equal(3, course.PageNumber);
@@ -238,7 +238,7 @@ namespace DorlaTo.Tests.Teach
 
             // a right-click on the page's empty space (FrmPage's WM_CONTEXTMENU) opens its menu: 删除页面
             Invoke(StandardCommands.EditorPage.RightContext, new DorlaTo.Teach.VModel.CommandParamters());
-            var menu = Application.OpenForms.OfType<DorlaTo.Teach.Control1.FrmContextBase>().Single();
+            var menu = Application.OpenForms.OfType<DorlaTo.Teach.Controls.FrmContextBase>().Single();
             Click(FindAll<Label>(menu).Single(l => l.Text == "删除页面"));
             Assert.True(menu.IsDisposed);
             Assert.Equal(2, Context.ActivieNode.PageTotal);

@@ -14,7 +14,7 @@ using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.MVVM;
 using DorlaTo.Platform.Core.Service;
 using DorlaTo.Platform.ICore;
-using DorlaTo.Teach.Control1;
+using DorlaTo.Teach.Controls;
 using DorlaTo.Teach.View;
 using DorlaTo.Teach.VModel;
 using DorlaTo.Teach.NewCour;

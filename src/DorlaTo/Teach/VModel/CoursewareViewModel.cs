@@ -17,7 +17,7 @@ using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.MVVM;
 using DorlaTo.Platform.Core.Service;
 using DorlaTo.Teach.ZenmeVexList.Model;
-using DorlaTo.Teach.Control1;
+using DorlaTo.Teach.Controls;
 using DorlaTo.Teach.Models;
 using SharpFormEditorDemo;
 using DorlaTo.Model.TeachModel;

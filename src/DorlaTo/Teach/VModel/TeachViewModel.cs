@@ -38,7 +38,7 @@ using System.Diagnostics;
 using DorlaTo.ModelService;
 using System.Linq;
 using DorlaTo.Common.Global;
-using DorlaTo.Teach.Control1;
+using DorlaTo.Teach.Controls;
 using DorlaTo.Teach.View;
 using DorlaTo.Platform.Core.MVVM;
 

@@ -25,7 +25,7 @@ namespace DorlaTo.Teach.View
         private void InitializeComponent()
         {
             this.pnlContent = new DorlaTo.Common.Controls.CustomPanle.PanelEx();
-            this.ucNavigate1 = new DorlaTo.Teach.Control1.UcCourseNavigate();
+            this.ucNavigate1 = new DorlaTo.Teach.Controls.UcCourseNavigate();
             this.SuspendLayout();
             // 
             // pnlContent
@@ -79,7 +79,7 @@ namespace DorlaTo.Teach.View
 
         #endregion
 
-        private DorlaTo.Teach.Control1.UcCourseNavigate ucNavigate1;
+        private DorlaTo.Teach.Controls.UcCourseNavigate ucNavigate1;
         private DorlaTo.Common.Controls.CustomPanle.PanelEx pnlContent;
     }
 }

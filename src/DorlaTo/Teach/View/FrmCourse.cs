@@ -11,7 +11,7 @@ using DorlaTo.Common.Res;
 using DorlaTo.ICore.ITeach;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Service;
-using DorlaTo.Teach.Control1;
+using DorlaTo.Teach.Controls;
 using DorlaTo.Teach.Paint;
 using DorlaTo.Teach.VModel;
 using DorlaTo.LearningTools.UC;

@@ -30,7 +30,7 @@ namespace DorlaTo.Teach.View
         private void InitializeComponent()
         {
             this.pnlContent = new DorlaTo.Common.Controls.CustomPanle.PanelEx();
-            this.ucNavigate1 = new DorlaTo.Teach.Control1.UcCourseNavigate925();
+            this.ucNavigate1 = new DorlaTo.Teach.Controls.UcCourseNavigate925();
             this.SuspendLayout();
             // 
             // pnlContent
@@ -84,7 +84,7 @@ namespace DorlaTo.Teach.View
 
         #endregion
 
-        private DorlaTo.Teach.Control1.UcCourseNavigate925 ucNavigate1;
+        private DorlaTo.Teach.Controls.UcCourseNavigate925 ucNavigate1;
         private DorlaTo.Common.Controls.CustomPanle.PanelEx pnlContent;
     }
 }

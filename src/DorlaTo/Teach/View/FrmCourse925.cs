@@ -9,7 +9,7 @@ using DorlaTo.Common.ICore;
 using DorlaTo.ICore.ITeach;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Service;
-using DorlaTo.Teach.Control1;
+using DorlaTo.Teach.Controls;
 using DorlaTo.Teach.Paint;
 using DorlaTo.Teach.VModel;
 

@@ -13,7 +13,7 @@ using DorlaTo.Common.Tools;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Platform.ICore;
 using DorlaTo.Teach.ZenmeVexList.View;
-using DorlaTo.Teach.Control1;
+using DorlaTo.Teach.Controls;
 
 namespace DorlaTo.Teach.View
 {

@@ -8,7 +8,7 @@ using DorlaTo.Model.CommidityModel;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Platform.Core.Browser;
 using DorlaTo.Platform.ICore;
-using DorlaTo.Teach.Control1;
+using DorlaTo.Teach.Controls;
 using Gecko;
 using DorlaTo.Common;
 using DorlaTo.ModelService.Service;

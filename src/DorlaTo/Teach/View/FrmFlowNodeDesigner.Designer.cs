@@ -31,7 +31,7 @@ namespace DorlaTo.Teach.View
             this.pnlBottom = new DorlaTo.Common.Controls.CustomPanle.PanelEx();
             this.btnClose1 = new DorlaTo.Common.Controls.CustomButton.ButtonPEx();
             this.btnMin1 = new DorlaTo.Common.Controls.CustomButton.ButtonPEx();
-            this.ucNavigate1 = new DorlaTo.Teach.Control1.LanriViaNavigate();
+            this.ucNavigate1 = new DorlaTo.Teach.Controls.LanriViaNavigate();
             this.pnlCenter = new DorlaTo.Common.Controls.CustomPanle.PanelEx();
             this.panel1 = new System.Windows.Forms.Panel();
             this.pct8 = new System.Windows.Forms.PictureBox();
@@ -339,7 +339,7 @@ namespace DorlaTo.Teach.View
         private DorlaTo.Common.Controls.CustomPanle.PanelEx pnlContent;
         private DorlaTo.Common.Controls.CustomButton.ImageButton btnRight;
         private DorlaTo.Common.Controls.CustomButton.ImageButton btnLeft;
-        private DorlaTo.Teach.Control1.LanriViaNavigate ucNavigate1;
+        private DorlaTo.Teach.Controls.LanriViaNavigate ucNavigate1;
         private System.Windows.Forms.HScrollBar hScrollBar1;
         private System.Windows.Forms.VScrollBar vScrollBar1;
         private System.Windows.Forms.PictureBox pctShadow;

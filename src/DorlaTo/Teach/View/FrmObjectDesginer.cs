@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Security.Permissions;
 using System.Windows.Forms;
-using DorlaTo.Teach.Control1;
+using DorlaTo.Teach.Controls;
 using DorlaTo.Platform.Core.MVVM;
 using DorlaTo.ICore.ITeach;
 using DorlaTo.Common;

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.XmlHelper;
-using DorlaTo.Teach.Control1;
+using DorlaTo.Teach.Controls;
 using DorlaTo.Teach.VModel;
 
 namespace DorlaTo.Teach.View

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using DorlaTo.Model.Database;
 using DorlaTo.Common.Controls;
 using DorlaTo.ModelService.ServerDataService;
-using DorlaTo.Teach.Control1;
+using DorlaTo.Teach.Controls;
 using DorlaTo.Common.Catelog;
 using DorlaTo.Teach.VModel;
 using DorlaTo.ModelService.ResAction;
@@ -49,7 +49,7 @@ namespace DorlaTo.Teach.View
         private DorlaTo.Common.Controls.CustomButton.TranslateButton _selectedbtn;
 
         private System.ComponentModel.IContainer components = null;
-        private DorlaTo.Teach.Control1.UcChapterTree chapterTree;
+        private DorlaTo.Teach.Controls.UcChapterTree chapterTree;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.Panel panel1;
         private WeifenLuo.WinFormsUI.Controls.CustomPanle.LinearGradientPanel linearGradientPanel1;
@@ -797,7 +797,7 @@ namespace DorlaTo.Teach.View
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.linearGradientPanel2 = new WeifenLuo.WinFormsUI.Controls.CustomPanle.LinearGradientPanel();
             this.refreshbookBtn = new DorlaTo.Common.Controls.CustomButton.TranslateButton();
-            this.chapterTree = new DorlaTo.Teach.Control1.UcChapterTree();
+            this.chapterTree = new DorlaTo.Teach.Controls.UcChapterTree();
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel = new System.Windows.Forms.Panel();
             this.linearGradientPanel1 = new WeifenLuo.WinFormsUI.Controls.CustomPanle.LinearGradientPanel();
@@ -876,7 +876,7 @@ namespace DorlaTo.Teach.View
             this.chapterTree.Name = "chapterTree";
             this.chapterTree.Size = new System.Drawing.Size(483, 56);
             this.chapterTree.TabIndex = 0;
-            this.chapterTree.SelectedItem += new DorlaTo.Teach.Control1.SelectedItemHandler(this.chapterTree_SelectedItem);
+            this.chapterTree.SelectedItem += new DorlaTo.Teach.Controls.SelectedItemHandler(this.chapterTree_SelectedItem);
             // 
             // panel1
             // 

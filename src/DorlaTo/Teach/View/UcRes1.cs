@@ -24,7 +24,7 @@ using log4net;
 using System.IO;
 using DorlaTo.DataAccess.RawSql;
 using DorlaTo.ModelService.Service;
-using DorlaTo.Teach.Control1;
+using DorlaTo.Teach.Controls;
 using DorlaTo.Teach.VModel;
 using Unity;
 using WeifenLuo.WinFormsUI.Controls.CustomPanle;
@@ -674,7 +674,7 @@ namespace DorlaTo.Teach.View
 		/// <summary>
 		/// Updates only the book and chapter used for searching; currentbook is left as it was.
 		/// </summary>
-		private void chapterTree_SelectedItem(object sender, DorlaTo.Teach.Control1.SelectedItemArg e)
+		private void chapterTree_SelectedItem(object sender, DorlaTo.Teach.Controls.SelectedItemArg e)
 		{
 			this.selectedbook = e.Book;
 			this.selectedcharpter = e.Data;

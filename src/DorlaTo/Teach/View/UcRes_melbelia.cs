@@ -19,7 +19,7 @@ using DorlaTo.Common.Controls;
 using DorlaTo.Common.Controls.CustomButton;
 using DorlaTo.Common.Extension;
 using DorlaTo.Common.XmlHelper;
-using DorlaTo.Teach.Control1;
+using DorlaTo.Teach.Controls;
 using DorlaTo.Teach.VModel;
 
 using DorlaTo.Common.Global;

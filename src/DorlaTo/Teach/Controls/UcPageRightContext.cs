@@ -6,7 +6,7 @@ using DorlaTo.Common.ICore;
 using DorlaTo.Platform.Core.App;
 using DorlaTo.Teach.VModel;
 
-namespace DorlaTo.Teach.Control1
+namespace DorlaTo.Teach.Controls
 {
     /// <summary>
     /// The right-click menu of a page's empty space: paste, new page, close page, template.

@@ -2,7 +2,7 @@ using System;
 using DorlaTo.Common.Catelog;
 using DorlaTo.Model.Database;
 
-namespace DorlaTo.Teach.Control1
+namespace DorlaTo.Teach.Controls
 {
     /// <summary>
     /// 章节树选中项参数：所选章节及其所属的书

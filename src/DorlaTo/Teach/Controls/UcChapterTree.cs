@@ -4,7 +4,7 @@ using DorlaTo.Common.Catelog;
 using DorlaTo.Model.Database;
 using DorlaTo.Teach.Vo;
 
-namespace DorlaTo.Teach.Control1
+namespace DorlaTo.Teach.Controls
 {
     /// <summary>
     /// 章节树：每本书一个根节点，其下按 parentid 挂章节；选中章节时触发 SelectedItem

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DorlaTo.Teach.Paint;
 using DorlaTo.Teach.ToolBar.Event;
 
-namespace DorlaTo.Teach.ToolBar1.View
+namespace DorlaTo.Teach.ToolBar.View
 {
     /// <summary>
     /// The pen palette of the preview's drawing button: a colour and a width; the choice is

@@ -9,7 +9,7 @@ using DorlaTo.Platform.Core.Service;
 using DorlaTo.Teach.View;
 using DorlaTo.Teach.VModel;
 
-namespace DorlaTo.Teach.Control1
+namespace DorlaTo.Teach.Controls
 {
     /// <summary>
     /// The navigation bar under the designer's pages: new page, the pager (previous/next, page

@@ -18,7 +18,7 @@ using DorlaTo.Teach.VModel;
 using DorlaTo.Teach.View;
 
 
-namespace DorlaTo.Teach.Control1
+namespace DorlaTo.Teach.Controls
 {
     public partial class UcCourseNavigate925 : UserControl
     {
@@ -239,7 +239,7 @@ namespace DorlaTo.Teach.Control1
         {
             FrmCourseValue.SetPaintState(true);
             // 显示画笔设置对话框
-            var linesetting = new ToolBar1.View.FrmLineSetting();
+            var linesetting = new ToolBar.View.FrmLineSetting();
             linesetting.EventDrawClick += Selected_EventDrawClick;
             linesetting.ShowInTaskbar = false;
             linesetting.OwnerControl = btnlineDraw;

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace DorlaTo.Teach.Control1
+namespace DorlaTo.Teach.Controls
 {
     /// <summary>
     /// The preview's place for the preview tools of its objects: it lies hidden on the preview

@@ -1,4 +1,4 @@
-namespace DorlaTo.Teach.Control1
+namespace DorlaTo.Teach.Controls
 {
     using System.Windows.Forms;
     using DorlaTo.Common.Controls.CustomButton;
@@ -34,7 +34,7 @@ namespace DorlaTo.Teach.Control1
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.linearGradientPanel2 = new WeifenLuo.WinFormsUI.Controls.CustomPanle.LinearGradientPanel();
             this.refreshbookBtn = new DorlaTo.Common.Controls.CustomButton.TranslateButton();
-            this.chapterTree = new DorlaTo.Teach.Control1.UcChapterTree();
+            this.chapterTree = new DorlaTo.Teach.Controls.UcChapterTree();
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel = new System.Windows.Forms.Panel();
             this.linearGradientPanel1 = new WeifenLuo.WinFormsUI.Controls.CustomPanle.LinearGradientPanel();
@@ -119,7 +119,7 @@ namespace DorlaTo.Teach.Control1
             this.chapterTree.Name = "chapterTree";
             this.chapterTree.Size = new System.Drawing.Size(483, 56);
             this.chapterTree.TabIndex = 0;
-            this.chapterTree.SelectedItem += new DorlaTo.Teach.Control1.SelectedItemHandler(this.chapterTree_SelectedItem);
+            this.chapterTree.SelectedItem += new DorlaTo.Teach.Controls.SelectedItemHandler(this.chapterTree_SelectedItem);
             // 
             // panel1
             // 

@@ -23,7 +23,7 @@ using DorlaTo.Teach.VModel;
 using DorlaTo.Common.XmlHelper;
 using DorlaTo.Platform.Util;
 
-namespace DorlaTo.Teach.Control1
+namespace DorlaTo.Teach.Controls
 {
     public partial class UcRes_aldadexzy : System.Windows.Forms.Control
     {

@@ -12,7 +12,7 @@ using DorlaTo.Platform.Core.Command;
 using DorlaTo.Platform.Core.Service;
 using DorlaTo.Teach.VModel;
 
-namespace DorlaTo.Teach.Control1
+namespace DorlaTo.Teach.Controls
 {
     /// <summary>
     /// 教材编辑器右键菜单控件

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace DorlaTo.Teach.Control1
+namespace DorlaTo.Teach.Controls
 {
     /// <summary>
     /// A see-through layer laid over the whole preview while it is shown, so that mouse moves

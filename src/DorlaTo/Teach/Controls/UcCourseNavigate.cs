@@ -8,7 +8,7 @@ using Unity;
 using DorlaTo.Book.CustomControl;
 using DorlaTo.Common.Extension;
 using DorlaTo.Platform.Core;
-namespace DorlaTo.Teach.Control1
+namespace DorlaTo.Teach.Controls
 {
     public partial class UcCourseNavigate : UserControl
     {
@@ -207,7 +207,7 @@ namespace DorlaTo.Teach.Control1
             this.FrmCourseValue.Refresh();
             // A new settings form is created on each click, and its EventDrawClick subscription
             // holds a reference to this toolbar for as long as the form lives.
-            var form = new DorlaTo.Teach.ToolBar1.View.FrmLineSetting();
+            var form = new DorlaTo.Teach.ToolBar.View.FrmLineSetting();
             form.EventDrawClick += Selected_EventDrawClick;
             form.ShowInTaskbar = false;
             form.OwnerControl = this.btnlineDraw;

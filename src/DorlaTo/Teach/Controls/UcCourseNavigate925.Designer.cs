@@ -1,9 +1,16 @@
-namespace DorlaTo.Teach.Control1
+namespace DorlaTo.Teach.Controls
 {
-    partial class UcCourseNavigate
+    partial class UcCourseNavigate925
     {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
         private System.ComponentModel.IContainer components = null;
 
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -22,11 +29,11 @@ namespace DorlaTo.Teach.Control1
             this.btnSelect = new DorlaTo.Common.Controls.CustomButton.ImageButton();
             this.btnNext = new DorlaTo.Common.Controls.CustomButton.ImageButton();
             this.btnRubber = new DorlaTo.Common.Controls.CustomButton.ImageButton();
+            this.btnCancel = new DorlaTo.Common.Controls.CustomButton.ImageButton();
             this.customPage1 = new DorlaTo.Common.Controls.UcPager();
             this.btnBackBoard = new DorlaTo.Common.Controls.CustomButton.ImageButton();
+            this.btnHome = new DorlaTo.Common.Controls.CustomButton.ImageButton();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.btnClose1 = new DorlaTo.Common.Controls.CustomButton.ButtonPEx();
-            this.btnMin1 = new DorlaTo.Common.Controls.CustomButton.ButtonPEx();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -86,9 +93,21 @@ namespace DorlaTo.Teach.Control1
             this.btnRubber.TabIndex = 16;
             this.btnRubber.Tag = "page";
             // 
+            // btnCancel
+            // 
+            this.btnCancel.BackColor = System.Drawing.Color.Transparent;
+            this.btnCancel.ForeColor = System.Drawing.Color.Black;
+            this.btnCancel.IsSelected = false;
+            this.btnCancel.Location = new System.Drawing.Point(529, 12);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(80, 80);
+            this.btnCancel.TabIndex = 11;
+            this.btnCancel.TabStop = false;
+            this.btnCancel.Tag = "draw";
+            // 
             // customPage1
             // 
-            this.customPage1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(71)))), ((int)(((byte)(71)))), ((int)(((byte)(71)))));
+            this.customPage1.BackColor = System.Drawing.Color.FromArgb(71, 71, 71);
             this.customPage1.ComboxPage = null;
             this.customPage1.Controller = null;
             this.customPage1.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
@@ -107,21 +126,34 @@ namespace DorlaTo.Teach.Control1
             // 
             // btnBackBoard
             // 
+            this.btnBackBoard.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBackBoard.BackColor = System.Drawing.Color.Transparent;
             this.btnBackBoard.ForeColor = System.Drawing.Color.Black;
             this.btnBackBoard.IsSelected = false;
-            this.btnBackBoard.Location = new System.Drawing.Point(22, 20);
+            this.btnBackBoard.Location = new System.Drawing.Point(917, 20);
             this.btnBackBoard.Name = "btnBackBoard";
             this.btnBackBoard.Size = new System.Drawing.Size(64, 64);
             this.btnBackBoard.TabIndex = 12;
             this.btnBackBoard.TabStop = false;
             this.btnBackBoard.Tag = "full";
-            this.btnBackBoard.Visible = false;
+            // 
+            // btnHome
+            // 
+            this.btnHome.BackColor = System.Drawing.Color.Transparent;
+            this.btnHome.ForeColor = System.Drawing.Color.Black;
+            this.btnHome.IsSelected = false;
+            this.btnHome.Location = new System.Drawing.Point(22, 32);
+            this.btnHome.Name = "btnHome";
+            this.btnHome.Size = new System.Drawing.Size(98, 41);
+            this.btnHome.TabIndex = 14;
+            this.btnHome.Tag = "page";
+            this.btnHome.Visible = false;
             // 
             // panel1
             // 
             this.panel1.BackColor = System.Drawing.Color.Transparent;
             this.panel1.Controls.Add(this.btnPrev);
+            this.panel1.Controls.Add(this.btnCancel);
             this.panel1.Controls.Add(this.btnRubber);
             this.panel1.Controls.Add(this.btnlineDraw);
             this.panel1.Controls.Add(this.btnSelect);
@@ -131,49 +163,16 @@ namespace DorlaTo.Teach.Control1
             this.panel1.Size = new System.Drawing.Size(610, 108);
             this.panel1.TabIndex = 19;
             // 
-            // btnClose1
-            // 
-            this.btnClose1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnClose1.BackColor = System.Drawing.Color.Transparent;
-            this.btnClose1.DownImage = null;
-            this.btnClose1.HoverImage = null;
-            this.btnClose1.Ismclick = false;
-            this.btnClose1.Location = new System.Drawing.Point(969, 57);
-            this.btnClose1.Model = false;
-            this.btnClose1.Name = "btnClose1";
-            this.btnClose1.NormalImage = null;
-            this.btnClose1.Selected = false;
-            this.btnClose1.SelectImage = null;
-            this.btnClose1.Size = new System.Drawing.Size(30, 30);
-            this.btnClose1.TabIndex = 57;
-            // 
-            // btnMin1
-            // 
-            this.btnMin1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnMin1.BackColor = System.Drawing.Color.Transparent;
-            this.btnMin1.DownImage = null;
-            this.btnMin1.HoverImage = null;
-            this.btnMin1.Ismclick = false;
-            this.btnMin1.Location = new System.Drawing.Point(938, 57);
-            this.btnMin1.Model = false;
-            this.btnMin1.Name = "btnMin1";
-            this.btnMin1.NormalImage = null;
-            this.btnMin1.Selected = false;
-            this.btnMin1.SelectImage = null;
-            this.btnMin1.Size = new System.Drawing.Size(30, 30);
-            this.btnMin1.TabIndex = 56;
-            // 
-            // UcCourseNavigate
+            // UcCourseNavigate925
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.Window;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.Controls.Add(this.btnBackBoard);
             this.Controls.Add(this.panel1);
-            this.Controls.Add(this.btnMin1);
-            this.Controls.Add(this.btnClose1);
             this.Controls.Add(this.customPage1);
+            this.Controls.Add(this.btnBackBoard);
+            this.Controls.Add(this.btnHome);
             this.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
             this.Name = "UcCourseNavigate";
             this.Size = new System.Drawing.Size(1024, 108);
@@ -184,15 +183,15 @@ namespace DorlaTo.Teach.Control1
 
         #endregion
 
+        private DorlaTo.Common.Controls.CustomButton.ImageButton btnHome;
         private DorlaTo.Common.Controls.UcPager customPage1;
         private DorlaTo.Common.Controls.CustomButton.ImageButton btnBackBoard;
+        private DorlaTo.Common.Controls.CustomButton.ImageButton btnCancel;
         public DorlaTo.Common.Controls.CustomButton.ImageButton btnPrev;
         public DorlaTo.Common.Controls.CustomButton.ImageButton btnNext;
         private DorlaTo.Common.Controls.CustomButton.ImageButton btnRubber;
         private DorlaTo.Common.Controls.CustomButton.ImageButton btnSelect;
         private DorlaTo.Common.Controls.CustomButton.ImageButton btnlineDraw;
         private System.Windows.Forms.Panel panel1;
-        private DorlaTo.Common.Controls.CustomButton.ButtonPEx btnClose1;
-        private DorlaTo.Common.Controls.CustomButton.ButtonPEx btnMin1;
     }
 }

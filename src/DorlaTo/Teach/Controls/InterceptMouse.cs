@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using SharpFormEditorDemo;
 
-namespace DorlaTo.Teach.Control1
+namespace DorlaTo.Teach.Controls
 {
     /// <summary>
     /// Watches the mouse for the windows registered (IListenerWindow): each move and each left

@@ -1,6 +1,6 @@
 using System;
 
-namespace DorlaTo.Teach.Control1
+namespace DorlaTo.Teach.Controls
 {
     /// <summary>
     /// Implemented by a window that receives mouse-move and left-button-down hook callbacks,

@@ -1,6 +1,6 @@
 using Unity.Lifetime;
 
-namespace DorlaTo.Teach.Control1
+namespace DorlaTo.Teach.Controls
 {
     /// <summary>
     /// Keeps the instance registered (a navigation bar's page controller) for the container
