@@ -454,12 +454,11 @@ namespace DorlaTo.ModelService.Service
 		        }
 	        }
 	        var remoteFileVerPath = context.RemoteErrorsUri + "version.json";
-	        // The server numbers are uploaded as the remote version.json. The local numbers are
-	        // written into the build folder's version.json, which UpdateErrorNote then copies to
-	        // the local version file.
+	        // The server numbers are uploaded as the remote version.json. The local numbers go into
+	        // the build folder's version.json when the sync saves verList after the downloads, and
+	        // UpdateErrorNote then copies it to the local version file.
 	        SaveErrorsVersion(context.UpLoadingErrorsVersion, serverVerL);
 	        context.FtpDao.UploadFile(remoteFileVerPath, context.UpLoadingErrorsVersion);
-	        SaveErrorsVersion(context.BuildErrorsVersion, uploadingVerL);
 
 	        uploadingContext.Dispose();
 	        buildTmpCtx.Dispose();
