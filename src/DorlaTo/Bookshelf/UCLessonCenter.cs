@@ -169,9 +169,6 @@ namespace DorlaTo.Bookshelf
         #endregion
         private void UCLessonCenter_Disposed(object sender, EventArgs e)
         {
-            // Goes through the lazy property, so it still works after IDisposable.Dispose has
-            // cleared the cached field.
-            _IBookTaskManager.BookTaskStarted -= new EventHandler<BookTaskEventArgs>(_iBookTaskManager_BookTaskStarted);
             this.RemoveEvent();
         }
 
