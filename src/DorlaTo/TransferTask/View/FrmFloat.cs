@@ -523,8 +523,12 @@ namespace DorlaTo.TransferTask.View
                 // the rest, then each child is painted over it.
                 Rectangle rect = new Rectangle(0, 0, pross, this.Height);//Width－Height这个方向绘制进度条 
                 Rectangle rect1 = new Rectangle(pross, 0, this.Width - pross, this.Height);//Width－Height这个方向绘制进度条 
-                using (Brush b1 = new SolidBrush(prossColor)) using (Graphics gf = this.CreateGraphics()) { gf.FillRectangle(b1, rect); }
-                using (Brush b2 = new SolidBrush(bgColor)) using (Graphics gf = this.CreateGraphics()) { gf.FillRectangle(b2, rect1); }
+                using (Graphics gf = this.CreateGraphics())
+                using (Brush b1 = new SolidBrush(prossColor)) using (Brush b2 = new SolidBrush(bgColor))
+                {
+                    gf.FillRectangle(b1, rect);
+                    gf.FillRectangle(b2, rect1);
+                }
                 DrawIcon();
                 DrawLabel();
                 DrawLink();
