@@ -37,7 +37,6 @@ namespace DorlaTo.Schedule
         private UCDayCourse ucDayCourse1;
         private UCWeatherTC ucWeathertc;
         private UcHomeToolBar ucHomeToolBar1;
-        private DateTime selectedCourseDate = DateTime.Now;
 
         public UCScheduleHome()
         {
@@ -169,13 +168,12 @@ namespace DorlaTo.Schedule
                     // in a date strip.
                     ScheduleCourse.ScheduleCourseService.GetInstance.DeleteDayCoursesBy(DateTime.Now.Date, GlobalVariant.Instance.User.id);
                 }
-                ucDayCourse1.GetDayCourse(selectedCourseDate.Date);
+                ucDayCourse1.GetDayCourse(ucDayCourse1.SelectedCourseDate);
             }
         }
 
         void ucWeather2_EventActionDateChanged(DateTime obj)
         {
-            selectedCourseDate = obj;
             ucDayCourse1.GetDayCourse(obj);
         }
 
