@@ -99,7 +99,6 @@ namespace DorlaTo.CommonCon.ImageEx
        }
 
         ImageModel _imgModel = ImageModel.Default; 
-        ImageSetting _imgsetting;
         #endregion
 
 
@@ -149,7 +148,6 @@ namespace DorlaTo.CommonCon.ImageEx
             this._logger = null;
             this.oDlg = null;
             this.sDlg = null;
-            this._imgsetting = null; 
             base.DisposedReference();
         }
         #endregion
@@ -651,22 +649,9 @@ namespace DorlaTo.CommonCon.ImageEx
                 // The adjustments work on a clone. Only the PictureBox gets the result, and
                 // imageHandler keeps the unadjusted bitmap until UpdateCache copies it back.
                 Bitmap newImage = (Bitmap)imageHandler.CurrentBitmap.Clone();
-                //第一次调用
-                if (_imgsetting == null)
-                {
-                    newImage = imageHandler.SetContrast(newImage, setting.Contrast);
-                    newImage = imageHandler.SetBrightness(newImage, (int)setting.Brightness);
-                    newImage = imageHandler.SetGamma(newImage, setting.RedComponent, setting.GreenComponent, setting.BlueComponent);
-                    this._imgsetting = setting;
-                }
-                else
-                {
-                    newImage = imageHandler.SetContrast(newImage, setting.Contrast);
-                    newImage = imageHandler.SetBrightness(newImage, (int)setting.Brightness);
-                    newImage = imageHandler.SetGamma(newImage, setting.RedComponent, setting.GreenComponent, setting.BlueComponent);
-                }
-
-                this._imgsetting = setting;
+                newImage = imageHandler.SetContrast(newImage, setting.Contrast);
+                newImage = imageHandler.SetBrightness(newImage, (int)setting.Brightness);
+                newImage = imageHandler.SetGamma(newImage, setting.RedComponent, setting.GreenComponent, setting.BlueComponent);
                 pbimage.Image = newImage;
                 this.Invalidate(true);
                 this.Cursor = Cursors.Default;
