@@ -68,12 +68,8 @@ namespace DorlaTo.ModelService.ResPlatformService
                             userinfo.accountSync(orgAccount, usr.result.sysUser.School_Org_id);
                             usr = userinfo.user_getUserInfoByOrgAccount(orgAccount);
                             GlobalVariant.Instance.Userinfo = usr;
-                            user.account = usr.result.sysUser.center_user_key;
                         }
-                        else
-                        {
-                            user.account = usr.result.sysUser.center_user_key;
-                        }
+                        user.account = usr.result.sysUser.center_user_key;
 
                         _logger.Debug("机构id：" + user.account);
                     }
