@@ -225,4 +225,19 @@ namespace DorlaTo.Tests.Platform
             _app.Dispose();
         }
     }
+
+    public class AppRuntimeExceptionTests
+    {
+        [Fact]
+        public void ToStringWritesTheChainFromTheRootCauseOut()
+        {
+            var root = new InvalidOperationException("root cause");
+            var error = new DorlaTo.Platform.Error.AppRuntimeException("outer", new Exception("middle", root));
+
+            string text = error.ToString();
+
+            Assert.Contains("---------root cause:", text);
+            Assert.True(text.IndexOf("root cause") < text.IndexOf("middle") && text.IndexOf("middle") < text.IndexOf("outer"));
+        }
+    }
 }

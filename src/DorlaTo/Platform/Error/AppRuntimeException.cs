@@ -82,12 +82,10 @@ namespace DorlaTo.Platform.Error
         }
         private void PrintExceptoinStackTrace(Exception ex, StringBuilder sb)
         {
-            // Recursion runs first, so deeper exceptions are written before outer ones. An
-            // exception with no inner exception returns without writing anything.
+            // Recursion runs first, so deeper exceptions are written before outer ones, starting
+            // with the innermost one.
             if (ex.InnerException != null)
                 PrintExceptoinStackTrace(ex.InnerException, sb);
-            else
-                return;
             // The code shown is always this instance's ErrCode, even on lines for inner
             // exceptions. Format: "---------message:<number> :description".
             var name = string.Format("<{0}> :{1}", ((int)ErrCode).ToString(), EnumConverter.GetEnumDescription(ErrCode));
