@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using DorlaTo.ModelService.Service;
 using DorlaTo.Model.ServerModel;
 using System.IO;
+using System.Net;
 using DorlaTo.Common;
 using DorlaTo.Common.Global;
 using DorlaTo.ModelService;
@@ -113,7 +114,7 @@ namespace DorlaTo.Personal.View
         }
         private void SetQuestion(Cquestion question)
         {
-            webqa.Document.GetElementById("question").InnerHtml = string.Format("<img src=\"images/question.png\" class=\"icon\" width=\"16\" height=\"16\"  />{0}", question.title);
+            webqa.Document.GetElementById("question").InnerHtml = string.Format("<img src=\"images/question.png\" class=\"icon\" width=\"16\" height=\"16\"  />{0}", WebUtility.HtmlEncode(question.title));
             webqa.Document.GetElementById("questioner").InnerText = string.Format("提问者：{0}({1})   {2}", question.s_creator_name, new ClassSpaceSvrManager().GetUserType(long.Parse(question.s_creator_type)), question.s_create_time.ToString("yyyy-MM-dd HH:mm"));
             if (webqa.Document.GetElementById("answercount") != null)
             {
@@ -147,15 +148,15 @@ namespace DorlaTo.Personal.View
                             }
                             else
                             {
-                                sb.AppendFormat("<p><span class=\"images\">【图片】</span><a href=\"act://frame/answerinfo?id={0}&type={1}\">{2}</a></p>", answer.answerId, answer.contentMediatype, answer.contentAbstract);
+                                sb.AppendFormat("<p><span class=\"images\">【图片】</span><a href=\"act://frame/answerinfo?id={0}&type={1}\">{2}</a></p>", answer.answerId, answer.contentMediatype, WebUtility.HtmlEncode(answer.contentAbstract));
                             }
                         }
                         else
                         {
-                            sb.AppendFormat("<p>{0}</p>", answer.content);
+                            sb.AppendFormat("<p>{0}</p>", WebUtility.HtmlEncode(answer.content));
                         }
                         sb.Append(" <p>");
-                        sb.AppendFormat("<span  class=\"fl f12\">回答者：{0}（{1}）   {2}</span>", answer.sCreatorName, new ClassSpaceSvrManager().GetUserType(long.Parse(answer.sCreatorType)), answer.sCreateTime.ToString("yyyy-MM-dd HH:mm"));
+                        sb.AppendFormat("<span  class=\"fl f12\">回答者：{0}（{1}）   {2}</span>", WebUtility.HtmlEncode(answer.sCreatorName), new ClassSpaceSvrManager().GetUserType(long.Parse(answer.sCreatorType)), answer.sCreateTime.ToString("yyyy-MM-dd HH:mm"));
                         if (_datas.question.s_creator == GlobalVariant.Instance.User.id)
                         {
                             sb.AppendFormat("<input type=\"button\" value=\"\" class=\"but fr\" onclick=\"window.external.SetBestAnswer('{0}');\" >", answer.answerId);
@@ -172,8 +173,8 @@ namespace DorlaTo.Personal.View
                         if (answer.satisfyAnswer)
                         {
                             sb1.Append("<li>");
-                            sb1.AppendFormat("<p>{0}</p>", answer.content);
-                            sb1.AppendFormat(" <p class=\"f12\">回答者：{0}（{1}）  {2}</p>", answer.sCreatorName, new ClassSpaceSvrManager().GetUserType(long.Parse(answer.sCreatorType)), answer.sCreateTime.ToString("yyyy-MM-dd HH:mm"));
+                            sb1.AppendFormat("<p>{0}</p>", WebUtility.HtmlEncode(answer.content));
+                            sb1.AppendFormat(" <p class=\"f12\">回答者：{0}（{1}）  {2}</p>", WebUtility.HtmlEncode(answer.sCreatorName), new ClassSpaceSvrManager().GetUserType(long.Parse(answer.sCreatorType)), answer.sCreateTime.ToString("yyyy-MM-dd HH:mm"));
                             sb1.Append("<p class=\"clear\"></p>");
                             sb1.Append("</li>");
                             webqa.Document.GetElementById("listbestanswer").InnerHtml = sb1.ToString();
@@ -195,10 +196,10 @@ namespace DorlaTo.Personal.View
                                 }
                                 else
                                 {
-                                    sb.AppendFormat("<p><span class=\"images\">【图片】</span><a href=\"act://frame/answerinfo?id={0}&type={1}\">{2}</a></p>", answer.answerId, answer.contentMediatype, answer.contentAbstract);
+                                    sb.AppendFormat("<p><span class=\"images\">【图片】</span><a href=\"act://frame/answerinfo?id={0}&type={1}\">{2}</a></p>", answer.answerId, answer.contentMediatype, WebUtility.HtmlEncode(answer.contentAbstract));
                                 }
                                 sb.Append(" <p>");
-                                sb.AppendFormat("<span class=\"fl f12\">回答者：{0}（{1}）    {2}</span></p>", answer.sCreatorName, new ClassSpaceSvrManager().GetUserType(long.Parse(answer.sCreatorType)), answer.sCreateTime.ToString("yyyy-MM-dd HH:mm"));
+                                sb.AppendFormat("<span class=\"fl f12\">回答者：{0}（{1}）    {2}</span></p>", WebUtility.HtmlEncode(answer.sCreatorName), new ClassSpaceSvrManager().GetUserType(long.Parse(answer.sCreatorType)), answer.sCreateTime.ToString("yyyy-MM-dd HH:mm"));
                                 sb.Append("<p class=\"clear\"></p>");
                                 sb.Append("</li>");
                                 
@@ -206,9 +207,9 @@ namespace DorlaTo.Personal.View
                             else
                             {
                                 sb.Append(" <li>");
-                                sb.AppendFormat("<p>{0}</p>", answer.content);
+                                sb.AppendFormat("<p>{0}</p>", WebUtility.HtmlEncode(answer.content));
                                 sb.Append("<p>");
-                                sb.AppendFormat("<span class=\"fl f12\">回答者：{0}（{1}）    {2}</span></p>", answer.sCreatorName, new ClassSpaceSvrManager().GetUserType(long.Parse(answer.sCreatorType)), answer.sCreateTime.ToString("yyyy-MM-dd HH:mm"));
+                                sb.AppendFormat("<span class=\"fl f12\">回答者：{0}（{1}）    {2}</span></p>", WebUtility.HtmlEncode(answer.sCreatorName), new ClassSpaceSvrManager().GetUserType(long.Parse(answer.sCreatorType)), answer.sCreateTime.ToString("yyyy-MM-dd HH:mm"));
                                 sb.Append("<p class=\"clear\"></p>");
                                 sb.Append("</li>");
                             }
@@ -360,7 +361,7 @@ namespace DorlaTo.Personal.View
             StringBuilder sb1 = new StringBuilder();
             sb1.Append("<li>");
             sb1.AppendFormat("<p>{0}</p>", html);
-            sb1.AppendFormat(" <p class=\"f12\">回答者：{0}（{1}）  {2}</p>", bestanswer.sCreatorName, new ClassSpaceSvrManager().GetUserType(long.Parse(bestanswer.sCreatorType)), bestanswer.sCreateTime.ToString("yyyy-MM-dd HH:mm"));
+            sb1.AppendFormat(" <p class=\"f12\">回答者：{0}（{1}）  {2}</p>", WebUtility.HtmlEncode(bestanswer.sCreatorName), new ClassSpaceSvrManager().GetUserType(long.Parse(bestanswer.sCreatorType)), bestanswer.sCreateTime.ToString("yyyy-MM-dd HH:mm"));
             sb1.Append("<p class=\"clear\"></p>");
             sb1.Append("</li>");
             webqa.Document.GetElementById("listbestanswer").InnerHtml = sb1.ToString();
