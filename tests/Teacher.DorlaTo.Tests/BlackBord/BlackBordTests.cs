@@ -314,6 +314,55 @@ namespace DorlaTo.Tests.BlackBord
         }
 
         [Fact]
+        public void Tool_bar_shows_the_save_and_list_pictures_on_their_buttons()
+        {
+            // Each picture gets a colour of its own, in the folder the pictures are loaded from.
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "img", "blackbord");
+            var colours = new Dictionary<string, Color>
+            {
+                { "delete_up", Color.Red }, { "delete_over", Color.Orange },
+                { "save_up", Color.Green }, { "save_selected", Color.Lime },
+                { "list_up", Color.Blue }, { "list_selected", Color.Cyan },
+            };
+            bool made = !Directory.Exists(dir);
+            Directory.CreateDirectory(dir);
+            try
+            {
+                foreach (var c in colours)
+                {
+                    using (Bitmap b = new Bitmap(1, 1))
+                    {
+                        b.SetPixel(0, 0, c.Value);
+                        b.Save(Path.Combine(dir, c.Key + ".png"), System.Drawing.Imaging.ImageFormat.Png);
+                    }
+                }
+                using (FrmTool tool = new FrmTool())
+                {
+                    Func<Image, int> colour = i => ((Bitmap)i).GetPixel(0, 0).ToArgb();
+                    var save = Get<DorlaTo.Common.Controls.CustomButton.ImageButton>(tool, "btnSave");
+                    var list = Get<DorlaTo.Common.Controls.CustomButton.ImageButton>(tool, "btnList");
+                    var clear = Get<DorlaTo.Common.Controls.CustomButton.ImageButton>(tool, "btnClear");
+                    Assert.Equal(Color.Green.ToArgb(), colour(save.NormalImage));
+                    Assert.Equal(Color.Lime.ToArgb(), colour(save.HoverImage));
+                    Assert.Equal(Color.Blue.ToArgb(), colour(list.NormalImage));
+                    Assert.Equal(Color.Cyan.ToArgb(), colour(list.HoverImage));
+                    Assert.Equal(Color.Red.ToArgb(), colour(clear.NormalImage));
+                }
+            }
+            finally
+            {
+                foreach (string name in colours.Keys)
+                {
+                    File.Delete(Path.Combine(dir, name + ".png"));
+                }
+                if (made)
+                {
+                    Directory.Delete(dir, true);
+                }
+            }
+        }
+
+        [Fact]
         public void Strokes_draw_a_segment_per_point_and_erasers_a_disc_of_their_size()
         {
             using (Bitmap screen = new Bitmap(200, 200))

@@ -107,17 +107,17 @@ namespace DorlaTo.BlackBord.views
             //保存
             btnSave.Text = "";
             btnSave.BackColor = Color.Transparent;
-            btnSave.SetImage(t => t.HoverImage, ImageResource.blackbord_delete_over);
-            btnSave.SetImage(t => t.PushedImage, ImageResource.blackbord_delete_over);
-            btnSave.SetImage(t => t.NormalImage, ImageResource.blackbord_delete_up);
-            btnSave.SetImage(t => t.SelectedImage, ImageResource.blackbord_delete_up);
+            btnSave.SetImage(t => t.HoverImage, ImageResource.blackbord_save_selected);
+            btnSave.SetImage(t => t.PushedImage, ImageResource.blackbord_save_selected);
+            btnSave.SetImage(t => t.NormalImage, ImageResource.blackbord_save_up);
+            btnSave.SetImage(t => t.SelectedImage, ImageResource.blackbord_save_up);
             //列表
             btnList.Text = "";
             btnList.BackColor = Color.Transparent;
-            btnList.SetImage(t => t.HoverImage, ImageResource.blackbord_delete_over);
-            btnList.SetImage(t => t.PushedImage, ImageResource.blackbord_delete_over);
-            btnList.SetImage(t => t.NormalImage, ImageResource.blackbord_delete_up);
-            btnList.SetImage(t => t.SelectedImage, ImageResource.blackbord_delete_up);
+            btnList.SetImage(t => t.HoverImage, ImageResource.blackbord_list_selected);
+            btnList.SetImage(t => t.PushedImage, ImageResource.blackbord_list_selected);
+            btnList.SetImage(t => t.NormalImage, ImageResource.blackbord_list_up);
+            btnList.SetImage(t => t.SelectedImage, ImageResource.blackbord_list_up);
             // The pen starts as the active tool, and the eraser stays unselected, matching the two
             // click handlers.
             btnpen.Selected = true;
