@@ -201,6 +201,31 @@ namespace DorlaTo.Tests.CommonCon
             Assert.Equal("差好", ((UcHanziStroke)Place(id, loaded)).HanziText);
         }
 
+        [Fact]
+        public void OfficeViewLeavesTheOfficeProgramTheUserRunsAlone()
+        {
+            // The user's own Word, started before the view opens anything.
+            string word = Path.Combine(_dir, "WINWORD");
+            File.Copy("/bin/sleep", word);
+            using (var user = System.Diagnostics.Process.Start(word, "60"))
+            using (var office = new DorlaTo.CommonCon.TmpOffice.UCOffice())
+            {
+                try
+                {
+                    // A Word document was shown before (finding Office takes Office itself, which
+                    // isn't here); the next one, then another, can't be found.
+                    typeof(DorlaTo.CommonCon.TmpOffice.UCOffice).GetField("tmpfiletype", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(office, "docx");
+                    office.OpenFile(Path.Combine(_dir, "gone.docx"));
+                    office.OpenFile(Path.Combine(_dir, "gone.docx"));
+                    Assert.False(user.WaitForExit(500));
+                }
+                finally
+                {
+                    if (!user.HasExited) user.Kill();
+                }
+            }
+        }
+
         static Size LoadedSize(UcImage image)
         {
             for (int i = 0; i < 100; i++)

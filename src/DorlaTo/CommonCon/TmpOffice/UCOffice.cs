@@ -93,8 +93,8 @@ namespace DorlaTo.CommonCon.TmpOffice
         }
 
         /// <summary>
-        /// Ends Office processes left from the previous document, takes a new baseline, then
-        /// navigates only if the file exists and a suitable Office version is installed. Each
+        /// Ends Office processes left from the previous document, then, only if the file exists
+        /// and a suitable Office version is installed, takes a new baseline and navigates. Each
         /// refusal is logged at debug level and nothing is thrown.
         /// </summary>
         public void OpenFile(string fileName)
@@ -113,9 +113,6 @@ namespace DorlaTo.CommonCon.TmpOffice
                     continue;
                 }
             }
-            // The baseline uses tmpfiletype as left by the previous open, because it is reassigned
-            // only inside CheckTypeByCompoent below.
-            this.pro = this.GetCurrentApp();
             if (!File.Exists(fileName))
             {
                 this._logger.Debug("文件不存在");
@@ -130,6 +127,9 @@ namespace DorlaTo.CommonCon.TmpOffice
             }
             else
             {
+                // Taken once CheckTypeByCompoent has set tmpfiletype to this file's type, so the
+                // baseline lists the processes of the application that is about to open it.
+                this.pro = this.GetCurrentApp();
                 try
                 {
                     // Navigated fires afterwards and calls Inital, which turns the baseline into
