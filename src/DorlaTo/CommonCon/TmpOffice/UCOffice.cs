@@ -422,8 +422,8 @@ namespace DorlaTo.CommonCon.TmpOffice
 
         /// <summary>
         /// OpenSubKey returns null when the key is absent, so SetValue throws and the catch creates
-        /// the key instead. If CreateSubKey also fails, the exception leaves this method, and when
-        /// called from the constructor it aborts construction.
+        /// the key instead. If CreateSubKey also fails, as it does for a user without write access
+        /// to the hive, the value is left as it is and the control is still created.
         /// </summary>
         protected void WriteRegistryKey(RegistryKey root, string keypath, string key, object value, RegistryValueKind valuekind)
         {
@@ -434,7 +434,13 @@ namespace DorlaTo.CommonCon.TmpOffice
             }
             catch
             {
-                root.CreateSubKey(keypath).SetValue(key, value, valuekind);
+                try
+                {
+                    root.CreateSubKey(keypath).SetValue(key, value, valuekind);
+                }
+                catch
+                {
+                }
             }
         }
 
