@@ -248,6 +248,15 @@ namespace DorlaTo.Tests.Teach
         }
 
         [Fact]
+        public void TheDesignersCommandsLeaveTheServiceWhenItsCommandManagerIsDisposed()
+        {
+            _designer = (FrmZenmeVex)Open("moduleTeach", "");
+            Assert.NotNull(MyApp.CommandService.FindCommand(StandardCommands.EditorPage.New));
+            _designer.ViewModel.CommanderManager.Dispose();
+            Assert.Null(MyApp.CommandService.FindCommand(StandardCommands.EditorPage.New));
+        }
+
+        [Fact]
         public void AStrokeOrderItemOfTheChineseSubjectToolIsPlacedWhereThePageIsClicked()
         {
             // the subject tools' catalogue as shipped (config/Learning/NewLearningSetting.xml)

@@ -35,11 +35,11 @@ namespace DorlaTo.Teach.Model
         /// <param name="viewModel"></param>
  public void RegsiterCommands(TeachViewModel viewModel)
  {
-     // The flag is cleared before unregistering, so the guard in Dispose applies to this new
-     // registration.
-     _isDisposed=false;
      //首先卸载已经注册的命令
      UnRegisterCommands();
+     // The flag is cleared after unregistering, which sets it, so Dispose removes this new
+     // registration.
+     _isDisposed=false;
 
      //注册备课单相关的命令
      RegsiterZenmevexCommands(viewModel);
