@@ -247,6 +247,27 @@ namespace DorlaTo.Tests.Teach
             Assert.Equal(2, pager.PageTotal);
         }
 
+        /// <summary>An object on a page that counts its unloads.</summary>
+        class Unloads : DorlaTo.CommonCon.TeachControl
+        {
+            public int Unloaded;
+            public override void UnLoadControl() { Unloaded++; }
+        }
+
+        [Fact]
+        public void TheObjectsOfAClosedPageAreUnloaded()
+        {
+            _designer = (FrmZenmeVex)Open("moduleTeach", "");
+            Invoke(StandardCommands.EditorPage.New);
+            Invoke(StandardCommands.EditorObject.Table);
+            FrmPage form = _designer.ViewModel.DesginerManager.GetCurrentFrmPage();
+            var unloads = new Unloads { Model = Context.AcitivePage.Objects.Single() };
+            form.TeachPage.Controls.Add(unloads);
+            Invoke(StandardCommands.EditorPage.Closed, new DorlaTo.Common.ICore.PageChangedEventArgs(2, 2));
+            Assert.True(form.IsDisposed);
+            Assert.Equal(1, unloads.Unloaded);
+        }
+
         [Fact]
         public void TheDesignersCommandsLeaveTheServiceWhenItsCommandManagerIsDisposed()
         {

@@ -10,6 +10,12 @@ namespace DorlaTo.Teach.View
             {
                 components.Dispose();
             }
+            // The objects are unloaded while they are still on the page: base.Dispose disposes
+            // them and empties the page before Disposed is raised.
+            if (disposing && !IsDisposed)
+            {
+                UnloadControl();
+            }
             base.Dispose(disposing);
         }
 

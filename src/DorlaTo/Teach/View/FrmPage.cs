@@ -90,8 +90,8 @@ namespace DorlaTo.Teach.View
 
         private void FrmPage_Disposed(object sender, EventArgs e)
         {
-            // Unload and unhook before DisposedReference nulls the fields these steps read.
-            UnloadControl();
+            // The objects were unloaded in Dispose. Unhook before DisposedReference nulls the
+            // fields these steps read.
             RemoveEvent();
             DisposedReference();
         }
