@@ -110,11 +110,14 @@ namespace DorlaTo.Teach.ZenmeVexList.View
             {
                 this.picIcon.SetImage(t => t.Image, KeJianHelper.DeletedBookImg);
             }
-            this.picIcon.SetImage(p => p.Image, ImageResource.teach_courseware_courseware);
-            // Type 1001 items get the project icon. Every other type keeps the courseware icon.
-            if (Model.commidity.com_type == 1001)
+            else
             {
-                this.picIcon.SetImage(p=>p.Image, ImageResource.teach_courseware_project);
+                this.picIcon.SetImage(p => p.Image, ImageResource.teach_courseware_courseware);
+                // Type 1001 items get the project icon. Every other type keeps the courseware icon.
+                if (Model.commidity.com_type == 1001)
+                {
+                    this.picIcon.SetImage(p=>p.Image, ImageResource.teach_courseware_project);
+                }
             }
             lblTitle.Text = Model.commidity.com_name;
             lblTitle.Visible = true;
