@@ -186,6 +186,13 @@ namespace DorlaTo.Tests.DataAccess
                 var again = new StartDapper();
                 again.FetchStartData();
                 Assert.Equal(1L, again.GetUsersByCriteria(u => u.account == "tom").Single().auto_login);
+
+                // A released start store gives way to a new one that reads the users again.
+                var dao = new DapperDao();
+                dao.CreateStartDapper().FetchStartData();
+                dao.ReleaseStartDapper();
+                dao.CreateStartDapper().FetchStartData();
+                Assert.Equal("tom", dao.CreateStartDapper().GetUsersByCriteria(u => u.id == "u1").Single().account);
             }
             finally
             {

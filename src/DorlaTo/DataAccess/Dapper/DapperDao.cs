@@ -463,9 +463,6 @@ DROP table app_user;";
                 {
                     if (isDisposing)
                     {
-                        // This nulls the static lock shared by all instances; lock calls made
-                        // after this on any instance throw.
-                        _objLocked = null;
                         Data = null;
                     }
                 }
