@@ -111,6 +111,7 @@ namespace DorlaTo.Tests.Core
 
 namespace DorlaTo.Tests.Core
 {
+    using System.Linq;
     using System.Reflection;
     using System.Threading;
     using System.Windows.Forms;
@@ -178,6 +179,26 @@ namespace DorlaTo.Tests.Core
             {
                 app.Dispose();
                 GlobalVariant.Instance.UserConfig = userConfig;
+                typeof(GlobalVariant).GetProperty("ProductProject").SetValue(GlobalVariant.Instance, program);
+            }
+        }
+
+        [Fact]
+        public void TheTeachTestLoginWidensItsFieldsAndAddsThePasswordPlaceholderOnce()
+        {
+            ProductPrj program = GlobalVariant.Instance.ProductProject;
+            try
+            {
+                UseProduct("Teacher", "alvorioteachtest");
+                using (var form = new FrmLoginView(new LoginViewModel()))
+                {
+                    Func<string, Control> field = name => (Control)typeof(FrmLoginView).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    Assert.Equal(176, field("cmbAccount").Width);
+                    Assert.Single(field("pnlPassword").Controls.OfType<Label>(), l => l.Text == "密码");
+                }
+            }
+            finally
+            {
                 typeof(GlobalVariant).GetProperty("ProductProject").SetValue(GlobalVariant.Instance, program);
             }
         }

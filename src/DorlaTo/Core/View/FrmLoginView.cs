@@ -33,8 +33,8 @@ namespace DorlaTo.Core.View
         private const int TOPMOST = 0x00000008;
         private Label lblpasswordmsg = null;
         /// <summary>
-        /// Order matters: Setresource shifts the controls by Point_login before setTitleMethod
-        /// resizes them for the alvorio branches.
+        /// InitialForm runs the branch title method once, which resizes the fields in the alvorio
+        /// branches; Setresource then shifts the controls by Point_login.
         /// </summary>
         public FrmLoginView(LoginViewModel vm)
             : base(vm)
@@ -46,7 +46,6 @@ namespace DorlaTo.Core.View
             SetDoubleBuffer();
             SetProxyVisible();
             Setresource();
-            setTitleMethod(); 
         }
         /// <summary>
         /// 是否显示代理
@@ -398,7 +397,7 @@ namespace DorlaTo.Core.View
             // Order matters: the default title is set, a branch setTitle may overwrite it, and
             // ReviseTitle runs on whichever text is left.
             this.lblTitle.Text = "LanvoTia3.0 教师端";
-            GlobalVariant.Instance.ProductProject.InvokeBranchMethod(this, "setTitle");
+            setTitleMethod();
             this.lblTitle.Text = TitleHelper.ReviseTitle(this.lblTitle.Text);
 
         }
