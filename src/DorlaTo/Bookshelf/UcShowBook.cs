@@ -905,8 +905,8 @@ namespace DorlaTo.Bookshelf
             dlg.ReturnValue = Book.commidity.com_name;
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                CommityService.Instance.UpdateCommity(Book);
                 Book.commidity.com_name = dlg.ReturnValue;
+                CommityService.Instance.UpdateCommity(Book);
                 lblTitle.Text = dlg.ReturnValue;
                 toolTippbx.SetToolTip(pbxBookimag, Book.commidity.com_name); 
             }
