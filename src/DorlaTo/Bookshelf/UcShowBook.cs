@@ -753,9 +753,8 @@ namespace DorlaTo.Bookshelf
                         return;
                     }
                 }
-                CommityService.Instance.OpenCommity(book);
-
-                // When the item cannot be opened, a message is shown and no view is switched.
+                // When the item cannot be opened, a message is shown, the item is not opened and
+                // no view is switched.
                 if (!CommityService.Instance.CanOpenCommity(book))
                 {
                     using (MessageBoxDlg msgbox = new MessageBoxDlg())
@@ -765,6 +764,7 @@ namespace DorlaTo.Bookshelf
                     }
                     return;
                 }
+                CommityService.Instance.OpenCommity(book);
 
                 if (CommityService.Instance.ShouldShow(book))
                 {

@@ -100,6 +100,51 @@ namespace DorlaTo.Tests.Bookshelf
         }
 
         [Fact]
+        public void ABookThatCannotOpenYetIsNotOpenedFromTheListOrTheShelf()
+        {
+            var user = GlobalVariant.Instance.User;
+            GlobalVariant.Instance.User = new app_user { id = "u1", account = "teacher" };
+            MyApp.Facade.DaoLayer().CreateCommidityDao().AddCommidity(new commidity { id = "b1", com_name = "数学", com_type = 1, user_platform_id = "u1", download_time = "2026-01-01 08:00:00", data_status = 0 });
+            MyApp.Facade.DaoLayer().CreateCommidityBookDao().AddCommidityBook(new commidity_book { id = "b1" });
+            CommityService.DiposeInstance();
+            var opened = new List<string>();
+            try
+            {
+                var book = CommityService.Instance.TeachMatlModelList.Single();
+                // A book whose files are being downloaded again cannot be opened until that ends.
+                book.ReDownLoading = true;
+                CommityService.Instance.OpenCommityHandler += (o, e) => opened.Add(e.Book.commidity.id);
+                using (var answer = new Timer { Interval = 50 })
+                using (var form = new Form())
+                {
+                    answer.Tick += (o, e) =>
+                    {
+                        foreach (var f in Application.OpenForms.OfType<DorlaTo.Common.Controls.MessageBoxDlg>().Where(f => f.Modal).ToList())
+                            f.DialogResult = DialogResult.OK;
+                    };
+                    answer.Start();
+                    var list = new DorlaTo.Bookshelf.View.DorlaToList();
+                    var tile = new UcShowBook();
+                    form.Controls.Add(list);
+                    form.Controls.Add(tile);
+                    form.Show();
+                    tile.InitialData(book);
+                    tile.Controls.Find("pbxBookimag", true).Single().ContextMenuStrip.Items["ToolStripMenuItemRead"].PerformClick();
+                    // A click on a book closes the form the list sits in, so the list comes last.
+                    list.GetMemoryBookData();
+                    var row = list.Controls.Find("fp", true).Single().Controls.OfType<DorlaTo.Bookshelf.View.UcCourseItem>().Single(r => r.Tag == book);
+                    typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(row, new object[] { EventArgs.Empty });
+                }
+                Assert.Empty(opened);
+            }
+            finally
+            {
+                CommityService.DiposeInstance();
+                GlobalVariant.Instance.User = user;
+            }
+        }
+
+        [Fact]
         public void APackageThatFailsToImportAddsNoBook()
         {
             var user = GlobalVariant.Instance.User;

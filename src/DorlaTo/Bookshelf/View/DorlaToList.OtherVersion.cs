@@ -137,9 +137,8 @@ namespace DorlaTo.Bookshelf.View
         /// <param name="SelectedBookModel"></param>
         private void OpenBook(BookModel SelectedBookModel)
         {
-            ModelService.Service.CommityService.Instance.OpenCommity(SelectedBookModel);
-
-            // When the book cannot be opened, a warning is shown and no user action is recorded.
+            // When the book cannot be opened, a warning is shown, the book is not opened and no
+            // user action is recorded.
             if (!ModelService.Service.CommityService.Instance.CanOpenCommity(SelectedBookModel))
             {
                 using (var f = new MessageBoxDlg())
@@ -150,6 +149,7 @@ namespace DorlaTo.Bookshelf.View
                 return;
             }
 
+            ModelService.Service.CommityService.Instance.OpenCommity(SelectedBookModel);
             //记录用户行为，打开本地教材
             FacadeExtension.BusLayer(MyApp.Facade).UserAction.AddUserAction(
                 "shelf_refbeike",

@@ -132,9 +132,8 @@ namespace DorlaTo.Bookshelf.View
 
         private void OpenBook(BookModel SelectedBookModel)
         {
-            CommityService.Instance.OpenCommity(SelectedBookModel);
-            // Records the user action only when the book can be opened. Otherwise a modal message
-            // is shown and then disposed.
+            // Opens the book and records the user action only when the book can be opened.
+            // Otherwise a modal message is shown and then disposed.
             if (!CommityService.Instance.CanOpenCommity(SelectedBookModel))
             {
                 using (MessageBoxDlg msg = new MessageBoxDlg())
@@ -145,6 +144,7 @@ namespace DorlaTo.Bookshelf.View
             }
             else
             {
+                CommityService.Instance.OpenCommity(SelectedBookModel);
                 var model = SelectedBookModel.commidity;
                 MyApp.Facade.BusLayer().UserAction.AddUserAction("shelf_refbeike", DateTime.Now, "ClickTime", new ValueKeyPair[]{
                 new ValueKeyPair("platform_id",model.platform_id),
