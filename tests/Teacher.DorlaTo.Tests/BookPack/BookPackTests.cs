@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using DorlaTo.BookPack.Crypt;
 using DorlaTo.BookPack.Service;
 using DorlaTo.BookPack.Service.Crypt;
+using DorlaTo.BookPack.Utility;
 using DorlaTo.Common.Global;
 using DorlaTo.Common.ICore;
 using DorlaTo.ICore;
@@ -45,7 +47,10 @@ namespace DorlaTo.Tests.BookPack
         public void Dispose()
         {
             Directory.Delete(outDir, true);
-            Directory.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "user", userId), true);
+            // A test that makes no book leaves no user folder.
+            string userDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "user", userId);
+            if (Directory.Exists(userDir))
+                Directory.Delete(userDir, true);
         }
 
         private MultimediaBookModel MakeBook(out resource res)
@@ -142,6 +147,22 @@ namespace DorlaTo.Tests.BookPack
             Assert.Equal(data, File.ReadAllBytes(back));
             Assert.Equal("2", sign.ResMainTyp);
             Assert.Equal(CryptoVersion.Version2_0, sign.CryptoVersion);
+        }
+
+        [Fact]
+        public void TextShortenedAtTheEndKeepsEveryCharacterThatFits()
+        {
+            using (var bmp = new Bitmap(10, 10))
+            using (var g = Graphics.FromImage(bmp))
+            using (var ft = new Font(FontFamily.GenericSansSerif, 12f))
+            {
+                string text = "abcdefghijklmnopqrst";
+                float dots = g.MeasureString("...", ft).Width;
+                // Room for "abcde" beside the ellipsis.
+                Assert.Equal("abcde...", ComUtility.StringFormat(g, ft, text, g.MeasureString("abcde", ft).Width + dots + 0.5f, text.Length));
+                // Not even the first character fits beside the ellipsis.
+                Assert.Equal("...", ComUtility.StringFormat(g, ft, text, dots + 1, text.Length));
+            }
         }
     }
 }

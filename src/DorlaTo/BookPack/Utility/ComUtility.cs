@@ -103,9 +103,8 @@ namespace DorlaTo.BookPack.Utility
                     size = g.MeasureString(temp, ft);
                     if (size.Width >= leftWidth)
                     {
-                        // Drops the character that overflowed; when the first character alone
-                        // overflows, i becomes -1 and Substring throws.
-                        i--;
+                        // Keeps the characters before the one that overflowed; when the first
+                        // character alone overflows, only "..." is left.
                         break;
                     }
                 }
