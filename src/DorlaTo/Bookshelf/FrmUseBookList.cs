@@ -124,9 +124,8 @@ namespace DorlaTo.Bookshelf
                 return;
             // SelectedBookModel is kept even when opening fails.
             this.SelectedBookModel = dorlaTo.Book;
-            CommityService.Instance.OpenCommity(SelectedBookModel);
-            // The choice is logged and the dialog closes with OK only when CanOpenCommity
-            // succeeds. Otherwise a message shows and the dialog stays open.
+            // The book is opened, the choice logged and the dialog closed with OK only when
+            // CanOpenCommity succeeds. Otherwise a message shows and the dialog stays open.
             if (!CommityService.Instance.CanOpenCommity(SelectedBookModel))
             {
                 using (MessageBoxDlg msgDlg = new MessageBoxDlg())
@@ -137,6 +136,7 @@ namespace DorlaTo.Bookshelf
             }
             else
             {
+                CommityService.Instance.OpenCommity(SelectedBookModel);
                 MyApp.Facade.BusLayer().UserAction.AddUserAction("shelf_refbeike", System.DateTime.Now, "ClickTime", new ValueKeyPair[] {
                                 new ValueKeyPair("platform_id", this.SelectedBookModel.commidity.platform_id),
                                 new ValueKeyPair("com_name", this.SelectedBookModel.commidity.com_name),

@@ -144,9 +144,6 @@ namespace DorlaTo.Bookshelf.View
                 }
                 #endregion
 
-                //打开书
-                CommityService.Instance.OpenCommity(book);
-
                 //如果不能打开书，提示错误
                 if (!CommityService.Instance.CanOpenCommity(book))
                 {
@@ -158,6 +155,8 @@ namespace DorlaTo.Bookshelf.View
 
                     return;
                 }
+                //打开书
+                CommityService.Instance.OpenCommity(book);
 
                 //需要显示阅读器
                 if (CommityService.Instance.ShouldShow(book))

@@ -179,13 +179,12 @@ namespace DorlaTo.Teach.NetDriver
             if (CommityService.Instance == null) return -1;
             BookModel bookmodel = book;
             if (null == bookmodel) return -1;
-            // OpenCommity is called before the CanOpenCommity check, so it runs even when 0 is
-            // returned.
-            CommityService.Instance.OpenCommity(bookmodel);
+            // A book that cannot be opened yet gives 0 and is not opened.
             if (!CommityService.Instance.CanOpenCommity(bookmodel))
             {
                 return 0;
             }
+            CommityService.Instance.OpenCommity(bookmodel);
             //打开电子教材的进入章节阅读
             if (CommityService.Instance.ShouldShow(bookmodel))
             {

@@ -647,8 +647,6 @@ namespace DorlaTo.Teach.VModel
                 }
                 #endregion
 
-                //打开单个商品
-                CommityService.Instance.OpenCommity(book);
                 //检查商品是否可以打开
                 if (!CommityService.Instance.CanOpenCommity(book))
                 {
@@ -661,6 +659,8 @@ namespace DorlaTo.Teach.VModel
                     }
                     return;
                 }
+                //打开单个商品
+                CommityService.Instance.OpenCommity(book);
 
                 //隐藏书架，打开阅读器
                 if (CommityService.Instance.ShouldShow(book))

@@ -184,9 +184,8 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                         return;
                     }
                 }
-                // The operation record is written before CanOpenCommity is checked, so a refused
-                // open is still recorded.
-                CommityService.Instance.OpenCommity(book);//写操作记录
+                // A refused open shows a message; the item is opened and the operation recorded
+                // only after the check.
                 if (!CommityService.Instance.CanOpenCommity(book))
                 {
 
@@ -197,6 +196,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                     }
                     return;
                 }
+                CommityService.Instance.OpenCommity(book);//写操作记录
 
                 if (CommityService.Instance.ShouldShow(book))
                 {

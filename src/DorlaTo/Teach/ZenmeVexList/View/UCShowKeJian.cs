@@ -539,9 +539,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                     return;
                 }
 
-                // OpenCommity runs before CanOpenCommity, so the check sees the state left by the
-                // open attempt.
-                CommityService.Instance.OpenCommity(book);
+                // An item that cannot be opened yet shows a message and is not opened.
 
                 if (!CommityService.Instance.CanOpenCommity(book))
                 {
@@ -554,6 +552,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
 
                     return;
                 }
+                CommityService.Instance.OpenCommity(book);
 
                 //判断是否显示
                 if (CommityService.Instance.ShouldShow(book))

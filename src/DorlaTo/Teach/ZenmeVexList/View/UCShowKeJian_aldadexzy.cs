@@ -483,9 +483,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                     }
                     return;
                 }
-                CommityService.Instance.OpenCommity(book);
-                // This is checked after OpenCommity, so the answer reflects the state that follows
-                // the open attempt.
+                // An item that cannot be opened yet shows a message and is not opened.
                 if (!CommityService.Instance.CanOpenCommity(book))
                 {
                     using (MessageBoxDlg dlg = new MessageBoxDlg())
@@ -495,6 +493,7 @@ namespace DorlaTo.Teach.ZenmeVexList.View
                     }
                     return;
                 }
+                CommityService.Instance.OpenCommity(book);
                 if (CommityService.Instance.ShouldShow(book))
                 {
                     string moduleName = "moduleReader";

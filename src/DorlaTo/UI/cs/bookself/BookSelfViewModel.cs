@@ -709,13 +709,12 @@ namespace DorlaTo.UI.cs.bookself
                 return -1;
             var book = GetBookModelById(bookId);
             if (book == null) return -1;
-            // OpenCommity runs before CanOpenCommity is checked; a 0 result comes after the open
-            // call.
-            _commityService.OpenCommity(book);
+            // A book that cannot be opened yet gives 0 and is not opened.
             if (!_commityService.CanOpenCommity(book))
             {
                 return 0;
             }
+            _commityService.OpenCommity(book);
             //flash书资源包才ocx控件支持
             if (book.commidity.com_type == 2 ||
                 book.commidity.com_type == 1 ||
@@ -774,11 +773,11 @@ namespace DorlaTo.UI.cs.bookself
             // The guide opens from the user folder under the application directory, not from a
             // downloaded path.
             book.AppPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, GlobalVariant.Instance.ProductProject.Resource.uclassUserFolder);
-            _commityService.OpenCommity(book);
             if (!_commityService.CanOpenCommity(book))
             {
                 return 0;
             }
+            _commityService.OpenCommity(book);
             // The guide always goes through the Flash check, with no type test.
             if (Registor())
             {
