@@ -1882,9 +1882,9 @@ namespace DorlaTo.Read.ToolBar.Services
             callbackArg.sCreator = queuedArgs.vo.userPlatformId;
             callbackArg.sCreatorName = GlobalVariant.Instance.User.name;
             // The media type is the parent of the format entry, and its name comes from the
-            // dictionary.
-            callbackArg.mediatype = dic.parent_id.ToString();
-            callbackArg.mediatypeName = SysDicHelper.GetSysDicnameByID(dic.parent_id);
+            // dictionary. A format missing from the dictionary sends "0" and an empty name.
+            callbackArg.mediatype = dic == null ? "0" : dic.parent_id.ToString();
+            callbackArg.mediatypeName = dic == null ? string.Empty : SysDicHelper.GetSysDicnameByID(dic.parent_id);
             callbackArg.creatorOrgId = GlobalVariant.Instance.User.org_id;
             callbackArg.creatorOrgName = GlobalVariant.Instance.User.org_name;
             callbackArg.chapterIds = queuedArgs.vo.chapterId;
