@@ -1960,9 +1960,9 @@ namespace DorlaTo.Read.ToolBar.Services
         }
         #region 发布任务列表
         /// <summary>
-        /// 任务列表
+        /// 任务列表: the uploads this helper has started. Another helper's Dispose leaves them alone.
         /// </summary>
-        private static List<ResourceUploadArgs> resuploadlist = new List<ResourceUploadArgs>();
+        private List<ResourceUploadArgs> resuploadlist = new List<ResourceUploadArgs>();
         #endregion
 
         #endregion
