@@ -1942,10 +1942,8 @@ namespace DorlaTo.Read.ResourceBranch {
 			this._netResManager.VisualType = ManagerType.WHOLEPUBLICWORKSPACE;
 			this._viewtype = ResourceViewType.SHARE;
 			this.ClearView();
-			MultisTask.TaskHandler(2, this.TaskShare);
-			// After the background share task is queued, this handler also runs the same fetch
-			// inline with the checkbox's isShadow value, unless the queued task has already set
-			// the flag.
+			// The share fetch runs here, inline, with the checkbox's isShadow value, unless a share
+			// fetch has already set the flag.
 			if (this._isTaskShare) {
 				return;
 			}
