@@ -287,6 +287,27 @@ namespace DorlaTo.Tests.Read
         }
 
         [Fact]
+        public void TheResourceViewerClosedByHandOpensAgainForTheNextResource()
+        {
+            TeachMatlModel book = TestShelf.ShelfBook(5);
+            CommityService.Instance.OpenCommity(book);
+            commidity mbook = CommityService.Instance.CurrentCommidity.MultimediaBookModel.commidity;
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "user", GlobalVariant.Instance.User.id, "resource", "mbook_" + mbook.platform_id, "resource");
+            Directory.CreateDirectory(dir);
+            using (var bmp = new Bitmap(30, 20)) bmp.Save(Path.Combine(dir, "pic1.png"));
+            var picture = new DorlaTo.Model.ResModel.Vo.ResourceVo { id = "pic1", title = "my picture", resType = "png", resFormat = "resource", formatName = "resource", filename = "pic1.png", indexId = 1, commidityId = mbook.id, commidityPlatformId = mbook.platform_id, userPlatformId = GlobalVariant.Instance.User.id };
+            BookCtrl pages;
+            using (var view = OpenReader(book, out pages))
+            {
+                view.ShowResource(picture, true);
+                // Alt+F4 on the viewer, then the picture once more
+                Application.OpenForms.OfType<FrmResourceView1>().Single().Close();
+                view.ShowResource(picture, true);
+                Assert.True(Application.OpenForms.OfType<FrmResourceView1>().Single().Visible);
+            }
+        }
+
+        [Fact]
         public void APhysicsBooksSubjectButtonOpensTheExperimentRoomWithItsExperiments()
         {
             var network = MyApp.NetworkContext;

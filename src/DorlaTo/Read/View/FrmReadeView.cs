@@ -315,6 +315,17 @@ namespace DorlaTo.Read.View
 					frmResourceView1.EventGoBackBook += new GoBackBookEventHandler(GoBackBook);
 					frmResourceView1.EventClose += new CloseEventHandler(CloseResourcePage);
 					frmResourceView1.Location = new Point(0, 0);
+					// Closing the viewer by hand (Alt+F4) only closes the resource page, as its close
+					// buttons do, so the viewer stays for the next resource; it is disposed only
+					// with this form.
+					frmResourceView1.FormClosing += new FormClosingEventHandler((s, e) =>
+					{
+						if (e.CloseReason == CloseReason.UserClosing && !this.Disposing && !this.IsDisposed)
+						{
+							e.Cancel = true;
+							CloseResourcePage(s, e);
+						}
+					});
 					// Closing the viewer unhooks its four navigation events before disposing it,
 					// so a disposed viewer no longer calls back into this form.
 					frmResourceView1.FormClosed += new FormClosedEventHandler((s, e) =>
