@@ -308,6 +308,27 @@ namespace DorlaTo.Tests.Read
         }
 
         [Fact]
+        public void InTeachModeTheTeachMapComesBackToTheBookWhenTheResourcePageIsClosed()
+        {
+            TeachMatlModel book = TestShelf.ShelfBook(5);
+            CommityService.Instance.OpenCommity(book);
+            commidity mbook = CommityService.Instance.CurrentCommidity.MultimediaBookModel.commidity;
+            var card = new DorlaTo.Model.ResModel.Vo.ResourceVo { id = "card1", title = "my card", resType = "tpc", resFormat = "resource", formatName = "resource", filename = "card1.tpc", indexId = 1, commidityId = mbook.id, commidityPlatformId = mbook.platform_id, userPlatformId = GlobalVariant.Instance.User.id };
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            BookCtrl pages;
+            using (var view = OpenReader(book, out pages))
+            {
+                Directory.CreateDirectory(GlobalVariant.Instance.UserCurrentResDir);
+                File.WriteAllText(GlobalVariant.Instance.UserCurrentResDir + "card1.tpc", "1+1=?");
+                Click(view.Controls.OfType<BottomPreparationToolBar>().Single(), "授课预览");
+                // a network card from the teach map, its page closed with Alt+F4
+                view.ShowResource(card);
+                Application.OpenForms.OfType<FrmResourceView1>().Single().Close();
+                Assert.Same(view, ((Control)typeof(FrmReadeView).GetField("frmTeachMap", flags).GetValue(view)).Parent);
+            }
+        }
+
+        [Fact]
         public void APhysicsBooksSubjectButtonOpensTheExperimentRoomWithItsExperiments()
         {
             var network = MyApp.NetworkContext;

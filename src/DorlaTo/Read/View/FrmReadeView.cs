@@ -427,6 +427,12 @@ namespace DorlaTo.Read.View
 		private void CloseResourcePage(object sender, EventArgs e)
 		{
 			this.IsShowResource = false;
+			// A network resource moved the map onto the viewer; it comes back as in GoBackBook.
+			if (frmTeachMap.Parent == frmResourceView1)
+			{
+				ChangeTeachMapHeight();
+				frmTeachMap.Parent = this;
+			}
 			frmResourceView1.DisposeResource();
 			frmResourceView1.Visible = false;
 			frmTeachMap.BringToFront();
@@ -553,7 +559,7 @@ namespace DorlaTo.Read.View
 					}
 				}
 				// For network resources the teach map is reparented onto the resource viewer so it
-				// stays visible above it; GoBackBook moves it back onto this form.
+				// stays visible above it; GoBackBook and CloseResourcePage move it back onto this form.
 				if (!isLocal)
 				{
 					if (frmTeachMap.Parent != frmResourceView1)
