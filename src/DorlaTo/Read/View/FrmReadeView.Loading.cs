@@ -791,7 +791,7 @@ namespace DorlaTo.Read.View
                 _logger.Debug("Nordwin---save_resource:" + (uploadResult != null ? uploadResult.ret_msg : null));
                 Invoke(new MethodInvoker((() =>
                 {
-                    Notification f = new Notification(string.Format(_resHelper.GetStringValue("ReadBookServiceHelper.Resources", "资源") + "\"{0}\"" + _resHelper.GetStringValue("ReadBookServiceHelper.adduploadedlist", "上传失败!"), argsParam.vo.title));
+                    Notification f = new Notification(string.Format(_resHelper.GetStringValue("ReadBookServiceHelper.Resources", "资源") + "\"{0}\"" + _resHelper.GetStringValue("ReadBookServiceHelper.UploadFailed", "上传失败!"), argsParam.vo.title));
                     f.TopMost = true;
                     f.Show();
                 })));
