@@ -36,8 +36,9 @@ namespace DorlaTo.TransferTool
         private static readonly log4net.ILog _logger = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         /// <summary>
         /// Set to the downloaded byte count by GetFile and to the file offset reached by the upload
-        /// methods. The next upload on this instance skips this many leading file bytes, so a value
-        /// left by an earlier transfer carries into it.
+        /// methods. The next upload on this instance skips this many leading file bytes, so an
+        /// interrupted upload resumes where it stopped. A transfer that finishes sets it back to 0,
+        /// so the next one starts at the first byte.
         /// </summary>
         private long _bytesTransferred;
 
@@ -178,6 +179,7 @@ namespace DorlaTo.TransferTool
 
                 sr.Close();
                 bret = true;
+                _bytesTransferred = 0;
                 if (TransferComplete != null)
                 {
                     TransferComplete(this, new TransferCompleteEventArgs(bytesThisRun, MRecvFlow, span));
@@ -430,6 +432,7 @@ namespace DorlaTo.TransferTool
                 StreamReader read = new StreamReader(stream);
                 // Only the first line of the response is returned.
                 retcode = read.ReadLine();
+                _bytesTransferred = 0;
                 //返回远程服务器响应的HTML
                 stream.Close();
                 read.Close();
@@ -597,6 +600,7 @@ namespace DorlaTo.TransferTool
                 Stream stream   = (wr.GetResponse()).GetResponseStream();
                 StreamReader read = new StreamReader(stream);
                 retcode = read.ReadLine();
+                _bytesTransferred = 0;
                 //返回远程服务器响应的HTML
                 stream.Close();
                 read.Close();
@@ -745,6 +749,7 @@ namespace DorlaTo.TransferTool
                 Stream stream = (wr.GetResponse()).GetResponseStream();
                 StreamReader read = new StreamReader(stream);
                 retcode = read.ReadLine();
+                _bytesTransferred = 0;
                 //返回远程服务器响应的HTML
                 stream.Close();
                 read.Close();

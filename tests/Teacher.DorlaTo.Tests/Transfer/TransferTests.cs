@@ -234,6 +234,25 @@ namespace DorlaTo.Tests.Transfer
         }
 
         [Fact]
+        public void ASecondUploadOnTheSameClientSendsTheWholeFile()
+        {
+            byte[] first = new byte[4096], second = new byte[10000];
+            new Random(1).NextBytes(first);
+            new Random(2).NextBytes(second);
+            File.WriteAllBytes(Path.Combine(_dir, "first.bin"), first);
+            File.WriteAllBytes(Path.Combine(_dir, "second.bin"), second);
+            Directory.CreateDirectory(_server.Store.FilesDir);
+            var upload = new HttpClient();
+
+            Assert.NotNull(upload.Upload_Request(Path.Combine(_dir, "first.bin"), _server.BaseAddress + "files/up_first?userId=u1", null));
+            Assert.NotNull(upload.Upload_Request(Path.Combine(_dir, "second.bin"), _server.BaseAddress + "files/up_second?userId=u1", null));
+
+            // The server keeps the multipart body as it came: the second file must be in it whole.
+            var latin = System.Text.Encoding.GetEncoding("iso-8859-1");
+            Assert.True(latin.GetString(File.ReadAllBytes(Path.Combine(_server.Store.FilesDir, "up_second"))).Contains(latin.GetString(second)));
+        }
+
+        [Fact]
         public void APaidBookFromTheShopDownloadsIntoTheBookFolder()
         {
             byte[] data = ServerFile("p_b1", 100 * 1024);
