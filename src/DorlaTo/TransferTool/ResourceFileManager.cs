@@ -490,13 +490,15 @@ namespace DorlaTo.TransferTool
 
             // The upload runs synchronously here. The response body is read and discarded, and
             // only after the request finishes is the task added to the list and TaskStarted
-            // raised. This task is never passed to the transfer service.
+            // raised. This task is never passed to the transfer service, so it completes here:
+            // TaskCompeleted and the handler run and the task leaves the list again.
             HttpWebResponse webResponse = hwRequest.GetResponse() as HttpWebResponse;
             StreamReader sr = new StreamReader(webResponse.GetResponseStream(), Encoding.UTF8);
             sr.ReadToEnd();
             //添加到上传的任务队列
             //特殊情况：自定义任务
             ResourceFileTaskInf item = new ResourceFileTaskInf();
+            item.Id = Guid.NewGuid().ToString();
 
             item.FileTransferInf = new FileTransferInf()
             {
@@ -510,6 +512,8 @@ namespace DorlaTo.TransferTool
                 FileTransferState = FileTransferState.transfering
             };
             item.Param = param;
+            item.ResourceFileTaskComHandler = handler;
+            item.Canceledhandler = canceledhandler;
 
             lock (ResourceFileTaskInfList)
             {
@@ -519,6 +523,18 @@ namespace DorlaTo.TransferTool
             if (TaskStarted != null)
             {
                 TaskStarted(this, new ResourceTaskEventArgs(item));
+            }
+            if (TaskCompeleted != null)
+            {
+                TaskCompeleted(this, new ResourceTaskEventArgs(item));
+            }
+            if (handler != null)
+            {
+                handler(item);
+            }
+            lock (ResourceFileTaskInfList)
+            {
+                ResourceFileTaskInfList.Remove(item);
             }
 
              

@@ -253,6 +253,23 @@ namespace DorlaTo.Tests.Transfer
         }
 
         [Fact]
+        public void AnUploadSentAtOnceCallsItsCompletionHandlerAndLeavesTheList()
+        {
+            string local = Path.Combine(_dir, "sent.bin");
+            File.WriteAllBytes(local, new byte[2048]);
+            Directory.CreateDirectory(_server.Store.FilesDir);
+            var manager = (ResourceFileManager)Get<IResourceFileManager>("ResourceTaskManager");
+            ResourceFileTaskInf done = null;
+
+            var task = manager.StartHttpUpload(_server.BaseAddress + "files/up_sent", local, "Sent", t => done = t, null, null);
+
+            Assert.Same(task, done);
+            Assert.NotNull(task.Id);
+            // Finished, it is no longer among the tasks that can be paused.
+            Assert.False(manager.PauseTransfer(task));
+        }
+
+        [Fact]
         public void APaidBookFromTheShopDownloadsIntoTheBookFolder()
         {
             byte[] data = ServerFile("p_b1", 100 * 1024);
