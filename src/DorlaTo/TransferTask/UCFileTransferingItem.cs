@@ -343,8 +343,10 @@ namespace DorlaTo.TransferTask
             {
                 lblShowCompleted.Visible = false;
             }
-            // Every progress tick enables the button again, after the branch method has run.
-            this.btnPause.Enabled = true;            
+            // Each progress tick enables the button again, except for App_yixunketang: there the
+            // branch method above has decided, and its choice stands.
+            if (FileTransferInf.fileTransferProduct != FileTransferProduct.App_yixunketang)
+                this.btnPause.Enabled = true;            
             TransferProgressEventArgs tpe = data as TransferProgressEventArgs;
             fileTransfersBar.FileSize = tpe.BytesTotalNeedTransferred;
             fileTransfersBar.TotalTransfersSize = tpe.BytesTransferred;

@@ -9,8 +9,11 @@ using System.Windows.Forms;
 using DorlaTo.Common.Controls;
 using DorlaTo.TransferTask;
 using DorlaTo.TransferTask.View;
+using DorlaTo.Common.CharHelper;
 using DorlaTo.Common.DBHelper;
 using DorlaTo.Common.Global;
+using DorlaTo.Common.XmlHelper;
+using DorlaTo.Define;
 using DorlaTo.ICore.ITransfer;
 using DorlaTo.Model.Database;
 using DorlaTo.NoticeCenter.Service;
@@ -267,6 +270,45 @@ namespace DorlaTo.Tests.Transfer
             Assert.NotNull(task.Id);
             // Finished, it is no longer among the tasks that can be paused.
             Assert.False(manager.PauseTransfer(task));
+        }
+
+        [Fact]
+        public void APauseButtonThatTheBranchKeepsDisabledStaysSoWhileTheUploadRuns()
+        {
+            ProductPrj program = GlobalVariant.Instance.ProductProject;
+            ConfigAppSettingsHelper settings = ConfigAppSettingsHelper.GetInstance();
+            string branch = settings.GetStringValue("branchType", "common");
+            FieldInfo types = typeof(XMlHelperForVType).GetField("_Instance", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
+            string local = Path.Combine(_dir, "class.bin");
+            File.WriteAllBytes(local, new byte[8192]);
+            Directory.CreateDirectory(_server.Store.FilesDir);
+            try
+            {
+                // The branch whose pause button stays disabled for transfers of this product.
+                settings.SetStringValue("branchType", "selbevex");
+                types.SetValue(null, null);
+                typeof(GlobalVariant).GetProperty("ProductProject").SetValue(GlobalVariant.Instance, new ProductPrj());
+                var upload = new HttpClient();
+                using (var form = new Form())
+                {
+                    var row = new UcFileTransferingItem();
+                    form.Controls.Add(row);
+                    form.Show();
+                    row.InitialData(new FileTransferInf { Title = "Class", Transfer = upload, FileTransferDirection = FileTransferDirection.Upload, fileTransferProduct = FileTransferProduct.App_yixunketang });
+
+                    upload.Upload_Request(local, _server.BaseAddress + "files/up_class?userId=u1", null);
+
+                    Func<string, object> field = name => typeof(UcFileTransferingItem).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(row);
+                    Assert.Equal(8192L, ((FileTransfersBar)field("fileTransfersBar")).TotalTransfersSize);
+                    Assert.False(((Control)field("btnPause")).Enabled);
+                }
+            }
+            finally
+            {
+                settings.SetStringValue("branchType", branch);
+                types.SetValue(null, null);
+                typeof(GlobalVariant).GetProperty("ProductProject").SetValue(GlobalVariant.Instance, program);
+            }
         }
 
         [Fact]
