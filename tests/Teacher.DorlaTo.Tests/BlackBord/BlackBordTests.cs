@@ -10,6 +10,9 @@ using DorlaTo.BlackBord.controls;
 using DorlaTo.BlackBord.Draw;
 using DorlaTo.BlackBord.Services;
 using DorlaTo.BlackBord.views;
+using DorlaTo.Common.DBHelper;
+using DorlaTo.Model.BlackBordMode;
+using DorlaTo.ModelService.BlackBordService;
 using Xunit;
 
 namespace DorlaTo.Tests.BlackBord
@@ -359,6 +362,37 @@ namespace DorlaTo.Tests.BlackBord
                 {
                     Directory.Delete(dir, true);
                 }
+            }
+        }
+
+        private static BlackBordObjectModel StoredBoard(string id, int points)
+        {
+            BlackBordShapeModel shape = new BlackBordShapeModel { id = id + "s", Width = 6, R = 255, ListPoint = new List<BlackBordPointModel>() };
+            for (int i = 0; i < points; i++)
+            {
+                shape.ListPoint.Add(new BlackBordPointModel { id = id + "p" + i, index = i, point = new Point(i, 2 * i) });
+            }
+            BlackBordPageModel page = new BlackBordPageModel { id = id + "g", ListShape = new List<BlackBordShapeModel> { shape } };
+            return new BlackBordObjectModel { id = id, name = "Lesson", index = 1, ListPage = new List<BlackBordPageModel> { page } };
+        }
+
+        [Fact]
+        public void Stored_board_keeps_every_point_of_a_long_stroke()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bbtest" + Guid.NewGuid().ToString("N"));
+            SqliteDBHelper.DataBaseFile = Path.Combine(dir, SqliteDBHelper.DataBaseName);
+            try
+            {
+                BlackBordServies service = new BlackBordServies();
+                Assert.True(service.SaveBlackbordObject(StoredBoard("b1", 600)));
+                List<BlackBordPointModel> points = service.GetObjectListbyID("b1").ListPage[0].ListShape[0].ListPoint;
+                Assert.Equal(600, points.Count);
+                Assert.Equal(new Point(599, 1198), points.Single(p => p.index == 599).point);
+            }
+            finally
+            {
+                SqliteDBHelper.DataBaseFile = null;
+                Directory.Delete(dir, true);
             }
         }
 

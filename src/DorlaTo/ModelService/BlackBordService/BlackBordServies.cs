@@ -397,8 +397,9 @@ namespace DorlaTo.ModelService.BlackBordService
         }
 
         /// <summary>
-        /// Writes all points in one INSERT ... SELECT ... UNION ALL statement, one SELECT per
-        /// point. An empty list yields an incomplete statement that fails and returns false.
+        /// Writes all points in one INSERT ... VALUES statement, one row per point; SQLite refuses
+        /// a compound SELECT of more than 500 terms, but not a VALUES list of any length. An empty
+        /// list yields an incomplete statement that fails and returns false.
         /// </summary>
         public bool SaveBlackbordPoint(List<BlackBordPointModel> list, string sid)
         {
@@ -410,11 +411,11 @@ namespace DorlaTo.ModelService.BlackBordService
             {
               if(i==0)
               {
-                 sql.AppendLine(" select ");
+                 sql.AppendLine(" values (");
               }
               else
               {
-                  sql.AppendLine(" UNION ALL SELECT ");
+                  sql.AppendLine(" ),(");
               }
                sql.AppendLine("'"+Escape(list[i].id)+"',");
                sql.AppendLine("'"+Escape(sid)+"',");
@@ -422,6 +423,7 @@ namespace DorlaTo.ModelService.BlackBordService
                sql.AppendLine(list[i].point.X+",");
                sql.AppendLine(list[i].point.Y+"");
             }
+            sql.AppendLine(")");
 
             try
             {
