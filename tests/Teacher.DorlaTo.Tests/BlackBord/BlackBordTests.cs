@@ -397,6 +397,29 @@ namespace DorlaTo.Tests.BlackBord
         }
 
         [Fact]
+        public void Board_update_that_cannot_be_written_keeps_the_stored_board()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bbtest" + Guid.NewGuid().ToString("N"));
+            SqliteDBHelper.DataBaseFile = Path.Combine(dir, SqliteDBHelper.DataBaseName);
+            try
+            {
+                BlackBordServies service = new BlackBordServies();
+                Assert.True(service.SaveBlackbordObject(StoredBoard("b2", 3)));
+                // The changed board adds a stroke without points, whose points cannot be written.
+                BlackBordObjectModel changed = StoredBoard("b2", 5);
+                changed.ListPage[0].ListShape.Add(new BlackBordShapeModel { id = "b2t", ListPoint = new List<BlackBordPointModel>() });
+                Assert.False(service.Updateobject(changed));
+                BlackBordShapeModel stored = Assert.Single(service.GetObjectListbyID("b2").ListPage[0].ListShape);
+                Assert.Equal(3, stored.ListPoint.Count);
+            }
+            finally
+            {
+                SqliteDBHelper.DataBaseFile = null;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void Strokes_draw_a_segment_per_point_and_erasers_a_disc_of_their_size()
         {
             using (Bitmap screen = new Bitmap(200, 200))

@@ -4,6 +4,7 @@ using System.Text;
 using DorlaTo.Common.DBHelper;
 using DorlaTo.Model.BlackBordMode;
 using System.Drawing;
+using Mono.Data.Sqlite;
 using SQLiteDataReader = Mono.Data.Sqlite.SqliteDataReader;
 
 namespace DorlaTo.ModelService.BlackBordService
@@ -15,6 +16,27 @@ namespace DorlaTo.ModelService.BlackBordService
     public class BlackBordServies
     {
         SqliteDBHelper helper = SqliteDBHelper.GetInstance;
+
+        /// <summary>
+        /// The transaction Updateobject runs its deletes and inserts in; null outside it.
+        /// </summary>
+        SqliteTransaction _transaction;
+
+        /// <summary>
+        /// Runs a statement in Updateobject's transaction while it is open, else on its own
+        /// connection.
+        /// </summary>
+        private int ExecuteNonQuery(string sql)
+        {
+            if (_transaction == null)
+                return helper.ExecuteNonQuery(sql);
+            using (SqliteCommand cmd = _transaction.Connection.CreateCommand())
+            {
+                cmd.Transaction = _transaction;
+                cmd.CommandText = sql;
+                return cmd.ExecuteNonQuery();
+            }
+        }
 
         /// <summary>
         /// 转义SQL字符串中的单引号
@@ -209,7 +231,7 @@ namespace DorlaTo.ModelService.BlackBordService
             sql.AppendFormat("delete FROM [blackbord_page] where  objID='{0}'", Escape(objid));;
             try
             {
-                int r = helper.ExecuteNonQuery(sql.ToString());
+                int r = ExecuteNonQuery(sql.ToString());
                 if (r != 0)
                 {
                     IsOk = true;
@@ -234,7 +256,7 @@ namespace DorlaTo.ModelService.BlackBordService
             sql.AppendFormat("delete FROM [blackbord_shape] where  pid='{0}'", Escape(pid)); ;
             try
             {
-                int r = helper.ExecuteNonQuery(sql.ToString());
+                int r = ExecuteNonQuery(sql.ToString());
                 if (r != 0)
                 {
                     IsOk = true;
@@ -259,7 +281,7 @@ namespace DorlaTo.ModelService.BlackBordService
             sql.AppendFormat("delete FROM [blackbord_point] where  sid='{0}'", Escape(sid)); ;
             try
             {
-                int r = helper.ExecuteNonQuery(sql.ToString());
+                int r = ExecuteNonQuery(sql.ToString());
                 if (r != 0)
                 {
                     IsOk = true;
@@ -300,27 +322,45 @@ namespace DorlaTo.ModelService.BlackBordService
         {
             // Rewrites the object's tree by deleting every child row and inserting them again,
             // using the pages currently in objmodel; pages dropped from the model keep their
-            // shapes and points. The object row itself is left untouched.
+            // shapes and points. The object row itself is left untouched. It all runs in one
+            // transaction, kept only when every insert succeeded, so a failed insert leaves the
+            // stored board as it was and returns false.
             bool IsOk = false;
-            foreach (BlackBordPageModel page in objmodel.ListPage)
+            using (SqliteConnection conn = helper.OpenConnection())
             {
-                foreach (BlackBordShapeModel shape in page.ListShape)
+                _transaction = conn.BeginTransaction();
+                try
                 {
-                    IsOk = DeleBlackbordPoint(shape.id);
+                    foreach (BlackBordPageModel page in objmodel.ListPage)
+                    {
+                        foreach (BlackBordShapeModel shape in page.ListShape)
+                        {
+                            IsOk = DeleBlackbordPoint(shape.id);
+                        }
+                        IsOk = DeleBlackbordShape(page.id);
+                    }
+                    IsOk = DeleBlackbordPage(objmodel.id);
+                    //再进行插入
+                    IsOk = true;
+                    foreach (BlackBordPageModel page in objmodel.ListPage)
+                    {
+                        // Each page row is written before its shapes, and each shape before its
+                        // points, mirroring the parent-first order of the delete.
+                        IsOk &= SaveBlackbordPage(page, objmodel.id);
+                        foreach (BlackBordShapeModel shape in page.ListShape)
+                        {
+                            IsOk &= SaveBlackbordShape(shape, page.id);
+                            IsOk &= SaveBlackbordPoint(shape.ListPoint, shape.id);
+                        }
+                    }
+                    if (IsOk)
+                        _transaction.Commit();
                 }
-                IsOk = DeleBlackbordShape(page.id);
-            }
-            IsOk = DeleBlackbordPage(objmodel.id);
-            //再进行插入
-            foreach (BlackBordPageModel page in objmodel.ListPage)
-            {
-                // Each page row is written before its shapes, and each shape before its points,
-                // mirroring the parent-first order of the delete.
-                IsOk = SaveBlackbordPage(page, objmodel.id);
-                foreach (BlackBordShapeModel shape in page.ListShape)
+                finally
                 {
-                    IsOk = SaveBlackbordShape(shape, page.id);
-                    IsOk = SaveBlackbordPoint(shape.ListPoint, shape.id);
+                    // Disposing the transaction uncommitted rolls the deletes back.
+                    _transaction.Dispose();
+                    _transaction = null;
                 }
             }
             return IsOk;
@@ -345,7 +385,7 @@ namespace DorlaTo.ModelService.BlackBordService
 
             try
             {
-                int r = helper.ExecuteNonQuery(sql.ToString());
+                int r = ExecuteNonQuery(sql.ToString());
                 if (r > 0)
                 {
                     IsOk = true;
@@ -382,7 +422,7 @@ namespace DorlaTo.ModelService.BlackBordService
 
             try
             {
-                int r = helper.ExecuteNonQuery(sql.ToString());
+                int r = ExecuteNonQuery(sql.ToString());
                 if (r > 0)
                 {
                     IsOk = true;
@@ -427,7 +467,7 @@ namespace DorlaTo.ModelService.BlackBordService
 
             try
             {
-                int r = helper.ExecuteNonQuery(sql.ToString());
+                int r = ExecuteNonQuery(sql.ToString());
                 if (r > 0)
                 {
                     blo = true;
