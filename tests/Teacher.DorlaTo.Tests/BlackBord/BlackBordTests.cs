@@ -240,6 +240,31 @@ namespace DorlaTo.Tests.BlackBord
         }
 
         [Fact]
+        public void Board_list_shows_the_boards_kept_in_the_old_folder_beside_the_program()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "bbtest" + Guid.NewGuid().ToString("N"));
+            BlackDataService service = BlackDataService.Instance;
+            string oldDir = Get<string>(service, "dicpathOld");
+            string userDir = Get<string>(service, "dicpath1");
+            // The program runs from bin; the boards live in db beside it, one folder a user.
+            Set(service, "dicpathOld", root + @"\bin\BlackBord\");
+            Set(service, "dicpath1", root + @"\db\BlackBord\7\");
+            try
+            {
+                Directory.CreateDirectory(root + @"\bin\BlackBord\2020\5");
+                File.WriteAllText(root + @"\bin\BlackBord\2020\5\2020-05-06DataBlackBord.xml",
+                    "<ROOT><black ID=\"old1\" name=\"Old\" index=\"1\" DateTime=\"2020-05-06\"><page index=\"0\" /></black></ROOT>");
+                Assert.Equal("old1", Assert.Single(service.GetBlackList()).ID);
+            }
+            finally
+            {
+                Set(service, "dicpathOld", oldDir);
+                Set(service, "dicpath1", userDir);
+                Directory.Delete(root, true);
+            }
+        }
+
+        [Fact]
         public void Saved_board_opens_again_with_its_strokes()
         {
             string dir = Path.Combine(Path.GetTempPath(), "bbtest" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;

@@ -50,8 +50,8 @@ namespace DorlaTo.BlackBord.Services
         }
 
         /// <summary>
-        /// Location under the executable folder. CopyOldPathToNewPath moves anything found there to
-        /// the matching \db location.
+        /// Location under the executable folder. CopyOldPathToNewPath moves anything found there
+        /// into the per-user folder dicpath1.
         /// </summary>
         private string PathOld = AppDomain.CurrentDomain.BaseDirectory + @"BlackBord\DataBlackBord.xml";
         private string dicpathOld = AppDomain.CurrentDomain.BaseDirectory + @"BlackBord\";
@@ -127,7 +127,10 @@ namespace DorlaTo.BlackBord.Services
             try
             {
                 // Migration runs before the scan so that moved files are included in this listing.
-                CopyOldPathToNewPath(dicpathOld);
+                // Where the program does not run from a bin folder, the old folder holds the
+                // per-user folder itself, and nothing is moved.
+                if (!dicpath1.StartsWith(dicpathOld))
+                    CopyOldPathToNewPath(dicpathOld);
                 // Collects every file, in all subfolders, whose path contains .xml anywhere.
                 GetFileNum(dicpath1);
                 foreach (string str in FileLoaclList)
@@ -226,7 +229,9 @@ namespace DorlaTo.BlackBord.Services
         }
 
         /// <summary>
-        /// Moves every file from a \bin path to the same path with \db, recursing into subfolders.
+        /// Moves every file from the old folder to the same place under the per-user folder, so
+        /// bin\BlackBord\2020\5\x.xml goes to db\BlackBord\user\2020\5\x.xml, recursing into
+        /// subfolders.
         /// </summary>
         private void CopyOldPathToNewPath(string srcPath)
         {
@@ -242,14 +247,14 @@ namespace DorlaTo.BlackBord.Services
                         }
                         else
                         {
-                            if (!Directory.Exists(srcPath.Replace(@"\bin", @"\db")))
+                            if (!Directory.Exists(dicpath1 + srcPath.Substring(dicpathOld.Length)))
                             {
-                                Directory.CreateDirectory(srcPath.Replace(@"\bin", @"\db"));
+                                Directory.CreateDirectory(dicpath1 + srcPath.Substring(dicpathOld.Length));
                             }
                             // Copy does not overwrite, so an existing target raises an exception,
                             // and the catch ends the move of this folder. A source file is deleted
                             // only after its copy succeeds.
-                            System.IO.File.Copy(file,file.Replace(@"\bin", @"\db"));
+                            System.IO.File.Copy(file, dicpath1 + file.Substring(dicpathOld.Length));
                             System.IO.File.Delete(file);
                         }
                     }
