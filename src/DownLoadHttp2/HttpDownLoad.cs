@@ -35,7 +35,7 @@ namespace DownLoadHttp2
             }
             catch (Exception e)
             {
-                return 0;
+                throw;
             }
         }
 
@@ -53,8 +53,8 @@ namespace DownLoadHttp2
             fileLength = this.getDownLength(url);
             downLength = 0;
 
-            // A failed probe returns 0 and an unknown length gives no positive value, so no file
-            // is created and no event is raised.
+            // A failed probe throws to the caller; an unknown length gives no positive value, so no
+            // file is created and no event is raised.
             if (fileLength > 0)
             {
                 if (File.Exists(fileName))
@@ -99,6 +99,7 @@ namespace DownLoadHttp2
                     }
                     fStream.Close();
                     fStream.Dispose();
+                    fStream = null;
                     resStream.Close();
                     resStream.Dispose();
 
@@ -112,17 +113,19 @@ namespace DownLoadHttp2
                 }
                 catch (Exception e)
                 {
-                    // Failures are swallowed here: streams are closed and no event is raised.
+                    // Streams are closed, a file left unfinished is removed, and the failure goes to the caller.
                     if (fStream != null)
                     {
                         fStream.Close();
                         fStream.Dispose();
+                        File.Delete(fileName);
                     }
                     if (resStream != null)
                     {
                         resStream.Close();
                         resStream.Dispose();
                     }
+                    throw;
                 }
             }
         }

@@ -1,9 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using CheckUpdate.Service;
+using DownLoadHttp2;
 using DrawTool.BaseClass;
 using DrawTool.BLL;
 using ExquisiteSketchpad.controls;
@@ -122,6 +126,31 @@ namespace DorlaTo.Tests.Small
                 form.Close();
             }
             File.Delete(file);
+        }
+
+        [Fact]
+        public void HttpDownloadWhoseServerGoesAwayFailsAndLeavesNoFile()
+        {
+            // A server that answers the size probe and then stops, before the download itself.
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var server = new System.Threading.Thread(() =>
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    client.GetStream().Read(new byte[4096], 0, 4096);
+                    byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 10\r\nConnection: close\r\n\r\n0123456789");
+                    client.GetStream().Write(answer, 0, answer.Length);
+                }
+                listener.Stop();
+            });
+            server.Start();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zip");
+            string url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/package.zip";
+
+            Assert.Throws<WebException>(() => new HttpDownLoad().httpDownFile(url, file, null, null));
+            Assert.False(File.Exists(file));
+            server.Join(30000);
         }
     }
 }
