@@ -280,6 +280,7 @@ namespace CheckUpdate.Service
                 Directory.Delete(info.DirectoryName, true);
                 MessageBox.Show("更新程序下载出错，请稍后再试", "提示", MessageBoxButtons.OK);
                 Application.Exit();
+                return;
             }
             
             try
