@@ -92,6 +92,27 @@ namespace DorlaTo.Tests.ModelService
         }
 
         [Fact]
+        public void SelfTestRecordStoresTheFirstResultOfANewSectionOrSubsection()
+        {
+            string book = Path.Combine(_dir, "exercisebook");
+            Directory.CreateDirectory(Path.Combine(book, "history"));
+            string record = Path.Combine(book, "history", "record.json");
+            File.WriteAllText(record, "[{\"id\":\"s1\",\"sections\":[{\"id\":\"x1\",\"errorCount\":\"3\",\"topicCount\":\"10\",\"time\":\"60\",\"answer\":\"old\",\"rate\":\"70\"}]}]");
+            Func<string, string, string> result = (section, subsection) =>
+                "{\"arguments\":[" + Newtonsoft.Json.JsonConvert.ToString(book) + ",{\"pId\":\"" + section + "\",\"id\":\"" + subsection +
+                "\",\"errorCount\":\"1\",\"topicCount\":\"10\",\"time\":\"50\",\"answer\":\"" + subsection + "\",\"rate\":\"90\"}]}";
+            var homeworks = new HomeworkService();
+
+            homeworks.SaveSelfTestResult(result("s1", "x2"));
+            homeworks.SaveSelfTestResult(result("s2", "y1"));
+
+            var sections = Newtonsoft.Json.Linq.JArray.Parse(File.ReadAllText(record));
+            Assert.Equal(new[] { "old", "x2" }, sections[0]["sections"].Select(x => (string)x["answer"]).ToArray());
+            Assert.Equal("s2", (string)sections[1]["id"]);
+            Assert.Equal("1", (string)sections[1]["sections"].Single()["errorCount"]);
+        }
+
+        [Fact]
         public void CommodityQueueSortsTheUsersItemsByTypeAndLinksTheMultimediaBook()
         {
             var user = GlobalVariant.Instance.User;

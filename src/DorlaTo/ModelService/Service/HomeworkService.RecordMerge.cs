@@ -6,6 +6,7 @@ using System.Net.Security;
 using Ionic.Zip;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace DorlaTo.ModelService.Service
 {
@@ -37,8 +38,12 @@ namespace DorlaTo.ModelService.Service
                         break;
                     }
                 }
-                // If no section matched, section is null and this access throws, so the call
-                // returns false.
+                // A section not yet in the record is added, so its first result is stored.
+                if (section == null)
+                {
+                    section = new JObject(new JProperty("id", b.pId), new JProperty("sections", new JArray()));
+                    a.Add(section);
+                }
                 foreach (var s in section.sections)
                 {
                     if (s.id.ToString() == bid)
@@ -46,6 +51,12 @@ namespace DorlaTo.ModelService.Service
                         subsection = s;
                         break;
                     }
+                }
+                // A subsection not yet stored is added with an empty count, so the result is copied in below.
+                if (subsection == null)
+                {
+                    subsection = new JObject(new JProperty("id", b.id), new JProperty("errorCount", ""));
+                    section.sections.Add(subsection);
                 }
                 //数据传递错误信息
                 string errorCount = "999";
