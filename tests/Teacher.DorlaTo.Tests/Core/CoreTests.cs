@@ -66,6 +66,22 @@ namespace DorlaTo.Tests.Core
         }
 
         [Fact]
+        public void ALoginWindowWhoseCloseIsCancelledStillShowsTheSignInError()
+        {
+            var vm = new LoginViewModel { Account = "", Password = "" };
+            using (var form = new DorlaTo.Core.View.FrmLoginView(vm))
+            {
+                form.Show();
+                form.Closing += (s, e) => e.Cancel = true;
+                form.Close();
+
+                vm.LoginHandler();
+                var error = (System.Windows.Forms.Label)typeof(DorlaTo.Core.View.FrmLoginView).GetField("lblError", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                Assert.Equal("请输入帐号再登录", error.Text);
+            }
+        }
+
+        [Fact]
         public void AnAccountNearItsDeadlineLogsInWithTheNoticeAndAFullAccountEvenAfterIt()
         {
             AddAccount("soon", 1, DateTime.Today.AddDays(5));

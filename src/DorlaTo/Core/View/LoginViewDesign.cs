@@ -27,10 +27,11 @@ namespace DorlaTo.Core.View
 
         protected override void OnClosing(CancelEventArgs e)
         {
-            // Runs before base.OnClosing raises Closing, so the view model is released even if a
+            // Runs after base.OnClosing raises Closing, so the view model is released only when no
             // handler cancels the close.
-            ViewModel.Disposed();
             base.OnClosing(e);
+            if (!e.Cancel && ViewModel != null)
+                ViewModel.Disposed();
         }
     }
 }
