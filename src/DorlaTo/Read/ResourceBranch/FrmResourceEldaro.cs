@@ -1901,10 +1901,9 @@ namespace DorlaTo.Read.ResourceBranch
 
             this._netResManager.VisualType = ManagerType.GroupShare;
             _viewtype = ResourceViewType.SHARE;
-            // ClearView resets paging and empties the list before the share fetch is started again
+            // ClearView resets paging and empties the list before the share fetch runs again, inline,
             // with the new checkbox state.
             ClearView();
-            MultisTask.TaskHandler(2, this.TaskShare);
             if (_isTaskShare)
             {
                 return;
