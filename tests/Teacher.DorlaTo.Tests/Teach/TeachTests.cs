@@ -550,5 +550,30 @@ namespace DorlaTo.Tests.Teach
             Assert.Equal(new[] { 1 }, FindAll<DorlaTo.Common.Controls.UcPageThumb>(strip).Where(t => t.PageNumber > 0).Select(t => t.PageNumber).ToArray());
             strip.Close();
         }
+
+        [Fact]
+        public void ATemplateThumbnailLooksAsBeforeOnceThePointerHasLeftIt()
+        {
+            var template = new TemplateModel { Name = "red", CustomTemplate = true };
+            template.Initialize();
+            template.Serialize(GlobalVariant.Instance.TemplateDir);
+            DorlaTo.Teach.VModel.TemplateViewModel.LoadData();
+            _designer = (FrmZenmeVex)Open("moduleTeach", "");
+            Invoke(StandardCommands.EditorPage.Template);
+            var strip = Application.OpenForms.OfType<FrmTemplate>().Single();
+            var thumb = FindAll<DorlaTo.Common.Controls.UcPageThumb>(strip).First(t => t.PageNumber == 1);
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            // each drawing goes over the last one, as on the screen
+            var shown = new Bitmap(thumb.Width, thumb.Height);
+            var bounds = new Rectangle(Point.Empty, thumb.Size);
+            thumb.DrawToBitmap(shown, bounds);
+            Color before = shown.GetPixel(1, 1);
+            typeof(Control).GetMethod("OnMouseEnter", flags).Invoke(thumb, new object[] { EventArgs.Empty });
+            thumb.DrawToBitmap(shown, bounds);
+            typeof(Control).GetMethod("OnMouseLeave", flags).Invoke(thumb, new object[] { EventArgs.Empty });
+            thumb.DrawToBitmap(shown, bounds);
+            Assert.Equal(before.ToArgb(), shown.GetPixel(1, 1).ToArgb());
+            strip.Close();
+        }
     }
 }

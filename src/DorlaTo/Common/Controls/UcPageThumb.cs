@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using log4net;
 using DorlaTo.Common.Res;
 using DorlaTo.Common.ICore;
@@ -157,8 +158,8 @@ namespace DorlaTo.Common.Controls
         private void SetOpacity()
         {
             // SupportsTransparentBackColor must be set before BackColor becomes Transparent, or
-            // the assignment throws. With Opaque set and OnPaintBackground empty, the framework
-            // erases nothing and OnPaint draws everything.
+            // the assignment throws. With Opaque set the framework erases nothing and OnPaint
+            // draws everything, starting with the parent's background beneath the tile.
             this.SetStyle(ControlStyles.UserPaint, true);
             this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             this.SetStyle(ControlStyles.Opaque, true);
@@ -169,12 +170,13 @@ namespace DorlaTo.Common.Controls
         {
             base.OnPaint(e);
 
-            // The drawing order is the layering: border first, then the background inside it, then
-            // the image, circle and text on top. Any exception is logged and leaves the tile
-            // partly drawn. This includes an Opacity outside 0–255 reaching Color.FromArgb.
+            // The drawing order is the layering: the parent's background, the border, then the
+            // background inside it, then the image, circle and text on top. Any exception is
+            // logged and leaves the tile partly drawn. This includes an Opacity outside 0–255
+            // reaching Color.FromArgb.
             try
             {
-
+                OnPaintBackground(e);
 
                 CalacRectangle(this.ClientRectangle);
 
@@ -550,6 +552,14 @@ namespace DorlaTo.Common.Controls
 
         protected override void OnPaintBackground(PaintEventArgs pevent)
         {
+            // The translucent drawing goes over the parent's background, not over the tile's
+            // previous look, so a narrower or reverted border leaves nothing of the old one.
+            if (this.Parent == null)
+                return;
+            GraphicsState state = pevent.Graphics.Save();
+            pevent.Graphics.TranslateTransform(-this.Left, -this.Top);
+            InvokePaintBackground(this.Parent, new PaintEventArgs(pevent.Graphics, this.Bounds));
+            pevent.Graphics.Restore(state);
         }
     }
 }
