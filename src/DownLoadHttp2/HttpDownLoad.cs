@@ -26,17 +26,10 @@ namespace DownLoadHttp2
         /// </summary>
         private long getDownLength(string url)
         {
-            try
-            {
-                WebRequest wq = WebRequest.Create(url);
-                WebResponse wr = wq.GetResponse();
-                wr.Close();
-                return wr.ContentLength;
-            }
-            catch (Exception e)
-            {
-                throw;
-            }
+            WebRequest wq = WebRequest.Create(url);
+            WebResponse wr = wq.GetResponse();
+            wr.Close();
+            return wr.ContentLength;
         }
 
         /// <summary>
