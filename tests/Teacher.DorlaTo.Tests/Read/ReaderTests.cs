@@ -85,6 +85,19 @@ namespace DorlaTo.Tests.Read
             return view;
         }
 
+        /// <summary>A book on the shelf, opened, with a 30x20 picture pic1.png among its resources.</summary>
+        static TeachMatlModel ShelfBookWithPicture(out DorlaTo.Model.ResModel.Vo.ResourceVo picture)
+        {
+            TeachMatlModel book = TestShelf.ShelfBook(5);
+            CommityService.Instance.OpenCommity(book);
+            commidity mbook = CommityService.Instance.CurrentCommidity.MultimediaBookModel.commidity;
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "user", GlobalVariant.Instance.User.id, "resource", "mbook_" + mbook.platform_id, "resource");
+            Directory.CreateDirectory(dir);
+            using (var bmp = new Bitmap(30, 20)) bmp.Save(Path.Combine(dir, "pic1.png"));
+            picture = new DorlaTo.Model.ResModel.Vo.ResourceVo { id = "pic1", title = "my picture", resType = "png", resFormat = "resource", formatName = "resource", filename = "pic1.png", indexId = 1, commidityId = mbook.id, commidityPlatformId = mbook.platform_id, userPlatformId = GlobalVariant.Instance.User.id };
+            return book;
+        }
+
         static System.Collections.Generic.IEnumerable<Control> All(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
@@ -261,13 +274,8 @@ namespace DorlaTo.Tests.Read
         [Fact]
         public void HerPictureOnThePageOpensInTheResourceViewerAndClosesBackToTheBook()
         {
-            TeachMatlModel book = TestShelf.ShelfBook(5);
-            CommityService.Instance.OpenCommity(book);
-            commidity mbook = CommityService.Instance.CurrentCommidity.MultimediaBookModel.commidity;
-            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "user", GlobalVariant.Instance.User.id, "resource", "mbook_" + mbook.platform_id, "resource");
-            Directory.CreateDirectory(dir);
-            using (var bmp = new Bitmap(30, 20)) bmp.Save(Path.Combine(dir, "pic1.png"));
-            new DorlaTo.DataAccess.RawSql.DalResource().InsertResourceData(new DorlaTo.Model.ResModel.Vo.ResourceVo { id = "pic1", title = "my picture", resType = "png", resFormat = "resource", formatName = "resource", filename = "pic1.png", indexId = 1, commidityId = mbook.id, commidityPlatformId = mbook.platform_id, userPlatformId = GlobalVariant.Instance.User.id });
+            TeachMatlModel book = ShelfBookWithPicture(out var picture);
+            new DorlaTo.DataAccess.RawSql.DalResource().InsertResourceData(picture);
             BookCtrl pages;
             using (var view = OpenReader(book, out pages))
             {
@@ -289,13 +297,7 @@ namespace DorlaTo.Tests.Read
         [Fact]
         public void TheResourceViewerClosedByHandOpensAgainForTheNextResource()
         {
-            TeachMatlModel book = TestShelf.ShelfBook(5);
-            CommityService.Instance.OpenCommity(book);
-            commidity mbook = CommityService.Instance.CurrentCommidity.MultimediaBookModel.commidity;
-            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "user", GlobalVariant.Instance.User.id, "resource", "mbook_" + mbook.platform_id, "resource");
-            Directory.CreateDirectory(dir);
-            using (var bmp = new Bitmap(30, 20)) bmp.Save(Path.Combine(dir, "pic1.png"));
-            var picture = new DorlaTo.Model.ResModel.Vo.ResourceVo { id = "pic1", title = "my picture", resType = "png", resFormat = "resource", formatName = "resource", filename = "pic1.png", indexId = 1, commidityId = mbook.id, commidityPlatformId = mbook.platform_id, userPlatformId = GlobalVariant.Instance.User.id };
+            TeachMatlModel book = ShelfBookWithPicture(out var picture);
             BookCtrl pages;
             using (var view = OpenReader(book, out pages))
             {
