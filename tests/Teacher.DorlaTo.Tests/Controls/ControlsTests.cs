@@ -153,6 +153,26 @@ namespace DorlaTo.Tests.Controls
         }
 
         [Fact]
+        public void OneHandlerBoundToTwoButtonsUnderOneOwnerHearsBothUntilTheOwnerIsDisposed()
+        {
+            var owner = new Control();
+            var first = new Button();
+            var second = new Button();
+            var clicks = new List<object>();
+            EventHandler handler = (s, e) => clicks.Add(s);
+            foreach (var button in new[] { first, second })
+                DorlaTo.Common.WeakEvents.EventBinder.Bind<Button, EventHandler, Control>(button, (b, h) => b.Click += h, (b, h) => b.Click -= h, handler, owner, "Disposed");
+            first.PerformClick();
+            second.PerformClick();
+            Assert.Equal(new object[] { first, second }, clicks);
+
+            owner.Dispose();
+            first.PerformClick();
+            second.PerformClick();
+            Assert.Equal(2, clicks.Count);
+        }
+
+        [Fact]
         public void MessageBoxReturnsTheAnswerOfTheClickedButton()
         {
             var box = new MessageBoxDlg();

@@ -21,9 +21,9 @@ namespace DorlaTo.Common.WeakEvents
             // The factory closes over dispose rather than f; the two are the same key, so the
             // owner's dispose event is hooked once per owner.
             DisposeRefer _dr = _disposeEvents.GetOrAdd(dispose, (f) => new DisposeRefer(dispose, targetEvent));
-            var _eventRefer = _dr.GetOrAddRefer(eventHandler);
-            // A second Bind with the same handler on the same owner returns the existing
-            // EventRefer, and it ignores the new source while still registered.
+            // Each source and handler pair has its own EventRefer, so one handler can be bound to
+            // several sources under one owner; binding the same pair again changes nothing.
+            var _eventRefer = _dr.GetOrAddRefer(Tuple.Create<object, object>(source, eventHandler));
             _eventRefer.RegisterEvent(source, addEvent, removeEvent, eventHandler);
 
         }
