@@ -173,6 +173,21 @@ namespace DorlaTo.Tests.Controls
         }
 
         [Fact]
+        public void ABorderedGradientPanelFollowsItsGradientMode()
+        {
+            using (var panel = new DorlaTo.Common.Controls.CustomPanle.PanleLinear { Size = new Size(100, 40), Color1 = Color.White, Color2 = Color.Black })
+            using (var bitmap = new Bitmap(100, 40))
+            {
+                panel.GradientMode = System.Drawing.Drawing2D.LinearGradientMode.Horizontal;
+                panel.DrawToBitmap(bitmap, new Rectangle(0, 0, 100, 40));
+                // Across the middle row the colour darkens from left to right, and down the middle
+                // column it stays the same.
+                Assert.True(bitmap.GetPixel(15, 20).R > bitmap.GetPixel(85, 20).R + 100);
+                Assert.True(Math.Abs(bitmap.GetPixel(50, 8).R - bitmap.GetPixel(50, 32).R) < 30);
+            }
+        }
+
+        [Fact]
         public void MessageBoxReturnsTheAnswerOfTheClickedButton()
         {
             var box = new MessageBoxDlg();

@@ -187,7 +187,7 @@ namespace DorlaTo.Common.Controls.CustomPanle
                     // The outline is stroked before the fill, so the fill covers its inner half.
                     g.DrawPath(p, path);
 
-                    LinearGradientBrush brush = new LinearGradientBrush(path.GetBounds(), _Color1, _Color2, LinearGradientMode.Vertical);
+                    LinearGradientBrush brush = new LinearGradientBrush(path.GetBounds(), _Color1, _Color2, gradientmode);
                     g.FillPath(brush, path);
                     brush.Dispose();
                 }
