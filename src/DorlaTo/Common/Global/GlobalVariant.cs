@@ -824,12 +824,13 @@ namespace DorlaTo.Common.Global
         private EDiskType GetDiskInfo()
         {
             EDiskType etype = EDiskType.DISK;
-            // Inspects the drive that holds the application base directory.
-            DriveInfo info = new DriveInfo(Path.GetPathRoot(System.AppDomain.CurrentDomain.BaseDirectory));
             try
             {
+                // Inspects the drive that holds the application base directory.
+                DriveInfo info = new DriveInfo(Path.GetPathRoot(System.AppDomain.CurrentDomain.BaseDirectory));
                 // Only a Removable drive maps to MOVEDISK. Every other drive type, and any
-                // exception thrown while reading DriveType, falls back to DISK.
+                // exception thrown while opening the drive (a network share's root is no drive)
+                // or reading DriveType, falls back to DISK.
                 switch (info.DriveType.ToString())
                 {
                     case "Unknown":
