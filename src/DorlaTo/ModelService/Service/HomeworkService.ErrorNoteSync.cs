@@ -566,8 +566,9 @@ namespace DorlaTo.ModelService.Service
                 relativeUrl = ftpInfo.relativeURL.Trim('/');
             }
             // Trailing slashes are removed from ftpRelativeURL, and all surrounding slashes from
-            // relativeURL. For example, "errors/" with a null relativeURL gives "/errors/".
-            context.RemoteErrorsUri = string.Format("/{0}/", ftpRelateUrl + relativeUrl);
+            // relativeURL, and two non-empty parts are joined by one slash. For example, "errors/"
+            // with a null relativeURL gives "/errors/", and "errors/" with "/u1/" gives "/errors/u1/".
+            context.RemoteErrorsUri = string.Format(ftpRelateUrl == "" || relativeUrl == "" ? "/{0}{1}/" : "/{0}/{1}/", ftpRelateUrl, relativeUrl);
             return true;
         }
 
