@@ -251,7 +251,7 @@ namespace CheckUpdate.Service
         }
         public void Download(string url,string desc) {
             MessageBox.Show("开始下载");
-            var log = new StreamWriter(@"c:\updater123.log");
+            var log = new StreamWriter(Path.Combine(Path.GetTempPath(), "updater123.log"));
             log.WriteLine(string.Format("{0}?id={1}", url, Guid.NewGuid().ToString()));
             try {
                 log.WriteLine(string.Format("{0}?id={1}", url, Guid.NewGuid().ToString()));
